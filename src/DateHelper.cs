@@ -1,0 +1,33 @@
+using Norvatec.Framework.Logging;
+using System;
+
+class DateHelper
+{
+    /// <summary>
+    /// Both outputs stay 0 unless year is 1001–2999 and day is 0–369.
+    /// </summary>
+    public static void ComputeMonthAndDay(Int32 year, Int32 day, out Int32 out_Month, out Int32 out_Day, IFmrteLogger logger = null)
+    {
+        out_Month = out_Day = 0;
+        try
+        {
+            if (year > 1000 && year < 3000 && day > -1 && day < 370)
+            {
+                // Day 0 and day 1 both give 1 January. Day 32 gives 1 February.
+                day = (day > 0 ? day - 1 : day);
+                DateTime dt = new DateTime(year, 1, 1);
+                dt = dt.AddDays(day);
+
+                out_Month = dt.Month;
+                out_Day = dt.Day;
+            }
+        }
+        catch (Exception ex)
+        {
+            if (logger == null)
+                FrameworkLog.GeneralLogger.Debug(ex);
+            else
+                logger.Debug(ex);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+
+internal class DialogOptions
+{
+    private bool _showCancelButton;
+    private bool _showRetryButton;
+
+    internal bool ShowCancelButton
+    {
+        get { return _showCancelButton; }
+        set { _showCancelButton = value; }
+    }
+
+    internal bool ShowRetryButton
+    {
+        get { return _showRetryButton; }
+        set { _showRetryButton = value; }
+    }
+
+    public DialogOptions()
+    {
+    }
+}

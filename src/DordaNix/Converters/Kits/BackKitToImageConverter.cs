@@ -1,0 +1,8 @@
+using Avalonia.Data.Converters;
+
+namespace DordaNix.Converters.Kits
+{
+    public partial class BackKitToImageConverter : BaseKitToImageConverter, IMultiValueConverter
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using Avalonia.Markup.Xaml;
+using Avalonia.Controls;
+
+namespace DordaNix.Pages
+{
+    public partial class ShortlistsPage : UserControl
+    {
+        /// <summary>
+        /// Only loads the matching XAML; this class adds no behaviour.
+        /// </summary>
+        public ShortlistsPage()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

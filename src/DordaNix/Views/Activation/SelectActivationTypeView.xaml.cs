@@ -1,0 +1,19 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace DordaNix.Views.Activation
+{
+    public class SelectActivationTypeView : UserControl
+    {
+        public SelectActivationTypeView()
+        {
+            // Loads the paired XAML; without it the view renders empty.
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

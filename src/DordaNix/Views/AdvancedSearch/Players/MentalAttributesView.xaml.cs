@@ -1,0 +1,21 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace DordaNix.Views.AdvancedSearch.Players
+{
+    /// <summary>
+    /// Code-behind only loads the matching markup; it has no logic.
+    /// </summary>
+    public class MentalAttributesView : UserControl
+    {
+        public MentalAttributesView()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace DordaNix.Views.MassEdit.Clubs
+{
+    /// <summary>
+    /// Code-behind only loads the XAML; layout and bindings live in markup.
+    /// </summary>
+    public class FinancesView : UserControl
+    {
+        public FinancesView()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

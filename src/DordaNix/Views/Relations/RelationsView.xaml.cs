@@ -1,0 +1,20 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+using System;
+
+namespace DordaNix.Views.Relations
+{
+    public class RelationsView : UserControl, IDataContextHost
+    {
+        public RelationsView() => this.InitializeComponent();
+        private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
+        /// <summary>
+        /// Passes IDataContextHost subscriptions to this control's own DataContextChanged event.
+        /// </summary>
+        event EventHandler IDataContextHost.DataContextChanged
+        {
+            add => this.DataContextChanged += value;
+            remove => this.DataContextChanged -= value;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+using Avalonia.Input;
+using Avalonia.Controls.Mixins;
+using Fmrte.UserInterface;
+
+namespace DordaNix.Views
+{
+    /// <summary>
+    /// Search view whose layout and bindings come from its XAML.
+    /// </summary>
+    public class SearchItemsView : UserControl
+    {
+        private readonly TextBox txtSearchTerm;
+
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+#nullable enable
+
+namespace DordaNix.Views.Settings.Exporters
+{
+    using global::Avalonia.Controls;
+
+    using AsyncAwaitBestPractices;
+
+    using DordaNix.Mvvm.ViewModels.Settings.Exporters;
+    
+    using Norvatec.Mvvm.ViewModels.Settings;
+    using Norvatec.Mvvm.ViewModels.Settings.Exporters;
+
+    public partial class ExporterSettingsView : UserControl, IView
+    {
+        public ExporterSettingsView()
+        {
+            // Builds the search box and tree from the markup; bindings stay empty until a
+            // DataContext is assigned.
+            this.InitializeComponent();
+        }
+    }
+}

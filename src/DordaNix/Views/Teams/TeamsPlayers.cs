@@ -1,0 +1,28 @@
+using System;
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace DordaNix.Views.Teams
+{
+    public class TeamsPlayers : UserControl, IDataContextHost
+    {
+        public TeamsPlayers()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+
+        /// <summary>
+        /// Forwards host subscriptions to the control's own DataContextChanged.
+        /// </summary>
+        event EventHandler IDataContextHost.DataContextChanged
+        {
+            add { base.DataContextChanged += value; }
+            remove { base.DataContextChanged -= value; }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Norvatec.Framework.GameObjects;
+using Norvatec.Mvvm.ViewModels.StaffMembers.Attributes;
+
+/// <summary>
+/// Writes only these four values back; any other non-tactical value on the game object keeps what
+/// it already had.
+/// </summary>
+internal static class NonTacticalAttributesMapper {
+    public static void CopyFromViewModel(this NonTacticalAttributes nonTacticalAttributes, NonTacticalAttributesViewModel viewModel) {
+        if (nonTacticalAttributes == null || viewModel == null) {
+            return;
+        }
+        
+        nonTacticalAttributes.BuyingPlayers = viewModel.BuyingPlayers;
+        nonTacticalAttributes.SquadRotation = viewModel.SquadRotation;
+        nonTacticalAttributes.MindGames = viewModel.MindGames;
+        nonTacticalAttributes.HardnessOfTraining = viewModel.HardnessOfTraining;
+    }
+}

@@ -1,0 +1,27 @@
+using Norvatec.Framework.Generics;
+using Norvatec.Framework.Generics.Tables;
+using Norvatec.Framework.Services.Data;
+
+namespace Norvatec.Framework.GameObjects.CompetitionStages
+{
+    enum CompetitionStageType
+    {
+        None = 0,
+        League = 1,
+        Group = 2,
+        Cup = 3,
+        Empty = 4
+    }
+
+    /// <summary>
+    /// Lost is 10, apart from the win codes 1 to 3; 0 means not played.
+    /// </summary>
+    enum TieResult
+    {
+        NotPlayed = 0,
+        Won = 1,
+        WonOnExtraTime = 2,
+        WonOnPenalties = 3,
+        Lost = 10
+    }
+}

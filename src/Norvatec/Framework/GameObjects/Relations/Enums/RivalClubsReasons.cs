@@ -1,0 +1,18 @@
+using Norvatec.Framework.Generics;
+using Norvatec.Framework.Generics.Collections;
+using Norvatec.Framework.GameObjects.Relations.Classes;
+using Norvatec.Framework.Generics.Tables;
+
+namespace Norvatec.Framework.GameObjects.Relations.Enums
+{
+    /// <summary>
+    /// Byte codes; NoReason is 0, the default for an unset reason.
+    /// </summary>
+    enum RivalClubsReasons : byte
+    {
+        NoReason = 0,
+        Local = 1,
+        Competitive = 2,
+        Historic = 3,
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using Norvatec.Framework.GameObjects.Relations.Enums;
+using Norvatec.Framework.IO;
+
+namespace Norvatec.Framework.GameObjects.Relations.Persons
+{
+    /// <summary>
+    /// Record of a person trained at a club. The formation period is stored in the level byte.
+    /// </summary>
+    internal sealed class FormedAtClubRelation : Relation, IRelationWithObjectAddress, ICanHaveFormedAtPeriod
+    {
+        internal FormedAtClubRelation(Address memoryAddress, IGameContext gameContext)
+            : base(memoryAddress, gameContext)
+        {
+        }
+
+        /// <summary>
+        /// Resets every field to this relation's defaults, including both type tags, so the record
+        /// reads back as a formed-at-club entry with period 1.
+        /// </summary>
+        internal override void ApplyConversion()
+        {
+            WriteNumberOrReason(0);
+            WriteObjectType(RelationObjectType.Club);
+            WriteRelationType(RelationType.FormedAtClub);
+            WriteLevel(1);
+            WritePermanentOrNationalityInfo((byte)255);
+            WriteExtraValue(0);
+            WriteExtraFlags(255);
+        }
+
+        internal override RelationType Type
+        {
+            get
+            {
+                return RelationType.FormedAtClub;
+            }
+        }
+
+        internal override RelationObjectType ObjectType
+        {
+            get
+            {
+                return RelationObjectType.Club;
+            }
+        }
+
+        public Address ObjectAddress
+        {
+            get
+            {
+                return ReadObjectAddress();
+            }
+
+            set
+            {
+                WriteObjectAddress(value);
+            }
+        }
+
+        public FormedAtPeriod Period
+        {
+            get
+            {
+                // Casts the raw byte without a check, so a value outside FormedAtPeriod is
+                // returned as it is.
+                return (FormedAtPeriod)ReadLevel();
+            }
+
+            set
+            {
+                // Undefined periods are dropped silently. Nothing is written and nothing is
+                // thrown.
+                if (Enum.IsDefined(typeof(FormedAtPeriod), value))
+                {
+                    WriteLevel((byte)value);
+                }
+            }
+        }
+    }
+}

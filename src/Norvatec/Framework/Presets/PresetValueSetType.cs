@@ -1,0 +1,11 @@
+namespace Norvatec.Framework.Presets
+{
+    /// <summary>
+    /// Replace is 0 here but 1 in SetValueType, so numeric casts between them don't match.
+    /// </summary>
+    public enum PresetValueSetType
+    {
+        Replace = 0,
+        Increment
+    }
+}

@@ -1,0 +1,9 @@
+namespace Norvatec.Licensing.Models
+{
+    internal class ActivationErrorResult : ActivationResult
+    {
+        public string ErrorMessage { get; set; }
+
+        public int ErrorCode { get; set; }
+    }
+}

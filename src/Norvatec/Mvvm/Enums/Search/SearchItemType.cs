@@ -1,0 +1,33 @@
+namespace Norvatec.Mvvm.Enums.Search
+{
+    public enum SearchItemType
+    {
+        /// <summary>
+        /// Implicit values run from ClubsNames at 0 to PersonsNames at 22, so append new members to
+        /// keep existing numbers.
+        /// </summary>
+        ClubsNames,
+        PlayerFirstName,
+        PlayerSecondName,
+        PlayerCommonName,
+        Players,
+        Persons,
+        PlayersNames,
+        Clubs,
+        Teams,
+        AllTeams,
+        Cities,
+        Nations,
+        Continents,
+        Competition,
+        Injuries,
+        Weather,
+        LocalRegion,
+        Language,
+        Stadiums,
+        Staff,
+        StadiumsRoofs,
+        ClubFirstTeam,
+        PersonsNames
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows.Input;
+
+namespace Norvatec.Mvvm.ViewModels.Common
+{
+    internal class ColorPickerViewModel : ViewModel
+    {
+        private string colorHex;
+
+        /// <summary>
+        /// There is no setter, so bindings can only read the colour. It changes only through the
+        /// field.
+        /// </summary>
+        public string ColorHex
+        {
+            get { return colorHex; }
+        }
+
+        public ICommand OkCommand { get; set; }
+        public ICommand CancelCommand { get; set; }
+    }
+}

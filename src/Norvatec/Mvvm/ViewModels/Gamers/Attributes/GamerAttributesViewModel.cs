@@ -1,0 +1,87 @@
+using System.Windows.Input;
+using Norvatec.Framework.GameObjects;
+using Fmrte.Library;
+
+namespace Norvatec.Mvvm.ViewModels.Gamers.Attributes
+{
+    internal partial class GamerAttributesViewModel : ViewModel
+    {
+        private byte handsOnApproach;
+        private byte domesticPlayer;
+        private byte tacticalConsistency;
+        private byte clubPlayerLoyalty;
+        private byte squadDiscipline;
+        private byte financialControl;
+        private byte mediaHandling;
+
+        public GamerAttributesViewModel()
+        {
+            IncreaseAttributesCommand = new RelayCommand(IncreaseAttributes, true);
+            DecreaseAttributesCommand = new RelayCommand(DecreaseAttributes, true);
+        }
+        
+        #region Commands
+        public ICommand IncreaseAttributesCommand { get; private set; }
+        public ICommand DecreaseAttributesCommand { get; private set; }
+        #endregion
+        
+        #region ViewModels
+        public byte HandsOnApproach
+        {
+            get { return handsOnApproach; }
+            set { RaiseAndSetIfChanged(ref handsOnApproach, value); }
+        }
+        public byte DomesticPlayer
+        {
+            get { return domesticPlayer; }
+            set { RaiseAndSetIfChanged(ref domesticPlayer, value); }
+        }
+        public byte TacticalConsistency
+        {
+            get { return tacticalConsistency; }
+            set { RaiseAndSetIfChanged(ref tacticalConsistency, value); }
+        }
+        public byte ClubPlayerLoyalty
+        {
+            get { return clubPlayerLoyalty; }
+            set { RaiseAndSetIfChanged(ref clubPlayerLoyalty, value); }
+        }
+        public byte SquadDiscipline
+        {
+            get { return squadDiscipline; }
+            set { RaiseAndSetIfChanged(ref squadDiscipline, value); }
+        }
+        public byte FinancialControl
+        {
+            get { return financialControl; }
+            set { RaiseAndSetIfChanged(ref financialControl, value); }
+        }
+        public byte MediaHandling
+        {
+            get { return mediaHandling; }
+            set { RaiseAndSetIfChanged(ref mediaHandling, value); }
+        }
+        #endregion
+
+        /// <summary>
+        /// Takes an sbyte although each attribute is stored as a byte. The preset screen passes its
+        /// x5 value here, which is at most 100.
+        /// </summary>
+        public void SetAllAttributesToValue(sbyte newValue)
+        {
+            SetValues(newValue, false);
+        }
+        /// <summary>
+        /// The +1 and -1 steps go through the same SetValues as set-all and differ from it only by
+        /// the true flag.
+        /// </summary>
+        private void IncreaseAttributes()
+        {
+            SetValues(1, true);
+        }
+        private void DecreaseAttributes()
+        {
+            SetValues(-1, true);
+        }
+    }
+}

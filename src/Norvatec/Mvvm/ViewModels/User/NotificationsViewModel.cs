@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+
+namespace Norvatec.Mvvm.ViewModels.User;
+
+public class NotificationsViewModel : ViewModel {
+    private List<NotificationItemViewModel> notifications;
+
+    private NotificationItemViewModel currentNotification;
+
+    public NotificationsViewModel() : base(false) {
+        notifications = new List<NotificationItemViewModel>();
+    }
+
+    public NotificationItemViewModel LastRemovedNotification { get; set; }
+
+    public NotificationItemViewModel CurrentNotification {
+        get => currentNotification;
+        set {
+            this.RaiseAndSetIfChanged(ref currentNotification, value, nameof(CurrentNotification));
+
+            // HasNotification is derived from CurrentNotification and has no setter of its own, so
+            // its change is raised here by hand.
+            RaisePropertyChanged(nameof(HasNotification));
+        }
+    }
+
+    public bool HasNotification => CurrentNotification != null;
+
+    public NotificationItemViewModel AddNotification(string description, ICommand cancelCommand) {
+        var notification = new NotificationItemViewModel(description, cancelCommand);
+        notifications.Add(notification);
+
+        // Notifications are appended, so the last one is the newest and is shown.
+        CurrentNotification = notifications.LastOrDefault();
+
+        return notification;
+    }
+
+    public async Task AddNotificationRemoveAfterDurationAsync(string description, ICommand cancelCommand, TimeSpan duration) {
+        var notification = AddNotification(description, cancelCommand);
+        await Task.Delay(duration).ConfigureAwait(false);
+        RemoveNotification(notification);
+    }
+
+    public void RemoveNotification(NotificationItemViewModel notification) {
+        // Removing a notification that is no longer in the list changes nothing here, yet it is
+        // still recorded as the last removed one.
+        notifications.Remove(notification);
+        LastRemovedNotification = notification;
+        // The newest remaining notification becomes current. With the list empty this is null, so
+        // HasNotification turns false.
+        CurrentNotification = notifications.LastOrDefault();
+    }
+
+    public async Task SetDescriptionAndRemoveNotificationAfterDurationAsync(NotificationItemViewModel notification, string description, TimeSpan duration) {
+        // A null notification is skipped without waiting.
+        if (notification != null) {
+            notification.Description = description;
+            await Task.Delay(duration).ConfigureAwait(false);
+            RemoveNotification(notification);
+        }
+    }
+}
+
+public class NotificationItemViewModel : ViewModel {
+    private string description;
+
+    private ICommand cancelCommand;
+
+    public NotificationItemViewModel(string description, ICommand cancelCommand = null) : base(false) {
+        Description = description;
+        CancelCommand = cancelCommand;
+    }
+
+    public string Description {
+        get => description;
+        set => this.RaiseAndSetIfChanged(ref description, value, nameof(Description));
+    }
+
+    public ICommand CancelCommand {
+        get => cancelCommand;
+        set => this.RaiseAndSetIfChanged(ref cancelCommand, value, nameof(CancelCommand));
+    }
+}

@@ -1,0 +1,82 @@
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using System.Reflection;
+
+class PlayerLookup
+{
+	private Player player;
+
+	// Constructors
+	internal PlayerLookup(Player player)
+	{
+		this.player = player;
+		return;
+	}
+
+	// Property declarations
+	[Obfuscation(Feature = "encryptmethod", Exclude = false)]
+	internal short PrimaryRating
+	{
+		get
+		{
+			// ControlTable selects how the field at RecordNext is stored: Plain is read directly,
+			// None gives -1, and anything else is decoded.
+			NativeLayout layout = player.Context.mes.lps.bia.lrh;
+			if (layout.ControlTable == ResultKind.Plain)
+				return player.Context.mey.dzk(player.Address + (int)layout.RecordNext);
+			if (layout.ControlTable == ResultKind.None)
+				return -1;
+			int offset = (int)layout.RecordNext;
+			PackedState state = default(PackedState);
+			state.Word2 = (uint)(player.Address + offset).ToInt32();
+			state.Word0 = 3875512847u;
+			// The uint sum wraps in an unchecked context; only its low 16 bits serve as the first
+			// XOR key.
+			state.Word0 = state.Word0 + 419475999u;
+			state.Word1 = (uint)player.Context.mey.dzj(player.Address + offset);
+			// The address's low four bits give a rotation of 0 to 15, so the value must be read at
+			// the exact address it lives at.
+			state.Word2 = BitExtensions.And(state.Word2, 15);
+			state.Word1Low16 = BitExtensions.Xor(state.Word1Low16, (uint)state.Word0Low16);
+			state.Word0 = 2428699919u;
+			state.Word0 = state.Word0 + 1866324509u;
+			// XOR with a key and rotation do not commute, so these steps must keep this order.
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (ushort)2);
+			state.Word1Low16 = BitExtensions.Xor(state.Word1Low16, (uint)state.Word0Low16);
+			state.Word1Low16 = BitExtensions.Not(state.Word1Low16);
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (int)state.Word2Low8);
+			return (short)state.Word1Low16;
+		}
+	}
+
+	[Obfuscation(Feature = "encryptmethod", Exclude = false)]
+	internal short SecondaryRating
+	{
+		get
+		{
+			NativeLayout layout = player.Context.mes.lps.bia.lrh;
+			if (layout.DataTable == ResultKind.Plain)
+				return player.Context.mey.dzk(player.Address + (int)layout.RecordPrev);
+			if (layout.DataTable == ResultKind.None)
+				return -1;
+			int offset = (int)layout.RecordPrev;
+			PackedState state = default(PackedState);
+			state.Word0 = (uint)(player.Address + offset).ToInt32();
+			state.Word1 = (uint)player.Context.mey.dzj(player.Address + offset);
+			state.Word0 = BitExtensions.And(state.Word0, 15);
+			// Word2 carries the rotation count first; the key below overwrites it, and it is
+			// restored from Word0 afterwards.
+			state.Word2 = state.Word0;
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (int)state.Word2Low8);
+			state.Word2 = 3276186127u;
+			state.Word2 = state.Word2 + 1018800432u;
+			state.Word1Low16 = BitExtensions.Xor(state.Word1Low16, (uint)state.Word2Low16);
+			// Word0 still holds address & 15, so the rotation count is recovered from it.
+			state.Word2 = state.Word0;
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, 11);
+			state.Word1Low16 = BitExtensions.Not(state.Word1Low16);
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (ushort)state.Word2Low8);
+			return (short)state.Word1Low16;
+		}
+	}
+}

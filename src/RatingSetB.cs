@@ -1,0 +1,146 @@
+internal class RatingSetB
+{
+    private sbyte _value01;
+    private sbyte _value02;
+    private sbyte _value03;
+    private sbyte _value04;
+    private sbyte _value05;
+    private sbyte _value06;
+    private sbyte _value07;
+    private sbyte _value08;
+    private sbyte _value09;
+    private sbyte _value10;
+    private sbyte _value11;
+
+    public sbyte Value01
+    {
+      get
+      {
+        return _value01;
+      }
+      set
+      {
+        _value01 = value;
+      }
+    }
+
+    public sbyte Value02
+    {
+      get
+      {
+        return _value02;
+      }
+      set
+      {
+        _value02 = value;
+      }
+    }
+
+    public sbyte Value03
+    {
+      get
+      {
+        return _value03;
+      }
+      set
+      {
+        _value03 = value;
+      }
+    }
+
+    public sbyte Value04
+    {
+      get
+      {
+        return _value04;
+      }
+      set
+      {
+        _value04 = value;
+      }
+    }
+
+    public sbyte Value05
+    {
+      get
+      {
+        return _value05;
+      }
+      set
+      {
+        _value05 = value;
+      }
+    }
+
+    public sbyte Value06
+    {
+      get
+      {
+        return _value06;
+      }
+      set
+      {
+        _value06 = value;
+      }
+    }
+
+    public sbyte Value07
+    {
+      get
+      {
+        return _value07;
+      }
+      set
+      {
+        _value07 = value;
+      }
+    }
+
+    public sbyte Value08
+    {
+      get
+      {
+        return _value08;
+      }
+      set
+      {
+        _value08 = value;
+      }
+    }
+
+    public sbyte Value09
+    {
+      get
+      {
+        return _value09;
+      }
+      set
+      {
+        _value09 = value;
+      }
+    }
+
+    public sbyte Value10
+    {
+      get
+      {
+        return _value10;
+      }
+      set
+      {
+        _value10 = value;
+      }
+    }
+
+    public sbyte Value11
+    {
+      get
+      {
+        return _value11;
+      }
+      set
+      {
+        _value11 = value;
+      }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+// ReSharper disable once CheckNamespace
+internal class UpgradeStepDr : RecordBase
+{
+    public override Boolean IsCurrentPlatform
+    {
+        get
+        {
+            return true;
+        }
+    }
+}
