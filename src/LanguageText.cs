@@ -20,6 +20,16 @@ internal class LanguageText
         }
     }
 
+    /// <summary>
+    /// Replaces the loaded language with the file at filePath; a file that fails to load leaves no
+    /// text, so every lookup falls back.
+    /// </summary>
+    public static void SelectText(string filePath)
+    {
+        Document = new XmlDocument();
+        LoadInternalLanguage(filePath);
+    }
+
     public static string GetTextOrFallback(string xpath, string defaultValue)
     {
         string language = string.Empty;

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.Competition;
 using Norvatec.Framework.Presets;
 using Norvatec.Framework.Presets.Actions;
-using Norvatec.Mvvm.Models;
 
 /// <summary>
 /// Resolves dotted property paths on game records, converts preset text to the property's type, and

@@ -35,7 +35,7 @@ namespace DordaNix
         private void InitializeComponent()
         {
             AvaloniaXamlLoader.Load(this);
-            SessionHolder.Session = new AvaloniaClipboard(AvaloniaLocator.Current.GetService<Avalonia.Input.Platform.IClipboard>());
+            SessionHolder.Session = new AvaloniaClipboard(Clipboard);
         }
 
         private void ChangeLanguage(Avalonia.Styling.Styles styles)
@@ -80,10 +80,9 @@ else if(fontName.Equals("Thai", StringComparison.InvariantCultureIgnoreCase))
 
         private void ChangeLanguage()
         {
-            // Applied to both application-wide and window styles so every window picks up the new
-            // fonts.
+            // Applied to the application-wide styles so every window picks up the new fonts; in
+            // Avalonia 11 a style has one owner, so it is not added to the window as well.
             ChangeLanguage(Avalonia.Application.Current.Styles);
-            ChangeLanguage(this.Styles);
         }
         
     }

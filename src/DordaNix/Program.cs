@@ -5,7 +5,7 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading.Tasks;
 using Avalonia;
-using Avalonia.Logging.Serilog;
+
 using Norvatec.Framework;
 using Norvatec.Framework.Logging;
 using Norvatec.Mvvm.ViewModels.Activation;
@@ -19,6 +19,27 @@ namespace DordaNix
         /// single AggregateException.
         /// </summary>
         internal static Exception StartUpException;
+
+        /// <summary>
+        /// Start-up checks and logging come first, so even a failed start leaves a log; then the
+        /// desktop application runs until its main window closes.
+        /// </summary>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
+
+            var canWriteSettings = CanReadWriteFilePath(() => AppPaths.ConfigFilePath);
+            var canWriteLog = CanReadWriteFilePath(() => AppPaths.ErrorLogPath);
+            FrameworkLog.Initialize(canWriteSettings && canWriteLog);
+            if (StartUpException != null)
+            {
+                FrameworkLog.GeneralLogger.Error(StartUpException);
+            }
+
+            BuildAvaloniaApp().StartWithClassicDesktopLifetime(args);
+        }
 
         /// <summary>
         /// Returns false for a null delegate, an empty path or a failed check; only thrown
@@ -82,6 +103,6 @@ namespace DordaNix
         public static AppBuilder BuildAvaloniaApp()
             => AppBuilder.Configure<App>()
                 .UsePlatformDetect()
-                .LogToDebug();
+                .LogToTrace();
     }
 }

@@ -1,7 +1,6 @@
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
-using Norvatec.Framework.Support.Extensions;
 using System;
 
 namespace DordaNix.Controls

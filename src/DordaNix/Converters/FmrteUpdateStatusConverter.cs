@@ -1,6 +1,5 @@
 using Avalonia.Data;
 using Avalonia.Data.Converters;
-using Fmrte.Data;
 
 namespace DordaNix.Converters
 {

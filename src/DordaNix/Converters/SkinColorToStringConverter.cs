@@ -1,4 +1,3 @@
-using Norvatec.Framework.Support.Extensions;
 using System;
 using System.Globalization;
 using Avalonia.Data.Converters;

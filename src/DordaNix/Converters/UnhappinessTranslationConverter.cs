@@ -3,7 +3,6 @@ using System.Globalization;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
 using Norvatec.Mvvm.Localization;
-using Norvatec.Mvvm.ViewModels.Misc;
 
 namespace DordaNix.Converters
 {

@@ -1,5 +1,4 @@
 using Avalonia.Data.Converters;
-using Norvatec.Framework.Support.Extensions;
 using Norvatec.Mvvm.ViewModels.Settings;
 using System;
 using System.Globalization;

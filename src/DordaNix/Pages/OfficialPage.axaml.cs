@@ -2,7 +2,6 @@ using System.Linq;
 using Avalonia;
 using Avalonia.Controls;
 using DordaNix.Localization;
-using Fmrte.Main.Localization;
 using Norvatec.Mvvm.ViewModels.Officials;
 using DordaNix.Controls;
 

@@ -2,7 +2,6 @@ using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using Avalonia.Input;
 using Avalonia.Controls.Mixins;
-using Fmrte.UserInterface;
 
 namespace DordaNix.Views
 {

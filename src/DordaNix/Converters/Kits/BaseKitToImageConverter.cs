@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Avalonia;
 using Avalonia.Media.Imaging;
 using Avalonia.Platform;
-using Norvatec.Framework.Drawing;
 using Norvatec.Framework.Media.Imaging;
 
 namespace DordaNix.Converters.Kits

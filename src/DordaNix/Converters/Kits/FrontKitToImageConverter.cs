@@ -1,7 +1,6 @@
 using Avalonia.Data;
 using Avalonia.Data.Converters;
 using Avalonia.Media.Imaging;
-using Norvatec.Framework.Drawing;
 using Norvatec.Framework.Media.Imaging;
 
 namespace DordaNix.Converters.Kits

@@ -8,10 +8,6 @@ using AsyncAwaitBestPractices.MVVM;
 using SixLabors.ImageSharp;
 using DordaNix.Controls;
 using DordaNix.ViewModels;
-using DordaNix.Views.Dialogs;
-using DordaNix.Services;
-using DordaNix.ViewModels.Gallery;
-using DordaNix.ViewModels.Gallery.Navigation;
 using Avalonia.Layout;
 
 namespace DordaNix.Views.Competitions

@@ -2,11 +2,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Data;
 using Norvatec.Framework;
-using Norvatec.Framework.Staffs;
-using DordaNix.Data.Contracts;
-using DordaNix.Data.Staff;
 using DordaNix.Localization;
-using DordaNix.Utility;
 using System;
 using Avalonia.Markup.Xaml;
 

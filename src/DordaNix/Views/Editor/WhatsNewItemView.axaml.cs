@@ -1,8 +1,6 @@
 using System;
 using Avalonia.Controls;
 using Avalonia.Input;
-using DordaNix.Services.Updater;
-using DordaNix.ViewModels.Editor;
 
 namespace DordaNix.Views.Editor
 {

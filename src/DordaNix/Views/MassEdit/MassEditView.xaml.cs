@@ -2,7 +2,6 @@ using System;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using Norvatec.Mvvm.ViewModels;
-using Norvatec.Mvvm.ViewModels.Helpers;
 using Norvatec.Mvvm.ViewModels.MassEdit;
 
 namespace DordaNix.Views.MassEdit

@@ -4,7 +4,6 @@ using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
-using DordaNix.Models;
 using DordaNix.Views.Common;
 using Avalonia.Styling;
 using Avalonia.Threading;

@@ -1,6 +1,5 @@
 using System;
 using Avalonia.Controls;
-using DordaNix.Utilities;
 
 namespace DordaNix.Views.Settings;
 

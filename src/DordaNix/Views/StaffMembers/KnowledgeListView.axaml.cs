@@ -1,5 +1,4 @@
 using Avalonia.Interactivity;
-using Norvatec.Framework.Core.Languages;
 
 namespace DordaNix.Views.StaffMembers;
 

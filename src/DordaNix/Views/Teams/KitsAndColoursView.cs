@@ -2,7 +2,6 @@ using System;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
-using Fmrte.UserInterface;
 
 namespace DordaNix.Views.Teams
 {

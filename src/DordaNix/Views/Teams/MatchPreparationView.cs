@@ -1,8 +1,6 @@
 using Avalonia.Controls;
 using Avalonia.Input;
 using Avalonia.Markup.Xaml;
-using Fmrte.Encoding;
-using Fmrte.Files;
 
 namespace DordaNix.Views.Teams
 {

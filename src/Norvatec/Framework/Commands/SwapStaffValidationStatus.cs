@@ -1,4 +1,3 @@
-using Norvatec.Framework.Generics;
 using Norvatec.Framework.GameObjects;
 
 namespace Norvatec.Framework.Commands

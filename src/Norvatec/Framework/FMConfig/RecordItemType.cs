@@ -1,5 +1,3 @@
-using Norvatec.Framework.Generics;
-using Norvatec.Framework.Services.Data;
 using Norvatec.Framework.GameObjects;
 
 namespace Norvatec.Framework.FMConfig

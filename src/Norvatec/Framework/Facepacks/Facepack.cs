@@ -1,6 +1,4 @@
-using Norvatec.Framework.Generics;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Services.FileSystem;
 
 namespace Norvatec.Framework.Facepacks
 {

@@ -1,4 +1,3 @@
-using Norvatec.Framework.Generics.Tables;
 
 namespace Norvatec.Framework.Freezer
 {

@@ -1,5 +1,4 @@
 using Norvatec.Framework.GameObjects.Enums;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.IO;
 using System;
 

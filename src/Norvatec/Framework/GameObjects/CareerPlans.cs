@@ -1,6 +1,3 @@
-using Norvatec.Framework.Generics;
-using Norvatec.Framework.Generics.Tables;
-using Norvatec.Framework.Services.Data;
 
 namespace Norvatec.Framework.GameObjects
 {

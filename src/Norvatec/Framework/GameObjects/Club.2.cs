@@ -3,7 +3,6 @@ namespace Norvatec.Framework.GameObjects
 	using System;
 	using System.Linq;
 	using System.Collections.Generic;
-	using Fmrte;
 	using Norvatec.Framework;
 	using Norvatec.Framework.IO;
 	using Norvatec.Framework.GameObjects.PlayerClauses;

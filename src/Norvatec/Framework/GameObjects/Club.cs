@@ -1,8 +1,5 @@
-using Norvatec.Framework.Generics;
 using Norvatec.Framework.Extensions;
 using Norvatec.Framework.GameObjects.Relations.Enums;
-using Norvatec.Framework.Services.Data;
-using Norvatec.Framework.Generics.Tables;
 
 namespace Norvatec.Framework.GameObjects
 {

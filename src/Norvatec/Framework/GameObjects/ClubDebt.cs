@@ -1,5 +1,4 @@
 using System;
-using Fmrte;
 using Norvatec.Framework.IO;
 using Norvatec.Framework;
 

@@ -1,6 +1,5 @@
 namespace Norvatec.Framework.GameObjects
 {
-	using Fmrte;
 	using Norvatec.Framework;
 	using Norvatec.Framework.IO;
 

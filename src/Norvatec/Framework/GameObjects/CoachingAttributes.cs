@@ -1,7 +1,6 @@
 namespace Norvatec.Framework.GameObjects
 {
 	using System;
-	using Fmrte;
 	using Norvatec.Framework;
 	using Norvatec.Framework.IO;
 

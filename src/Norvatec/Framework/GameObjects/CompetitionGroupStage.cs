@@ -1,4 +1,3 @@
-using Fmrte;
 using Norvatec.Framework;
 using Norvatec.Framework.IO;
 

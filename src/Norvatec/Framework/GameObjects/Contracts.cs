@@ -1,8 +1,5 @@
 using System;
-using Norvatec.Framework.Generics;
 using Norvatec.Framework.GameObjects.Enums;
-using Norvatec.Framework.Services.Data;
-using Norvatec.Framework.Generics.Tables;
 
 namespace Norvatec.Framework.GameObjects
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using Norvatec.Framework.Exceptions;
 using Norvatec.Framework.GameObjects.Factories;
 using Norvatec.Framework.IO;
 

@@ -1,4 +1,3 @@
-using Norvatec.Mvvm.Helpers;
 using Newtonsoft.Json;
 
 namespace Norvatec.Framework.GameObjects;

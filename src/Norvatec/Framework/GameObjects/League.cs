@@ -2,7 +2,6 @@ using Norvatec.Framework.IO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Norvatec.Framework.Utils;
 using Newtonsoft.Json;
 
 namespace Norvatec.Framework.GameObjects

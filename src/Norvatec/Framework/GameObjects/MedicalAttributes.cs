@@ -1,6 +1,4 @@
-using Norvatec.Framework.Enums;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Utils;
 
 namespace Norvatec.Framework.GameObjects
 {

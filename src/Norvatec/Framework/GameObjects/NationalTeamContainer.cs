@@ -3,8 +3,6 @@ namespace Norvatec.Framework.GameObjects
     using System.Collections.Generic;
     using System.Linq;
     using Norvatec.Framework.IO;
-    using FMRTExtractor.Structures;
-    using FMRTExtractor.Structures.Parents;
     using Newtonsoft.Json;
 
     /// <summary>

@@ -2,7 +2,6 @@ namespace Norvatec.Framework.GameObjects
 {
     using System;
     using Norvatec.Framework.IO;
-    using FMRTExtractor.Structures;
 
     /// <summary>
     /// One club income deal, read and written in place at MemoryAddress.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Norvatec.Framework.IO;
 using Norvatec.Framework;
-using Norvatec.Framework.General;
 using Newtonsoft.Json;
 namespace Norvatec.Framework.GameObjects
 {

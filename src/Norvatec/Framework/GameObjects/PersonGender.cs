@@ -1,5 +1,3 @@
-using Norvatec.Framework.Generics.Tables;
-using Norvatec.Framework.Services.Data;
 
 namespace Norvatec.Framework.GameObjects
 {

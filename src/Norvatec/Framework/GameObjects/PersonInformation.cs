@@ -1,4 +1,3 @@
-using Norvatec.Framework.General;
 using Norvatec.Framework.IO;
 using Newtonsoft.Json;
 

@@ -1,7 +1,5 @@
 using System;
-using Norvatec.Framework.Generics;
 using Norvatec.Framework.Extensions;
-using Norvatec.Framework.Generics.Tables;
 
 namespace Norvatec.Framework.GameObjects
 {

@@ -1,6 +1,5 @@
 namespace Norvatec.Framework.GameObjects
 {
-    using Norvatec.Framework.Helpers;
 
     public static class PlayerPositionHelper
     {

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using Norvatec.Framework.Helpers;
-using Norvatec.Framework.Helpers.SaveGameProcessing;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects;

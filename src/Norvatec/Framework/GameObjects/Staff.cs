@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Norvatec.Framework.Dal.Abstract;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.IO;
 using System.Xml;
 using System.Reflection;
-using Norvatec.Framework.General;
-using Norvatec.Framework.Handlers;
 
 
 

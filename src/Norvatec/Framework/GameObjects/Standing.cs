@@ -1,4 +1,3 @@
-using static FieldOffsets2;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects

@@ -1,5 +1,4 @@
 using Norvatec.Framework.IO;
-using static FieldOffsets2;
 
 namespace Norvatec.Framework.GameObjects
 {

@@ -1,6 +1,4 @@
-using Norvatec.Framework.Data;
 using Norvatec.Framework.IO;
-using static FieldOffsets2;
 
 namespace Norvatec.Framework.GameObjects
 {

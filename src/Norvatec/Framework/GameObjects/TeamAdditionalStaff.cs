@@ -1,4 +1,3 @@
-using Norvatec.Framework.Exceptions;
 using Norvatec.Framework.IO;
 using System;
 

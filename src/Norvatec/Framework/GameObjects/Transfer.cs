@@ -1,8 +1,6 @@
 using System.Linq;
 using Norvatec.Framework.Extensions;
-using Norvatec.Framework.Game.FM2018;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Patching;
 
 namespace Norvatec.Framework.GameObjects
 {

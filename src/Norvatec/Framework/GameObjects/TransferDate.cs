@@ -1,8 +1,6 @@
 using System;
-using Norvatec.Framework.Game.FM2018;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Logging;
-using Norvatec.Framework.Patching;
 
 namespace Norvatec.Framework.GameObjects
 {

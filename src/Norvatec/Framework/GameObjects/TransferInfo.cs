@@ -1,5 +1,3 @@
-using Norvatec.Framework.Patching;
-using Norvatec.Framework.Game.FM2018;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects

@@ -1,4 +1,3 @@
-using Norvatec.Framework.Game.FM2018;
 
 namespace Norvatec.Framework.GameObjects
 {

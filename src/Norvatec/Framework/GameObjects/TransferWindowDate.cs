@@ -1,5 +1,4 @@
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Patching;
 
 namespace Norvatec.Framework.GameObjects
 {

@@ -1,7 +1,5 @@
 using System;
-using Norvatec.Framework.Game.FM2018;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Patching;
 
 namespace Norvatec.Framework.GameObjects
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Norvatec.Framework.Game.FM2018;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects

@@ -1,7 +1,5 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Enums;
-using Norvatec.Framework.GameReaderMemory.Model;
-using Norvatec.Framework.Scout.Calculators;
 using Norvatec.Framework.Scout.Rates;
 using System;
 using System.Collections.Generic;

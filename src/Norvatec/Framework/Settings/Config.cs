@@ -251,6 +251,13 @@ namespace Norvatec.Framework.Settings
             ThemeChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        public event EventHandler<EventArgs> LanguageChanged;
+
+        public void ChangeLanguage()
+        {
+            LanguageChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         public event EventHandler<EventArgs> CurrencyChanged;
 
         public void ChangeCurrency()

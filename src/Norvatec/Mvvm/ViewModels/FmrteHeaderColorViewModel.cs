@@ -1,5 +1,4 @@
 using ReactiveUI;
-using ThemeEditor.Controls.ColorPicker;
 
 namespace Norvatec.Mvvm.ViewModels
 {

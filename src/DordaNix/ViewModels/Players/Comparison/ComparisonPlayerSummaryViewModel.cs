@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Input;
-using DordaNix.Events;
 using DordaNix;
 using DordaNix.Localization;
-using DordaNix.Interfaces;
-using DordaNix.Framework.GameObjects;
-using DordaNix.Framework.GameObjects.Contracts;
 
 namespace DordaNix.ViewModels.Players.Comparison;
 

@@ -1,7 +1,5 @@
 using System;
 using DordaNix;
-using DordaNix.Interfaces;
-using DordaNix.ViewModels.Players.Positions;
 
 namespace DordaNix.ViewModels.Players.Comparison;
 

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Input;
 using DordaNix;
-using DordaNix.Interfaces;
 using DordaNix.Localization;
-using DordaNix.Enums;
-using DordaNix.Framework.GameObjects;
-using DordaNix.ViewModels.Search;
 
 namespace DordaNix.ViewModels.Players.Comparison;
 

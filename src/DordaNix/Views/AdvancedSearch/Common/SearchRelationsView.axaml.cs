@@ -6,7 +6,6 @@ using Avalonia.Interactivity;
 using Avalonia.LogicalTree;
 using Avalonia.Media;
 using AsyncAwaitBestPractices;
-using Norvatec.Mvvm.Commands;
 using Norvatec.Mvvm.ViewModels;
 using Norvatec.Mvvm.ViewModels.Relations;
 

@@ -6,7 +6,6 @@ namespace DordaNix.Views.Settings.Exporters
 
     using AsyncAwaitBestPractices;
 
-    using DordaNix.Mvvm.ViewModels.Settings.Exporters;
     
     using Norvatec.Mvvm.ViewModels.Settings;
     using Norvatec.Mvvm.ViewModels.Settings.Exporters;

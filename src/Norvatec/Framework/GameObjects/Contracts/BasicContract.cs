@@ -1,7 +1,5 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Registry;
 using Newtonsoft.Json;
 using System;
 

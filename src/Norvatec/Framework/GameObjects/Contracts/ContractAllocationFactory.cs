@@ -1,4 +1,3 @@
-using Norvatec.Framework.Extensions.Loggers;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Contracts;

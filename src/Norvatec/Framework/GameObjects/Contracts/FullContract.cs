@@ -1,8 +1,5 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.EditMode;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Mail;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

@@ -1,7 +1,5 @@
 using Norvatec.Framework.GameObjects.Enums;
-using Norvatec.Framework.GameObjects.Navigation;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Structure.Contracts;
 
 namespace Norvatec.Framework.GameObjects.Contracts;
 

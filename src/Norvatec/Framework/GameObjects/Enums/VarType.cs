@@ -1,4 +1,3 @@
-using Norvatec.Framework.Services.Data;
 
 namespace Norvatec.Framework.GameObjects.Enums
 {

@@ -9,8 +9,6 @@ using Norvatec.Framework.GameObjects.Transfers.Offers;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Logging;
 
-using static Norvatec.Framework.StaticInstances.OtpSegaFactory;
-using static Norvatec.Framework.GameObjects.Managers.GameAddressesMapper;
 
 namespace Norvatec.Framework.GameObjects.Managers;
 

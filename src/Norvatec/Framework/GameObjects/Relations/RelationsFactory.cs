@@ -1,7 +1,6 @@
 using Norvatec.Framework.GameObjects.Relations.Common;
 using Norvatec.Framework.GameObjects.Relations.Countries;
 using Norvatec.Framework.GameObjects.Relations.Enums;
-using Norvatec.Framework.GameObjects.Relations.Other;
 using Norvatec.Framework.GameObjects.Relations.Persons;
 using Norvatec.Framework.IO;
 

@@ -1,5 +1,3 @@
-using Norvatec.Framework.Diagnostics;
-using Norvatec.Framework.Utilities.Helpers;
 using Newtonsoft.Json;
 using System;
 using System.Diagnostics.CodeAnalysis;

@@ -3,11 +3,8 @@ using System;
 using System.Collections.Generic;
 using Norvatec.Framework.Scout.Attributes.RolesAndDuties;
 using Norvatec.Framework.Scout.Settings.Defaults;
-using Norvatec.Framework.Utilities.DotNetAppPrismIntegration;
-using Norvatec.Framework.Utilities.Helpers;
 using Newtonsoft.Json;
 using System.Linq;
-using Norvatec.Framework.Diagnostics;
 
 namespace Norvatec.Framework.Scout.Settings;
 

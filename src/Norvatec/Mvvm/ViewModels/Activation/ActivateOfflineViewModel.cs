@@ -1,5 +1,4 @@
 using Norvatec.Licensing.Models;
-using static Norvatec.Mvvm.StaticResources;
 
 namespace Norvatec.Mvvm.ViewModels.Activation
 {

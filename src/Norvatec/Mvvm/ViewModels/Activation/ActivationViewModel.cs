@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Norvatec.Mvvm.Commands;
 
 namespace Norvatec.Mvvm.ViewModels.Activation
 {

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.Search;
-using DordaNix.Helpers.Dialog;
 
 namespace Norvatec.Mvvm.ViewModels.Clubs;
 

@@ -1,6 +1,5 @@
 using AsyncAwaitBestPractices.MVVM;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Settings.Enums;
 using Norvatec.Mvvm.Interfaces;
 
 namespace Norvatec.Mvvm.ViewModels.Clubs

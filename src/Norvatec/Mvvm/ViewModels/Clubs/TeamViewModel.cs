@@ -4,7 +4,6 @@ using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.Search;
 using System;
 using System.Windows.Input;
-using Norvatec.Mvvm.ViewModels.Countries;
 
 namespace Norvatec.Mvvm.ViewModels.Clubs
 {

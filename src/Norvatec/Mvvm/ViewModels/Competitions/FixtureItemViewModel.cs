@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Norvatec.Mvvm.Events;
-using DordaNix.Managers;
 using Newtonsoft.Json;
 using Norvatec.Framework.Settings;
 

@@ -1,7 +1,5 @@
-using Norvatec.Framework.Common;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.Managers;
-using Norvatec.Framework.Services;
 using Norvatec.Mvvm.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -3,27 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using DordaNix.Helpers;
-using DordaNix.ViewModels.AdvancedSearch;
-using DordaNix.ViewModels.Filters;
-using DordaNix.ViewModels.Persons;
 using DordaNix.Views;
 using DordaNix.Views.Facepack;
 using DordaNix.Views.MassEdit.Players;
 using Norvatec.Framework;
 using Norvatec.Framework.Facepacks;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.IO.FileManagement;
-using Norvatec.Framework.IO.FileManagement.Managers;
 using Norvatec.Framework.IO.Http;
-using Norvatec.Framework.Localization;
 using Norvatec.Framework.Settings;
 using Norvatec.Mvvm.ViewModels.AdvancedSearch;
 using Norvatec.Mvvm.ViewModels.Presets.Actions;
-using DordaNix.Services.UI;
 using System.IO;
 using System.Text;
 using Norvatec.Mvvm.ViewModels.Common;
-using DordaNix.Utility;
 
 namespace Norvatec.Mvvm.ViewModels.Facepack
 {

@@ -1,17 +1,10 @@
 using Norvatec.Framework;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.Common;
-using Norvatec.Mvvm.ViewModels.Windows;
-using Norvatec.Mvvm.Views.Windows.Common;
 using Norvatec.Mvvm.Interfaces;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Fmrte.Dialogs;
-using Norvatec.Mvvm.ViewModels.Common.MassEdit.Common;
-using Norvatec.Mvvm.ViewModels.Common.MassEdit;
-using Norvatec.Mvvm.Views.Windows.MassEdit.Common;
 using Norvatec.Mvvm.ViewModels.MassEdit.Common;
-using Norvatec.Framework.GameObjects.Factory;
 using Avalonia.Threading;
 using System.Linq;
 using Norvatec.Framework.GameObjects.Transfers;

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using Norvatec.Mvvm.ViewModels.Gamers.Attributes;
 using Norvatec.Mvvm.Enums;
 using Norvatec.Framework.GameObjects;
-using Fmrte.Library;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.StaffMembers;
 using Norvatec.Mvvm.ViewModels.StaffMembers.Attributes;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Input;
 using Avalonia.Controls;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Mvvm.Annotations;
 using Norvatec.Mvvm.ViewModels.AdvancedSearch;
 using Norvatec.Mvvm.ViewModels.MassEdit.Clubs;
 using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;

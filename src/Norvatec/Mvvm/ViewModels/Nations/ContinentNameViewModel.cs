@@ -1,5 +1,4 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.GameDatas;
 using Norvatec.Framework.Managers;
 using Norvatec.Mvvm.ViewModels;
 

@@ -2,7 +2,6 @@ using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.Managers;
 using Norvatec.Framework.Presets;
 using Norvatec.Framework.Presets.Interfaces;
-using Norvatec.Mvvm.Commands;
 using Norvatec.Mvvm.Enums;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.Officials.Attributes;

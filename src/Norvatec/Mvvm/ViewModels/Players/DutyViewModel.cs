@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.Scout.Attributes.RolesAndDuties;
-using Norvatec.Framework.Tokens;
 
 namespace Norvatec.Mvvm.ViewModels.Players;
 

@@ -1,9 +1,6 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.Managers;
-using Norvatec.Framework.Storage.Patches;
 using Norvatec.Mvvm.Enums.Search;
-using Norvatec.Mvvm.Helpers;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.Search;
 using System.Windows.Input;

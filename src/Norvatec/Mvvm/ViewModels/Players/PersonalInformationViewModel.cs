@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Staff;
-using Norvatec.Framework.GameObjects.Competitions;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.Managers;
 using Norvatec.Mvvm.Enums.Search;
-using Norvatec.Mvvm.Helpers;
 using Norvatec.Framework.IO;
-using Norvatec.Framework.Storage.Patches;
 using Norvatec.Mvvm.ViewModels.Search;
 
 namespace Norvatec.Mvvm.ViewModels.Players

@@ -1,5 +1,4 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Helpers;
 
 namespace Norvatec.Mvvm.ViewModels.Players
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Resources;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.Localization;
 

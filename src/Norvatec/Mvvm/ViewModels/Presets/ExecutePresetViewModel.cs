@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Norvatec.Framework.Presets;
-using Norvatec.Framework.Tokens;
 
 namespace Norvatec.Mvvm.ViewModels.Presets;
 

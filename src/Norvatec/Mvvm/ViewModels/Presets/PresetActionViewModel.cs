@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.Presets;
 using Norvatec.Framework.Presets.Actions;
 

@@ -5,17 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using DordaNix.Core;
 using Norvatec.Framework.Currencies;
-using Norvatec.Framework.Processes;
 using Norvatec.Framework.Settings;
-using Norvatec.Licensing.Interfaces;
 using Norvatec.Licensing.Models;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.Localization;
-using Norvatec.Mvvm.Logs;
 using Norvatec.Mvvm.ViewModels.User;
-using Norvatec.Utils.Version;
 using System.Windows.Input;
 using AsyncAwaitBestPractices.MVVM;
 

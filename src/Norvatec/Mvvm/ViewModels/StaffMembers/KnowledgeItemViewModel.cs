@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.Events;
 using Norvatec.Mvvm.ViewModels.Search;
-using Norvatec.Resources;
 
 namespace Norvatec.Mvvm.ViewModels.StaffMembers;
 

@@ -1,4 +1,3 @@
-using Norvatec.Mvvm.ViewModels.Clubs.Stats;
 using Norvatec.Mvvm.ViewModels.Contracts;
 using Norvatec.Mvvm.ViewModels.Persons;
 using Norvatec.Mvvm.ViewModels.Relations;

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using Norvatec.Framework.Comparers;
 using Norvatec.Framework.Constants;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.Clubs;

@@ -4,7 +4,6 @@ using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.Managers;
 using Norvatec.Framework.Presets;
 using Norvatec.Framework.Presets.Interfaces;
-using Norvatec.Framework.Utils;
 using Norvatec.Mvvm.Events;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.Menus;

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using Norvatec.Framework;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.Presets;
-using Norvatec.Mvvm.Base;
 using Norvatec.Mvvm.Events;
 using Norvatec.Mvvm.ViewModels.Players;
 

@@ -12,9 +12,6 @@ using Norvatec.Framework.IO;
 using Norvatec.Framework.IO.Http;
 using Norvatec.Framework.IO.Http.API;
 using Norvatec.Framework.IO.Http.OAuth;
-using Norvatec.Framework.IO.OperatingSystem.Applications;
-using Norvatec.Framework.IO.OperatingSystem.Platforms;
-using Norvatec.Framework.IO.OperatingSystem.Processes;
 using Norvatec.Framework.IO.Storage;
 using Norvatec.Licensing;
 using Microsoft.Extensions.Logging;
@@ -22,7 +19,6 @@ using Avalonia;
 using Avalonia.Controls;
 using Norvatec.Framework.IO.Http.API.Models;
 using Norvatec.Licensing.Models;
-using Fmrte.Services;
 
 namespace Norvatec.Mvvm.ViewModels.User;
 

@@ -1,5 +1,3 @@
-using Norvatec.Framework.Generics;
-using Norvatec.Framework.Generics.Tables;
 
 namespace Norvatec.Framework.GameObjects.Relations.Enums
 {

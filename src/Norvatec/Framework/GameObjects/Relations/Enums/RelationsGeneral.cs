@@ -1,8 +1,3 @@
-using Norvatec.Framework.Generics;
-using Norvatec.Framework.Generics.Tables;
-using Norvatec.Framework.Services.Data;
-using Norvatec.Framework.GameObjects.Relations.Classes;
-using Norvatec.Framework.Services.Transactions;
 
 namespace Norvatec.Framework.GameObjects.Relations.Enums
 {

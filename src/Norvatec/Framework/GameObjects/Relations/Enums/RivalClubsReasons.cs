@@ -1,7 +1,3 @@
-using Norvatec.Framework.Generics;
-using Norvatec.Framework.Generics.Collections;
-using Norvatec.Framework.GameObjects.Relations.Classes;
-using Norvatec.Framework.Generics.Tables;
 
 namespace Norvatec.Framework.GameObjects.Relations.Enums
 {

@@ -2,7 +2,6 @@ using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Enums;
 using Norvatec.Framework.Managers;
 using Norvatec.Framework.Scout.Attributes.RolesAndDuties;
-using Norvatec.Framework.Utilities;
 
 namespace Norvatec.Framework.Scout.Settings.Defaults;
 using System;

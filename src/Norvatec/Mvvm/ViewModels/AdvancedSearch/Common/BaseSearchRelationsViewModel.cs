@@ -1,6 +1,4 @@
-using Norvatec.Framework.Enums;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Mvvm.ViewModels.SquadManagement.PlayerView.RelationTypes;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -5,7 +5,6 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.Search;
-using Norvatec.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

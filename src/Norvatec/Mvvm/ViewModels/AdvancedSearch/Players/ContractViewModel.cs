@@ -3,15 +3,11 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Avalonia.Media;
-using FileManager;
-using Norvatec.Mvvm.Adapters;
 using Norvatec.Mvvm.Enums.Search;
-using Norvatec.Mvvm.Models;
 using Norvatec.Mvvm.ViewModels.Clubs;
 using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
-using Norvatec.Mvvm.Context;
 using Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players

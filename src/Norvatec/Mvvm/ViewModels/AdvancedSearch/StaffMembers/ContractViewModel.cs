@@ -1,11 +1,9 @@
-using Norvatec.Extensions;
 using Norvatec.Framework;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums;
 using Norvatec.Mvvm.ViewModels.AdvancedSearch.Extensions;
 using Norvatec.Mvvm.ViewModels.Search;
-using Norvatec.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 namespace Norvatec.Mvvm.ViewModels.Clubs.Finances
 {
-    using DordaNix.Views.SimpleWindows;
     using Norvatec.Framework.GameObjects;
     using Norvatec.Framework.Managers;
     using Norvatec.Mvvm.Interfaces;

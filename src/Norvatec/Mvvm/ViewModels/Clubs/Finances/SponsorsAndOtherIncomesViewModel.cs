@@ -1,13 +1,10 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using Norvatec.Framework.Database;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.Settings;
 using Norvatec.Mvvm.Interfaces;
-using DordaNix.Executables;
 using AsyncAwaitBestPractices.MVVM;
-using Norvatec.Framework.Utils;
 
 namespace Norvatec.Mvvm.ViewModels.Clubs.Finances;
 

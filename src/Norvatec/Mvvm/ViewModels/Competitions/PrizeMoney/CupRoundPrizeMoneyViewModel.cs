@@ -1,13 +1,9 @@
 using AsyncAwaitBestPractices.MVVM;
 using Norvatec.Mvvm.Interfaces;
-using DordaNix.ViewModels.UserControls.EditEvents;
-using OxLib;
 using Norvatec.Framework.GameObjects.CompetitionStagesSettings;
 using Avalonia.Controls;
 using Norvatec.Mvvm.ViewModels.Presets;
 using Norvatec.Framework.GameObjects;
-using FmrtePresets.PresetTypes;
-using static DordaNix.Languages.Resources;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.PrizeMoney;
 

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using AsyncAwaitBestPractices.MVVM;
-using DordaNix.ViewModels.UserControls.EditEvents;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.CompetitionStagesSettings;
 using Avalonia.Controls;

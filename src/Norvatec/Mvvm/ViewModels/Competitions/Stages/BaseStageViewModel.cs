@@ -7,7 +7,6 @@ using System.Text;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Fmrte.Common.Helpers;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages;

@@ -7,7 +7,6 @@ using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.CompetitionStagesSettings;
 using Norvatec.Framework.GameObjects.Fixtures;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.Validations;
 using Norvatec.Mvvm.ViewModels.Competitions.Stages.Cup;
 

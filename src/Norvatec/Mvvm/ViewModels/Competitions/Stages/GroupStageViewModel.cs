@@ -7,15 +7,7 @@ using System.Collections.Generic;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.Fixtures;
-using Norvatec.Framework.GameObjects.SquadAttachments;
-using Norvatec.Framework.Services;
 using Norvatec.Framework.Validations;
-using Norvatec.Framework.Validations.Extensions;
-using Norvatec.Mvvm.Commands;
-using Norvatec.Mvvm.Commands.Competitions;
-using Norvatec.Mvvm.Commands.Stages;
-using Norvatec.Mvvm.Extensions;
-using Norvatec.Mvvm.ViewModels.Home;
 using Serilog;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages

@@ -1,7 +1,6 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.Fixtures;
-using Norvatec.Mvvm.ViewModels.Menu;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
-using Fmrte.Library;
 
 namespace Norvatec.Mvvm.ViewModels.Gamers.Attributes
 {

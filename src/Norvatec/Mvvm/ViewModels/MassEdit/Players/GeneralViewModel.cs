@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Norvatec.Framework.EditingObjects;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;
 using Norvatec.Mvvm.ViewModels.MassEdit.Players;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Mvvm.Attributes;
 using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;
 
 

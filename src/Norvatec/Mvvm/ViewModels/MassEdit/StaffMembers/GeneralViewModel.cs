@@ -6,7 +6,6 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
     using Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums;
     using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;
     using Norvatec.Mvvm.ViewModels.Nations;
-    using Norvatec.Mvvm.ViewModels.Picker.Nations;
 
     /// <summary>
     /// Mass-edit step for the general fields of staff members. Apply writes each chosen edit onto

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.Interfaces;
-using Norvatec.Mvvm.Models;
 using Norvatec.Mvvm.ViewModels;
-using Fmrte.PackageExtensions;
 
 namespace Norvatec.Mvvm.ViewModels.Officials.Attributes;
 

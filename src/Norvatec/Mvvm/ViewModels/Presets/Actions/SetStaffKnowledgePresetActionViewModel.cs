@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using Norvatec.Framework.Extensions;
 using Norvatec.Framework.Presets.Actions;
-using Norvatec.Framework.Shared.Game;
-using Norvatec.Framework.Tokens;
 using Norvatec.Mvvm.ViewModels.Nations;
 
 namespace Norvatec.Mvvm.ViewModels.Presets.Actions;

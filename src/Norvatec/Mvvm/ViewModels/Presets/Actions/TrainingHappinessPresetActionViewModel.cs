@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Text;
 using Norvatec.Framework.Presets.Actions;
-using Norvatec.Framework.Tokens;
 
 namespace Norvatec.Mvvm.ViewModels.Presets.Actions;
 

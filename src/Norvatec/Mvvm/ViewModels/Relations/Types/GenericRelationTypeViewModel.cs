@@ -8,8 +8,6 @@ using Norvatec.Framework.IO;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.Search;
 using Microsoft.Extensions.Logging;
-using static Norvatec.Framework.Utils.EnumUtils;
-using static DordaNix.Services;
 
 namespace Norvatec.Mvvm.ViewModels.Relations.Types
 {

@@ -3,10 +3,7 @@ using System.Windows.Input;
 using Norvatec.Framework.Collections;
 using Norvatec.Framework.Extensions;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.Helpers;
 using Norvatec.Framework.Settings;
-using Norvatec.Mvvm.Commands;
-using Norvatec.Mvvm.Controls;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels;
 

@@ -6,11 +6,9 @@ using System.Windows.Input;
 
 using AsyncAwaitBestPractices.MVVM;
 
-using Norvatec.Framework.Attributes;
 using Norvatec.Framework.Collections;
 using Norvatec.Framework.Managers;
 using Norvatec.Framework.Settings;
-using Norvatec.Framework.Utils;
 
 namespace Norvatec.Mvvm.ViewModels.Settings.Freezer
 {

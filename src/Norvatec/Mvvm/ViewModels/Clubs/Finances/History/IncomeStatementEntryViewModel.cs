@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Mvvm.ViewModels.Base;
 
 namespace Norvatec.Mvvm.ViewModels.Clubs.Finances.History
 {

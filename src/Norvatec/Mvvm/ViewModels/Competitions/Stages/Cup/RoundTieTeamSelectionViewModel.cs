@@ -1,5 +1,4 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.CompetitionStages.CupRounds;
 using System;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages.Cup

@@ -1,14 +1,11 @@
 using System.Runtime.CompilerServices;
 using AsyncAwaitBestPractices.MVVM;
-using DordaNix.Models;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.CompetitionStagesSettings;
 using Avalonia.Controls;
 using Norvatec.Mvvm.ViewModels.Presets;
 using Norvatec.Framework.GameObjects;
-using DordaNix.ViewModels.UserControls.EditEvents;
 using Norvatec.Framework.Managers;
-using DordaNix.ViewModels.Emails;
 using Norvatec.Framework.Settings;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages.Cup;
