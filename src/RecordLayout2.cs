@@ -43,6 +43,15 @@ internal sealed class RecordLayout2 : ImageLayoutBase
 
     internal ResultKind PrimaryDescriptor;
 
+    // The names that the loaders use for Q, R, PrimaryDescriptor and ComputeRecordOffsets.
+    internal int cqg { get => FieldOffsetQ; set => FieldOffsetQ = value; }
+
+    internal int cqh { get => FieldOffsetR; set => FieldOffsetR = value; }
+
+    internal ResultKind cqi { get => PrimaryDescriptor; set => PrimaryDescriptor = value; }
+
+    internal void cqj() => ComputeRecordOffsets();
+
     /// <summary>
     /// Fields stay zero until this runs. Q, R and PrimaryDescriptor are never assigned here.
     /// </summary>

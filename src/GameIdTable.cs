@@ -1,0 +1,2212 @@
+using Norvatec.Framework.GameObjects;
+
+/// <summary>
+/// Where each field of a game object lies, relative to the object's address (Schema of the older
+/// objects): one table per kind of object. Each table lays its fields out in declaration order
+/// after an eight-byte header, each field as wide as the reads and writes that use it, without
+/// overlap; a table that the loaders compute lays them out in its compute method.
+/// </summary>
+internal sealed partial class GameIdTable
+{
+    internal GameIdTable(bool isPe64 = true)
+    {
+        lqw = new RecordLayout2(isPe64);
+        lqw.ComputeRecordOffsets();
+    }
+
+    internal readonly RecordLayout2 lqw;
+    internal readonly NativeLayout lrh = new NativeLayout();
+    internal readonly MethodBodyLayout lro = new MethodBodyLayout();
+    internal readonly TimingBlock lrv = new TimingBlock();
+    internal readonly AffiliationTable Affiliation = new AffiliationTable();
+    internal readonly ClubDebtTable ClubDebt = new ClubDebtTable();
+    internal readonly ClubFieldTable ClubField = new ClubFieldTable();
+    internal readonly CompetitionDisciplinaryRulesTable CompetitionDisciplinaryRules = new CompetitionDisciplinaryRulesTable();
+    internal readonly GamerTable Gamer = new GamerTable();
+    internal readonly GamerAttTable gamerAtt = new GamerAttTable();
+    internal readonly InjuryTable injury = new InjuryTable();
+    internal readonly KitAndColourTable kitAndColour = new KitAndColourTable();
+    internal readonly KnowledgeTable knowledge = new KnowledgeTable();
+    internal readonly LangKnowledgeTable langKnowledge = new LangKnowledgeTable();
+    internal readonly LangSpokenTable langSpoken = new LangSpokenTable();
+    internal readonly LanguageTable language = new LanguageTable();
+    internal readonly LanguageFieldsTable LanguageFields = new LanguageFieldsTable();
+    internal readonly ListTemplatesTable ListTemplates = new ListTemplatesTable();
+    internal readonly LOANTable LOAN = new LOANTable();
+    internal readonly GamerLqeTable lqe = new GamerLqeTable();
+    internal readonly FinancesTable lqf = new FinancesTable();
+    internal readonly AffiliationLqgTable lqg = new AffiliationLqgTable();
+    internal readonly AgentTable lqh = new AgentTable();
+    internal readonly AgreementTable lqi = new AgreementTable();
+    internal readonly AwardTable lqj = new AwardTable();
+    internal readonly LqkTable lqk = new LqkTable();
+    internal readonly AbstractClubTable lql = new AbstractClubTable();
+    internal readonly ContinentTable lqm = new ContinentTable();
+    internal readonly ContractTable lqo = new ContractTable();
+    internal readonly GameCurrencyTable lqp = new GameCurrencyTable();
+    internal readonly LqqTable lqq = new LqqTable();
+    internal readonly LqrTable lqr = new LqrTable();
+    internal readonly LqsTable lqs = new LqsTable();
+    internal readonly NationTable lqt = new NationTable();
+    internal readonly LquTable lqu = new LquTable();
+    internal readonly LqvTable lqv = new LqvTable();
+    internal readonly LqxTable lqx = new LqxTable();
+    internal readonly LqyTable lqy = new LqyTable();
+    internal readonly LqzTable lqz = new LqzTable();
+    internal readonly NationLraTable lra = new NationLraTable();
+    internal readonly LrbTable lrb = new LrbTable();
+    internal readonly LrcTable lrc = new LrcTable();
+    internal readonly PlayerTable lrd = new PlayerTable();
+    internal readonly LreTable lre = new LreTable();
+    internal readonly LrgTable lrg = new LrgTable();
+    internal readonly LriTable lri = new LriTable();
+    internal readonly ContractLrjTable lrj = new ContractLrjTable();
+    internal readonly AbstractClubLrkTable lrk = new AbstractClubLrkTable();
+    internal readonly LrmTable lrm = new LrmTable();
+    internal readonly StadiumDetailsTable lrn = new StadiumDetailsTable();
+    internal readonly StadiumStandTable lrp = new StadiumStandTable();
+    internal readonly StadiumMoveTable lrq = new StadiumMoveTable();
+    internal readonly LrrTable lrr = new LrrTable();
+    internal readonly LrsTable lrs = new LrsTable();
+    internal readonly LrtTable lrt = new LrtTable();
+    internal readonly LruTable lru = new LruTable();
+    internal readonly LrwTable lrw = new LrwTable();
+    internal readonly LryTable lry = new LryTable();
+    internal readonly LrzTable lrz = new LrzTable();
+    internal readonly LsaTable lsa = new LsaTable();
+    internal readonly LsbTable lsb = new LsbTable();
+    internal readonly LscTable lsc = new LscTable();
+    internal readonly DisciplineRulesTable lsf = new DisciplineRulesTable();
+    internal readonly LsgTable lsg = new LsgTable();
+    internal readonly LshTable lsh = new LshTable();
+    internal readonly ContractCompetitionBonusTable lsk = new ContractCompetitionBonusTable();
+    internal readonly PlayerLslTable lsl = new PlayerLslTable();
+    internal readonly LsmTable lsm = new LsmTable();
+    internal readonly LsnTable lsn = new LsnTable();
+    internal readonly LsoTable lso = new LsoTable();
+    internal readonly LspTable lsp = new LspTable();
+    internal readonly LsqTable lsq = new LsqTable();
+    internal readonly LsrTable lsr = new LsrTable();
+    internal readonly CompetitionRulesTable lss = new CompetitionRulesTable();
+    internal readonly CompetitionStageTable lst = new CompetitionStageTable();
+    internal readonly LsuTable lsu = new LsuTable();
+    internal readonly ContinentTransferPreferenceTable lsv = new ContinentTransferPreferenceTable();
+    internal readonly LswTable lsw = new LswTable();
+    internal readonly CompetitionStagePrizeMoneyTable lsx = new CompetitionStagePrizeMoneyTable();
+    internal readonly LsyTable lsy = new LsyTable();
+    internal readonly NationLtaTable lta = new NationLtaTable();
+    internal readonly LtbTable ltb = new LtbTable();
+    internal readonly LtcTable ltc = new LtcTable();
+    internal readonly LtdTable ltd = new LtdTable();
+    internal readonly NationAgreementTable lte = new NationAgreementTable();
+    internal readonly LtfTable ltf = new LtfTable();
+    internal readonly LtgTable ltg = new LtgTable();
+    internal readonly LthTable lth = new LthTable();
+    internal readonly LtpTable ltp = new LtpTable();
+    internal readonly OffsetsTable Offsets = new OffsetsTable();
+    internal readonly PersonFieldsTable PersonFields = new PersonFieldsTable();
+    internal readonly PersonInformationFieldsTable PersonInformationFields = new PersonInformationFieldsTable();
+    internal readonly PersonNameFieldsTable PersonNameFields = new PersonNameFieldsTable();
+    internal readonly Player_LongTermInjuryBuildOffsetsTable Player_LongTermInjuryBuildOffsets = new Player_LongTermInjuryBuildOffsetsTable();
+    internal readonly PlayerSerializableTable playerSerializable = new PlayerSerializableTable();
+    internal readonly PlayerStaffOffsetsTable PlayerStaffOffsets = new PlayerStaffOffsetsTable();
+    internal readonly RelationFieldsTable RelationFields = new RelationFieldsTable();
+    internal readonly RelationOffsetsTable RelationOffsets = new RelationOffsetsTable();
+    internal readonly RolesOffsetsTable RolesOffsets = new RolesOffsetsTable();
+    internal readonly SaveGamePathOffsetsTable SaveGamePathOffsets = new SaveGamePathOffsetsTable();
+    internal readonly ScoutingOffsetsTable ScoutingOffsets = new ScoutingOffsetsTable();
+    internal readonly ShortlistTable shortlist = new ShortlistTable();
+    internal readonly SponsorOffsetsTable SponsorOffsets = new SponsorOffsetsTable();
+    internal readonly StaffFieldsTable StaffFields = new StaffFieldsTable();
+    internal readonly TeamTable Team = new TeamTable();
+    internal readonly TeamIdsTable TeamIds = new TeamIdsTable();
+    internal readonly TeamTacticsTable TeamTactics = new TeamTacticsTable();
+    internal readonly TrainingTable Training = new TrainingTable();
+    internal readonly TrainingNewPositionTable TrainingNewPosition = new TrainingNewPositionTable();
+    internal readonly TransferOffsetsTable TransferOffsets = new TransferOffsetsTable();
+    internal readonly TransferPlayerTable TransferPlayer = new TransferPlayerTable();
+    internal readonly TransfersTable Transfers = new TransfersTable();
+    internal readonly TransferWindowDateOffsetsTable TransferWindowDateOffsets = new TransferWindowDateOffsetsTable();
+    internal readonly TransferWindowOffsetsTable TransferWindowOffsets = new TransferWindowOffsetsTable();
+    internal readonly UnknownTrainingOffsetsTable UnknownTrainingOffsets = new UnknownTrainingOffsetsTable();
+    internal readonly VarSettingsTable VarSettings = new VarSettingsTable();
+    internal readonly VarSettingsOffsetsTable VarSettingsOffsets = new VarSettingsOffsetsTable();
+    internal readonly WageContributionOffsetsTable WageContributionOffsets = new WageContributionOffsetsTable();
+    internal readonly WeatherOffsetsTable WeatherOffsets = new WeatherOffsetsTable();
+
+    internal sealed class AffiliationTable
+    {
+        internal int ListOffset = 8;
+    }
+
+    internal sealed class ClubDebtTable
+    {
+        internal int Amount = 8;
+        internal int EndDate = 16;
+        internal int ListOffset = 24;
+        internal int LoanedFrom = 32;
+        internal int StartDate = 40;
+    }
+
+    internal sealed class ClubFieldTable
+    {
+        internal int Affiliations = 8;
+        internal int ChairmanStatus = 16;
+        internal int DirectorOfFootball = 24;
+        internal int Finances = 32;
+        internal int JuniorCoaching = 40;
+        internal int LinkedTeams = 48;
+        internal int Loans = 56;
+        internal int Nation = 64;
+        internal int Ownership = 72;
+        internal int PlayersClauses = 80;
+        internal int Scouts = 88;
+        internal int Sponsors = 96;
+        internal int Status = 104;
+        internal int TrainingFacilities = 105;
+        internal int YearFounded = 106;
+        internal int YouthRecruitment = 108;
+    }
+
+    internal sealed class CompetitionDisciplinaryRulesTable
+    {
+        internal int VideoReplaysSetting = 8;
+    }
+
+    internal sealed class GamerTable
+    {
+        internal int Training = 8;
+    }
+
+    internal sealed class GamerAttTable
+    {
+        internal int ClubPlayerLoyalty = 8;
+        internal int DomesticPlayerBias = 9;
+        internal int FinancialControl = 10;
+        internal int HandsOnApproach = 11;
+        internal int MediaHandling = 12;
+        internal int SquadDiscipline = 13;
+        internal int TacticalConsistency = 14;
+    }
+
+    internal sealed class InjuryTable
+    {
+        internal int AgeRule = 8;
+        internal int Category = 9;
+        internal int Cause = 10;
+        internal int CentralDefenderPercentage = 11;
+        internal int Contagious = 12;
+        internal int ExtraDays = 14;
+        internal int GoalKeeperPercentage = 16;
+        internal int ID = 20;
+        internal int InactiveRatio = 24;
+        internal int InjurySeason = 25;
+        internal int MatchInjuryPercentage = 26;
+        internal int MinimumDays = 28;
+        internal int OccurrenceRatio = 32;
+        internal int Recurring = 36;
+        internal int Seriousness = 37;
+        internal int Treatment = 38;
+    }
+
+    internal sealed class KitAndColourTable
+    {
+        internal int BackgroundColour = 8;
+        internal int ForegroundColour = 16;
+        internal int KitNumber = 24;
+        internal int KitStyle = 25;
+        internal int KitType = 26;
+        internal int NumberColour = 32;
+        internal int NumberOutlineColour = 40;
+        internal int OutlineColour = 48;
+        internal int PlayerType = 56;
+    }
+
+    internal sealed class KnowledgeTable
+    {
+        internal int Amount = 8;
+        internal int Country = 12;
+    }
+
+    internal sealed class LangKnowledgeTable
+    {
+        internal int Language = 8;
+        internal int Percetage = 12;
+    }
+
+    internal sealed class LangSpokenTable
+    {
+        internal int Amount = 8;
+        internal int Language = 12;
+    }
+
+    internal sealed class LanguageTable
+    {
+        internal int Difficulty = 8;
+        internal int ID = 12;
+        internal int Influence = 16;
+        internal int Name = 24;
+    }
+
+    internal sealed class LanguageFieldsTable
+    {
+        internal int EntrySize = 8;
+    }
+
+    internal sealed class ListTemplatesTable
+    {
+        internal int Knowledge = 8;
+    }
+
+    internal sealed class LOANTable
+    {
+        internal int AGREED_PRICE = 8;
+        internal int MONTHLY_FEE = 12;
+        internal int TEAM = 16;
+        internal int UNUSED_FEE = 24;
+    }
+
+    internal sealed class GamerLqeTable
+    {
+        internal int cmm;
+        internal int cmt;
+        internal int cmv;
+        internal int cmw;
+        internal int cmx;
+        internal int cmy;
+        internal int cmz;
+        internal int cna;
+        internal int cnb;
+        internal int cnc;
+        internal int cnd;
+        internal int cne;
+        internal int cnf;
+        internal int cng;
+        internal int cnh;
+        internal int cni;
+        internal int cnj;
+        internal int cnk;
+
+        internal GamerLqeTable()
+        {
+            cnl();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cnl()
+        {
+            cmm = 8;
+            cmt = 16;
+            cmv = 24;
+            cmw = 25;
+            cmx = 26;
+            cmy = 27;
+            cmz = 28;
+            cna = 29;
+            cnb = 30;
+            cnc = 32;
+            cnd = 40;
+            cne = 48;
+            cnf = 49;
+            cng = 50;
+            cnh = 51;
+            cni = 52;
+            cnj = 53;
+            cnk = 56;
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cnm()
+        {
+            cnl();
+        }
+    }
+
+    internal sealed class FinancesTable
+    {
+        internal int ckw;
+        internal int cky;
+        internal int ckz;
+        internal int cla;
+        internal int clb;
+        internal int clc;
+        internal int cld;
+        internal int cle;
+        internal int clf;
+        internal int clh;
+        internal int cli;
+        internal int clj;
+        internal int clk;
+        internal int clm;
+        internal int cln;
+        internal int clo;
+        internal ResultKind clp;
+        internal int clq;
+        internal int clr;
+
+        internal FinancesTable()
+        {
+            cls();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cls()
+        {
+            ckw = 8;
+            cky = 16;
+            ckz = 24;
+            cla = 32;
+            clb = 36;
+            clc = 40;
+            cld = 44;
+            cle = 48;
+            clf = 52;
+            clh = 56;
+            cli = 57;
+            clj = 58;
+            clk = 64;
+            clm = 72;
+            cln = 76;
+            clo = 80;
+            clq = 84;
+            clr = 88;
+        }
+    }
+
+    internal sealed class AffiliationLqgTable
+    {
+        internal int cds;
+        internal int cdt;
+        internal int cdu;
+        internal int cdv;
+        internal int cdw;
+        internal int cdx;
+
+        internal AffiliationLqgTable()
+        {
+            cdz();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cdz()
+        {
+            cds = 8;
+            cdt = 16;
+            cdu = 24;
+            cdv = 28;
+            cdw = 32;
+            cdx = 40;
+        }
+    }
+
+    internal sealed class AgentTable
+    {
+        internal int cea;
+        internal int ceb;
+        internal int cec;
+        internal int ced;
+        internal int cee;
+        internal int cef;
+        internal int ceh;
+        internal int cei;
+        internal int cej;
+        internal int cek;
+        internal int cel;
+        internal int cem;
+        internal int ceo;
+        internal int cep;
+
+        internal AgentTable()
+        {
+            ceq();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void ceq()
+        {
+            cea = 8;
+            ceb = 16;
+            cec = 24;
+            ced = 32;
+            cee = 40;
+            cef = 48;
+            ceh = 56;
+            cei = 64;
+            cej = 65;
+            cek = 66;
+            cel = 72;
+            cem = 80;
+            ceo = 88;
+            cep = 96;
+        }
+    }
+
+    internal sealed class AgreementTable
+    {
+        internal int cer;
+        internal int ces;
+        internal int cet;
+        internal int ceu;
+
+        internal AgreementTable()
+        {
+            cew();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cew()
+        {
+            cer = 8;
+            ces = 12;
+            cet = 16;
+            ceu = 24;
+        }
+    }
+
+    internal sealed class AwardTable
+    {
+        internal int cfg;
+        internal int cfh;
+        internal int cfi;
+        internal int cfj;
+        internal int cfk;
+        internal int cfl;
+        internal int cfm;
+        internal int cfn;
+        internal int cfo;
+        internal int cfp;
+        internal int cfq;
+        internal int cfr;
+
+        internal AwardTable()
+        {
+            cfs();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cfs()
+        {
+            cfg = 8;
+            cfh = 12;
+            cfi = 16;
+            cfj = 24;
+            cfk = 32;
+            cfl = 40;
+            cfm = 48;
+            cfn = 56;
+            cfo = 64;
+            cfp = 65;
+            cfq = 66;
+            cfr = 72;
+        }
+    }
+
+    internal sealed class LqkTable
+    {
+
+        internal LqkTable()
+        {
+            cgm();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cgm()
+        {
+        }
+    }
+
+    internal sealed class AbstractClubTable
+    {
+        internal int cgt;
+        internal int cgu;
+        internal int cgv;
+        internal int cgw;
+        internal int cgx;
+        internal int cgy;
+        internal int cgz;
+        internal int cha;
+        internal int chb;
+        internal int chc;
+        internal int chg;
+        internal int chm;
+        internal int chn;
+        internal int chq;
+        internal int chr;
+        internal int chs;
+        internal int cht;
+        internal int chu;
+        internal int chv;
+        internal int chz;
+        internal int cib;
+        internal int cic;
+
+        internal AbstractClubTable()
+        {
+            cig();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cig()
+        {
+            cgt = 8;
+            cgu = 16;
+            cgv = 24;
+            cgw = 32;
+            cgx = 36;
+            cgy = 40;
+            cgz = 48;
+            cha = 56;
+            chb = 64;
+            chc = 72;
+            chg = 80;
+            chm = 88;
+            chn = 96;
+            chq = 104;
+            chr = 108;
+            chs = 112;
+            cht = 120;
+            chu = 128;
+            chv = 136;
+            chz = 144;
+            cib = 152;
+            cic = 153;
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cih()
+        {
+            cig();
+        }
+    }
+
+    internal sealed class ContinentTable
+    {
+        internal int cjm;
+        internal int cjn;
+        internal int cjo;
+        internal int cjp;
+
+        internal ContinentTable()
+        {
+            cjr();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cjr()
+        {
+            cjm = 8;
+            cjn = 12;
+            cjo = 16;
+            cjp = 24;
+        }
+    }
+
+    internal sealed class ContractTable
+    {
+        internal int cjy;
+        internal int cjz;
+        internal int cka;
+        internal int ckb;
+        internal int ckc;
+        internal int ckd;
+        internal int cke;
+        internal int ckf;
+        internal int ckg;
+        internal int ckh;
+        internal int cki;
+        internal int ckj;
+        internal int ckk;
+        internal int ckl;
+        internal int ckm;
+        internal int ckn;
+
+        internal ContractTable()
+        {
+            ckr();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void ckr()
+        {
+            cjy = 8;
+            cjz = 16;
+            cka = 24;
+            ckb = 32;
+            ckc = 40;
+            ckd = 48;
+            cke = 56;
+            ckf = 64;
+            ckg = 72;
+            ckh = 73;
+            cki = 74;
+            ckj = 75;
+            ckk = 76;
+            ckl = 80;
+            ckm = 88;
+            ckn = 96;
+        }
+    }
+
+    internal sealed class GameCurrencyTable
+    {
+        internal int clu = 8;
+        internal int clv = 12;
+        internal int clw = 16;
+        internal int clx = 24;
+        internal int cly = 32;
+        internal int clz = 40;
+        internal int cma = 48;
+    }
+
+    internal sealed class LqqTable
+    {
+
+        internal LqqTable()
+        {
+            com();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void com()
+        {
+        }
+    }
+
+    internal sealed class LqrTable
+    {
+
+        internal LqrTable()
+        {
+            cow();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cow()
+        {
+        }
+    }
+
+    internal sealed class LqsTable
+    {
+
+        internal LqsTable()
+        {
+            cpa();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cpa()
+        {
+        }
+    }
+
+    internal sealed class NationTable
+    {
+        internal int cpd;
+
+        internal NationTable()
+        {
+            cpe();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cpe()
+        {
+            cpd = 8;
+        }
+    }
+
+    internal sealed class LquTable
+    {
+
+        internal LquTable()
+        {
+            cpl();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cpl()
+        {
+        }
+    }
+
+    internal sealed class LqvTable
+    {
+
+        internal LqvTable()
+        {
+            cpp();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cpp()
+        {
+        }
+    }
+
+    internal sealed class LqxTable
+    {
+        internal int cra;
+
+        internal LqxTable()
+        {
+            crb();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void crb()
+        {
+            cra = 8;
+        }
+    }
+
+    internal sealed class LqyTable
+    {
+
+        internal LqyTable()
+        {
+            cre();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cre()
+        {
+        }
+    }
+
+    internal sealed class LqzTable
+    {
+        internal int crw;
+
+        internal LqzTable()
+        {
+            cry();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cry()
+        {
+            crw = 8;
+        }
+    }
+
+    internal sealed class NationLraTable
+    {
+        internal int csh;
+        internal int csl;
+        internal int csn;
+        internal int cso;
+        internal int csp;
+        internal int csq;
+        internal int csr;
+        internal int css;
+        internal int cst;
+        internal int csu;
+        internal int csv;
+        internal int csw;
+        internal int csx;
+        internal int csy;
+        internal int csz;
+        internal int cta;
+        internal int ctb;
+        internal int ctc;
+        internal int ctd;
+        internal int cte;
+        internal int ctf;
+        internal int ctg;
+        internal int cth;
+        internal int cti;
+        internal int ctn;
+        internal int cto;
+        internal int ctq;
+        internal int ctr;
+        internal int cts;
+        internal int ctt;
+        internal int ctu;
+
+        internal NationLraTable()
+        {
+            cud();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cud()
+        {
+            csh = 8;
+            csl = 16;
+            csn = 24;
+            cso = 32;
+            csp = 34;
+            csq = 36;
+            csr = 37;
+            css = 38;
+            cst = 39;
+            csu = 40;
+            csv = 48;
+            csw = 56;
+            csx = 64;
+            csy = 72;
+            csz = 80;
+            cta = 88;
+            ctb = 96;
+            ctc = 98;
+            ctd = 100;
+            cte = 102;
+            ctf = 103;
+            ctg = 104;
+            cth = 105;
+            cti = 106;
+            ctn = 112;
+            cto = 120;
+            ctq = 128;
+            ctr = 136;
+            cts = 144;
+            ctt = 152;
+            ctu = 153;
+        }
+    }
+
+    internal sealed class LrbTable
+    {
+        internal int cvc;
+        internal int cvw;
+
+        internal LrbTable()
+        {
+            cwa();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cwa()
+        {
+            cvc = 8;
+            cvw = 16;
+        }
+    }
+
+    internal sealed class LrcTable
+    {
+
+        internal LrcTable()
+        {
+            cxl();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cxl()
+        {
+        }
+    }
+
+    internal sealed class PlayerTable
+    {
+        internal GuardedInt cyo;
+        internal GuardedInt cyp;
+        internal GuardedInt cyq;
+        internal GuardedInt cyv;
+        internal GuardedInt cyw;
+        internal GuardedInt cyx;
+        internal GuardedInt cyy;
+        internal GuardedInt cyz;
+
+        internal PlayerTable()
+        {
+            czd();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void czd()
+        {
+            cyo = 8;
+            cyp = 12;
+            cyq = 16;
+            cyv = 20;
+            cyw = 24;
+            cyx = 28;
+            cyy = 32;
+            cyz = 36;
+        }
+    }
+
+    internal sealed class LreTable
+    {
+
+        internal LreTable()
+        {
+            czr();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void czr()
+        {
+        }
+    }
+
+    internal sealed class LrgTable
+    {
+
+        internal LrgTable()
+        {
+            cxa();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cxa()
+        {
+        }
+    }
+
+    internal sealed class LriTable
+    {
+        internal int ddi;
+
+        internal LriTable()
+        {
+            ddk();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void ddk()
+        {
+            ddi = 8;
+        }
+    }
+
+    internal sealed class ContractLrjTable
+    {
+        internal int dfe;
+
+        internal ContractLrjTable()
+        {
+            dff();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dff()
+        {
+            dfe = 8;
+        }
+    }
+
+    internal sealed class AbstractClubLrkTable
+    {
+        internal int dgf = 8;
+    }
+
+    internal sealed class LrmTable
+    {
+
+        internal LrmTable()
+        {
+            dhp();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dhp()
+        {
+        }
+    }
+
+    internal sealed class StadiumDetailsTable
+    {
+        internal int dhq;
+        internal int dhr;
+
+        internal StadiumDetailsTable()
+        {
+            dia();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dia()
+        {
+            dhq = 8;
+            dhr = 16;
+        }
+    }
+
+    internal sealed class StadiumStandTable
+    {
+        internal int djn;
+        internal int djo;
+        internal int djp;
+
+        internal StadiumStandTable()
+        {
+            djq();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void djq()
+        {
+            djn = 8;
+            djo = 12;
+            djp = 13;
+        }
+    }
+
+    internal sealed class StadiumMoveTable
+    {
+        internal int djr;
+        internal int djs;
+        internal int djt;
+        internal int dju;
+        internal int djv;
+        internal int djw;
+        internal int djx;
+        internal int djy;
+        internal int dka;
+        internal int dkb;
+        internal int dkc;
+        internal int dkd;
+        internal int dke;
+        internal int dkf;
+        internal int dkg;
+        internal int dkh;
+        internal int dki;
+
+        internal StadiumMoveTable()
+        {
+            dkj();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dkj()
+        {
+            djr = 8;
+            djs = 16;
+            djt = 24;
+            dju = 32;
+            djv = 40;
+            djw = 48;
+            djx = 56;
+            djy = 64;
+            dka = 72;
+            dkb = 76;
+            dkc = 80;
+            dkd = 84;
+            dke = 88;
+            dkf = 92;
+            dkg = 96;
+            dkh = 100;
+            dki = 104;
+        }
+    }
+
+    internal sealed class LrrTable
+    {
+        internal int dkr;
+
+        internal LrrTable()
+        {
+            dky();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dky()
+        {
+            dkr = 8;
+        }
+    }
+
+    internal sealed class LrsTable
+    {
+
+        internal LrsTable()
+        {
+            dlo();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dlo()
+        {
+        }
+    }
+
+    internal sealed class LrtTable
+    {
+
+        internal LrtTable()
+        {
+            dod();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dod()
+        {
+        }
+    }
+
+    internal sealed class LruTable
+    {
+
+        internal LruTable()
+        {
+            don();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void don()
+        {
+        }
+    }
+
+    internal sealed class LrwTable
+    {
+
+        internal LrwTable()
+        {
+            dpj();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dpj()
+        {
+        }
+    }
+
+    internal sealed class LryTable
+    {
+
+        internal LryTable()
+        {
+            dps();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dps()
+        {
+        }
+    }
+
+    internal sealed class LrzTable
+    {
+
+        internal LrzTable()
+        {
+            dpw();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dpw()
+        {
+        }
+    }
+
+    internal sealed class LsaTable
+    {
+
+        internal LsaTable()
+        {
+            dqy();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dqy()
+        {
+        }
+    }
+
+    internal sealed class LsbTable
+    {
+
+        internal LsbTable()
+        {
+            drv();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void drv()
+        {
+        }
+    }
+
+    internal sealed class LscTable
+    {
+        internal int dse;
+
+        internal LscTable()
+        {
+            dsf();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dsf()
+        {
+            dse = 8;
+        }
+    }
+
+    internal sealed class DisciplineRulesTable
+    {
+        internal int cks = 8;
+        internal int ckt = 16;
+        internal int cku = 24;
+        internal int ckv = 25;
+    }
+
+    internal sealed class LsgTable
+    {
+
+        internal LsgTable()
+        {
+            cui();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cui()
+        {
+        }
+    }
+
+    internal sealed class LshTable
+    {
+
+        internal LshTable()
+        {
+            cuv();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cuv()
+        {
+        }
+    }
+
+    internal sealed class ContractCompetitionBonusTable
+    {
+        internal int cjs = 8;
+        internal int cjt = 16;
+        internal int cju = 20;
+        internal int cjv = 24;
+        internal int cjw = 28;
+        internal int cjx = 29;
+    }
+
+    internal sealed class PlayerLslTable
+    {
+        internal int ddo;
+
+        internal PlayerLslTable()
+        {
+            ddp();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void ddp()
+        {
+            ddo = 8;
+        }
+    }
+
+    internal sealed class LsmTable
+    {
+        internal int dnt = 8;
+    }
+
+    internal sealed class LsnTable
+    {
+
+        internal LsnTable()
+        {
+            cvb();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cvb()
+        {
+        }
+    }
+
+    internal sealed class LsoTable
+    {
+
+        internal LsoTable()
+        {
+            cxe();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cxe()
+        {
+        }
+    }
+
+    internal sealed class LspTable
+    {
+
+        internal LspTable()
+        {
+            cqm();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cqm()
+        {
+        }
+    }
+
+    internal sealed class LsqTable
+    {
+
+        internal LsqTable()
+        {
+            czx();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void czx()
+        {
+        }
+    }
+
+    internal sealed class LsrTable
+    {
+
+        internal LsrTable()
+        {
+            cwe();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cwe()
+        {
+        }
+    }
+
+    internal sealed class CompetitionRulesTable
+    {
+        internal int cip;
+        internal int ciq;
+
+        internal CompetitionRulesTable()
+        {
+            InitializeSlotsA();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void InitializeSlotsA()
+        {
+            cip = 8;
+            ciq = 16;
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void InitializeSlotsB()
+        {
+            InitializeSlotsA();
+        }
+    }
+
+    internal sealed class CompetitionStageTable
+    {
+        internal int cix;
+
+        internal CompetitionStageTable()
+        {
+            ciz();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void ciz()
+        {
+            cix = 8;
+        }
+    }
+
+    internal sealed class LsuTable
+    {
+
+        internal LsuTable()
+        {
+            InitializeShortFields();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void InitializeShortFields()
+        {
+        }
+    }
+
+    internal sealed class ContinentTransferPreferenceTable
+    {
+        internal int cuk;
+        internal int cul;
+        internal int cum;
+        internal int cun;
+        internal int cup;
+        internal int cuq;
+        internal int cur;
+
+        internal ContinentTransferPreferenceTable()
+        {
+            cus();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cus()
+        {
+            cuk = 8;
+            cul = 9;
+            cum = 10;
+            cun = 16;
+            cup = 24;
+            cuq = 32;
+            cur = 40;
+        }
+    }
+
+    internal sealed class LswTable
+    {
+
+        internal LswTable()
+        {
+            cqs();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cqs()
+        {
+        }
+    }
+
+    internal sealed class CompetitionStagePrizeMoneyTable
+    {
+        internal int cja;
+
+        internal CompetitionStagePrizeMoneyTable()
+        {
+            cjb();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cjb()
+        {
+            cja = 8;
+        }
+    }
+
+    internal sealed class LsyTable
+    {
+
+        internal LsyTable()
+        {
+            cgs();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cgs()
+        {
+        }
+    }
+
+    internal sealed class NationLtaTable
+    {
+        internal int ddx;
+
+        internal NationLtaTable()
+        {
+            ddy();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void ddy()
+        {
+            ddx = 8;
+        }
+    }
+
+    internal sealed class LtbTable
+    {
+
+        internal LtbTable()
+        {
+            dqb();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dqb()
+        {
+        }
+    }
+
+    internal sealed class LtcTable
+    {
+        internal int dfy;
+
+        internal LtcTable()
+        {
+            dfz();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dfz()
+        {
+            dfy = 8;
+        }
+    }
+
+    internal sealed class LtdTable
+    {
+
+        internal LtdTable()
+        {
+            csg();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void csg()
+        {
+        }
+    }
+
+    internal sealed class NationAgreementTable
+    {
+        internal int crz;
+        internal int csa;
+        internal int csb;
+        internal int csc;
+
+        internal NationAgreementTable()
+        {
+            csd();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void csd()
+        {
+            crz = 8;
+            csa = 16;
+            csb = 24;
+            csc = 32;
+        }
+    }
+
+    internal sealed class LtfTable
+    {
+
+        internal LtfTable()
+        {
+            cfx();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cfx()
+        {
+        }
+    }
+
+    internal sealed class LtgTable
+    {
+
+        internal LtgTable()
+        {
+            dej();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void dej()
+        {
+        }
+    }
+
+    internal sealed class LthTable
+    {
+
+        internal LthTable()
+        {
+            deq();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void deq()
+        {
+        }
+    }
+
+    internal sealed class LtpTable
+    {
+
+        internal LtpTable()
+        {
+            cwr();
+        }
+
+        /// <summary>
+        /// Lays the fields out in declaration order.
+        /// </summary>
+        internal void cwr()
+        {
+        }
+    }
+
+    internal sealed class OffsetsTable
+    {
+        internal int PersonNameSize = 8;
+        internal int PersonNameText = 16;
+    }
+
+    internal sealed class PersonFieldsTable
+    {
+        internal GuardedInt CityOfBirth = 8;
+        internal GuardedInt CoachingQualifications = 12;
+        internal GuardedInt CommonName = 16;
+        internal GuardedInt Contract = 20;
+        internal GuardedInt DateOfBirth = 24;
+        internal GuardedInt Ethnicity = 28;
+        internal GuardedInt FirstName = 32;
+        internal GuardedInt Flags = 36;
+        internal GuardedInt Freeze = 40;
+        internal GuardedInt HairColour = 44;
+        internal GuardedInt HairLength = 48;
+        internal GuardedInt Id = 52;
+        internal GuardedInt Information = 56;
+        internal GuardedInt InternationalCaps = 60;
+        internal GuardedInt InternationalGoals = 64;
+        internal GuardedInt Languages = 68;
+        internal GuardedInt LastName = 72;
+        internal GuardedInt Nation = 76;
+        internal GuardedInt OtherContracts = 80;
+        internal GuardedInt Personality = 84;
+        internal GuardedInt PlayerSid = 88;
+        internal GuardedInt Retiring = 92;
+        internal GuardedInt RolesAttributes = 96;
+        internal GuardedInt SkinColour = 100;
+        internal GuardedInt U21Caps = 104;
+        internal GuardedInt U21Goals = 108;
+    }
+
+    internal sealed class PersonInformationFieldsTable
+    {
+        internal int CountriesLivedIn = 8;
+        internal int Relations = 16;
+    }
+
+    internal sealed class PersonNameFieldsTable
+    {
+        internal int Id = 8;
+        internal int Name = 16;
+        internal int UnknownId1 = 24;
+        internal int UnknownId2 = 28;
+        internal int UnknownShort = 32;
+    }
+
+    internal sealed class Player_LongTermInjuryBuildOffsetsTable
+    {
+        internal int None = 8;
+    }
+
+    internal sealed class PlayerSerializableTable
+    {
+        internal int RowID = 8;
+    }
+
+    internal sealed class PlayerStaffOffsetsTable
+    {
+        internal int Player = 8;
+        internal int Staff = 16;
+    }
+
+    internal sealed class RelationFieldsTable
+    {
+        internal int EntrySize = 8;
+    }
+
+    internal sealed class RelationOffsetsTable
+    {
+        internal int Attribute = 8;
+        internal int Attribute_2 = 9;
+        internal int DataType = 10;
+        internal int Object = 16;
+        internal int ObjectType = 24;
+        internal int Size = 32;
+    }
+
+    internal sealed class RolesOffsetsTable
+    {
+        internal int AssistantManager = 8;
+        internal int Chairman = 9;
+        internal int Coach = 10;
+        internal int DataAnalyst = 11;
+        internal int DirectorOfFootball = 12;
+        internal int FitnessCoach = 13;
+        internal int GoalkeepingCoach = 14;
+        internal int HeadOfYouthDevelopment = 15;
+        internal int LoanManager = 16;
+        internal int Manager = 17;
+        internal int Physio = 18;
+        internal int Scout = 19;
+        internal int SportsScientist = 20;
+        internal int TechnicalDirector = 21;
+    }
+
+    internal sealed class SaveGamePathOffsetsTable
+    {
+        internal int Name = 8;
+    }
+
+    internal sealed class ScoutingOffsetsTable
+    {
+        internal int AssignmentShift = 8;
+        internal readonly ScoutingDataOffsetsTable ScoutingDataOffsets = new ScoutingDataOffsetsTable();
+
+        internal sealed class ScoutingDataOffsetsTable
+        {
+            internal int Attacking = 8;
+            internal int Defending = 9;
+            internal int DirtinessAllowance = 10;
+            internal int Fitness = 11;
+            internal int GKDistribution = 12;
+            internal int GKHandling = 13;
+            internal int GKShotStopping = 14;
+            internal int ManManagement = 15;
+            internal int Mental = 16;
+            internal int Player = 17;
+            internal int Tactical = 18;
+            internal int Technical = 19;
+            internal int Versatility = 20;
+            internal int WorkingWithYoungsters = 21;
+        }
+    }
+
+    internal sealed class ShortlistTable
+    {
+        internal int Head = 8;
+        internal int Manager = 12;
+        internal int Name = 16;
+    }
+
+    internal sealed class SponsorOffsetsTable
+    {
+        internal int EndDate = 8;
+        internal int ListOffset = 16;
+        internal int StartDate = 24;
+        internal int Type = 32;
+        internal int Value = 36;
+    }
+
+    internal sealed class StaffFieldsTable
+    {
+        internal int AttackingFormation = 8;
+        internal int Ca = 10;
+        internal int CurrentReputation = 12;
+        internal int DefensiveFormation = 14;
+        internal int HomeReputation = 16;
+        internal int Knowledges = 24;
+        internal int Pa = 32;
+        internal int PrimaryFormation = 34;
+        internal int SecondaryFormation = 35;
+        internal int Size = 40;
+        internal int Tendencies = 48;
+        internal int WorldReputation = 56;
+    }
+
+    internal sealed class TeamTable
+    {
+        internal int Captain = 8;
+        internal int Club = 16;
+        internal int EuropeanCompetition = 24;
+        internal int Flags = 32;
+        internal int League = 40;
+        internal int Manager = 48;
+        internal int NextMatch = 56;
+        internal int Players = 64;
+        internal int Stadium = 72;
+        internal int SubCaptain = 80;
+        internal int Type = 88;
+    }
+
+    internal sealed class TeamIdsTable
+    {
+        internal int ID = 8;
+        internal int ID2 = 16;
+        internal int RowID = 20;
+    }
+
+    internal sealed class TeamTacticsTable
+    {
+        internal int DateOne = 8;
+        internal int DateTwo = 16;
+        internal int TeamType = 24;
+    }
+
+    internal sealed class TrainingTable
+    {
+        internal int Club = 8;
+        internal int Gamer = 16;
+        internal int NumberOfUnknownObjects = 24;
+        internal int UnknownObjects = 32;
+    }
+
+    internal sealed class TrainingNewPositionTable
+    {
+        internal int Position = 8;
+        internal int Role = 10;
+        internal int Value = 12;
+    }
+
+    internal sealed class TransferOffsetsTable
+    {
+        internal int PlayerStaff = 8;
+    }
+
+    internal sealed class TransferPlayerTable
+    {
+        internal int Date = 8;
+        internal int PlayerId = 16;
+        internal int TransferId = 24;
+    }
+
+    internal sealed class TransfersTable
+    {
+        internal int ArrangeFriendly = 8;
+        internal int BuyerTeam = 16;
+        internal int PersonAddress = 24;
+        internal int SellingTeam = 32;
+        internal int strStatus = 40;
+        internal int TransferId = 44;
+        internal int TransferNode = 48;
+        internal int TransferType = 56;
+        internal int Value = 60;
+    }
+
+    internal sealed class TransferWindowDateOffsetsTable
+    {
+        internal int DayOfMonth = 8;
+        internal int DayOfYear = 10;
+        internal int Month = 12;
+        internal int UsesCurrentYear = 13;
+    }
+
+    internal sealed class TransferWindowOffsetsTable
+    {
+        internal int DayOfYearEnable = 8;
+        internal int EndDateObject = 16;
+        internal int ExtraDateObject = 24;
+        internal int JuniorSaleListDateObject = 32;
+        internal int SquadListDateObject = 40;
+        internal int StartDateFlagObject = 48;
+        internal int StartDateObject = 56;
+        internal int VisibleFlag = 64;
+        internal int WindowType = 65;
+    }
+
+    internal sealed class UnknownTrainingOffsetsTable
+    {
+        internal int CoachesAssignments = 8;
+    }
+
+    internal sealed class VarSettingsTable
+    {
+        internal int Size = 8;
+    }
+
+    internal sealed class VarSettingsOffsetsTable
+    {
+        internal int FromDate = 8;
+        internal int TvMatchesOnly = 16;
+        internal int Type = 17;
+    }
+
+    internal sealed class WageContributionOffsetsTable
+    {
+        internal int Amount = 8;
+        internal int Date = 16;
+        internal int PayingClub = 24;
+        internal int PersonRowNum = 32;
+        internal int ReceivingClub = 40;
+        internal int StopDate = 48;
+    }
+
+    internal sealed class WeatherOffsetsTable
+    {
+        internal int AutumnStart = 8;
+        internal int ID = 16;
+        internal int ID2 = 20;
+        internal int RowID = 24;
+        internal int SpringStart = 32;
+        internal int SummerStart = 40;
+        internal int WeatherName = 48;
+        internal int WinterStart = 56;
+    }
+}
+
+internal sealed partial class NativeLayout
+{
+    internal int dae;
+    internal int daf;
+    internal int dag;
+    internal int dai;
+    internal int daj;
+    internal int dak;
+    internal int dal;
+    internal int dam;
+    internal int dan;
+    internal int daq;
+    internal int dar;
+    internal int das;
+    internal int dat;
+    internal int dau;
+    internal int dav;
+    internal int daw;
+    internal int dax;
+    internal int day;
+    internal ResultKind daz;
+    internal ResultKind dba;
+
+    internal NativeLayout()
+    {
+        dbd();
+    }
+
+    /// <summary>
+    /// Lays the fields out in declaration order.
+    /// </summary>
+    internal void dbd()
+    {
+        dae = 8;
+        daf = 16;
+        dag = 24;
+        dai = 28;
+        daj = 30;
+        dak = 32;
+        dal = 34;
+        dam = 36;
+        dan = 38;
+        daq = 40;
+        dar = 42;
+        das = 44;
+        dat = 45;
+        dau = 48;
+        dav = 56;
+        daw = 64;
+        dax = 72;
+        day = 80;
+    }
+}
+
+internal sealed partial class MethodBodyLayout
+{
+    internal int dib;
+    internal int dic;
+    internal int did;
+    internal int die;
+    internal int dif;
+    internal int dig;
+    internal int dih;
+    internal int dij;
+    internal int dik;
+    internal int dil;
+    internal int dim;
+    internal int din;
+    internal int dip;
+    internal int diq;
+    internal int dir;
+    internal int dis;
+    internal int dit;
+    internal int diu;
+    internal int div;
+    internal int diw;
+    internal int dix;
+    internal int djc;
+    internal int djd;
+    internal int dje;
+    internal int djf;
+    internal int djg;
+    internal int djh;
+    internal int dji;
+    internal int djj;
+    internal ResultKind djk;
+
+    internal MethodBodyLayout()
+    {
+        djm();
+    }
+
+    /// <summary>
+    /// Lays the fields out in declaration order.
+    /// </summary>
+    internal void djm()
+    {
+        dib = 8;
+        dic = 12;
+        did = 16;
+        die = 24;
+        dif = 32;
+        dig = 40;
+        dih = 48;
+        dij = 56;
+        dik = 60;
+        dil = 64;
+        dim = 68;
+        din = 69;
+        dip = 70;
+        diq = 71;
+        dir = 72;
+        dis = 80;
+        dit = 88;
+        diu = 96;
+        div = 104;
+        diw = 112;
+        dix = 120;
+        djc = 128;
+        djd = 136;
+        dje = 144;
+        djf = 152;
+        djg = 153;
+        djh = 154;
+        dji = 160;
+        djj = 168;
+    }
+}
+
+internal sealed partial class TimingBlock
+{
+    internal ResultKind dpe;
+
+    internal TimingBlock()
+    {
+        dpf();
+    }
+
+    /// <summary>
+    /// Lays the fields out in declaration order.
+    /// </summary>
+    internal void dpf()
+    {
+    }
+}
