@@ -167,4 +167,65 @@ internal class GameInstall
 			return FilePath.Contains("Touch", StringComparison.InvariantCultureIgnoreCase);
 		}
 	}
+
+	/// <summary>
+	/// Where the game's image starts; static addresses are relative to it. The same as Address.
+	/// </summary>
+	internal Address ModuleBase
+	{
+		get
+		{
+			return address;
+		}
+	}
+
+	internal Address meh
+	{
+		get
+		{
+			return address;
+		}
+	}
+
+	/// <summary>
+	/// True while the game is a 32-bit process, the default; pointers are then 4 bytes wide.
+	/// </summary>
+	internal bool Is32Bit { get; set; } = true;
+
+	internal bool meo
+	{
+		get
+		{
+			return Is32Bit;
+		}
+	}
+
+	internal Process Process
+	{
+		get
+		{
+			return gameProcess;
+		}
+	}
+
+	internal ToggleState State
+	{
+		get
+		{
+			return format;
+		}
+	}
+
+	internal ToggleState GameType
+	{
+		get
+		{
+			return format;
+		}
+	}
+
+	/// <summary>
+	/// The manager's name in the loaded game, when the loader has found it.
+	/// </summary>
+	internal string ManagerName { get; set; }
 }

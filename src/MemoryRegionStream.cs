@@ -17,6 +17,38 @@ internal class MemoryRegionStream : FileStream
 		this.endAddress = endAddress;
 	}
 
+	/// <summary>
+	/// Opens a region dumped to a file named after its addresses, "START-END" in hex (an optional
+	/// 0x before each and an extension after are allowed). A name of another form gives a region
+	/// at address 0 that ends at the file's length.
+	/// </summary>
+	public MemoryRegionStream(string path, FileMode mode, FileAccess access, FileShare share)
+		: base(path, mode, access, share)
+	{
+		string[] bounds = Path.GetFileNameWithoutExtension(path).Split('-');
+		if (bounds.Length == 2 && TryParseHex(bounds[0], out ulong start) && TryParseHex(bounds[1], out ulong end))
+		{
+			this.startAddress = start;
+			this.endAddress = end;
+		}
+		else
+		{
+			this.startAddress = Address.Zero;
+			this.endAddress = (Address)Length;
+		}
+	}
+
+	private static bool TryParseHex(string text, out ulong value)
+	{
+		text = text.Trim();
+		if (text.StartsWith("0x", System.StringComparison.OrdinalIgnoreCase))
+		{
+			text = text.Substring(2);
+		}
+
+		return ulong.TryParse(text, System.Globalization.NumberStyles.AllowHexSpecifier, null, out value);
+	}
+
 	public Address StartAddress
 	{
 		get { return startAddress; }

@@ -12,7 +12,22 @@ internal sealed class ProcessMemoryAccess : MemoryAccessor
 {
     internal override byte[] ReadMemory(IntPtr stream, Address addr, uint total, out int read)
     {
-        throw new NotImplementedException("Read FileIO");
+        // The read that WriteMemory's write implies: the same handle, the address as given. The
+        // buffer is always total bytes long; read counts the bytes actually copied.
+        byte[] buffer = new byte[total];
+        read = 0;
+        try
+        {
+            NativeMethods2.ReadProcessMemory(stream, addr.ToUIntPtr(), buffer, total, out IntPtr numberOfBytesRead);
+            long count = numberOfBytesRead.ToInt64();
+            read = count > total ? 0 : (int)count;
+        }
+        catch (Exception e)
+        {
+            FrameworkLog.GeneralLogger.Error(e, string.Format("Error Reading data | Address: {0} | DataSize: {1}", addr, total));
+        }
+
+        return buffer;
     }
 
     /// <summary>

@@ -55,7 +55,7 @@ internal sealed partial class ProcessMemoryAccessor : MemoryAccessor
         }
         else
         {
-            bool flag2 = address >= (Address)0;
+            bool flag2 = address.ToInt64() >= 0;
             if (flag2)
             {
                 // Seek and Read share one stream position, so they are kept together under the

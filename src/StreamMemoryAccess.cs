@@ -30,7 +30,7 @@ internal sealed class StreamMemoryAccess : MemoryAccessor
 		}
 		// A negative address has no file offset. This returns a zeroed buffer with read 0, so Seek
 		// never sees it.
-		if (addr < Address.Zero)
+		if (addr.ToInt64() < 0)
 		{
 			read = 0;
 			return buffer;
