@@ -56,6 +56,8 @@ internal class DirectoryNode
         return null;
     }
 
+    internal FileEntry GetFile(string fullName) => this.FindFile(fullName);
+
     /// <summary>
     /// FileEntry does not override Equals, so removal is by reference. It is attempted in every
     /// folder of the tree.
@@ -176,6 +178,22 @@ internal class CommentedFileEntry : FileEntry
 {
     private string comment;
     internal string Comment { get { return this.comment; } set { this.comment = value; } }
+
+    internal CommentedFileEntry() { }
+
+    /// <summary>
+    /// An edited copy of original whose new contents wait in the file at path (kept in Comment).
+    /// </summary>
+    internal CommentedFileEntry(FileEntry original, string path)
+    {
+        this.BaseName = original.BaseName;
+        this.Extension = original.Extension;
+        this.Offset = original.Offset;
+        this.OriginalSize = original.OriginalSize;
+        this.CompressedSize = original.CompressedSize;
+        this.EntryIndex = original.EntryIndex;
+        this.Comment = path;
+    }
 }
 
 internal class PlainExtractor : IStreamTransformer
@@ -223,6 +241,15 @@ internal class FmfCopyExtractor : IStreamTransformer
 
         ZlibStreamExtensions.CompressTo(source, target);
     }
+
+    /// <summary>
+    /// Compresses the whole of source into target and sets the entry's sizes to match.
+    /// </summary>
+    public void ConvertBack(System.IO.Stream source, System.IO.Stream target, FileEntry entry)
+    {
+        entry.OriginalSize = (int)source.Length;
+        entry.CompressedSize = ZlibStreamExtensions.DecompressTo(source, target);
+    }
 }
 
 internal class Archive : ReportBase<ExtendedHeader>
@@ -250,6 +277,18 @@ internal class Archive : ReportBase<ExtendedHeader>
         var archive = new Archive();
         archive.Load(source);
         return archive;
+    }
+
+    /// <summary>
+    /// Reads what WriteTo writes: the header, an Int32 count and that many Int32 indices.
+    /// </summary>
+    private void Load(System.IO.Stream source)
+    {
+        this.model = this.headerReader.Read(source);
+
+        int count = StreamReadExtensions.ReadInt32(source);
+        for (int i = 0; i < count; i++)
+            this.indices.Add(StreamReadExtensions.ReadInt32(source));
     }
 
     /// <summary>
@@ -463,6 +502,37 @@ internal class ArchiveReader
             Name = name
         };
     }
+
+    /// <summary>
+    /// Writes what ReadHeader reads, from offset 0: two zero bytes, "moa.", the type handler
+    /// (Int32-length-prefixed ASCII, at most 32 characters) padded with zeros to offset 42, the
+    /// name, the description, 22 zero bytes, the file's handler and its Int64 length.
+    /// </summary>
+    internal void Write(ShortlistFile file, System.IO.Stream target, string typeHandler)
+    {
+        if (typeHandler.Length > 32)
+            throw new ArgumentException("Type handler too long", nameof(typeHandler));
+
+        target.Seek(0, System.IO.SeekOrigin.Begin);
+        target.Write(new byte[2], 0, 2);
+        StreamWriteExtensions.WriteAsciiString(target, "moa.");
+        StreamWriteExtensions.WriteInt32(target, typeHandler.Length);
+        StreamWriteExtensions.WriteAsciiString(target, typeHandler);
+        target.Write(new byte[42 - target.Position], 0, (int)(42 - target.Position));
+
+        WriteAscii(target, file.Name);
+        WriteAscii(target, file.Description);
+        target.Write(new byte[22], 0, 22);
+        WriteAscii(target, file.Handler);
+        StreamWriteExtensions.WriteInt64(target, file.Length);
+    }
+
+    private static void WriteAscii(System.IO.Stream target, string value)
+    {
+        value = value ?? string.Empty;
+        StreamWriteExtensions.WriteInt32(target, value.Length);
+        StreamWriteExtensions.WriteAsciiString(target, value);
+    }
 }
 
 internal class HeaderReader<T0>
@@ -491,16 +561,76 @@ internal class HeaderReader<T0>
 
         return header;
     }
+
+    /// <summary>
+    /// Writes the 9 bytes that Read reads, at the target's position.
+    /// </summary>
+    internal virtual void Write(T0 header, System.IO.Stream target)
+    {
+        target.WriteByte(header.MajorVersion);
+        target.WriteByte(header.MinorVersion);
+        StreamWriteExtensions.WriteAsciiString(target, (header.Signature ?? string.Empty).PadRight(3).Substring(0, 3));
+        StreamWriteExtensions.WriteInt16(target, header.HeaderSize);
+        StreamWriteExtensions.WriteInt16(target, header.ExtraSize);
+    }
 }
 
 internal class StandardHeaderReader : HeaderReader<ArchiveHeader>
 {
     public StandardHeaderReader() { }
+
+    /// <summary>
+    /// After the 9 common bytes: the Int32 DataOffset (the container lies at 9 + DataOffset), the
+    /// compressed flag, and ExtraSize bytes of checksum. The entries follow.
+    /// </summary>
+    internal ArchiveHeader ReadHeader(System.IO.Stream source)
+    {
+        var header = this.Read(source);
+        header.DataOffset = StreamReadExtensions.ReadInt32(source);
+        header.IsCompressed = StreamReadExtensions.ReadBool(source);
+        header.Checksum = StreamReadExtensions.ReadBytes(source, header.ExtraSize);
+        return header;
+    }
+
+    /// <summary>
+    /// Writes what ReadHeader reads; ExtraSize is set from the checksum's length. The DataOffset
+    /// written here is set again by ArchiveStreamHelper.WriteSizeHeader once the entries are out.
+    /// </summary>
+    internal void WriteHeader(ArchiveHeader header, System.IO.Stream target)
+    {
+        header.Checksum = header.Checksum ?? new byte[0];
+        header.ExtraSize = (short)header.Checksum.Length;
+        this.Write(header, target);
+        StreamWriteExtensions.WriteInt32(target, header.DataOffset);
+        StreamWriteExtensions.WriteBool(target, header.IsCompressed);
+        target.Write(header.Checksum, 0, header.Checksum.Length);
+    }
 }
 
 internal class ExtendedHeaderReader : HeaderReader<ExtendedHeader>
 {
     public ExtendedHeaderReader() { }
+
+    /// <summary>
+    /// After the 9 common bytes: the flags byte, the Int32 version and the title, stored as
+    /// GetLegacyHeaderFlag says.
+    /// </summary>
+    internal override ExtendedHeader Read(System.IO.Stream source)
+    {
+        var header = base.Read(source);
+        header.Flags = (byte)source.ReadByte();
+        header.Version = StreamReadExtensions.ReadInt32(source);
+        header.Title = StreamReadExtensions.ReadStringByMode(source, header.GetLegacyHeaderFlag());
+        return header;
+    }
+
+    internal override void Write(ExtendedHeader header, System.IO.Stream target)
+    {
+        base.Write(header, target);
+        target.WriteByte(header.Flags);
+        StreamWriteExtensions.WriteInt32(target, header.Version);
+        StreamWriteExtensions.WriteStringByMode(target, header.Title ?? string.Empty, header.GetLegacyHeaderFlag());
+    }
 }
 
 internal static class ArchiveConstants

@@ -713,6 +713,20 @@ namespace Norvatec.Framework.Presets
             );
         }
 
+        /// <summary>
+        /// Runs the named preset on the given targets (players, staff, clubs, nations), keeping
+        /// only the actions that suit targetType. Other code calls this under the names
+        /// ApplyPresetOnPlayersOrStaff and Load.
+        /// </summary>
+        public bool ApplyPreset(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType)
+        {
+            return this.ExecutePreset(presetName, targets, targetType);
+        }
+
+        public bool ApplyPresetOnPlayersOrStaff(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType) => this.ApplyPreset(presetName, targets, targetType);
+
+        public bool Load(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType) => this.ApplyPreset(presetName, targets, targetType);
+
         private static IEnumerable<object> ExtractTeamPlayersFromClub(IEnumerable<object> targets, IPresetAction action)
         {
             var playersList = new List<Player>();

@@ -6,6 +6,11 @@ namespace Norvatec.Framework.Settings
     public partial class Config
     {
         /// <summary>
+        /// The shared settings, AppPaths.Current, under the name other code uses for them.
+        /// </summary>
+        public static Config Instance => AppPaths.Current;
+
+        /// <summary>
         /// Puts the shared settings (AppPaths.Current) back to their defaults in place, so the
         /// handlers subscribed to it stay, and saves them.
         /// </summary>

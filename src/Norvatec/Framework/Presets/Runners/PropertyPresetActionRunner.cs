@@ -23,7 +23,7 @@ internal class PropertyPresetActionRunner : IPresetActionRunner
     
     public bool CanExecuteAction(IPresetAction action) => action is PropertyPresetAction;
 
-    public (int Succeeded, int Failed) ExecuteAction(IPresetAction action, IEnumerable<object> targets)
+    public (int, int) ExecuteAction(IPresetAction action, IEnumerable<object> targets)
     {
         var numberOfSucceededActions = 0;
         var numberOfFailedActions = 0;

@@ -29,7 +29,7 @@ namespace Norvatec.Framework.Presets.Runners
             return false;
         }
 
-        public (int Succeeded, int Failed) ExecuteAction(IPresetAction action, IEnumerable<object> targets)
+        public (int, int) ExecuteAction(IPresetAction action, IEnumerable<object> targets)
         {
             var numberOfSucceededActions = 0;
             var numberOfFailedActions = 0;

@@ -22,7 +22,7 @@ internal class TrainingHappinessPresetActionRunner : IPresetActionRunner
         return action.TargetType == PresetActionTargetType.Players || action.TargetType == PresetActionTargetType.TeamPlayers;
     }
 
-    public (int Succeeded, int Failed) ExecuteAction(IPresetAction action, IEnumerable<object> targets)
+    public (int, int) ExecuteAction(IPresetAction action, IEnumerable<object> targets)
     {
         var numberOfSucceededActions = 0;
         var numberOfFailedActions = 0;
