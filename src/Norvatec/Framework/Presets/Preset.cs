@@ -1,6 +1,7 @@
 using Norvatec.Framework.Presets.Actions;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace Norvatec.Framework.Presets
@@ -27,5 +28,30 @@ namespace Norvatec.Framework.Presets
         public string Category { get; set; }
 
         public bool IsActive { get; set; }
+
+        /// <summary>
+        /// Place within its category, from 1 (PresetManager renumbers each category).
+        /// </summary>
+        public int Order { get; set; }
+
+        public Preset(string name, string category) : this()
+        {
+            Name = name;
+            Category = category;
+            Actions = new List<IPresetAction>();
+        }
+
+        public void AddAction(IPresetAction action)
+        {
+            (Actions ??= new List<IPresetAction>()).Add(action);
+        }
+
+        /// <summary>
+        /// True when at least one action can run on objects of targetType.
+        /// </summary>
+        public bool AppliesTo(PresetActionTargetType targetType)
+        {
+            return Actions != null && Actions.Any(action => Helpers.PresetsHelpers.IsSupportedByType(action, targetType));
+        }
     }
 }

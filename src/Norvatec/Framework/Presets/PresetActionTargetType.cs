@@ -5,13 +5,18 @@ namespace Norvatec.Framework.Presets
     /// </summary>
     public enum PresetActionTargetType
     {
+        [PresetActionTargetTypeItem(Player)]
         Player = 0,
+        [PresetActionTargetTypeItem(Player)]
         TeamPlayers = 1,
+        [PresetActionTargetTypeItem(Staff)]
         Staff = 2,
+        [PresetActionTargetTypeItem(Staff)]
         TeamStaffMembers = 3,
         Gamer = 4,
         Nation = 5,
         Club = 6,
+        [PresetActionTargetTypeItem(Staff)]
         ClubStaffMembers = 7,
         Team = 8,
         City = 9,

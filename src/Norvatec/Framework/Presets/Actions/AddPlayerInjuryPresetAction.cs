@@ -7,6 +7,11 @@ namespace Norvatec.Framework.Presets.Actions
     /// </summary>
     public class AddPlayerInjuryPresetAction : IPresetAction
     {
+        /// <summary>
+        /// The class name, which PresetActionConverter reads back to know what to create.
+        /// </summary>
+        public string Type => GetType().Name;
+
         public AddPlayerInjuryPresetAction()
         {
             // TargetIds starts as an empty list, so it is never null after construction.

@@ -8,10 +8,23 @@ namespace Norvatec.Framework.Presets.Actions
     /// </summary>
     public class CustomPresetAction : IPresetAction
     {
+        /// <summary>
+        /// The class name, which PresetActionConverter reads back to know what to create.
+        /// </summary>
+        public string Type => GetType().Name;
+
         public PresetActionTargetType TargetType { get; set; }
         public List<int> TargetIds { get; set; }
         public CustomPresetType CustomType { get; set; }
 
         public object ExtraParameter { get; set; }
+
+        public CustomPresetAction() { }
+
+        public CustomPresetAction(CustomPresetType customType, PresetActionTargetType targetType)
+        {
+            CustomType = customType;
+            TargetType = targetType;
+        }
     }
 }

@@ -29,5 +29,10 @@ namespace Norvatec.Framework.Presets.Actions
         object ExtraParameter { get; set; }
 
         #endregion Public Properties
+
+        /// <summary>
+        /// What the preset log says of this action.
+        /// </summary>
+        string GetLogData() => $"{GetType().Name} | Type: {TargetType}";
     }
 }

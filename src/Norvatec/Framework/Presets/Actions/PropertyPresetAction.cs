@@ -4,6 +4,11 @@ namespace Norvatec.Framework.Presets.Actions
 {
     public class PropertyPresetAction : IPresetAction
     {
+        /// <summary>
+        /// The class name, which PresetActionConverter reads back to know what to create.
+        /// </summary>
+        public string Type => GetType().Name;
+
         public PropertyPresetAction()
         {
             TargetIds = new List<int>();

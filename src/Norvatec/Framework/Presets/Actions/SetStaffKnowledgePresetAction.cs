@@ -8,6 +8,11 @@ namespace Norvatec.Framework.Presets.Actions
     /// </summary>
     public class SetStaffKnowledgePresetAction : IPresetAction
     {
+        /// <summary>
+        /// The class name, which PresetActionConverter reads back to know what to create.
+        /// </summary>
+        public string Type => GetType().Name;
+
         public SetStaffKnowledgePresetAction()
         {
             TargetIds = new List<int>();

@@ -5,6 +5,11 @@ namespace Norvatec.Framework.Presets.Actions
 {
     public class TrainingHappinessPresetAction : IPresetAction
     {
+        /// <summary>
+        /// The class name, which PresetActionConverter reads back to know what to create.
+        /// </summary>
+        public string Type => GetType().Name;
+
         public TrainingHappinessPresetAction()
         {
             TargetIds = new List<int>();
