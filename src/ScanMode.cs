@@ -1,12 +1,12 @@
 /// <summary>
-/// The format generation of an archive: the standard and extended forms and the forms of the
-/// 2011, 2012 and 2020 games.
+/// The kind of an archive file header, told by its header size (see FileHeader.GetKind):
+/// Standard and Extended for shortlist files, Fm2011, Fm2012 and Fm2020 for data packages.
 /// </summary>
 internal enum ScanMode
 {
-	Standard,
-	Extended,
-	Fm2011,
-	Fm2012,
-	Fm2020,
+    Standard,
+    Extended,
+    Fm2011,
+    Fm2012,
+    Fm2020
 }

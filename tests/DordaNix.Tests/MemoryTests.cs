@@ -125,6 +125,8 @@ namespace DordaNix.Tests
         [Fact]
         public void ProcessReadWithoutTheGameGivesNothingInsteadOfThrowing()
         {
+            // The failed call is logged, as the program's start sets the loggers up.
+            FrameworkLog.Initialize(false);
             var memory = new ProcessMemoryAccess { Target = new GameInstall { BaseAddress = new IntPtr(74565) } };
 
             byte[] buffer = memory.ReadMemory((Address)4096, 4u, out int read);
