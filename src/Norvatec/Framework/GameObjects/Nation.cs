@@ -78,7 +78,7 @@ namespace Norvatec.Framework.GameObjects
         }
 
         [Newtonsoft.Json.JsonIgnore()]
-        public Norvatec.Framework.GameObjects.ObjectMemoryList<Norvatec.Framework.GameObjects.NationalTeam> Teams
+        public ObjectMemoryList<Norvatec.Framework.GameObjects.NationalTeam> Teams
         {
             get
             {
@@ -399,7 +399,7 @@ namespace Norvatec.Framework.GameObjects
             }
         }
 
-        public Norvatec.Framework.GameObjects.ClonedObjectCollection<Norvatec.Framework.GameObjects.NationAgreement> Agreements
+        public ClonedObjectCollection<Norvatec.Framework.GameObjects.NationAgreement> Agreements
         {
             get
             {
@@ -408,7 +408,7 @@ namespace Norvatec.Framework.GameObjects
         }
 
         [Newtonsoft.Json.JsonIgnore()]
-        public Norvatec.Framework.GameObjects.ObjectMemoryList<Norvatec.Framework.GameObjects.PlayersTreatmentInfo> NationsTreatedAsNonForgein
+        public ObjectMemoryList<Norvatec.Framework.GameObjects.PlayersTreatmentInfo> NationsTreatedAsNonForgein
         {
             get
             {
@@ -417,7 +417,7 @@ namespace Norvatec.Framework.GameObjects
         }
 
         [Newtonsoft.Json.JsonIgnore()]
-        public Norvatec.Framework.GameObjects.ObjectMemoryList<Norvatec.Framework.GameObjects.PlayersTreatmentInfo> NationsTreatedAsUE
+        public ObjectMemoryList<Norvatec.Framework.GameObjects.PlayersTreatmentInfo> NationsTreatedAsUE
         {
             get
             {

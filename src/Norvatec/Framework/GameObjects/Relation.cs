@@ -19,7 +19,7 @@ namespace Norvatec.Framework.GameObjects
         /// Each subclass reports a fixed subtype and ignores writes here. The kind of a record
         /// changes only through CreateSubTypeRelation, which writes the type byte.
         /// </summary>
-        internal abstract RelationSubType SubType { get; set; }
+        internal virtual RelationSubType SubType { get => RelationSubType.Unknown; set { } }
 
         #region Propeties
         /// <summary>
