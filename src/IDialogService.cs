@@ -10,4 +10,27 @@ internal interface IDialogService
     void ShowLoadingDialog();
 
     void CloseLoadingDialog();
+
+    /// <summary>
+    /// Lets the user pick files; the chosen paths, or null on cancel, go to onComplete.
+    /// </summary>
+    void ShowOpenFileDialog(string title, string fileName, string filters, Action<string[]> onComplete, Action onAbort = null);
+
+    /// <summary>
+    /// Lets the user pick a colour, starting from the given hex colour; the new hex colour goes to
+    /// onColorSelected.
+    /// </summary>
+    void ShowColorPicker(string color, Action<string> onColorSelected);
+
+    /// <summary>
+    /// Asks for the licence; whether the activation succeeded goes to onClose.
+    /// </summary>
+    void ShowActivationDialog(bool closeApplicationOnCancel, Action<bool> onClose);
+
+    void ShowPresetManagerDialog();
+
+    /// <summary>
+    /// The dialog that search-item dialogs opened from the advanced search belong to.
+    /// </summary>
+    string AdvancedSearchDialogId { get; }
 }

@@ -33,4 +33,13 @@ internal static class CacheHolder
         get => _cache;
         set => _cache = value;
     }
+
+    /// <summary>
+    /// The same slot as Cache, under the name some view models use.
+    /// </summary>
+    public static IDialogService DialogService
+    {
+        get => _cache;
+        set => _cache = value;
+    }
 }

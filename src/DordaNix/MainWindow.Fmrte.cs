@@ -14,6 +14,7 @@ namespace DordaNix
         /// </summary>
         private void InitializeFmrte()
         {
+            ProfileHolder.Profile = new Implementations.AvaloniaDispatcher();
             fmrteConfig = AppPaths.Current.Load();
             LanguageText.SelectText(Path.Combine(AppPaths.LanguagesFolder, fmrteConfig.Language ?? Norvatec.Framework.Settings.Config.DefaultLanguageFile));
             fmrteConfig.ThemeChanged += FmrteConfig_ThemeChanged;

@@ -26,7 +26,7 @@ namespace DordaNix.Controls
         /// <summary>
         /// Defines the <see cref="ColorZone.Mode"/> avalonia property.
         /// </summary>
-        public static AvaloniaProperty<ColorZoneMode> ModeProperty =
+        public static readonly AttachedProperty<ColorZoneMode> ModeProperty =
             AvaloniaProperty.RegisterAttached<Control, ColorZoneMode>("Mode",
                 typeof(ColorZoneAssist), ColorZoneMode.Standard, true);
     }

@@ -32,7 +32,7 @@ namespace DordaNix.Controls
 				nameof(Text),
 				getter: a => a.Text,
 				setter: (a, b) => a.Text = b,
-				defaultValue: "",
+				unsetValue: "",
 				defaultBindingMode: Avalonia.Data.BindingMode.TwoWay
 			);
 
@@ -44,7 +44,7 @@ namespace DordaNix.Controls
 				nameof(ColorizeText),
 				getter: a => a.ColorizeText,
 				setter: (a, b) => a.ColorizeText = b,
-				defaultValue: true
+				unsetValue: true
 			);
 
 			// Minimum is never checked against Maximum, so a range such as 15 to 10 is kept as
@@ -53,7 +53,7 @@ namespace DordaNix.Controls
 				name: nameof(MinimumValue),
 				getter: a => a.MinimumValue,
 				setter: (a, b) => a.MinimumValue = b,
-				defaultValue: 0
+				unsetValue: 0
 			);
 
 			// Both range properties share one handler, which tells them apart by the changed
@@ -64,7 +64,7 @@ namespace DordaNix.Controls
 				name: nameof(MaximumValue),
 				getter: a => a.MaximumValue,
 				setter: (a, b) => a.MaximumValue = b,
-				defaultValue: 20
+				unsetValue: 20
 			);
 
 			MaximumValueProperty.Changed.Subscribe(OnRangeValueChanged);

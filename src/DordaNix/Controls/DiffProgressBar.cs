@@ -26,7 +26,7 @@ namespace DordaNix.Controls
 				nameof(Difference),
 				getter: a => a.Difference,
 				setter: (a, b) => a.Difference = b,
-				defaultValue: 0,
+				unsetValue: 0,
 				defaultBindingMode: Avalonia.Data.BindingMode.TwoWay
 			);
 
@@ -38,7 +38,7 @@ namespace DordaNix.Controls
 				nameof(IsInverted),
 				getter: a => a.IsInverted,
 				setter: (a, b) => a.IsInverted = b,
-				defaultValue: false,
+				unsetValue: false,
 				defaultBindingMode: Avalonia.Data.BindingMode.TwoWay
 			);
 		}

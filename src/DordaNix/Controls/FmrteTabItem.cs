@@ -11,7 +11,7 @@ namespace DordaNix.Controls
         /// Reusing the TabItem style key lets this subclass pick up the existing TabItem styles and
         /// template.
         /// </summary>
-        public Type StyleKey => typeof(TabItem);
+        protected override Type StyleKeyOverride => typeof(TabItem);
 
         /// <summary>
         /// Attached so any control can carry an icon kind. Defaults to None.

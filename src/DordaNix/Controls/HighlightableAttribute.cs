@@ -20,7 +20,7 @@ namespace DordaNix.Controls
 				nameof(Text),
 				getter: a => a.Text,
 				setter: (a, b) => a.Text = b,
-				defaultValue: "",
+				unsetValue: "",
 				defaultBindingMode: Avalonia.Data.BindingMode.TwoWay
 			);
 

@@ -18,7 +18,7 @@ namespace DordaNix.Controls
         /// <summary>
         /// Reports ComboBox as its style key so ComboBox styles still apply.
         /// </summary>
-        Type IStyleable.StyleKey => typeof(ComboBox);
+        protected override Type StyleKeyOverride => typeof(ComboBox);
 
         string currentSearchText;
         string currentSearchLastInput;
@@ -73,7 +73,7 @@ namespace DordaNix.Controls
             return diff.TotalSeconds <= NumberOfSecondsToKeepSearchText;
         }
 
-        private bool CanFocus(IControl control)
+        private bool CanFocus(Control control)
         {
             return control.Focusable && control.IsEnabled && control.IsVisible;
         }
@@ -93,8 +93,7 @@ namespace DordaNix.Controls
                     {
                         if (CanFocus(item))
                         {
-                            var manager = FocusManager.Instance;
-                            manager?.Focus(item, NavigationMethod.Directional);
+                            item.Focus(NavigationMethod.Directional);
                         }
                         
                     }

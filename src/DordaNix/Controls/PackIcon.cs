@@ -25,7 +25,14 @@ namespace DordaNix.Controls
         /// </summary>
         public static readonly StyledProperty<Geometry> DataProperty;
 
-        public Type StyleKey => typeof(PackIcon);
+        protected override Type StyleKeyOverride => typeof(PackIcon);
+
+        static PackIcon()
+        {
+            KindProperty = AvaloniaProperty.Register<PackIcon, PackIconKind>(nameof(Kind));
+            DataProperty = AvaloniaProperty.Register<PackIcon, Geometry>(nameof(Data));
+            KindProperty.Changed.AddClassHandler<PackIcon>((_, e) => OnKindPropertyChanged(e));
+        }
 
         private static void OnKindPropertyChanged(AvaloniaPropertyChangedEventArgs e)
         {

@@ -18,7 +18,7 @@ namespace DordaNix.Controls
         /// A value below MinimumValue is replaced by MinimumValue.
         /// </summary>
         public static readonly StyledProperty<int> PositionValueProperty =
-            AvaloniaProperty.Register<PlayerPosition, int>(nameof(PositionValue), validate: (element, value) =>
+            AvaloniaProperty.Register<PlayerPosition, int>(nameof(PositionValue), coerce: (o, value) => o is not PlayerPosition element ? value :
                 (value <= MaximumValue ||
                  value > 0) &&
                 element.MinimumValue <= value
@@ -28,10 +28,10 @@ namespace DordaNix.Controls
         /// <summary>
         /// Step defaults to 1, and the floor used by the wrap also defaults to 1.
         /// </summary>
-        public static readonly AvaloniaProperty<int> IncrementValueProperty =
+        public static readonly StyledProperty<int> IncrementValueProperty =
             AvaloniaProperty.Register<PlayerPosition, int>(nameof(IncrementValue), 1);
 
-        public static readonly AvaloniaProperty<int> MinimumValueProperty =
+        public static readonly StyledProperty<int> MinimumValueProperty =
             AvaloniaProperty.Register<PlayerPosition, int>(nameof(MinimumValue), 1);
 
         public static readonly StyledProperty<bool> ShowGrayPositionsProperty =

@@ -38,7 +38,7 @@ namespace DordaNix.Helpers
         /// <param name="resourceNode">NodeName</param>
         /// <param name="key">Resource key</param>
         /// <returns>Resource object</returns>
-        private static SolidColorBrush GetResource(IResourceNode? resourceNode, string key)
+        private static SolidColorBrush GetResource(IResourceHost? resourceNode, string key)
         {
             // Gives null when there is no node, the key is not found, or the resource found is
             // some other type than SolidColorBrush.

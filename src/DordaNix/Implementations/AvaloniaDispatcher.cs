@@ -16,7 +16,7 @@ namespace DordaNix.Implementations
         /// </summary>
         public Task InvokeAsync(Action action)
         {
-            return Dispatcher.UIThread.InvokeAsync(action);
+            return Dispatcher.UIThread.InvokeAsync(action).GetTask();
         }
     }
 }

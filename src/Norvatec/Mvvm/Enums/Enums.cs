@@ -4,7 +4,8 @@ namespace Norvatec.Mvvm.Enums
     {
         None,
         Preferable,
-        Key
+        Key,
+        Highlighted = Preferable
     }
 
     /// <summary>

@@ -47,6 +47,11 @@ namespace Norvatec.Mvvm.Localization {
             remove { ChangedEvent -= value; }
         }
 
+        event PropertyChangedEventHandler ITranslator.PropertyChanged {
+            add { ChangedEvent += value; }
+            remove { ChangedEvent -= value; }
+        }
+
         public void Invalidate() {
             ChangedEvent?.Invoke(this, new PropertyChangedEventArgs(IndexerName));
             ChangedEvent?.Invoke(this, new PropertyChangedEventArgs(ArrayName));

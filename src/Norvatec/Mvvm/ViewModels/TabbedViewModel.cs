@@ -16,6 +16,8 @@ namespace Norvatec.Mvvm.ViewModels
 
         private List<object> cachedContent;
 
+        private ObservableCollection<object> tabs;
+
         public event EventHandler SelectedTabChanged;
 
         public event EventHandler TabRemoved;

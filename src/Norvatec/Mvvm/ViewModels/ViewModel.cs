@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
@@ -25,6 +26,69 @@ namespace Norvatec.Mvvm.ViewModels
         /// </summary>
         protected PropertyIgnoreSerializerContractResolver jsonResolver;
         private JsonSerializerSettings deserializationSettings;
+
+        /// <summary>
+        /// The names of the properties that raised a change since the last reset; recorded only
+        /// when the view model tracks its changes.
+        /// </summary>
+        private readonly HashSet<string> changedProperties = new HashSet<string>();
+
+        /// <summary>
+        /// A view model that tracks its changes records every property that raises a change, so
+        /// that saving writes only what was edited. The five flags are one setting under the names
+        /// the view models pass it by; any of them set turns tracking on.
+        /// </summary>
+        protected ViewModel(bool trackChangedProperties = false, bool isEditable = false, bool initialize = false, bool isLocalizable = false, bool saveChangesProperties = false)
+        {
+            if (trackChangedProperties || isEditable || initialize || isLocalizable || saveChangesProperties)
+            {
+                PropertyChanged += (sender, e) =>
+                {
+                    if (!string.IsNullOrEmpty(e.PropertyName))
+                        changedProperties.Add(e.PropertyName);
+                };
+            }
+        }
+
+        /// <summary>
+        /// True when a property changed since the last reset.
+        /// </summary>
+        public bool HasChangedProperties => changedProperties.Count > 0;
+
+        /// <summary>
+        /// Runs the action only when the named property changed since the last reset.
+        /// </summary>
+        internal void ExecuteIfChangedInViewModel(string propertyName, Action action)
+        {
+            if (changedProperties.Contains(propertyName))
+                action();
+        }
+
+        /// <summary>
+        /// Forgets the recorded changes, after loading or saving.
+        /// </summary>
+        internal virtual void ResetChangedProperties()
+        {
+            changedProperties.Clear();
+        }
+
+        /// <summary>
+        /// Takes over a value that the game changed meanwhile: when the game's value differs from
+        /// the view model's and the user has not edited the property, the setter gets the game's
+        /// value, which then does not count as an edit.
+        /// </summary>
+        internal void ExecuteIfChangedIngame<T>(string propertyName, Func<T> getterAction, Action<T> setterAction, T currentValue)
+        {
+            if (changedProperties.Contains(propertyName))
+                return;
+
+            var gameValue = getterAction();
+            if (EqualityComparer<T>.Default.Equals(gameValue, currentValue))
+                return;
+
+            setterAction(gameValue);
+            changedProperties.Remove(propertyName);
+        }
 
         /// <summary>
         /// Raised whenever a property inside the ViewModel changes.

@@ -1,0 +1,14 @@
+// Names that callers use for one type each: the data-context interface of the views, and the
+// relay command of the view models.
+global using IView = IDataContextHost;
+global using IDataContextChangedSource = IDataContextHost;
+global using IDataContextView = IDataContextHost;
+global using IDataContextAware = IDataContextHost;
+global using IDataContextNotifier = IDataContextHost;
+global using IDataContextChangedNotifier = IDataContextHost;
+global using RelayCommand2 = RelayCommand;
+global using RelayCommandBase = RelayCommand;
+global using DelegateCommand = RelayCommand;
+global using UICommand = RelayCommand;
+global using CommandHandler = RelayCommand;
+global using BaseCommand = RelayCommand;
