@@ -42,6 +42,23 @@ internal static class FieldOffsets2
         internal const int cityRowID = 72;
         internal const int cityWeatherAddress = 80;
     }
+    internal static class CoachTacticsOffsets
+    {
+        internal const int Attacking = 8;
+        internal const int Depth = 9;
+        internal const int Directness = 10;
+        internal const int Flamboyancy = 11;
+        internal const int Flexibility = 12;
+        internal const int FreeRoles = 13;
+        internal const int Marking = 14;
+        internal const int OffSide = 15;
+        internal const int Pressing = 16;
+        internal const int SittingBack = 17;
+        internal const int Tempo = 18;
+        internal const int UseOfPlaymaker = 19;
+        internal const int UseOfSubstitutions = 20;
+        internal const int Width = 21;
+    }
     internal static class CompetitionBonusOffsets
     {
         internal const int Club = 8;

@@ -12,3 +12,5 @@ global using DelegateCommand = RelayCommand;
 global using UICommand = RelayCommand;
 global using CommandHandler = RelayCommand;
 global using BaseCommand = RelayCommand;
+// The one permanence flag of the relations, which the older relation classes use too.
+global using RelationPermanent = Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent;

@@ -1,6 +1,10 @@
 using System;
 internal class StubEnvironment : GameDatabase, IGameEntity, IGameDatabase
 {   
+    internal StubEnvironment(IPlatformContext context, MemoryAccessor memory) : base(context, memory)
+    {
+    }
+
     public override DateTime InGameDate
     {
         get

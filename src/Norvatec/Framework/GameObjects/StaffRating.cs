@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Norvatec.Framework.GameObjects.Staff;
 
 namespace Norvatec.Framework.GameObjects
 {

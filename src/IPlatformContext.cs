@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// One supported game version on one platform: how to recognise it in the running game, the
+/// memory it is read through and, through Host, where its data and object tables lie. The short
+/// names are the ones the game objects use for the same members.
+/// </summary>
+internal interface IPlatformContext
+{
+    HostedComponent Host { get; set; }
+
+    MemoryAccessor Memory { get; set; }
+
+    MemoryAccessor Lifecycle => Memory;
+
+    HostedComponent lps => Host;
+
+    HostedComponent PlatformInfo => Host;
+
+    HostedComponent Declaration => Host;
+
+    HostedComponent Definitions => Host;
+
+    HostedComponent Offsets => Host;
+
+    HostedComponent Database => Host;
+
+    List<string> ValidNames { get; set; }
+
+    List<string> Paths => ValidNames;
+
+    bool IsCurrentPlatform { get; }
+
+    bool IsManagerZone { get; set; }
+
+    /// <summary>A touch (mobile) build of the game; its records lie further on (lwz).</summary>
+    bool IsDirty => IsManagerZone;
+
+    bool lqa => IsDirty;
+
+    /// <summary>The staff records of this version share the player records' layout.</summary>
+    bool SharesPlayerLayout => false;
+
+    IGameRuleChecker RuleChecker { get; set; }
+
+    OSPlatform Platform2 { get; }
+
+    OSPlatform Platform => Platform2;
+
+    string PrimaryName { get; }
+
+    DateTime? GetGameDate();
+
+    int? GetSaveGameId();
+
+    bool IsSupported();
+
+    bool IsRunning2();
+}

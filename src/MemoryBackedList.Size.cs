@@ -1,0 +1,4 @@
+internal abstract partial class MemoryBackedList<T>
+{
+    public int Size => Count;
+}

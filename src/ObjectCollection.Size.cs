@@ -1,0 +1,4 @@
+internal partial class ObjectCollection<T>
+{
+    public int Size => Count;
+}
