@@ -14,6 +14,15 @@ internal class LicenseClient : IActivationClient
     private readonly System.Net.Http.HttpClient _httpClient;
 
     /// <summary>
+    /// Every request goes to the stand-in of the licence server, which refuses it.
+    /// </summary>
+    internal LicenseClient(string userAgent, ILogger logger) {
+        _logger = logger ?? Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
+        _httpClient = new System.Net.Http.HttpClient(new LicenceServer.LicenceServerStandIn()) { Timeout = _requestTimeout };
+        _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", userAgent);
+    }
+
+    /// <summary>
     /// Accepts the certificate only when the platform reports no policy errors; any chain, name or
     /// availability error rejects it.
     /// </summary>

@@ -1,0 +1,9 @@
+using Norvatec.Licensing.Models;
+
+/// <summary>
+/// The program's licence check, as FrameworkHost hands it out.
+/// </summary>
+internal interface ILicensingService
+{
+    LicenseStatusEnum GetLicenseStatus();
+}
