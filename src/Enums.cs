@@ -52,9 +52,9 @@ internal enum ReportLevel
 
 internal enum MatchMode
 {
-    Mode0 = 0,
-    Mode1 = 1,
-    Mode2 = 2,
+    Single = 0,
+    Multiple = 1,
+    Exact = 2,
 }
 
 internal enum Option

@@ -61,5 +61,8 @@ internal class ItemHashIndex<T>
         }
     }
 
-    internal byte[] Digest { get; }
+    /// <summary>
+    /// The bytes that Current has in memory, hashed as the items are.
+    /// </summary>
+    internal byte[] Digest => new ItemHashIndex<T>(new[] { Current }).Hashes[Current];
 }
