@@ -363,18 +363,28 @@ internal static class FieldOffsets2
     {
         internal static class ScoutingDataOffsets
         {
-            internal const int clubChairmanBusiness = 8;
-            internal const int clubChairmanInterference = 9;
-            internal const int clubChairmanPatience = 10;
-            internal const int clubChairmanResources = 11;
-            internal const int dlt = 12;
-            internal const int dmk = 13;
-            internal const int dmq = 14;
-            internal const int dmy = 15;
-            internal const int JudgingPlayerData = 16;
-            internal const int JudgingTeamData = 17;
-            internal const int PresentingData = 18;
-            internal const int SportsScience = 19;
+            internal const int Adaptability = 8;
+            internal const int clubChairmanBusiness = 9;
+            internal const int clubChairmanInterference = 10;
+            internal const int clubChairmanPatience = 11;
+            internal const int clubChairmanResources = 12;
+            internal const int Determination = 13;
+            internal const int dlt = 14;
+            internal const int dmk = 15;
+            internal const int dmq = 16;
+            internal const int dmy = 17;
+            internal const int JudgingPlayerAbility = 18;
+            internal const int JudgingPlayerData = 19;
+            internal const int JudgingPlayerPotential = 20;
+            internal const int JudgingStaffAbility = 21;
+            internal const int JudgingTeamData = 22;
+            internal const int LevelOfDiscipline = 23;
+            internal const int Motivating = 24;
+            internal const int Negotiating = 25;
+            internal const int Physiotherapy = 26;
+            internal const int PresentingData = 27;
+            internal const int SportsScience = 28;
+            internal const int TacticalKnowledge = 29;
         }
     }
     internal static class SellOnOffsets
@@ -383,6 +393,48 @@ internal static class FieldOffsets2
         internal const int Percentage = 16;
         internal const int PlayerUID = 20;
         internal const int SignedFor = 24;
+    }
+    internal static class StageLayout
+    {
+        internal const int ID = 8;
+        internal const int ID2 = 12;
+        internal const int Name = 16;
+        internal const int PluralName = 24;
+        internal const int RowID = 32;
+        internal const int ShortName = 40;
+    }
+    internal static class StandingLayout
+    {
+        internal const int Draws = 8;
+        internal const int GamesPlayed = 9;
+        internal const int GoalsAllowed = 10;
+        internal const int GoalsScored = 11;
+        internal const int Lost = 12;
+        internal const int Position = 13;
+        internal const int Team = 16;
+        internal const int TotalPts = 24;
+        internal const int Wins = 26;
+    }
+    internal static class TacticFamiliarityLayout
+    {
+        internal const int ClosingDown = 8;
+        internal const int CreativeFreedom = 9;
+        internal const int Formation = 10;
+        internal const int Marking = 11;
+        internal const int Mentality = 12;
+        internal const int PassingStyle = 13;
+        internal const int Tempo = 14;
+        internal const int Width = 15;
+    }
+    internal static class TaxRuleLayout
+    {
+        internal const int CappedAmount = 8;
+        internal const int LowerAmount = 12;
+        internal const int Percentage = 16;
+        internal const int PersonType = 20;
+        internal const int Type = 21;
+        internal const int UpperAmount = 24;
+        internal const int Year = 28;
     }
     internal static class TreatmentInfoOffsets
     {

@@ -254,9 +254,9 @@ namespace Norvatec.Framework.GameObjects
 
     internal enum CustomKitsStatus
     {
-        Status0 = 0,
-        Status1 = 1,
-        Status2 = 2,
+        UntouchedByFMRTE = 0,
+        HAS_CUSTOM_KITS = 1,
+        NO_CUSTOM_KITS = 2,
     }
 
     /// <summary>
@@ -424,9 +424,9 @@ namespace Norvatec.Framework.GameObjects
     [Flags]
     internal enum GamerCheats
     {
-        Cheat2 = 2,
-        Cheat256 = 256,
-        Cheat512 = 512,
+        AlwaysSuccessfulOnSackingAttempts = 2,
+        AllowSquadRegistrationAnytime = 256,
+        AllowSquadNumbersAnytime = 512,
     }
 
     public enum HairColour
@@ -511,6 +511,7 @@ namespace Norvatec.Framework.GameObjects
     {
         GoalKeeper = 0,
         NormalPlayer = 1,
+        FieldPlayer = NormalPlayer,
     }
 
     /// <summary>
@@ -668,6 +669,7 @@ namespace Norvatec.Framework.GameObjects
     {
         SquadRegistration = 8,
         UEFARegistration = 0,
+        IneligibleToRegister = UEFARegistration,
         LibertadoresRegistration = 2,
         ClubWorldChampionshipRegistration = 16,
     }
@@ -709,46 +711,46 @@ namespace Norvatec.Framework.GameObjects
     /// </summary>
     internal enum PositionRole : long
     {
-        Role1 = 1L,
-        Role4096 = 4096L,
-        Role2 = 2L,
-        Role4 = 4L,
-        Role8 = 8L,
-        Role16 = 16L,
-        Role32 = 32L,
-        Role64 = 64L,
-        Role128 = 128L,
-        Role512 = 512L,
-        Role1024 = 1024L,
-        Role2048 = 2048L,
-        Role8192 = 8192L,
-        Role16384 = 16384L,
-        Role32768 = 32768L,
-        Role65536 = 65536L,
-        Role131072 = 131072L,
-        Role262144 = 262144L,
-        Role524288 = 524288L,
-        Role1048576 = 1048576L,
-        Role16777216 = 16777216L,
-        Role134217728 = 134217728L,
-        Role268435456 = 268435456L,
-        Role536870912 = 536870912L,
-        Role1073741824 = 1073741824L,
-        Role2147483648 = 2147483648L,
-        Role4294967296 = 4294967296L,
-        Role8589934592 = 8589934592L,
-        Role34359738368 = 34359738368L,
-        Role68719476736 = 68719476736L,
-        Role137438953472 = 137438953472L,
-        Role274877906944 = 274877906944L,
-        Role549755813888 = 549755813888L,
-        Role1099511627776 = 1099511627776L,
-        Role2199023255552 = 2199023255552L,
-        Role4398046511104 = 4398046511104L,
-        Role8796093022208 = 8796093022208L,
-        Role17592186044416 = 17592186044416L,
-        Role35184372088832 = 35184372088832L,
-        Role70368744177664 = 70368744177664L,
+        Goalkeeper = 1L,
+        SweeperKeeper = 4096L,
+        Sweeper = 2L,
+        Libero = 4L,
+        FullBack = 8L,
+        WingBack = 16L,
+        NoNonsenseFullBack = 32L,
+        CompleteWingBack = 64L,
+        InvertedWingBack = 128L,
+        NoNonsenseCentreBack = 512L,
+        CentralDefender = 1024L,
+        BallPlayingDefender = 2048L,
+        DefensiveMidfielder = 8192L,
+        DeepLyingPlaymaker = 16384L,
+        BallWinningMidfielder = 32768L,
+        AnchorMan = 65536L,
+        HalfBack = 131072L,
+        Regista = 262144L,
+        RoamingPlaymaker = 524288L,
+        WideMidfielder = 1048576L,
+        Winger = 16777216L,
+        DefensiveWinger = 134217728L,
+        WidePlaymaker = 268435456L,
+        CentralMidfielder = 536870912L,
+        BoxToBoxMidfielder = 1073741824L,
+        AdvancedPlaymaker = 2147483648L,
+        InsideForward = 4294967296L,
+        Raumdeuter = 8589934592L,
+        InvertedWinger = 34359738368L,
+        AttackingMidfielder = 68719476736L,
+        Trequartista = 137438953472L,
+        ShadowStriker = 274877906944L,
+        Enganche = 549755813888L,
+        TargetMan = 1099511627776L,
+        Poacher = 2199023255552L,
+        AdvancedForward = 4398046511104L,
+        CompleteForward = 8796093022208L,
+        DeepLyingForward = 17592186044416L,
+        PressingForward = 35184372088832L,
+        FalseNine = 70368744177664L,
     }
 
     /// <summary>
@@ -986,9 +988,9 @@ namespace Norvatec.Framework.GameObjects
     internal enum StadiumExtras
     {
         Extra0 = 0,
-        Extra1 = 1,
-        Extra2 = 2,
-        Extra64 = 64,
+        Roof = 1,
+        RetractableRoof = 2,
+        UndersoilHeating = 64,
     }
 
     internal enum StadiumMatches
@@ -1056,7 +1058,7 @@ namespace Norvatec.Framework.GameObjects
     [Flags]
     internal enum TeamFlags : byte
     {
-        Flag8 = 8,
+        UnlicensedKits = 8,
     }
 
     public enum TeamType

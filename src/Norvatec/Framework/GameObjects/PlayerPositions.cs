@@ -16,7 +16,12 @@ namespace Norvatec.Framework.GameObjects
         WideMidfielder = 0x06,
         AttackingMidfielderCentral = 0x07,
         Winger = 0x08,
-        Striker = 0x09
+        Striker = 0x09,
+
+        // The names the position maps use for the wide positions.
+        DefenderWide = FullBack,
+        MidfielderWide = WideMidfielder,
+        AttackingMidfielderWide = Winger,
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using static FieldOffsets2;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects

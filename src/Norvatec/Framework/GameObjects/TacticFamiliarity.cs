@@ -1,4 +1,5 @@
 using Norvatec.Framework.IO;
+using static FieldOffsets2;
 
 namespace Norvatec.Framework.GameObjects
 {

@@ -1,5 +1,6 @@
 using Norvatec.Framework.IO;
 
+using static FieldOffsets2;
 namespace Norvatec.Framework.GameObjects
 {
     class TaxRule : BaseObject
