@@ -8,7 +8,7 @@ using Norvatec.Framework.IO;
 /// the lists of the game's objects, which the loaders fill. The older objects take it as
 /// IGameEntity, the newer ones as GameContext.
 /// </summary>
-internal class GameContext : IGameEntity
+internal partial class GameContext : IGameEntity
 {
     private int loadedDepth;
 
