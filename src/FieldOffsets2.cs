@@ -98,6 +98,7 @@ internal static class FieldOffsets2
     internal static class LIVED_IN_COUNTRIES
     {
         internal const int DAYS_PASSED = 8;
+        internal const int TEAM = 16;
     }
     internal static class LocalRegionAddresses
     {
@@ -262,23 +263,42 @@ internal static class FieldOffsets2
             internal const int Communication = 13;
             internal const int Composure = 14;
             internal const int Concentration = 15;
-            internal const int Decisions = 16;
-            internal const int Determination = 17;
-            internal const int Eccentricity = 18;
-            internal const int Flair = 19;
-            internal const int Handling = 20;
-            internal const int Kicking = 21;
-            internal const int Leadership = 22;
-            internal const int OffTheBall = 23;
-            internal const int OneOnOnes = 24;
-            internal const int Positioning = 25;
-            internal const int Reflexes = 26;
-            internal const int RushingOut = 27;
-            internal const int Teamwork = 28;
-            internal const int TendencyToPunch = 29;
-            internal const int Throwing = 30;
-            internal const int Vision = 31;
-            internal const int Workrate = 32;
+            internal const int Consistency = 16;
+            internal const int Corners = 17;
+            internal const int Crossing = 18;
+            internal const int Decisions = 19;
+            internal const int Determination = 20;
+            internal const int Dirtiness = 21;
+            internal const int Dribbling = 22;
+            internal const int Eccentricity = 23;
+            internal const int Finishing = 24;
+            internal const int FirstTouch = 25;
+            internal const int Flair = 26;
+            internal const int Freekicks = 27;
+            internal const int Handling = 28;
+            internal const int Heading = 29;
+            internal const int ImportantMatches = 30;
+            internal const int InjuryProness = 31;
+            internal const int Kicking = 32;
+            internal const int Leadership = 33;
+            internal const int LongShots = 34;
+            internal const int Longthrows = 35;
+            internal const int Marking = 36;
+            internal const int OffTheBall = 37;
+            internal const int OneOnOnes = 38;
+            internal const int Passing = 39;
+            internal const int PenaltyTaking = 40;
+            internal const int Positioning = 41;
+            internal const int Reflexes = 42;
+            internal const int RushingOut = 43;
+            internal const int Tackling = 44;
+            internal const int Teamwork = 45;
+            internal const int Technique = 46;
+            internal const int TendencyToPunch = 47;
+            internal const int Throwing = 48;
+            internal const int Versatility = 49;
+            internal const int Vision = 50;
+            internal const int Workrate = 51;
         }
     }
     internal static class PlayerOffsets

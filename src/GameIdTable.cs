@@ -1896,10 +1896,11 @@ internal sealed partial class GameIdTable
             internal int ManManagement = 15;
             internal int Mental = 16;
             internal int Player = 17;
-            internal int Tactical = 18;
-            internal int Technical = 19;
-            internal int Versatility = 20;
-            internal int WorkingWithYoungsters = 21;
+            internal int SetPieces = 18;
+            internal int Tactical = 19;
+            internal int Technical = 20;
+            internal int Versatility = 21;
+            internal int WorkingWithYoungsters = 22;
         }
     }
 

@@ -47,6 +47,35 @@ class PlayerLookup
 			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (int)state.Word2Low8);
 			return (short)state.Word1Low16;
 		}
+		set
+		{
+			// The getter's steps undone in reverse order: each rotation turned the other way (the
+			// ushort-count RotateLeft turns left, the int-count one right), each XOR and NOT
+			// repeated. None writes nothing.
+			NativeLayout layout = player.Context.mes.lps.bia.lrh;
+			if (layout.ControlTable == ResultKind.Plain)
+			{
+				player.Context.mey.eal(value, player.Address + (int)layout.RecordNext);
+				return;
+			}
+			if (layout.ControlTable == ResultKind.None)
+				return;
+			int offset = (int)layout.RecordNext;
+			PackedState state = default(PackedState);
+			state.Word2 = (uint)(player.Address + offset).ToInt32();
+			state.Word2 = BitExtensions.And(state.Word2, 15);
+			state.Word1Low16 = (ushort)value;
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (ushort)state.Word2Low8);
+			state.Word1Low16 = BitExtensions.Not(state.Word1Low16);
+			state.Word0 = 2428699919u;
+			state.Word0 = state.Word0 + 1866324509u;
+			state.Word1Low16 = BitExtensions.Xor(state.Word1Low16, (uint)state.Word0Low16);
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, 2);
+			state.Word0 = 3875512847u;
+			state.Word0 = state.Word0 + 419475999u;
+			state.Word1Low16 = BitExtensions.Xor(state.Word1Low16, (uint)state.Word0Low16);
+			player.Context.mey.eal((short)state.Word1Low16, player.Address + offset);
+		}
 	}
 
 	[Obfuscation(Feature = "encryptmethod", Exclude = false)]
@@ -78,5 +107,47 @@ class PlayerLookup
 			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (ushort)state.Word2Low8);
 			return (short)state.Word1Low16;
 		}
+		set
+		{
+			// The getter undone the same way as PrimaryRating's.
+			NativeLayout layout = player.Context.mes.lps.bia.lrh;
+			if (layout.DataTable == ResultKind.Plain)
+			{
+				player.Context.mey.eal(value, player.Address + (int)layout.RecordPrev);
+				return;
+			}
+			if (layout.DataTable == ResultKind.None)
+				return;
+			int offset = (int)layout.RecordPrev;
+			PackedState state = default(PackedState);
+			state.Word0 = (uint)(player.Address + offset).ToInt32();
+			state.Word0 = BitExtensions.And(state.Word0, 15);
+			state.Word2 = state.Word0;
+			state.Word1Low16 = (ushort)value;
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (int)state.Word2Low8);
+			state.Word1Low16 = BitExtensions.Not(state.Word1Low16);
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (ushort)11);
+			state.Word2 = 3276186127u;
+			state.Word2 = state.Word2 + 1018800432u;
+			state.Word1Low16 = BitExtensions.Xor(state.Word1Low16, (uint)state.Word2Low16);
+			state.Word2 = state.Word0;
+			state.Word1Low16 = BitExtensions.RotateLeft(state.Word1Low16, (ushort)state.Word2Low8);
+			player.Context.mey.eal((short)state.Word1Low16, player.Address + offset);
+		}
 	}
+
+	/// <summary>
+	/// The asking value, a plain 4-byte amount at AskValue of the player layout, in the game's
+	/// currency like Player.Value and converted the same way.
+	/// </summary>
+	internal long AskValue
+	{
+		get
+		{
+			NativeLayout layout = player.Context.mes.lps.bia.lrh;
+			return CurrencyConverter.ConvertToLocalAmount(player.Context.mey.dzl(player.Address + layout.AskValue), false);
+		}
+	}
+
+	internal long mhq => AskValue;
 }

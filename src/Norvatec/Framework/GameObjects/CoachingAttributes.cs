@@ -81,6 +81,12 @@ namespace Norvatec.Framework.GameObjects
 			set { Context.Status.WriteSByte(AttributeScaling.ScaleUp(value), Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.ManManagement); }
 		}
 
+		public SByte SetPieces
+		{
+			get { return AttributeScaling.ScaleDownPositive(Context.Status.ReadSByte(Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.SetPieces)); }
+			set { Context.Status.WriteSByte(AttributeScaling.ScaleUp(value), Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.SetPieces); }
+		}
+
 		/// <summary>
 		/// This attribute is read and written raw, with no scaling. Its values therefore use the
 		/// stored range, not the scaled range of the other attributes.

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 namespace Norvatec.Framework.GameObjects
 {
     [Serializable]
-    class Player:Person, IComparable<Player>
+    partial class Player:Person, IComparable<Player>
     {
         protected const short MinHeight = 120;
         protected const short MaxHeight = 230;

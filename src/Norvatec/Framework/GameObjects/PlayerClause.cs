@@ -31,6 +31,11 @@ namespace Norvatec.Framework.GameObjects
 
         public abstract Club Club { get; set; }
 
+        /// <summary>
+        /// The game whose players the clause is searched among: this clause's own context.
+        /// </summary>
+        protected IGameEntity GameDataSource => Context;
+
         public PlayerClause(Address address, IGameEntity context)
             : base(address, context)
         {

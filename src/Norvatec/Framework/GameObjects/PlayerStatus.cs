@@ -180,6 +180,20 @@ namespace Norvatec.Framework.GameObjects
         /// </summary>
         public bool IsNation => Context.Status.ReadInteger(Address) != 0;
         #endregion
+
+        /// <summary>
+        /// The record names one thing: GetName and the view model take the first pointer set. So
+        /// before one pointer is written all five are cleared, and the new one alone stays.
+        /// </summary>
+        private void PrepareWrite()
+        {
+            Context.Status.WritePointerAddress(Address.Zero, Address + FieldOffsets2.TreatmentInfoOffsets.Agreement);
+            Context.Status.WritePointerAddress(Address.Zero, Address + FieldOffsets2.TreatmentInfoOffsets.Nation);
+            Context.Status.WritePointerAddress(Address.Zero, Address + FieldOffsets2.TreatmentInfoOffsets.Continent);
+            Context.Status.WritePointerAddress(Address.Zero, Address + FieldOffsets2.TreatmentInfoOffsets.ExcludedNation);
+            Context.Status.WritePointerAddress(Address.Zero, Address + FieldOffsets2.TreatmentInfoOffsets.Region);
+        }
+
         /// <summary>
         /// Returns a string that represents the current object.
         /// </summary>
@@ -419,6 +433,20 @@ namespace Norvatec.Framework.GameObjects
             // Writes the new int with the modified mask value.
             Context.Status.WriteInteger(value, target);
         }
+
+        /// <summary>
+        /// Without an offset the setting lies at address itself; with one, address holds a pointer
+        /// and the setting lies offset bytes past it. Anything that is not a valid pointer gives
+        /// Address.Zero, which the callers treat as nothing to read or write.
+        /// </summary>
+        private Address ResolveAddress(Address address, int? offset)
+        {
+            if (offset == null)
+                return address.IsValidPointer() ? address : Address.Zero;
+
+            var pointer = Context.Status.ReadPointerAddress(address);
+            return pointer.IsValidPointer() ? pointer + offset.Value : Address.Zero;
+        }
         #endregion
     }
 
@@ -583,6 +611,16 @@ namespace Norvatec.Framework.GameObjects
 
             set => Context.Status.WriteSByte(value, Address + FieldOffsets2.PlayerUnavailabilityOffsets.NumberOfMatchesFulfilled);
         }
+
+        /// <summary>
+        /// A ban keeps the player out of competitions: one competition, the domestic league, a
+        /// nation's or a continent's competitions, or all of them (the scopes that carry a reason).
+        /// The other scopes (injury, medical or personal reasons, holidays, not registered, club
+        /// football) make him unavailable without a ban.
+        /// </summary>
+        public bool IsBan => Scope is UnavailabilityScope.Competition or UnavailabilityScope.DomesticLeague
+            or UnavailabilityScope.AllNationCompetitions or UnavailabilityScope.AllContinentCompetitions
+            or UnavailabilityScope.GlobalBan;
 
         #endregion
     }

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace Norvatec.Framework.GameObjects
+{
+    partial class Player
+    {
+        /// <summary>
+        /// Whole years since Born at the current game date, counted as Agent.Age counts them: whole
+        /// days divided by 365.
+        /// </summary>
+        [JsonIgnore]
+        public int Age => (Context.Timestamp - Born).Days / 365;
+
+        /// <summary>
+        /// The RowIDs of the clubs interested in the player: a list of 4-byte IDs at cyw of the
+        /// record, whose first pointer leads to the IDs and whose count NumberOfInterestedClubs
+        /// reads. Callers check that the layout has the field (cyw not 0) before reading it.
+        /// </summary>
+        [JsonIgnore]
+        internal List<int> InterestedClubIds
+        {
+            get
+            {
+                var listAddress = RecordAddress + Schema.lrd.cyw.cxr(this);
+                var count = Context.Status.dzy(listAddress, 4);
+                var first = Context.Status.dzm(listAddress);
+                var ids = new List<int>(count);
+                for (var i = 0; i < count; i++)
+                {
+                    ids.Add(Context.Status.dzl(first + i * 4));
+                }
+
+                return ids;
+            }
+        }
+
+        internal List<int> mdk => InterestedClubIds;
+    }
+}
