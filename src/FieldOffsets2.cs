@@ -103,10 +103,11 @@ internal static class FieldOffsets2
     {
         internal const int ID = 8;
         internal const int ID2 = 12;
-        internal const int Name = 16;
-        internal const int NationAddress = 24;
-        internal const int Population = 32;
-        internal const int RowID = 36;
+        internal const int Languages = 16;
+        internal const int Name = 24;
+        internal const int NationAddress = 32;
+        internal const int Population = 40;
+        internal const int RowID = 44;
     }
     internal static class lra
     {

@@ -61,7 +61,7 @@ internal sealed partial class GameIdTable
     internal readonly LrgTable lrg = new LrgTable();
     internal readonly LriTable lri = new LriTable();
     internal readonly ContractLrjTable lrj = new ContractLrjTable();
-    internal readonly AbstractClubLrkTable lrk = new AbstractClubLrkTable();
+    internal readonly AgentLrkTable lrk = new AgentLrkTable();
     internal readonly LrmTable lrm = new LrmTable();
     internal readonly StadiumDetailsTable lrn = new StadiumDetailsTable();
     internal readonly StadiumStandTable lrp = new StadiumStandTable();
@@ -203,10 +203,11 @@ internal sealed partial class GameIdTable
         internal int InjurySeason = 25;
         internal int MatchInjuryPercentage = 26;
         internal int MinimumDays = 28;
-        internal int OccurrenceRatio = 32;
-        internal int Recurring = 36;
-        internal int Seriousness = 37;
-        internal int Treatment = 38;
+        internal int Name = 32;
+        internal int OccurrenceRatio = 40;
+        internal int Recurring = 44;
+        internal int Seriousness = 45;
+        internal int Treatment = 46;
     }
 
     internal sealed class KitAndColourTable
@@ -1046,7 +1047,7 @@ internal sealed partial class GameIdTable
         }
     }
 
-    internal sealed class AbstractClubLrkTable
+    internal sealed class AgentLrkTable
     {
         internal int dgf = 8;
     }

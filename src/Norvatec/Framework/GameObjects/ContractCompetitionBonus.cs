@@ -19,6 +19,19 @@ namespace Norvatec.Framework.GameObjects
 
 		public League Competition
 		{
+			get
+			{
+				// Cached once read; a zero pointer means no competition.
+				if (_competition == null)
+				{
+					var address = Context.Status.dzm(Address + Schema.lsk.cjs);
+					if (address != (Address)0)
+					{
+						_competition = new League(address, Context);
+					}
+				}
+				return _competition;
+			}
 			set
 			{
 				if (value != null)

@@ -330,6 +330,14 @@ namespace Norvatec.Framework.GameObjects
 				}
 				return null;
 			}
+			set
+			{
+				// A null nation is ignored and the existing link stays in place.
+				if (value != null)
+				{
+					this.NationAddress = value.Address;
+				}
+			}
 		}
 
 		public bool IsRegen

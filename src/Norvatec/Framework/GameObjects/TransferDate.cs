@@ -20,6 +20,17 @@ namespace Norvatec.Framework.GameObjects
 
         public Player Player
         {
+            get
+            {
+                // The stored record address is matched against the loaded players; a player not
+                // loaded gives null. The match is cached until Player is written.
+                if (_Player == null && Context.Players != null)
+                {
+                    var recordAddress = Context.Status.ReadAddress(Address + Schema.TransferPlayer.PlayerId);
+                    _Player = Context.Players.Find(p => p.RecordAddress == recordAddress);
+                }
+                return _Player;
+            }
             set
             {
                 // Stores the player's record address, not a row number.
