@@ -77,6 +77,15 @@ class CurrencyConverter
         return (Single)Currency.ToBaseAmount(value, AppPaths.Current.Currency);
     }
 
+    /// <summary>
+    /// Inverse of ConvertToCurrency: takes an amount in the chosen currency back to the stored
+    /// form. No pay-period scaling is applied.
+    /// </summary>
+    public static Single gvc(Single value)
+    {
+        return (Single)Currency.FromBaseAmount(value, AppPaths.Current.Currency);
+    }
+
     public static String FormatWageText(Boolean withPeriod = false)
     {
         if (!withPeriod)

@@ -1507,6 +1507,8 @@ internal sealed partial class GameIdTable
     internal sealed class CompetitionStageTable
     {
         internal int cix;
+        internal int Groups;
+        internal int Standings;
 
         internal CompetitionStageTable()
         {
@@ -1519,6 +1521,8 @@ internal sealed partial class GameIdTable
         internal void ciz()
         {
             cix = 8;
+            Groups = 16;
+            Standings = 24;
         }
     }
 

@@ -40,5 +40,30 @@ class LeagueLookup
 			// and 0xFFFF gives -1.
 			return (short)state.Word0Low16;
 		}
+		set
+		{
+			// The getter's steps run backwards: each rotation turns the other way, so the value
+			// reads back as written at this address. None has no storage, so nothing is written.
+			RecordLayout2 layout = league.Context.mes.lps.bia.lqw;
+			Address target = league.Address + layout.FieldOffsetH;
+			if (layout.PrimaryDescriptor == ResultKind.None)
+				return;
+			ushort stored = (ushort)value;
+			if (layout.PrimaryDescriptor != ResultKind.Plain)
+			{
+				PackedState state = default(PackedState);
+				state.Word1 = (uint)target.ToInt32();
+				state.Word0Low16 = stored;
+				state.Word1 = BitExtensions.And(state.Word1, 15);
+				state.Word2 = state.Word1;
+				state.Word0Low16 = BitExtensions.RotateLeft(state.Word0Low16, (ushort)state.Word2Low8);
+				state.Word0Low16 = BitExtensions.Not(state.Word0Low16);
+				state.Word0Low16 = BitExtensions.RotateLeft(state.Word0Low16, (ushort)12);
+				state.Word0Low16 = BitExtensions.Not(state.Word0Low16);
+				state.Word0Low16 = BitExtensions.RotateLeft(state.Word0Low16, (ushort)state.Word2Low8);
+				stored = state.Word0Low16;
+			}
+			league.Context.mey.eal((short)stored, target);
+		}
 	}
 }

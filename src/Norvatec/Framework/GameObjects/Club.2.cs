@@ -132,7 +132,7 @@ namespace Norvatec.Framework.GameObjects
 		{
 			// Stored as a 16-bit field and widened to Int32 on read.
 			get { return Context.Status.ReadInt16(ClubDetail2Address + (int)Schema.ClubField.YearFounded); }
-			set { Context.Status.WriteInt16(value, ClubDetail2Address + (int)Schema.ClubField.YearFounded); }
+			set { Context.Status.WriteInt16((short)value, ClubDetail2Address + (int)Schema.ClubField.YearFounded); }
 		}
 
 
