@@ -1508,6 +1508,8 @@ internal sealed partial class GameIdTable
     internal sealed class CompetitionStageTable
     {
         internal int cix;
+        internal int Groups;
+        internal int Standings;
 
         internal CompetitionStageTable()
         {
@@ -1520,6 +1522,8 @@ internal sealed partial class GameIdTable
         internal void ciz()
         {
             cix = 8;
+            Groups = 16;
+            Standings = 24;
         }
     }
 
