@@ -61,7 +61,7 @@ internal sealed partial class GameIdTable
     internal readonly LrgTable lrg = new LrgTable();
     internal readonly LriTable lri = new LriTable();
     internal readonly ContractLrjTable lrj = new ContractLrjTable();
-    internal readonly AgentLrkTable lrk = new AgentLrkTable();
+    internal readonly AbstractClubLrkTable lrk = new AbstractClubLrkTable();
     internal readonly LrmTable lrm = new LrmTable();
     internal readonly StadiumDetailsTable lrn = new StadiumDetailsTable();
     internal readonly StadiumStandTable lrp = new StadiumStandTable();
@@ -1047,7 +1047,7 @@ internal sealed partial class GameIdTable
         }
     }
 
-    internal sealed class AgentLrkTable
+    internal sealed class AbstractClubLrkTable
     {
         internal int dgf = 8;
     }
