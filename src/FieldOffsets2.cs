@@ -89,11 +89,11 @@ internal static class FieldOffsets2
         internal const int Rules = 64;
         internal const int ShortName = 72;
         internal const int TrimColor = 80;
-        internal const int TypeGroups = 88;
-        internal const int TypeNormal = 96;
-        internal const int WinterBallColor = 104;
-        internal const int WinterBallEndDate = 112;
-        internal const int WinterBallStartDate = 120;
+        internal static int TypeGroups = -1; // learned from the game; -1 until then
+        internal static int TypeNormal = -1; // learned from the game; -1 until then
+        internal const int WinterBallColor = 88;
+        internal const int WinterBallEndDate = 96;
+        internal const int WinterBallStartDate = 104;
     }
     internal static class LIVED_IN_COUNTRIES
     {

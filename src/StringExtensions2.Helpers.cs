@@ -31,4 +31,13 @@ internal static partial class StringExtensions2
     {
         return string.IsNullOrEmpty(text) ? text : Regex.Replace(text, "(?<=[a-z0-9])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", separator);
     }
+
+    /// <summary>
+    /// What follows the first separator, or the whole text when it has none.
+    /// </summary>
+    internal static string AfterFirstBreak(this string text, string separator)
+    {
+        int index = text.IndexOf(separator, System.StringComparison.Ordinal);
+        return index < 0 ? text : text.Substring(index + separator.Length);
+    }
 }

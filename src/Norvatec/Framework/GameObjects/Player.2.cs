@@ -36,5 +36,18 @@ namespace Norvatec.Framework.GameObjects
         }
 
         internal List<int> mdk => InterestedClubIds;
+    
+        /// <summary>The names the freezer and the player files use for the two abilities.</summary>
+        public short CA
+        {
+            get => CurrentAbility;
+            set => CurrentAbility = value;
+        }
+
+        public short PA
+        {
+            get => PotentialAbility;
+            set => PotentialAbility = value;
+        }
     }
 }
