@@ -355,9 +355,17 @@ internal static class FieldOffsets2
     }
     internal static class RelationOffsets
     {
-        internal const int Permanent = 8;
-        internal const int Reason = 9;
-        internal const int SubType = 10;
+        internal const int Level = 8;
+        internal const int NumberOrReason = 10;
+        internal const int ObjectAddress = 16;
+        internal const int ObjectType = 24;
+        internal const int Permanent = 25;
+        internal const int PermanentOrNationalityInfo = 26;
+        internal const int Reason = 27;
+        internal const int RelationType = 28;
+        internal const int SubType = 29;
+        internal const int Unknown1 = 30;
+        internal const int Unknown2 = 32;
     }
     internal static class ScoutingOffsets
     {

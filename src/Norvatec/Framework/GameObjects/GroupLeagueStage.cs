@@ -1,3 +1,4 @@
+using Norvatec.Framework.IO;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.Fixtures;
 

@@ -1,3 +1,4 @@
+using Norvatec.Framework.IO;
 namespace Norvatec.Framework.GameObjects;
 
 internal class HumanTeamDetails(Address memoryAddress, GameContext gameContext) : BaseObject(memoryAddress, gameContext)

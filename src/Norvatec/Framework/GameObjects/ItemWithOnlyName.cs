@@ -1,3 +1,4 @@
+using Norvatec.Framework.IO;
 using Newtonsoft.Json;
 
 namespace Norvatec.Framework.GameObjects;

@@ -1,3 +1,4 @@
+using Norvatec.Framework.IO;
 using System.Runtime.CompilerServices;
 
 namespace Norvatec.Framework.GameObjects;

@@ -4,6 +4,7 @@ namespace Norvatec.Framework.GameObjects
     using System.Linq;
     using Norvatec.Framework.IO;
     using Newtonsoft.Json;
+    using Color = Color2;
 
     /// <summary>
     /// Wraps a nation record in the game's memory. Every property reads or writes the live process

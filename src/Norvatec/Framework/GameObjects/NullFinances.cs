@@ -1,3 +1,4 @@
+using Norvatec.Framework.IO;
 using Norvatec.Framework.GameObjects.Enums;
 
 namespace Norvatec.Framework.GameObjects;

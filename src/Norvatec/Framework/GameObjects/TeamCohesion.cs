@@ -2,7 +2,7 @@ namespace Norvatec.Framework.GameObjects;
 
 using System.Text;
 using Norvatec.Framework.IO;
-using Static = FmrteAliases;
+using Static = StaticOffsets;
 
 internal class TeamCohesion : BaseObject
 {

@@ -1,7 +1,7 @@
 namespace Norvatec.Framework.GameObjects;
 
 using Norvatec.Framework.IO;
-using Static = FmrteAliases;
+using Static = StaticOffsets;
 
 internal class TeamDetails : BaseObject
 {

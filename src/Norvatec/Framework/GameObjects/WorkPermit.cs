@@ -2,7 +2,7 @@ namespace Norvatec.Framework.GameObjects;
 
 using System.Text;
 using Norvatec.Framework.IO;
-using Static = FmrteAliases;
+using Static = StaticOffsets;
 
 /// <summary>
 /// Work permit record holding a nation pointer, a person row number and start and end dates.

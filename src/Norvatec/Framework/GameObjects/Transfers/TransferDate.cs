@@ -1,7 +1,7 @@
 namespace Norvatec.Framework.GameObjects.Transfers;
 
 using Norvatec.Framework.IO;
-using Static = FmrteAliases;
+using Static = StaticOffsets;
 
 /// <summary>
 /// Links a person pointer to a transfer id and a date.

@@ -1,7 +1,7 @@
 namespace Norvatec.Framework.GameObjects.Transfers.Offers;
 
 using Norvatec.Framework.IO;
-using Static = FmrteAliases;
+using Static = StaticOffsets;
 
 /// <summary>
 /// Base for all offer kinds; each subclass shown only overrides TransferType.

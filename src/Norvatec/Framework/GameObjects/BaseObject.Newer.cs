@@ -1,0 +1,44 @@
+using Norvatec.Framework.IO;
+
+namespace Norvatec.Framework.GameObjects
+{
+    /// <summary>
+    /// The members of a game object under the names the newer objects use: they take
+    /// (memoryAddress, gameContext), read at MemoryAddress through GameContext, and reach their
+    /// offset tables as Offsets, GameData.Offsets, sop, ... (BaseObject.Offsets.cs).
+    /// </summary>
+    partial class BaseObject
+    {
+        /// <summary>
+        /// The object's address in game memory; the same field as Address.
+        /// </summary>
+        public IO.Address MemoryAddress
+        {
+            get => Address;
+            set => Address = value;
+        }
+
+        /// <summary>
+        /// The game context the object was made with; null for a dummy object made without one.
+        /// </summary>
+        internal GameContext GameContext => Context as GameContext;
+
+        /// <summary>
+        /// The game's own id of the object; the same as ID unless a newer object gives its own.
+        /// </summary>
+        public virtual int Id => ID;
+
+        /// <summary>
+        /// Rewrites the object's record into the form its class stands for; a plain object has
+        /// nothing to rewrite.
+        /// </summary>
+        internal virtual void ApplyConversion()
+        {
+        }
+
+        /// <summary>
+        /// A short description of the object for the logs.
+        /// </summary>
+        internal virtual string ToDebugString() => $"{GetType().Name} at {Address}";
+    }
+}

@@ -1,0 +1,283 @@
+namespace Norvatec.Framework.GameObjects
+{
+    /// <summary>
+    /// Where each field of a newer game object lies, relative to its memory address, under the
+    /// names the newer objects use (Offsets, GameData.Offsets, sop, Cc, ...): one table per kind of
+    /// object, laid out like FieldOffsets2 (declaration order after an eight-byte header, each field
+    /// as wide as its reads and writes, no overlap); a size is the end of its table.
+    /// </summary>
+    partial class BaseObject
+    {
+        internal static class GameData
+        {
+            internal static class Offsets
+            {
+                internal static class ClubExpenditureDetails
+                {
+                    internal const int AgentFees = 8;
+                    internal const int BClubExpenditure = 16;
+                    internal const int Bonuses = 24;
+                    internal const int BrazilianTicketTax = 32;
+                    internal const int DirectorEmoluments = 40;
+                    internal const int DomesticPlayerTransferTax = 48;
+                    internal const int ExternalTransferTax = 56;
+                    internal const int ForeignPlayerTransferTax = 64;
+                    internal const int GroundMaintenance = 72;
+                    internal const int InternalTransferTax = 80;
+                    internal const int LeagueFines = 88;
+                    internal const int LoanRepaymentsAndInterest = 96;
+                    internal const int LoyaltyBonuses = 104;
+                    internal const int MatchDayExpenses = 112;
+                    internal const int NiEmployerTax = 120;
+                    internal const int NonFootballCosts = 128;
+                    internal const int Other = 136;
+                    internal const int Other1Tax = 144;
+                    internal const int Other2Tax = 152;
+                    internal const int OtherTax = 160;
+                    internal const int PensionEmployeeTax = 168;
+                    internal const int PensionEmployerTax = 176;
+                    internal const int PlayerWages = 184;
+                    internal const int ScoutingCosts = 192;
+                    internal const int StaffWages = 200;
+                    internal const int TicketEntertainmentTax = 208;
+                    internal const int TransferExpenditure = 216;
+                    internal const int TransferTax = 224;
+                    internal const int TravelCosts = 232;
+                    internal const int VatTax = 240;
+                    internal const int YouthSetup = 248;
+                }
+                internal static class ClubIncomeDetails
+                {
+                    internal const int BClubIncome = 8;
+                    internal const int CorporateFacilitiesIncome = 16;
+                    internal const int FundRaising = 24;
+                    internal const int GateReceipts = 32;
+                    internal const int Grants = 40;
+                    internal const int Interest = 48;
+                    internal const int Investments = 56;
+                    internal const int MatchDayIncome = 64;
+                    internal const int Merchandising = 72;
+                    internal const int Other = 80;
+                    internal const int PlayersSold = 88;
+                    internal const int PrizeMoney = 96;
+                    internal const int SeasonTickets = 104;
+                    internal const int SolidarityPayments = 112;
+                    internal const int Sponsorship = 120;
+                    internal const int TVRevenue = 128;
+                }
+                internal static class IncomeStatement
+                {
+                    internal const int LastMonth = 8;
+                    internal const int LastSeason = 16;
+                    internal const int PreviousMonths = 24;
+                    internal const int ThisMonth = 32;
+                    internal const int ThisSeason = 40;
+                }
+            }
+        }
+        internal static class Offsets
+        {
+            internal static class BasicContract
+            {
+                internal const int AffiliatedClubContractClass = 8;
+                internal const int Class = 48;
+                internal const int Job = 16;
+                internal const int NormalContractClass = 24;
+                internal const int Person = 32;
+                internal const int Team = 40;
+            }
+            internal static class Competition
+            {
+                internal static class ActualCompetition
+                {
+                    internal const int DisciplinaryRules = 8;
+                    internal const int EndDate = 16;
+                    internal const int Stages = 24;
+                    internal const int StartDate = 32;
+                }
+            }
+            internal static class ContractLoan
+            {
+                internal const int Class = 8;
+            }
+            internal static class Fixture
+            {
+                internal const int AwayTeam = 8;
+                internal const int Date = 16;
+                internal const int FixtureName = 24;
+                internal const int HomeTeam = 32;
+                internal const int MaxEndDate = 40;
+                internal const int Stadium = 48;
+                internal const int SubstitutionRules = 56;
+            }
+            internal static class GamerStaffAdvised
+            {
+                internal const int AdditionalNumberOfCoachingStaff = 8;
+                internal const int AdditionalNumberOfPerformanceAnalysts = 9;
+                internal const int AdditionalNumberOfPhysios = 10;
+                internal const int AdditionalNumberOfRecruitmentAnalysts = 11;
+                internal const int AdditionalNumberOfScouts = 12;
+                internal const int AdditionalNumberOfSportScientists = 13;
+            }
+            internal static class Misc
+            {
+                internal static class CareerPlan
+                {
+                    internal const int Condition = 8;
+                    internal const int ItemAddress = 16;
+                    internal const int Job = 24;
+                    internal const int ObjectType = 25;
+                    internal const int Scope = 26;
+                }
+                internal static class CareerPlansContainer
+                {
+                    internal const int Plans = 8;
+                }
+            }
+            internal static class StageName
+            {
+                internal const int Id = 8;
+                internal const int Id2 = 12;
+                internal const int ItemDatabaseId = 16;
+                internal const int Name = 24;
+            }
+            internal static class TeamAdditionalStaff
+            {
+                internal const int AdditionalNumberOfCoachingStaff = 8;
+                internal const int AdditionalNumberOfPerformanceAnalysts = 9;
+                internal const int AdditionalNumberOfPhysios = 10;
+                internal const int AdditionalNumberOfSportScientists = 11;
+            }
+        }
+        internal static class sop
+        {
+            internal static class ryn
+            {
+                internal const int ffg = 8;
+                internal const int ffh = 16;
+            }
+            internal static class ryv
+            {
+                internal const int ezj = 8;
+                internal const int ezk = 16;
+                internal const int ezl = 24;
+                internal const int ezm = 32;
+                internal const int ezn = 40;
+                internal const int ezo = 48;
+            }
+        }
+        internal static class GameOffsets
+        {
+            internal static class FirstTeamManagementTeamDetails
+            {
+                internal const int AdditionalNumberOfRecruitmentAnalysts = 8;
+                internal const int AdditionalNumberOfScouts = 9;
+            }
+            internal static class FixtureName
+            {
+                internal const int Competition = 8;
+                internal const int StageName = 16;
+                internal const int StageName2 = 24;
+                internal const int StageName3 = 32;
+            }
+            internal static class HumanTeamDetails
+            {
+                internal const int ScoutingBudgetRemaining = 8;
+                internal const int ScoutingBudgetSeason = 12;
+                internal const int ScoutingRange = 16;
+            }
+            internal static class IncomeStatement
+            {
+                internal const int Income = 8;
+            }
+            internal static class MonthlySummary
+            {
+                internal const int Balance = 8;
+                internal const int Profit = 12;
+            }
+        }
+        internal static class AddressesOffset
+        {
+            internal static class Fixture
+            {
+                internal const int AwayTeamRef = 8;
+                internal const int Date = 16;
+                internal const int FixtureName = 24;
+                internal const int HomeTeamRef = 32;
+                internal const int MaxEndDate = 40;
+                internal const int Stadium = 48;
+                internal const int SubstitutionRules = 56;
+            }
+        }
+        internal static class Cc
+        {
+            internal const int AGREED_PLAYING_TIME = 8;
+            internal const int BONUS = 12;
+            internal const int BONUS_LISTPTR = 16;
+            internal const int CLASS_SIZE_AFFILIATED_CLUB_CONTRACT = 128;
+            internal const int CLASS_SIZE_BASIC_CONTRACT = 128;
+            internal const int CLASS_SIZE_NORMAL_CONTRACT = 128;
+            internal const int COMP_BONUS_LISTPTR = 24;
+            internal const int CONTRACT_TYPE = 32;
+            internal const int EXPIRY_DATE = 40;
+            internal const int FUTURE_PLAYING_TIME = 48;
+            internal const int FUTURE_PLAYING_TIME_YEAR = 50;
+            internal const int JOB_TYPE = 52;
+            internal const int ON_ROLLING_CONTRACT = 53;
+            internal const int PERSON_ADDRESS = 56;
+            internal const int PREVIOUS_PLAYING_TIME = 64;
+            internal const int SIGNED_DATE = 72;
+            internal const int SQUAD_NUMBER = 80;
+            internal const int START_DATE = 88;
+            internal const int TEAM_ADDRESS = 96;
+            internal const int TRANSFER_STATUS = 104;
+            internal const int UNHAPPINESS_ADDRESS = 112;
+            internal const int WAGE_PER_WEEK = 120;
+        }
+        internal static class Lc
+        {
+            internal const int CLASS_SIZE_LOAN_CONTRACT = 8;
+        }
+        internal static class BasicFinancesOffset
+        {
+            internal const int ClubToParent = 8;
+            internal const int EmbargoAppealDate = 16;
+            internal const int EmbargoEndDate = 24;
+            internal const int EmbargoStartDate = 32;
+            internal const int SugarDaddyType = 40;
+            internal const int TransferEmbargoType = 48;
+        }
+        internal static class StageRoundOffsets
+        {
+            internal const int AppearanceMoney = 8;
+            internal const int DrawDate = 16;
+            internal const int LoserPrizeMoney = 24;
+            internal const int NumberOfTeams = 32;
+            internal const int RoundIndex = 33;
+            internal const int RoundName = 40;
+            internal const int StartDate = 48;
+            internal const int WinnerPrizeMoney = 56;
+        }
+        internal static class ClubCultureItemOffset
+        {
+            internal const int EndDate = 8;
+            internal const int Importance = 16;
+            internal const int ItemDatabaseId = 24;
+            internal const int ItemDatabaseIdType = 32;
+            internal const int SourceType = 40;
+            internal const int StartDate = 48;
+            internal const int Type = 56;
+            internal const int UnknownByteItemDatabaseId = 64;
+            internal const int Value = 72;
+        }
+        internal static class CompetitionStagesSettingsOffsets
+        {
+            internal const int Competiiton = 8;
+            internal const int SettingsItemName = 16;
+        }
+        internal static class ClubVisionOffset
+        {
+            internal const int ClubCultureArrayReferencePointer = 8;
+        }
+    }
+}
