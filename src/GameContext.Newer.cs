@@ -54,7 +54,7 @@ internal partial class GameContext
     /// <summary>
     /// Converts a stored amount to the user's currency, rounded to a whole amount.
     /// </summary>
-    public long GetLong(double value) => (long)Math.Round(Managers.Currency.ToBaseAmount(value, AppPaths.Current.Currency));
+    public long GetLong(double value) => (long)Math.Round(Norvatec.Framework.Managers.Currency.ToBaseAmount(value, AppPaths.Current.Currency));
 
     public short GetInt16(Address address) => Status.ReadInt16(address);
 

@@ -1,0 +1,89 @@
+using System.ComponentModel;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Relations.Common;
+using Norvatec.Framework.GameObjects.Relations.Enums;
+using Norvatec.Framework.GameObjects.Relations.Persons;
+using Norvatec.Framework.IO;
+
+namespace DordaNix.Tests
+{
+    /// <summary>
+    /// The newer game objects over a memory image laid out with the same offset tables.
+    /// </summary>
+    public class NewerObjectTests
+    {
+        private static readonly DateTime Today = new DateTime(2024, 7, 1);
+
+        [Fact]
+        public void SettledStatusLastsTheStoredDaysFromTheGameDate()
+        {
+            var memory = new ArrayMemory(256);
+            memory.WriteInt16(30, (Address)(64 + FieldOffsets2.RelationOffsets.NumberOrReason));
+            var relation = new SettledStatusRelation((Address)64, new DatedContext(memory));
+
+            Assert.Equal(Today.AddDays(30), relation.UntilDate);
+
+            relation.UntilDate = Today.AddDays(-5);
+            Assert.Equal((short)-5, memory.ReadInt16((Address)(64 + FieldOffsets2.RelationOffsets.NumberOrReason)));
+        }
+
+        [Fact]
+        public void ResetWritesTheKindAndKeepsThePerson()
+        {
+            var memory = new ArrayMemory(256);
+            var relation = new DislikePersonRelation((Address)64, new DatedContext(memory)) { ObjectAddress = (Address)200, Level = 7 };
+
+            relation.ApplyConversion();
+
+            Assert.Equal((byte)RelationType.DeslikesPerson, memory.ReadByte((Address)(64 + FieldOffsets2.RelationOffsets.RelationType)));
+            Assert.Equal((Address)200, relation.ObjectAddress);
+            Assert.Equal((byte)1, relation.Level);
+        }
+
+        [Fact]
+        public void FixtureResultReadsSignedGoals()
+        {
+            var memory = new ArrayMemory(256);
+            var result = new FixtureResult((Address)16, new DatedContext(memory)) { HomeTeamGoals = 3, AwayTeamGoals = -1 };
+
+            Assert.Equal((sbyte)3, result.HomeTeamGoals);
+            Assert.Equal((byte)255, memory.ReadByte((Address)(16 + 0x69)));
+        }
+
+        /// <summary>A game context whose game date is fixed.</summary>
+        private sealed class DatedContext : GameContext
+        {
+            internal DatedContext(MemoryAccessor memory) : base(null, memory)
+            {
+            }
+
+            public override DateTime InGameDate => Today;
+        }
+
+        /// <summary>Memory over an array.</summary>
+        private sealed class ArrayMemory : MemoryAccessor
+        {
+            private readonly byte[] bytes;
+
+            internal ArrayMemory(int size) => bytes = new byte[size];
+
+            internal override byte[] ReadMemory(Address address, uint size, out int bytesRead)
+            {
+                var buffer = new byte[size];
+                bytesRead = Math.Max(0, Math.Min((int)size, bytes.Length - (int)address.ToInt64()));
+                Array.Copy(bytes, (int)address.ToInt64(), buffer, 0, bytesRead);
+                return buffer;
+            }
+
+            internal override bool WriteMemory(Address address, byte[] data, uint size)
+            {
+                Array.Copy(data, 0, bytes, (int)address.ToInt64(), (int)size);
+                return true;
+            }
+
+            internal override Win32Exception GetLastError() => null;
+
+            internal override Address Allocate(uint size) => Address.Undefined;
+        }
+    }
+}
