@@ -173,6 +173,25 @@ internal class NativeArray<T> : MemoryBackedList<T> where T : IConvertible
         }
     }
 
+    /// <summary>
+    /// Reads the values stored one after another from FirstAddress, CurrentIndex bytes each.
+    /// </summary>
+    internal override void EnsureLoaded()
+    {
+        var items = new List<T>();
+        if (BaseAddress != (Address)0 && CurrentIndex > 0)
+        {
+            int count = Math.Min(TotalCount, MaxItemCount);
+            for (int index = 0; index < count; index++)
+            {
+                items.Add(GetValueOfType(AddressAt(index)));
+            }
+        }
+
+        Items = items;
+        IsLoaded = true;
+    }
+
     private T GetValueOfType(Address address)
     {
         // Only int values can be read; any other T throws.

@@ -64,3 +64,30 @@ internal partial class ClonedObjectCollection<T>
         }
     }
 }
+
+internal partial class ClonedObjectCollection<T>
+{
+    /// <summary>
+    /// Reads the elements stored one after another from FirstAddress, CurrentIndex bytes each.
+    /// </summary>
+    internal override void EnsureLoaded()
+    {
+        var items = new List<T>();
+        if (BaseAddress != (Address)0 && CurrentIndex > 0)
+        {
+            int count = Math.Min(TotalCount, MaxItemCount);
+            for (int index = 0; index < count; index++)
+            {
+                items.Add(CreateItem(FirstAddress + index * CurrentIndex));
+            }
+        }
+
+        Items = items;
+        IsLoaded = true;
+    }
+
+    protected virtual T CreateItem(Address address)
+    {
+        return (T)Activator.CreateInstance(typeof(T), address, MemoryAccess);
+    }
+}

@@ -218,6 +218,24 @@ internal class ObjectMemoryList<T> : MemoryBackedList<T> where T : BaseObject
         return false;
     }
 
+    /// <summary>
+    /// Reads the objects that the used slots point to.
+    /// </summary>
+    internal override void EnsureLoaded()
+    {
+        var items = new List<T>();
+        if (BaseAddress != (Address)0 && TotalCount < MaxItemCount)
+        {
+            foreach (Address pointer in ReadPointers())
+            {
+                items.Add((T)Activator.CreateInstance(typeof(T), pointer, MemoryAccess));
+            }
+        }
+
+        Items = items;
+        IsLoaded = true;
+    }
+
     internal override void Reload()
     {
         // Clearing IsLoaded first forces a fresh load from memory.

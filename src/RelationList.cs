@@ -8,4 +8,12 @@ internal class RelationList : ClonedObjectCollection<Relation>
         // Loads on creation so entries are readable immediately.
         EnsureLoaded();
     }
+
+    /// <summary>
+    /// Each record becomes the relation class of the kind it stores.
+    /// </summary>
+    protected override Relation CreateItem(Address address)
+    {
+        return Relation.ReadRelation(address, MemoryAccess);
+    }
 }
