@@ -1,0 +1,77 @@
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+
+namespace DordaNix.Tests
+{
+    public class GameObjectTests
+    {
+        private static readonly Address PlayerAddress = (Address)0x1000;
+
+        private static (ArrayMemory Memory, TestPlatform Platform, GameContext Game) OpenGame()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var platform = new TestPlatform(memory);
+            return (memory, platform, new GameContext(platform, memory));
+        }
+
+        [Fact]
+        public void OlderObjectFieldIsReadAndWrittenWhereItsTableLaysItOut()
+        {
+            var (memory, _, game) = OpenGame();
+            var player = new Player(PlayerAddress, game);
+
+            player.Height = 185;
+
+            Assert.Equal(185, player.Height);
+            Assert.Equal(185, memory.ReadInt16(PlayerAddress + new GameIdTable().lrh.dar));
+            // Heights outside 120..230 are clamped when written.
+            player.Height = 250;
+            Assert.Equal(230, player.Height);
+        }
+
+        [Fact]
+        public void PlayerIsValidOnlyWithinItsAbilityAndHeightRulesAndMatchingIds()
+        {
+            var (memory, _, game) = OpenGame();
+            var table = new GameIdTable();
+            var player = new Player(PlayerAddress, game) { CurrentAbility = 150, PotentialAbility = 170, Height = 180 };
+            memory.WriteInt32(42, PlayerAddress);
+            memory.WriteInt32(42, PlayerAddress + table.lrh.dax);
+
+            Assert.True(player.IsValid());
+
+            player.CurrentAbility = 501;
+            Assert.False(player.IsValid());
+            player.CurrentAbility = 150;
+
+            memory.WriteInt32(41, PlayerAddress + table.lrh.dax);
+            Assert.False(player.IsValid());
+        }
+
+        [Fact]
+        public void BaseObjectsAreEqualByAddressAndReachPropertiesByPath()
+        {
+            var (_, _, game) = OpenGame();
+            var player = new Player(PlayerAddress, game) { Height = 190 };
+
+            Assert.True(player == new Player(PlayerAddress, game));
+            Assert.False(player == new Player(PlayerAddress + 8, game));
+            Assert.Equal((short)190, player.GetPropertyValue("Height"));
+            Assert.Null(player.GetPropertyValue("NoSuchProperty"));
+        }
+
+        [Fact]
+        public void GameContextNoticesWhenAnotherSaveIsLoaded()
+        {
+            var (_, platform, game) = OpenGame();
+
+            Assert.False(game.IsInvalidOrChanged());
+            Assert.Equal(new DateTime(2024, 7, 1), game.CurrentDate);
+
+            platform.SaveId = 8;
+            Assert.True(game.HasChanged());
+            Assert.True(game.IsInvalidOrChanged());
+        }
+    }
+}
