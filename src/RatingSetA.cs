@@ -15,7 +15,7 @@ internal class RatingSetA
     private sbyte _value13;
     private sbyte _value14;
 
-    public sbyte Value01
+    public sbyte Corners
     {
       get
       {
@@ -27,7 +27,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value02
+    public sbyte Crossing
     {
       get
       {
@@ -39,7 +39,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value03
+    public sbyte Dribbling
     {
       get
       {
@@ -51,7 +51,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value04
+    public sbyte Finishing
     {
       get
       {
@@ -63,7 +63,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value05
+    public sbyte FirstTouch
     {
       get
       {
@@ -75,7 +75,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value06
+    public sbyte Freekicks
     {
       get
       {
@@ -87,7 +87,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value07
+    public sbyte Heading
     {
       get
       {
@@ -99,7 +99,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value08
+    public sbyte LongShots
     {
       get
       {
@@ -111,7 +111,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value09
+    public sbyte Longthrows
     {
       get
       {
@@ -123,7 +123,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value10
+    public sbyte Marking
     {
       get
       {
@@ -135,7 +135,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value11
+    public sbyte Passing
     {
       get
       {
@@ -147,7 +147,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value12
+    public sbyte PenaltyTaking
     {
       get
       {
@@ -159,7 +159,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value13
+    public sbyte Tackling
     {
       get
       {
@@ -171,7 +171,7 @@ internal class RatingSetA
       }
     }
 
-    public sbyte Value14
+    public sbyte Technique
     {
       get
       {
@@ -182,4 +182,20 @@ internal class RatingSetA
         _value14 = value;
       }
     }
+
+    // The slot names PlayerStatic fills the set by.
+    public sbyte Value01 { get => Corners; set => Corners = value; }
+    public sbyte Value02 { get => Crossing; set => Crossing = value; }
+    public sbyte Value03 { get => Dribbling; set => Dribbling = value; }
+    public sbyte Value04 { get => Finishing; set => Finishing = value; }
+    public sbyte Value05 { get => FirstTouch; set => FirstTouch = value; }
+    public sbyte Value06 { get => Freekicks; set => Freekicks = value; }
+    public sbyte Value07 { get => Heading; set => Heading = value; }
+    public sbyte Value08 { get => LongShots; set => LongShots = value; }
+    public sbyte Value09 { get => Longthrows; set => Longthrows = value; }
+    public sbyte Value10 { get => Marking; set => Marking = value; }
+    public sbyte Value11 { get => Passing; set => Passing = value; }
+    public sbyte Value12 { get => PenaltyTaking; set => PenaltyTaking = value; }
+    public sbyte Value13 { get => Tackling; set => Tackling = value; }
+    public sbyte Value14 { get => Technique; set => Technique = value; }
 }

@@ -12,7 +12,7 @@ internal class RatingSetB
     private sbyte _value10;
     private sbyte _value11;
 
-    public sbyte Value01
+    public sbyte AerialAbility
     {
       get
       {
@@ -24,7 +24,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value02
+    public sbyte CommandOfArea
     {
       get
       {
@@ -36,7 +36,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value03
+    public sbyte Communication
     {
       get
       {
@@ -48,7 +48,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value04
+    public sbyte Eccentricity
     {
       get
       {
@@ -60,7 +60,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value05
+    public sbyte Handling
     {
       get
       {
@@ -72,7 +72,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value06
+    public sbyte Kicking
     {
       get
       {
@@ -84,7 +84,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value07
+    public sbyte OneOnOnes
     {
       get
       {
@@ -96,7 +96,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value08
+    public sbyte Reflexes
     {
       get
       {
@@ -108,7 +108,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value09
+    public sbyte RushingOut
     {
       get
       {
@@ -120,7 +120,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value10
+    public sbyte TendencyToPunch
     {
       get
       {
@@ -132,7 +132,7 @@ internal class RatingSetB
       }
     }
 
-    public sbyte Value11
+    public sbyte Throwing
     {
       get
       {
@@ -143,4 +143,17 @@ internal class RatingSetB
         _value11 = value;
       }
     }
+
+    // The slot names PlayerStatic fills the set by.
+    public sbyte Value01 { get => AerialAbility; set => AerialAbility = value; }
+    public sbyte Value02 { get => CommandOfArea; set => CommandOfArea = value; }
+    public sbyte Value03 { get => Communication; set => Communication = value; }
+    public sbyte Value04 { get => Eccentricity; set => Eccentricity = value; }
+    public sbyte Value05 { get => Handling; set => Handling = value; }
+    public sbyte Value06 { get => Kicking; set => Kicking = value; }
+    public sbyte Value07 { get => OneOnOnes; set => OneOnOnes = value; }
+    public sbyte Value08 { get => Reflexes; set => Reflexes = value; }
+    public sbyte Value09 { get => RushingOut; set => RushingOut = value; }
+    public sbyte Value10 { get => TendencyToPunch; set => TendencyToPunch = value; }
+    public sbyte Value11 { get => Throwing; set => Throwing = value; }
 }

@@ -6,7 +6,7 @@ internal class RatingSetC
     private sbyte _value04;
     private sbyte _value05;
 
-    public sbyte Value01
+    public sbyte Consistency
     {
       get
       {
@@ -18,7 +18,7 @@ internal class RatingSetC
       }
     }
 
-    public sbyte Value02
+    public sbyte Dirtiness
     {
       get
       {
@@ -30,7 +30,7 @@ internal class RatingSetC
       }
     }
 
-    public sbyte Value03
+    public sbyte ImportantMatches
     {
       get
       {
@@ -42,7 +42,7 @@ internal class RatingSetC
       }
     }
 
-    public sbyte Value04
+    public sbyte InjuryProness
     {
       get
       {
@@ -54,7 +54,7 @@ internal class RatingSetC
       }
     }
 
-    public sbyte Value05
+    public sbyte Versatility
     {
       get
       {
@@ -65,4 +65,11 @@ internal class RatingSetC
         _value05 = value;
       }
     }
+
+    // The slot names PlayerStatic fills the set by.
+    public sbyte Value01 { get => Consistency; set => Consistency = value; }
+    public sbyte Value02 { get => Dirtiness; set => Dirtiness = value; }
+    public sbyte Value03 { get => ImportantMatches; set => ImportantMatches = value; }
+    public sbyte Value04 { get => InjuryProness; set => InjuryProness = value; }
+    public sbyte Value05 { get => Versatility; set => Versatility = value; }
 }

@@ -15,7 +15,7 @@ internal class RatingSetD
     private sbyte _value13;
     private sbyte _value14;
 
-    public sbyte Value01
+    public sbyte Aggression
     {
       get
       {
@@ -27,7 +27,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value02
+    public sbyte Anticipation
     {
       get
       {
@@ -39,7 +39,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value03
+    public sbyte Bravery
     {
       get
       {
@@ -51,7 +51,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value04
+    public sbyte Composure
     {
       get
       {
@@ -63,7 +63,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value05
+    public sbyte Concentration
     {
       get
       {
@@ -75,7 +75,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value06
+    public sbyte Vision
     {
       get
       {
@@ -87,7 +87,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value07
+    public sbyte Decisions
     {
       get
       {
@@ -99,7 +99,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value08
+    public sbyte Determination
     {
       get
       {
@@ -111,7 +111,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value09
+    public sbyte Flair
     {
       get
       {
@@ -123,7 +123,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value10
+    public sbyte Leadership
     {
       get
       {
@@ -135,7 +135,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value11
+    public sbyte OffTheBall
     {
       get
       {
@@ -147,7 +147,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value12
+    public sbyte Positioning
     {
       get
       {
@@ -159,7 +159,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value13
+    public sbyte Teamwork
     {
       get
       {
@@ -171,7 +171,7 @@ internal class RatingSetD
       }
     }
 
-    public sbyte Value14
+    public sbyte Workrate
     {
       get
       {
@@ -182,4 +182,20 @@ internal class RatingSetD
         _value14 = value;
       }
     }
+
+    // The slot names PlayerStatic fills the set by.
+    public sbyte Value01 { get => Aggression; set => Aggression = value; }
+    public sbyte Value02 { get => Anticipation; set => Anticipation = value; }
+    public sbyte Value03 { get => Bravery; set => Bravery = value; }
+    public sbyte Value04 { get => Composure; set => Composure = value; }
+    public sbyte Value05 { get => Concentration; set => Concentration = value; }
+    public sbyte Value06 { get => Vision; set => Vision = value; }
+    public sbyte Value07 { get => Decisions; set => Decisions = value; }
+    public sbyte Value08 { get => Determination; set => Determination = value; }
+    public sbyte Value09 { get => Flair; set => Flair = value; }
+    public sbyte Value10 { get => Leadership; set => Leadership = value; }
+    public sbyte Value11 { get => OffTheBall; set => OffTheBall = value; }
+    public sbyte Value12 { get => Positioning; set => Positioning = value; }
+    public sbyte Value13 { get => Teamwork; set => Teamwork = value; }
+    public sbyte Value14 { get => Workrate; set => Workrate = value; }
 }

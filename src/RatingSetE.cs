@@ -11,7 +11,7 @@ internal class RatingSetE
     private sbyte _value09;
     private sbyte _value10;
 
-    public sbyte Value01
+    public sbyte Acceleration
     {
       get
       {
@@ -23,7 +23,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value02
+    public sbyte Agility
     {
       get
       {
@@ -35,7 +35,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value03
+    public sbyte Balance
     {
       get
       {
@@ -47,7 +47,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value04
+    public sbyte Jumping
     {
       get
       {
@@ -59,7 +59,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value05
+    public sbyte LeftFoot
     {
       get
       {
@@ -71,7 +71,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value06
+    public sbyte NaturalFitness
     {
       get
       {
@@ -83,7 +83,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value07
+    public sbyte Pace
     {
       get
       {
@@ -95,7 +95,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value08
+    public sbyte RightFoot
     {
       get
       {
@@ -107,7 +107,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value09
+    public sbyte Stamina
     {
       get
       {
@@ -119,7 +119,7 @@ internal class RatingSetE
       }
     }
 
-    public sbyte Value10
+    public sbyte Strength
     {
       get
       {
@@ -130,4 +130,16 @@ internal class RatingSetE
         _value10 = value;
       }
     }
+
+    // The slot names PlayerStatic fills the set by.
+    public sbyte Value01 { get => Acceleration; set => Acceleration = value; }
+    public sbyte Value02 { get => Agility; set => Agility = value; }
+    public sbyte Value03 { get => Balance; set => Balance = value; }
+    public sbyte Value04 { get => Jumping; set => Jumping = value; }
+    public sbyte Value05 { get => LeftFoot; set => LeftFoot = value; }
+    public sbyte Value06 { get => NaturalFitness; set => NaturalFitness = value; }
+    public sbyte Value07 { get => Pace; set => Pace = value; }
+    public sbyte Value08 { get => RightFoot; set => RightFoot = value; }
+    public sbyte Value09 { get => Stamina; set => Stamina = value; }
+    public sbyte Value10 { get => Strength; set => Strength = value; }
 }

@@ -9,7 +9,7 @@ internal class RatingSetF
     private sbyte _value07;
     private sbyte _value08;
 
-    public sbyte Value01
+    public sbyte Adaptability
     {
       get
       {
@@ -21,7 +21,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value02
+    public sbyte Ambition
     {
       get
       {
@@ -33,7 +33,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value03
+    public sbyte Loyalty
     {
       get
       {
@@ -45,7 +45,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value04
+    public sbyte Pressure
     {
       get
       {
@@ -57,7 +57,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value05
+    public sbyte Professional
     {
       get
       {
@@ -69,7 +69,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value06
+    public sbyte Sportsmanship
     {
       get
       {
@@ -81,7 +81,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value07
+    public sbyte Temperament
     {
       get
       {
@@ -93,7 +93,7 @@ internal class RatingSetF
       }
     }
 
-    public sbyte Value08
+    public sbyte Controversy
     {
       get
       {
@@ -104,4 +104,14 @@ internal class RatingSetF
         _value08 = value;
       }
     }
+
+    // The slot names PlayerStatic fills the set by.
+    public sbyte Value01 { get => Adaptability; set => Adaptability = value; }
+    public sbyte Value02 { get => Ambition; set => Ambition = value; }
+    public sbyte Value03 { get => Loyalty; set => Loyalty = value; }
+    public sbyte Value04 { get => Pressure; set => Pressure = value; }
+    public sbyte Value05 { get => Professional; set => Professional = value; }
+    public sbyte Value06 { get => Sportsmanship; set => Sportsmanship = value; }
+    public sbyte Value07 { get => Temperament; set => Temperament = value; }
+    public sbyte Value08 { get => Controversy; set => Controversy = value; }
 }

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 
 namespace Norvatec.Framework.GameObjects
 {
+    using Scout = Norvatec.Framework.Scouting.Scout;
     [Serializable]
     partial class Player:Person, IComparable<Player>
     {
