@@ -343,6 +343,12 @@ namespace Norvatec.Framework.Scouting
 
                 t.PhysicalAttributes.Acceleration.Value = 20;
                 t.PhysicalAttributes.Agility.Value = 40;
+
+                // The ratings divide by the sums of the weights, as a loaded file has them.
+                foreach (GeneralPosition w in GeneralPositions)
+                {
+                    w.calculateMaxs();
+                }
             }
         }
 
