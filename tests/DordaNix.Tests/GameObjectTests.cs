@@ -73,5 +73,25 @@ namespace DordaNix.Tests
             Assert.True(game.HasChanged());
             Assert.True(game.IsInvalidOrChanged());
         }
+
+        [Fact]
+        public void RelationListMakesEachRecordTheRelationOfItsKind()
+        {
+            var (memory, _, game) = OpenGame();
+            var offsets = new GameIdTable().RelationOffsets;
+            const int RecordSize = 40;
+            Address header = 0x2000, first = 0x3000;
+            memory.WritePointer(first, header);
+            memory.WritePointer(first + 2 * RecordSize, header + memory.PointerSize);
+            memory.WriteByte((byte)RelationSubType.LikesPerson, first + offsets.DataType);
+            memory.WriteByte((byte)RelationSubType.DeslikesPerson, first + RecordSize + offsets.DataType);
+
+            var relations = new RelationList(header, RecordSize, game);
+
+            Assert.Equal(2, relations.Count);
+            Assert.IsType<LikePersonRelation>(relations[0]);
+            Assert.IsType<DislikePersonRelation>(relations[1]);
+            Assert.Equal(first + RecordSize, relations[1].Address);
+        }
     }
 }
