@@ -25,6 +25,11 @@ internal static class FrameworkLog
     internal static IFmrteLogger DiagnosticsLogger { get; set; }
 
     /// <summary>
+    /// The general log, under the name that services use.
+    /// </summary>
+    internal static IFmrteLogger Logger => GeneralLogger;
+
+    /// <summary>
     /// Has no effect while no level switch exists. Otherwise it toggles the minimum level between
     /// Verbose and Information.
     /// </summary>

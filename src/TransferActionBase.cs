@@ -7,8 +7,15 @@ internal abstract class TransferActionBase
 {
     internal virtual Boolean CanExecute()
     {
-        return true;
+        return __n310fc48bc1ca463bacf0e83b();
     }
+
+    /// <summary>
+    /// CanExecute under the names that some actions override it by; each is true by default.
+    /// </summary>
+    internal virtual bool __n310fc48bc1ca463bacf0e83b() => ValidateFields();
+
+    internal virtual bool ValidateFields() => true;
 
     internal virtual void ShowNotReadyMessage()
     {

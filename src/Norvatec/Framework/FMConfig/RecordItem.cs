@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace Norvatec.Framework.FMConfig;
 
 public class RecordItem

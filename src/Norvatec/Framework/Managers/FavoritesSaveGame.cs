@@ -51,6 +51,39 @@ namespace Norvatec.Framework.Managers
             return "Savegame (" + ID.ToString() + ") has " + Items.Count.ToString() + " items";
         }
 
+        /// <summary>
+        /// Adds the item, or renames the one already kept under this id and type.
+        /// </summary>
+        public FavoriteItem AddItem(int id, string type, string name)
+        {
+            FavoriteItem item = Items.Find(i => i.ID == id && i.Type == type);
+            if (item == null)
+            {
+                item = new FavoriteItem { ID = id, Type = type };
+                Items.Add(item);
+            }
+
+            item.Name = name;
+            return item;
+        }
+
+        /// <summary>
+        /// The removed item, or null when none was kept under this id and type.
+        /// </summary>
+        public FavoriteItem RemoveItem(int id, string type)
+        {
+            FavoriteItem item = Items.Find(i => i.ID == id && i.Type == type);
+            if (item != null)
+                Items.Remove(item);
+
+            return item;
+        }
+
+        public bool HasItem(int id, string type)
+        {
+            return Items.Exists(i => i.ID == id && i.Type == type);
+        }
+
         #endregion Public Methods
     }
 }

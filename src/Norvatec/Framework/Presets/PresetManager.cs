@@ -68,7 +68,7 @@ namespace Norvatec.Framework.Presets
         /// Gets the instance.
         /// </summary>
         /// <returns>IPresetManager instance.</returns>
-        public static IPresetManager GetInstance()
+        public static PresetManager GetInstance()
         {
             // The first call loads presets from disk before storing the instance, so callers never
             // get an unloaded default manager.
@@ -79,7 +79,7 @@ namespace Norvatec.Framework.Presets
                 instance = manager;
             }
 
-            return instance;
+            return (PresetManager)instance;
         }
 
         /// <summary>
@@ -726,6 +726,22 @@ namespace Norvatec.Framework.Presets
         public bool ApplyPresetOnPlayersOrStaff(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType) => this.ApplyPreset(presetName, targets, targetType);
 
         public bool Load(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType) => this.ApplyPreset(presetName, targets, targetType);
+
+        // The names that the preset list's views use for Presets, ClearPresets, GetPresetByName,
+        // DeletePreset and PresetsUpdated.
+        public IEnumerable<Preset> AllPresets => this.Presets;
+
+        public void ClearAll() => this.ClearPresets();
+
+        public Preset FindPreset(string name) => this.GetPresetByName(name);
+
+        public void RemovePreset(Preset preset) => this.DeletePreset(preset);
+
+        public event EventHandler<EventArgs> PresetsChanged
+        {
+            add => this.PresetsUpdated += value;
+            remove => this.PresetsUpdated -= value;
+        }
 
         private static IEnumerable<object> ExtractTeamPlayersFromClub(IEnumerable<object> targets, IPresetAction action)
         {
