@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Factories;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Managers;
 
@@ -21,6 +25,37 @@ internal partial class GameContext
     public MemoryAccessor GameProcess => Status;
     public MemoryAccessor Constants => Status;
     public MemoryAccessor sjf => Status;
+
+    public List<League> Leagues => Competitions;
+
+    /// <summary>
+    /// The teams that take part in transfers: every team of the game.
+    /// </summary>
+    public List<Team> TransferTeams => Teams;
+
+    /// <summary>
+    /// The person whose record lies at the address: a loaded player or staff member when one has
+    /// it, else a person read there.
+    /// </summary>
+    public Person MakePerson(Address personAddress)
+    {
+        Person person = Players.FirstOrDefault(p => p.RecordAddress == personAddress);
+        person ??= Staff.FirstOrDefault(s => s.RecordAddress == personAddress);
+        person ??= StaffMembers.FirstOrDefault(s => s.RecordAddress == personAddress);
+        return person ?? new Person(personAddress, this);
+    }
+
+    private FixtureFactory fixtureFactory;
+
+    /// <summary>
+    /// Makes the fixture (or result) that lies at an address, by its class.
+    /// </summary>
+    public FixtureFactory ObjectManager => fixtureFactory ??= new FixtureFactory(this);
+
+    /// <summary>
+    /// The game's date: fixtures dated before it have been played.
+    /// </summary>
+    public DateTime sja => InGameDate;
 
     public DateTime IngameDate => InGameDate;
     public DateTime GameDate => InGameDate;

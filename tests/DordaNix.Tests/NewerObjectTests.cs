@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Fixtures;
 using Norvatec.Framework.GameObjects.Relations.Common;
 using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.GameObjects.Relations.Persons;
@@ -47,7 +47,7 @@ namespace DordaNix.Tests
             var result = new FixtureResult((Address)16, new DatedContext(memory)) { HomeTeamGoals = 3, AwayTeamGoals = -1 };
 
             Assert.Equal((sbyte)3, result.HomeTeamGoals);
-            Assert.Equal((byte)255, memory.ReadByte((Address)(16 + 0x69)));
+            Assert.Equal((byte)255, memory.ReadByte((Address)(16 + 104)));
         }
 
         /// <summary>A game context whose game date is fixed.</summary>

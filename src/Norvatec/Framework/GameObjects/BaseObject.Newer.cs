@@ -29,6 +29,16 @@ namespace Norvatec.Framework.GameObjects
         public virtual int Id => ID;
 
         /// <summary>
+        /// The searchable form of a newer object's name, made on first use.
+        /// </summary>
+        protected string _customSearchableNames;
+
+        /// <summary>
+        /// The id stored at the address; a positive one is kept and read no more.
+        /// </summary>
+        protected int ValidId(IO.Address address) => LoadCachedId(address);
+
+        /// <summary>
         /// Rewrites the object's record into the form its class stands for; a plain object has
         /// nothing to rewrite.
         /// </summary>

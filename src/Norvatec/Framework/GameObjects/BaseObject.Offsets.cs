@@ -108,7 +108,7 @@ namespace Norvatec.Framework.GameObjects
                 internal const int HomeTeam = 32;
                 internal const int MaxEndDate = 40;
                 internal const int Stadium = 48;
-                internal const int SubstitutionRules = 56;
+                internal const int SubstitutionRules = 60;
             }
             internal static class GamerStaffAdvised
             {
@@ -206,7 +206,7 @@ namespace Norvatec.Framework.GameObjects
                 internal const int HomeTeamRef = 32;
                 internal const int MaxEndDate = 40;
                 internal const int Stadium = 48;
-                internal const int SubstitutionRules = 56;
+                internal const int SubstitutionRules = 60;
             }
         }
         internal static class Cc

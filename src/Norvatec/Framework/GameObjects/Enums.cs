@@ -209,10 +209,11 @@ namespace Norvatec.Framework.GameObjects
 
     internal enum ContractClassType
     {
-        Class0 = 0,
-        Class1 = 1,
-        Class2 = 2,
-        Class3 = 3,
+        Unknown = -1,
+        BasicContract = 0,
+        NormalContract = 1,
+        LoanContract = 2,
+        AffiliatedClubContract = 3,
     }
 
     /// <summary>

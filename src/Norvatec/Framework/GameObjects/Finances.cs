@@ -17,6 +17,13 @@ namespace Norvatec.Framework.GameObjects
 		}
 
 		/// <summary>
+		/// Finances over no game memory, for the stand-in of a club without finances.
+		/// </summary>
+		protected Finances() : this(Address.Zero, null)
+		{
+		}
+
+		/// <summary>
 		/// Reads an address stored at Address and subtracts lwy.meh. IsValid compares the result
 		/// against lps.bjf.
 		/// </summary>

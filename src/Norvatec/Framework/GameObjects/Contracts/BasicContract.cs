@@ -5,6 +5,7 @@ using System;
 
 namespace Norvatec.Framework.GameObjects.Contracts
 {
+    using Language = LocaleNameBook;
     /// <summary>
     /// Every property reads or writes game memory at a fixed offset from MemoryAddress on each
     /// access. Only the team object is cached.

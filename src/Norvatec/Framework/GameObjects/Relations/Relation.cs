@@ -2,6 +2,8 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 
 /// <summary>
 /// A relation record of the newer objects: the object it points at, a number-or-reason short, the
@@ -51,4 +53,8 @@ internal abstract class Relation : BaseObject
     protected void WriteExtraValue(short value) => WriteUnknown1(value);
 
     protected void WriteExtraFlags(byte value) => WriteUnknown2(value);
+
+    protected void WriteUnknownThree(short value) => WriteUnknown1(value);
+
+    protected void WriteUnknownFour(byte value) => WriteUnknown2(value);
 }

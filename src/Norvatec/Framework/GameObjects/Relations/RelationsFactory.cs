@@ -5,6 +5,7 @@ using Norvatec.Framework.GameObjects.Relations.Persons;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
 /// <summary>
 /// Picks the concrete relation class for a record in game memory, using the type code stored in the
 /// record itself.

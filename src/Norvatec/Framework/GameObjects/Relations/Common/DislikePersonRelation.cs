@@ -2,6 +2,8 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Common;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 
 /// <summary>
 /// Links to a disliked person. The level and a permanence flag share the record, the flag sitting

@@ -3,6 +3,8 @@ using Norvatec.Framework.IO;
 using System;
 
 namespace Norvatec.Framework.GameObjects.Relations.Countries;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 
 /// <summary>
 /// Links a country to a rival national team container. It holds a rivalry level and a reason code

@@ -2,6 +2,8 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 /// <summary>
 /// The days-until value is kept in the shared number-or-reason field and counted from the current
 /// game date.

@@ -2,6 +2,8 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 /// <summary>
 /// The object type is Club, so ObjectAddress is written as a club link even though the name says
 /// country.

@@ -2,6 +2,8 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 /// <summary>
 /// Level is the raw level byte with no range check, so any value from 0 to 255 is written as given.
 /// </summary>

@@ -4,6 +4,8 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons
 {
+    using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+    using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
     /// <summary>
     /// Same layout as the club version, but the object is a country. The level byte again holds the
     /// formation period.

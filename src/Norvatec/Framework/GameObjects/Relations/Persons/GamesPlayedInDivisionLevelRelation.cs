@@ -3,6 +3,8 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons
 {
+    using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+    using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
     /// <summary>
     /// Games a person played at a division level. The object is a country, not a club.
     /// </summary>

@@ -5,6 +5,8 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons
 {
+    using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+    using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
     /// <summary>
     /// Games played for a club. The level byte is exposed as a plain number rather than as a
     /// period.

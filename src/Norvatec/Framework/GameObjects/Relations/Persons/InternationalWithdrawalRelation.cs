@@ -3,6 +3,8 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons
 {
+    using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+    using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
     /// <summary>
     /// Has no object. The reset points it at address zero, and no ObjectAddress property is
     /// offered.

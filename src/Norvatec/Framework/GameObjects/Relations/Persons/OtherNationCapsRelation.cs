@@ -2,6 +2,8 @@ using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 
 /// <summary>
 /// Links a person to a country with senior caps and goals. Caps live in the level byte and goals in

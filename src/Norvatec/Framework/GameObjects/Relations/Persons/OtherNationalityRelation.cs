@@ -4,6 +4,8 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons
 {
+    using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+    using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
     /// <summary>
     /// A second nationality: the country address plus NationalityInfo, kept in the byte other
     /// relations use for permanent-or-nationality info.

@@ -3,6 +3,8 @@ using Norvatec.Framework.IO;
 using System;
 
 namespace Norvatec.Framework.GameObjects.Relations.Persons;
+using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
 
 /// <summary>
 /// Links a person to a country. NumberOf is a day count measured from the game's current date.
