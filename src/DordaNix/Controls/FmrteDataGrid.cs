@@ -31,7 +31,7 @@ namespace DordaNix.Controls
         private IEnumerable<string> columns;
         private IEnumerable<string> writableColumns;        
 
-        public static readonly AvaloniaProperty<string> ColumnsSettingsKeyProperty =
+        public static readonly StyledProperty<string> ColumnsSettingsKeyProperty =
            AvaloniaProperty.Register<FmrteDataGrid, string>(nameof(ColumnsSettingsKey));
 
         public event EventHandler<ItemsClickedEventArgs> MouseDoubleClick;
@@ -48,7 +48,7 @@ namespace DordaNix.Controls
         /// <summary>
         /// Returning DataGrid as the style key lets this subclass use the standard DataGrid theme.
         /// </summary>
-        public System.Type StyleKey => typeof(DataGrid);
+        protected override System.Type StyleKeyOverride => typeof(DataGrid);
 
 
         public string ColumnsSettingsKey
@@ -87,7 +87,7 @@ namespace DordaNix.Controls
             }
         }
 
-        public static readonly AvaloniaProperty<string> GroupByProperty =
+        public static readonly StyledProperty<string> GroupByProperty =
          AvaloniaProperty.Register<FmrteDataGrid, string>(nameof(GroupBy));
         public string GroupBy
         {
@@ -110,21 +110,21 @@ namespace DordaNix.Controls
 
         public IEnumerable Groups 
         {
-            get { return Items; }
+            get { return ItemsSource; }
             set {
                 // GroupBy is read at the moment Groups is assigned, so it must be set first. With
                 // no GroupBy the items are used as given, and UpdateSort then skips them because
                 // they are not a collection view.
                 if (value == null || string.IsNullOrEmpty(GroupBy))
                 {
-                    Items = value;
+                    ItemsSource = value;
                     return;
                 }
 
                 var dataGridCollectionView = new DataGridCollectionView(value);
                 dataGridCollectionView.GroupDescriptions.Add(new DataGridPathGroupDescription(GroupBy));
 
-                Items = dataGridCollectionView;
+                ItemsSource = dataGridCollectionView;
             }
         }
         /// <summary>
@@ -183,10 +183,10 @@ namespace DordaNix.Controls
             // get the saved sort.
             if (string.IsNullOrWhiteSpace(ColumnsSettingsKey))
                 return;
-            if (Items == null)
+            if (ItemsSource == null)
                 return;
 
-            DataGridCollectionView dataGridCollectionView = Items as DataGridCollectionView;
+            DataGridCollectionView dataGridCollectionView = ItemsSource as DataGridCollectionView;
             if (dataGridCollectionView == null)
                 return;
 
@@ -200,7 +200,7 @@ namespace DordaNix.Controls
             foreach (SortColumn current in columnsSettings.Sort)
             {
                 ListSortDirection listSortDirection = current.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending;
-                DataGridSortDescription item = DataGridSortDescription.FromPath(current.ColumnName, listSortDirection == ListSortDirection.Descending);
+                DataGridSortDescription item = DataGridSortDescription.FromPath(current.ColumnName, listSortDirection);
                 dataGridCollectionView.SortDescriptions.Add(item);
             }
         }
