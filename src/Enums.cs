@@ -8,28 +8,34 @@ internal static class ConstantLimits
 }
 
 /// <summary>
-/// Eighteen slots, numbered 0 to 17; the default value is Slot0.
+/// The tab icons, one per kind of page; the default value is Award.
 /// </summary>
 internal enum SlotIndex
 {
-    Slot0 = 0,
-    Slot1 = 1,
-    Slot2 = 2,
-    Slot3 = 3,
-    Slot4 = 4,
-    Slot5 = 5,
-    Slot6 = 6,
-    Slot7 = 7,
-    Slot8 = 8,
-    Slot9 = 9,
-    Slot10 = 10,
-    Slot11 = 11,
-    Slot12 = 12,
-    Slot13 = 13,
-    Slot14 = 14,
-    Slot15 = 15,
-    Slot16 = 16,
-    Slot17 = 17,
+    Award = 0,
+    City = 1,
+    Club = 2,
+    Country = 3,
+    FutureTransfers = 4,
+    Injury = 5,
+    League = 6,
+    MediaSources = 7,
+    Player = 8,
+    RetireDates = 9,
+    SearchResults = 10,
+    Settings = 11,
+    Stadium = 12,
+    Staff = 13,
+    Weather = 14,
+    Information = 15,
+    About = 16,
+    Competition = 17,
+    MediaSource = 18,
+    Nation = 19,
+    Person = 20,
+    PlayerStaff = 21,
+    Retirements = 22,
+    Shortlist = 23,
 }
 
 internal enum ScanMode2
