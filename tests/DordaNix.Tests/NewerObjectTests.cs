@@ -59,31 +59,5 @@ namespace DordaNix.Tests
 
             public override DateTime InGameDate => Today;
         }
-
-        /// <summary>Memory over an array.</summary>
-        private sealed class ArrayMemory : MemoryAccessor
-        {
-            private readonly byte[] bytes;
-
-            internal ArrayMemory(int size) => bytes = new byte[size];
-
-            internal override byte[] ReadMemory(Address address, uint size, out int bytesRead)
-            {
-                var buffer = new byte[size];
-                bytesRead = Math.Max(0, Math.Min((int)size, bytes.Length - (int)address.ToInt64()));
-                Array.Copy(bytes, (int)address.ToInt64(), buffer, 0, bytesRead);
-                return buffer;
-            }
-
-            internal override bool WriteMemory(Address address, byte[] data, uint size)
-            {
-                Array.Copy(data, 0, bytes, (int)address.ToInt64(), (int)size);
-                return true;
-            }
-
-            internal override Win32Exception GetLastError() => null;
-
-            internal override Address Allocate(uint size) => Address.Undefined;
-        }
     }
 }
