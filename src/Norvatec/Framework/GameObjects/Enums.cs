@@ -934,11 +934,11 @@ namespace Norvatec.Framework.GameObjects
 
     internal enum RoleDuty
     {
-        Duty0 = 0,
-        Duty1 = 1,
-        Duty2 = 2,
-        Duty3 = 3,
-        Duty4 = 4,
+        Defend = 0,
+        Support = 1,
+        Attack = 2,
+        Stopper = 3,
+        Cover = 4,
     }
 
     public enum SeasonType
