@@ -228,4 +228,62 @@ internal class GameInstall
 	/// The manager's name in the loaded game, when the loader has found it.
 	/// </summary>
 	internal string ManagerName { get; set; }
+
+	/// <summary>
+	/// The region dumps of a folder source, the same list as Files; null for a file or a process.
+	/// </summary>
+	internal List<MemoryRegionStream> Regions
+	{
+		get
+		{
+			return files;
+		}
+	}
+
+	/// <summary>
+	/// The dump of a file source, the same stream as FileStream; null for a folder or a process.
+	/// </summary>
+	internal Stream DumpStream
+	{
+		get
+		{
+			return fileStream;
+		}
+	}
+
+	internal Stream Stream
+	{
+		get
+		{
+			return fileStream;
+		}
+	}
+
+	/// <summary>
+	/// The highest address a user-mode process can use: 0x7FFEFFFF for a 32-bit game,
+	/// 0x7FFFFFFEFFFF for a 64-bit one.
+	/// </summary>
+	internal long MaxAddress
+	{
+		get
+		{
+			return Is32Bit ? 0x7FFEFFFFL : 0x7FFFFFFEFFFFL;
+		}
+	}
+
+	/// <summary>
+	/// Where a walk of the game's address space starts: the image's base (Address).
+	/// </summary>
+	internal long StartAddress
+	{
+		get
+		{
+			return address.ToInt64();
+		}
+	}
+
+	/// <summary>
+	/// The mach task of the game process on macOS, as MemoryBackend.OpenProcess returns it.
+	/// </summary>
+	internal IntPtr Task { get; set; }
 }

@@ -37,4 +37,53 @@ internal class MemoryMapParser
         }
         return protectionEnum;
     }
+
+    /// <summary>
+    /// Reads a region map in the form that macOS vmmap prints, one region a line:
+    /// "TYPE  START-END [ sizes ] PRT/MAX SM=MOD  DETAIL". Lines of another form, and lines whose
+    /// end is not above their start (such as the column headings), give no region.
+    /// </summary>
+    internal static List<ProtectedMemoryRegion> Parse(string text)
+    {
+        var regions = new List<ProtectedMemoryRegion>();
+        if (string.IsNullOrEmpty(text))
+        {
+            return regions;
+        }
+
+        foreach (string line in text.Split('\n'))
+        {
+            ProtectedMemoryRegion region = ParseLine(line.TrimEnd('\r'));
+            if (region != null)
+            {
+                regions.Add(region);
+            }
+        }
+
+        return regions;
+    }
+
+    /// <summary>
+    /// The region of one map line: its type, start and end, current and maximum protection, share
+    /// mode and detail (the mapped file or the zone). Null when the line is not a region.
+    /// </summary>
+    internal static ProtectedMemoryRegion ParseLine(string line)
+    {
+        Match match = memoryMapLinePattern.Match(line);
+        if (!match.Success)
+        {
+            return null;
+        }
+
+        ulong start = ParseHex(match.Groups[2].Value);
+        ulong end = ParseHex(match.Groups[3].Value);
+        if (end <= start)
+        {
+            return null;
+        }
+
+        return new ProtectedMemoryRegion(new UIntPtr(start), new IntPtr((long)(end - start)), line.Trim(),
+            ParseProtection(match.Groups[4].Value), ParseProtection(match.Groups[5].Value),
+            match.Groups[1].Value.Trim(), match.Groups[6].Value.Trim(), match.Groups[7].Value.Trim());
+    }
 }

@@ -55,6 +55,18 @@ internal class ProtectedMemoryRegion : MemoryRegion
     {
     }
 
+    internal ProtectedMemoryRegion(UIntPtr baseAddress, IntPtr regionSize, string description,
+        MemoryBackend.ProtectionEnum currentProtection, MemoryBackend.ProtectionEnum previousProtection,
+        string allocationType, string state, string usage)
+        : this(baseAddress, regionSize, description)
+    {
+        CurrentProtection = currentProtection;
+        PreviousProtection = previousProtection;
+        AllocationType = allocationType;
+        State = state;
+        Usage = usage;
+    }
+
     internal MemoryBackend.ProtectionEnum CurrentProtection { get; private set; } // current
     internal MemoryBackend.ProtectionEnum PreviousProtection { get; private set; }
     internal string AllocationType { get; private set; }
