@@ -4,6 +4,12 @@ using System;
 class DateHelper
 {
     /// <summary>
+    /// Whether the game's date form can hold the date: years 1001–2999, as ComputeMonthAndDay
+    /// reads them.
+    /// </summary>
+    public static bool IsValidDate(DateTime date) => date.Year > 1000 && date.Year < 3000;
+
+    /// <summary>
     /// Both outputs stay 0 unless year is 1001–2999 and day is 0–369.
     /// </summary>
     public static void ComputeMonthAndDay(Int32 year, Int32 day, out Int32 out_Month, out Int32 out_Day, IFmrteLogger logger = null)

@@ -45,6 +45,14 @@ internal abstract partial class MemoryAccessor
 
     internal Address gna(Address address) => ReadPointer(address);
 
+    internal short gmu(Address address) => ReadInt16(address);
+
+    internal bool gnp(short value, Address address) => WriteInt16(value, address);
+
+    internal long gmv(Address address) => ReadInt64(address);
+
+    internal bool gnv(long value, Address address) => WriteInt64(value, address);
+
     internal bool SetPointer(Address value, Address address) => WritePointer(value, address);
 
     internal bool gnu(Address value, Address address) => WritePointer(value, address);

@@ -6,9 +6,25 @@ using Norvatec.Framework.IO;
 /// A list of IConvertible values in game memory. Items run from FirstAddress up to SecondAddress,
 /// and ThirdAddress marks the end of the room reserved for them.
 /// </summary>
-internal class NativeArray<T> : MemoryBackedList<T> where T : IConvertible
+internal class NativeArray<T> : MemoryBackedList<T>
 {
     internal NativeArray(Address baseAddress, int capacityOffset, IGameEntity dataTable) : base(baseAddress, capacityOffset, dataTable) { }
+
+    /// <summary>
+    /// Reads each item from its slot; set for lists of game objects, whose slots hold pointers.
+    /// </summary>
+    private readonly Func<Address, T> itemReader;
+
+    /// <summary>
+    /// A list of game objects: each slot (a pointer wide unless capacityOffset says otherwise)
+    /// holds the address of one object, which itemReader makes (by default the object's
+    /// (address, context) constructor).
+    /// </summary>
+    internal NativeArray(Address baseAddress, int capacityOffset, IGameEntity dataTable, Func<Address, T> itemReader)
+        : this(baseAddress, capacityOffset > 0 ? capacityOffset : dataTable.Status.PointerSize, dataTable)
+    {
+        this.itemReader = itemReader ?? (slot => GameObjectActivator.Create<T>(dataTable.Status.ReadPointer(slot), dataTable));
+    }
 
     public override int Count
     {
@@ -194,6 +210,8 @@ internal class NativeArray<T> : MemoryBackedList<T> where T : IConvertible
 
     private T GetValueOfType(Address address)
     {
+        if (itemReader != null)
+            return itemReader(address);
         // Only int values can be read; any other T throws.
         if (typeof(T) == typeof(int))
             return (T)(object)MemoryAccess.Status.ReadInt32(address);

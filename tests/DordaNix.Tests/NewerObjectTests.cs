@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Norvatec.Framework.GameObjects.Contracts;
 using Norvatec.Framework.GameObjects.Fixtures;
 using Norvatec.Framework.GameObjects.Relations.Common;
 using Norvatec.Framework.GameObjects.Relations.Enums;
@@ -48,6 +49,23 @@ namespace DordaNix.Tests
 
             Assert.Equal((sbyte)3, result.HomeTeamGoals);
             Assert.Equal((byte)255, memory.ReadByte((Address)(16 + 104)));
+        }
+
+        [Fact]
+        public void ContractKeepsItsDatesAndWage()
+        {
+            var memory = new ArrayMemory(256);
+            memory.WriteDate(new DateTime(2025, 6, 30), (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.Cc.EXPIRY_DATE));
+            var contract = new FullContract((Address)64, new DatedContext(memory)) { WagePerWeek = 5000 };
+
+            Assert.Equal(11, contract.MonthsLeft);
+            contract.ContractExpiryDate = new DateTime(2026, 6, 30);
+            Assert.Equal(23, contract.MonthsLeft);
+            Assert.Equal(5000L, contract.WagePerWeek);
+
+            // A year before 1980 (other than the empty 1900) is refused.
+            contract.ContractExpiryDate = new DateTime(1975, 1, 1);
+            Assert.Equal(new DateTime(2026, 6, 30), contract.ContractExpiryDate);
         }
 
         /// <summary>A game context whose game date is fixed.</summary>

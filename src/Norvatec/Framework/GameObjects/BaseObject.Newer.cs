@@ -21,7 +21,19 @@ namespace Norvatec.Framework.GameObjects
         /// <summary>
         /// The game context the object was made with; null for a dummy object made without one.
         /// </summary>
-        internal GameContext GameContext => Context as GameContext;
+        internal GameContext GameContext
+        {
+            get => Context as GameContext;
+            set => Context = value;
+        }
+
+        /// <summary>
+        /// Lets go of the game context: the object reads and writes nothing afterwards.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            Context = null;
+        }
 
         /// <summary>
         /// The game's own id of the object; the same as ID unless a newer object gives its own.

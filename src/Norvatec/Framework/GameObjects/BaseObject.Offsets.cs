@@ -156,14 +156,25 @@ namespace Norvatec.Framework.GameObjects
                 internal const int ffg = 8;
                 internal const int ffh = 16;
             }
+            /// <summary>
+            /// The full contract (Cc) and its class size.
+            /// </summary>
+            internal static class rwf
+            {
+                internal const int eqt = Cc.CLASS_SIZE_NORMAL_CONTRACT;
+            }
+            /// <summary>
+            /// The loan contract: its fields follow those of the full contract it extends.
+            /// </summary>
             internal static class ryv
             {
-                internal const int ezj = 8;
-                internal const int ezk = 16;
-                internal const int ezl = 24;
-                internal const int ezm = 32;
-                internal const int ezn = 40;
-                internal const int ezo = 48;
+                internal const int ezj = Cc.CLASS_SIZE_NORMAL_CONTRACT;
+                internal const int ezk = ezj + 8;
+                internal const int ezl = ezk + 8;
+                internal const int ezm = ezl + 8;
+                internal const int ezn = ezm + 8;
+                internal const int ezo = ezn + 8;
+                internal const int ezp = ezo + 8;
             }
         }
         internal static class GameOffsets
@@ -236,7 +247,29 @@ namespace Norvatec.Framework.GameObjects
         }
         internal static class Lc
         {
-            internal const int CLASS_SIZE_LOAN_CONTRACT = 8;
+            internal const int CLASS_SIZE_LOAN_CONTRACT = sop.ryv.ezp;
+        }
+        /// <summary>
+        /// A player's unhappiness record (FieldOffsets2.PlayerUnhappinessOffsets), as it lies in a
+        /// contract's array of them.
+        /// </summary>
+        internal static class Puc
+        {
+            internal const int CLASS_SIZE = 32;
+        }
+        /// <summary>
+        /// The vtable of a contract's bonus or clause entry.
+        /// </summary>
+        internal static class Bacc
+        {
+            internal const long VTABLE = 0x140200000;
+        }
+        /// <summary>
+        /// The vtable of a contract's competition bonus entry.
+        /// </summary>
+        internal static class Ccbc
+        {
+            internal const long VTABLE = 0x140200040;
         }
         internal static class BasicFinancesOffset
         {

@@ -681,6 +681,7 @@ namespace Norvatec.Framework.GameObjects
     public enum PlayingTime
     {
         Null = -1,
+        Unset = Null,
         Star = 1,
         ImportantPlayer = 2,
         RegularStarter = 3,

@@ -4,7 +4,7 @@ using Microsoft.Extensions.Logging;
 
 namespace Norvatec.Framework.GameObjects.Contracts;
 
-internal partial class ContractsMemoryManager<T> : BaseObject where T : Contract
+internal partial class ContractsMemoryManager<T> : BaseObject where T : BasicContract
 {
     public ContractsMemoryManager(Address memoryAddress, IGameContext gameContext) : base(memoryAddress, gameContext) { }
 

@@ -7,6 +7,9 @@ using Norvatec.Framework.Logging;
 
 namespace Norvatec.Framework.GameObjects.Factories;
 
+// The newer loan contract (a FullContract), not the older one of the enclosing namespace.
+using LoanContract = Norvatec.Framework.GameObjects.Contracts.LoanContract;
+
 /// <summary>
 /// Holds one memory manager for full contracts and one for loan contracts. A manager stays null
 /// when its address is not a valid pointer or its check fails, and every call to it then fails.

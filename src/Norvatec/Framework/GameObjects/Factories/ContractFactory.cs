@@ -3,6 +3,9 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Factories;
 
+// The newer loan contract (a FullContract), not the older one of the enclosing namespace.
+using LoanContract = Norvatec.Framework.GameObjects.Contracts.LoanContract;
+
 /// <summary>
 /// Contracts need a valid vtable but not a known name. A name that matches no key falls through to
 /// a plain BasicContract, since no sizes are mapped.
