@@ -88,12 +88,54 @@ internal class BaseObjectFactory<T> : IDisposable where T : BaseObject
 
     protected virtual bool IsValidInstance(T obj)
     {
-        return true;
+        return IsValid(obj);
     }
 
     protected virtual T? CreateFallbackInstance(Address objectAddress, Address itemVTable)
     {
-        return default(T);
+        return Create(objectAddress, itemVTable);
+    }
+
+    /// <summary>
+    /// Whether a made object is one of this factory's kind; the name the newer factories override.
+    /// </summary>
+    protected virtual bool IsValid(T obj) => true;
+
+    /// <summary>
+    /// Makes an object that no known class name or size matches; the name the newer factories
+    /// override. By default there is none.
+    /// </summary>
+    protected virtual T? Create(Address objectAddress, Address itemVTable) => default(T);
+
+    /// <summary>The game context, under the name the newer factories use.</summary>
+    protected GameContext GameContext => context;
+
+    /// <summary>The types found for each vtable, under the name the newer factories use.</summary>
+    protected Dictionary<Address, Type> mPlayerClausesDictionary
+    {
+        get => vtableTypes;
+        set => vtableTypes = value;
+    }
+
+    /// <summary>The class names and their types, under the name the newer factories use.</summary>
+    protected List<KeyValuePair<string, Type>> ListNames
+    {
+        get => classNameTypes;
+        set => classNameTypes = value;
+    }
+
+    /// <summary>The types by object size, under the name the newer factories use.</summary>
+    protected Dictionary<int, Type> mTypeIdDictionary
+    {
+        get => objectSizeTypes;
+        set => objectSizeTypes = value;
+    }
+
+    /// <summary>The class names never mapped, under the name the newer factories use.</summary>
+    protected HashSet<string> IgnoredNames
+    {
+        get => ignoredClassNames;
+        set => ignoredClassNames = value;
     }
 
     
