@@ -45,6 +45,11 @@ internal abstract partial class MemoryAccessor
 
     internal Address gna(Address address) => ReadPointer(address);
 
+    /// <summary>
+    /// The zero-terminated text that starts at the address (not behind a pointer).
+    /// </summary>
+    internal string GetString(Address address) => ReadString(address, false);
+
     internal short gmu(Address address) => ReadInt16(address);
 
     internal bool gnp(short value, Address address) => WriteInt16(value, address);
