@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// The dialogs that view models open; the running program hands in the Avalonia windows.
 /// </summary>
-internal interface IDialogService
+internal partial interface IDialogService
 {
     void ShowSaveFileDialog(string title, string fileName, string defaultExtension, string filters, Action<string> onComplete = null, Action onAbort = null);
 
@@ -21,13 +21,6 @@ internal interface IDialogService
     /// onColorSelected.
     /// </summary>
     void ShowColorPicker(string color, Action<string> onColorSelected);
-
-    /// <summary>
-    /// Asks for the licence; whether the activation succeeded goes to onClose.
-    /// </summary>
-    void ShowActivationDialog(bool closeApplicationOnCancel, Action<bool> onClose);
-
-    void ShowPresetManagerDialog();
 
     /// <summary>
     /// The dialog that search-item dialogs opened from the advanced search belong to.

@@ -14,3 +14,5 @@ global using CommandHandler = RelayCommand;
 global using BaseCommand = RelayCommand;
 // The one permanence flag of the relations, which the older relation classes use too.
 global using RelationPermanent = Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent;
+// The dialog service of the running program, which the popups also call by its other name.
+global using AvaloniaNorvatecWindows = DordaNix.Implementations.AvaloniaFmrteWindows;

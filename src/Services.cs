@@ -20,6 +20,7 @@ internal enum DialogButtons
     OkCancel = 1,
     YesNo = 2,
     YesNoCancel = 3,
+    Yes = 4,
 }
 
 internal interface IMessageSink

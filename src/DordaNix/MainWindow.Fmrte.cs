@@ -15,6 +15,8 @@ namespace DordaNix
         private void InitializeFmrte()
         {
             ProfileHolder.Profile = new Implementations.AvaloniaDispatcher();
+            CacheHolder.Cache = new Implementations.AvaloniaFmrteWindows();
+            ErrorDialogs.Dialog(new Implementations.MessageBox());
             fmrteConfig = AppPaths.Current.Load();
             LanguageText.SelectText(Path.Combine(AppPaths.LanguagesFolder, fmrteConfig.Language ?? Norvatec.Framework.Settings.Config.DefaultLanguageFile));
             fmrteConfig.ThemeChanged += FmrteConfig_ThemeChanged;

@@ -12,6 +12,12 @@ namespace DordaNix.Tests
         private static object Convert(Avalonia.Data.Converters.IValueConverter converter, object value, Type targetType = null)
             => converter.Convert(value, targetType ?? typeof(object), null, CultureInfo.CurrentCulture);
 
+        [Avalonia.Headless.XUnit.AvaloniaFact]
+        public void ANationWithoutAFlagShowsNoImage()
+        {
+            Assert.Null(Convert(new NationIdToFlagConverter(), 999999));
+        }
+
         [Fact]
         public void AnEnumWithoutTextShowsItsOwnName()
         {

@@ -24,6 +24,28 @@ namespace DordaNix.Controls
             // overriding the computed Position.
             SizeToContent = SizeToContent.WidthAndHeight;
             WindowStartupLocation = WindowStartupLocation.Manual;
+            Subscribe();
+        }
+
+        /// <summary>
+        /// The window the dialogs create: the platform gives it its window.
+        /// </summary>
+        public PopupWindow()
+        {
+            SizeToContent = SizeToContent.WidthAndHeight;
+            WindowStartupLocation = WindowStartupLocation.Manual;
+            Subscribe();
+        }
+
+        /// <summary>
+        /// The first activation centres the popup and marks it activated; closing clears the main
+        /// window's flag.
+        /// </summary>
+        private void Subscribe()
+        {
+            Activated += PopupWindow_Activated;
+            Activated += MarkActivated;
+            Closing += PopupWindow_Closing;
         }
 
         private bool isActivated = false;
@@ -60,7 +82,7 @@ namespace DordaNix.Controls
         {
             if (window != null)
             {
-                if (window.DataContext is MainWindowViewModel mainWindow)
+                if (window.DataContext is IPopupHost mainWindow)
                 {
                     mainWindow.IsPopupOpen = value;
                 }
@@ -110,7 +132,7 @@ namespace DordaNix.Controls
         /// Styles are matched against PopupWindow instead of Window, so this window needs styles
         /// keyed to its own type.
         /// </summary>
-        Type IStyleable.StyleKey => typeof(PopupWindow);
+        protected override Type StyleKeyOverride => typeof(PopupWindow);
 
         void MarkActivated(object sender, System.EventArgs e)
         {

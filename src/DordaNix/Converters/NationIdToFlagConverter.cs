@@ -27,7 +27,7 @@ namespace DordaNix.Converters
             try
             {
                 var nationFilePath = $"avares://DordaNix/Assets/Nations/{nationId}.png";
-                var flag = BitmapImage.Load(AvaloniaLocator.Current.GetService<IAssetLoader>()
+                var flag = BitmapImage.Load(AssetLoader
                     .Open(new Uri(nationFilePath)));
 
                 // The loaded image is written to memory and read back as an Avalonia Bitmap.

@@ -7,6 +7,14 @@ namespace Norvatec.Mvvm.ViewModels.Common
         private string colorHex;
 
         /// <summary>
+        /// The picker starts from the given hex colour.
+        /// </summary>
+        public ColorPickerViewModel(string colorHex)
+        {
+            this.colorHex = colorHex;
+        }
+
+        /// <summary>
         /// There is no setter, so bindings can only read the colour. It changes only through the
         /// field.
         /// </summary>
