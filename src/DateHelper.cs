@@ -10,6 +10,12 @@ class DateHelper
     public static bool IsValidDate(DateTime date) => date.Year > 1000 && date.Year < 3000;
 
     /// <summary>
+    /// The first day of the month of the index-th of totalItems monthly records kept before the
+    /// month of date, the oldest first: the last of them is the month before date.
+    /// </summary>
+    public static DateTime GetMonthDate(DateTime date, int totalItems, int index) => new DateTime(date.Year, date.Month, 1).AddMonths(index - totalItems);
+
+    /// <summary>
     /// Both outputs stay 0 unless year is 1001–2999 and day is 0–369.
     /// </summary>
     public static void ComputeMonthAndDay(Int32 year, Int32 day, out Int32 out_Month, out Int32 out_Day, IFmrteLogger logger = null)

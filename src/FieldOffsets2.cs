@@ -77,23 +77,24 @@ internal static class FieldOffsets2
     }
     internal static class LeagueAddresses
     {
-        internal const int BackgroundColor = 8;
-        internal const int ContinentAddress = 16;
-        internal const int ForegroundColor = 24;
-        internal const int ID = 32;
-        internal const int ID2 = 36;
-        internal const int Name = 40;
-        internal const int NationAddress = 48;
-        internal const int PreviousReputation = 56;
-        internal const int RowID = 60;
-        internal const int Rules = 64;
-        internal const int ShortName = 72;
-        internal const int TrimColor = 80;
+        internal const int ActualCompetition = 8;
+        internal const int BackgroundColor = 16;
+        internal const int ContinentAddress = 24;
+        internal const int ForegroundColor = 32;
+        internal const int ID = 40;
+        internal const int ID2 = 44;
+        internal const int Name = 48;
+        internal const int NationAddress = 56;
+        internal const int PreviousReputation = 64;
+        internal const int RowID = 68;
+        internal const int Rules = 72;
+        internal const int ShortName = 80;
+        internal const int TrimColor = 88;
         internal static int TypeGroups = -1; // learned from the game; -1 until then
         internal static int TypeNormal = -1; // learned from the game; -1 until then
-        internal const int WinterBallColor = 88;
-        internal const int WinterBallEndDate = 96;
-        internal const int WinterBallStartDate = 104;
+        internal const int WinterBallColor = 96;
+        internal const int WinterBallEndDate = 104;
+        internal const int WinterBallStartDate = 112;
     }
     internal static class LIVED_IN_COUNTRIES
     {

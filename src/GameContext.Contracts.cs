@@ -53,6 +53,16 @@ internal sealed class GameStructureAddresses
     public Address dga { get; set; }
 
     /// <summary>
+    /// The pool of the game's fixture lists (FIXTURE_DEL_ARRAY).
+    /// </summary>
+    public Address Fixtures { get; set; }
+
+    /// <summary>
+    /// The header of the game's table of fixture records.
+    /// </summary>
+    public Address FixtureRecords { get; set; }
+
+    /// <summary>
     /// The class sizes of the game's objects, from the offset tables.
     /// </summary>
     public GameObjectDefinitions dez { get; } = new GameObjectDefinitions();
@@ -66,6 +76,14 @@ internal sealed class GameObjectDefinitions
     public ClassSizeDefinition rwf { get; } = new ClassSizeDefinition(BaseObject.sop.rwf.eqt);
 
     public ClassSizeDefinition ryv { get; } = new ClassSizeDefinition(BaseObject.sop.ryv.ezp);
+
+    public ClassSizeDefinition ryp { get; } = new ClassSizeDefinition(BaseObject.sop.ryp.epa);
+
+    public ClassSizeDefinition ryq { get; } = new ClassSizeDefinition(BaseObject.sop.ryq.epa);
+
+    public ClassSizeDefinition ryr { get; } = new ClassSizeDefinition(BaseObject.sop.ryr.epa);
+
+    public ClassSizeDefinition rys { get; } = new ClassSizeDefinition(BaseObject.sop.rys.epa);
 }
 
 /// <summary>

@@ -1,4 +1,5 @@
 using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.CompetitionStages;
 
 /// <summary>
 /// Where the fields of the competition stage settings lie, relative to their memory address,
@@ -8,6 +9,29 @@ using Norvatec.Framework.GameObjects;
 /// </summary>
 internal static class GameStructure
 {
+    /// <summary>
+    /// A league stage: the common stage fields, then the header (three pointers) of its table of
+    /// standings.
+    /// </summary>
+    internal static readonly CompetitionStage_Structure LeagueStage = new CompetitionStage_Structure(standings: 40, size: 64);
+
+    /// <summary>
+    /// A group stage: the header of its groups (each a league stage of its own), then a pointer to
+    /// the array of the teams drawn into groups and the number of those teams.
+    /// </summary>
+    internal static readonly CompetitionStage_Structure GroupStage = new CompetitionStage_Structure(groups: 40, groupTeams: 64, groupTeamsCount: 72, size: 76);
+
+    /// <summary>
+    /// A cup stage: a pointer to the array of its teams, a pointer to the array of its rounds of
+    /// ties, and the number of its teams.
+    /// </summary>
+    internal static readonly CompetitionStage_Structure CupStage = new CompetitionStage_Structure(teams: 40, roundTies: 48, teamsCount: 56, size: 60);
+
+    /// <summary>
+    /// An empty stage: the common stage fields only.
+    /// </summary>
+    internal static readonly CompetitionStage_Structure EmptyStage = new CompetitionStage_Structure(size: 40);
+
     internal static class StageSettings
     {
         internal static class Rounds

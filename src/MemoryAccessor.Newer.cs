@@ -50,6 +50,23 @@ internal abstract partial class MemoryAccessor
     /// </summary>
     internal string GetString(Address address) => ReadString(address, false);
 
+    /// <summary>
+    /// Reads a zero-terminated string in single-byte (UTF-8) or, when singleByte is false, UTF-16
+    /// units.
+    /// </summary>
+    internal string ReadString(Address address, bool isPointer, bool singleByte) => singleByte ? ReadString(address, isPointer) : ReadUnicodeString(address, isPointer);
+
+    /// <summary>
+    /// Where the number of elements lies in the header of a newer array: after the pointer to its
+    /// elements.
+    /// </summary>
+    internal int ArraySizeOffset => PointerSize;
+
+    /// <summary>
+    /// The number of elements of a newer array, stored as 32 bits.
+    /// </summary>
+    internal int ReadArraySize(Address address) => ReadInt32(address);
+
     internal short gmu(Address address) => ReadInt16(address);
 
     internal bool gnp(short value, Address address) => WriteInt16(value, address);

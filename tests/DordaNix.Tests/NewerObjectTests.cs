@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.Contracts;
 using Norvatec.Framework.GameObjects.Fixtures;
 using Norvatec.Framework.GameObjects.Relations.Common;
@@ -66,6 +67,27 @@ namespace DordaNix.Tests
             // A year before 1980 (other than the empty 1900) is refused.
             contract.ContractExpiryDate = new DateTime(1975, 1, 1);
             Assert.Equal(new DateTime(2026, 6, 30), contract.ContractExpiryDate);
+        }
+
+        [Fact]
+        public void CupStageListsItsTeamsBySlotAndSwapsThem()
+        {
+            var memory = new ArrayMemory(512);
+            int pointer = memory.PointerSize;
+            memory.WritePointer((Address)200, (Address)(64 + GameStructure.CupStage.Teams));
+            memory.WritePointer((Address)300, (Address)200);
+            memory.WriteInt32(3, (Address)(200 + pointer));
+            memory.WritePointer((Address)400, (Address)300);
+            memory.WritePointer((Address)440, (Address)(300 + 2 * pointer));
+            var stage = new CupStage((Address)64, new DatedContext(memory));
+
+            Assert.Equal(new[] { (Address)400, (Address)440 }, stage.Teams.Select(t => t.MemoryAddress));
+            Assert.Null(stage.TeamsByIndex[1].Team);
+
+            var context = new DatedContext(memory);
+            Assert.True(stage.SwapTeams(new Norvatec.Framework.GameObjects.Team((Address)400, context), new Norvatec.Framework.GameObjects.Team((Address)440, context)));
+            Assert.Equal((Address)440, memory.ReadPointer((Address)300));
+            Assert.Equal((Address)400, memory.ReadPointer((Address)(300 + 2 * pointer)));
         }
 
         /// <summary>A game context whose game date is fixed.</summary>

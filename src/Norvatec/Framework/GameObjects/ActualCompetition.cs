@@ -15,7 +15,7 @@ namespace Norvatec.Framework.GameObjects
         /// A new collection is built on every get; stages are resolved through the context's object
         /// cache.
         /// </summary>
-        public GameObjectCollection<CompetitionStage> Stages => new GameObjectCollection<CompetitionStage>(MemoryAddress + Offsets.Competition.ActualCompetition.Stages, 0, GameContext, GetStageFromInstance);
+        public GameObjectCollection<CompetitionStages.CompetitionStage> Stages => new GameObjectCollection<CompetitionStages.CompetitionStage>(MemoryAddress + Offsets.Competition.ActualCompetition.Stages, 0, GameContext, GetStageFromInstance);
 
         public CompetitionDisciplinaryRules DisciplinaryRules
         {
@@ -43,9 +43,9 @@ namespace Norvatec.Framework.GameObjects
             return $"Start: {StartDate} - Ends: {EndDate}";
         }
 
-        private CompetitionStage GetStageFromInstance(Address address)
+        private CompetitionStages.CompetitionStage GetStageFromInstance(Address address)
         {
-            return GameContext.ObjectsCache.GetInstance<CompetitionStage>(address);
+            return GameContext.ObjectsCache.GetInstance<CompetitionStages.CompetitionStage>(address);
         }
     }
 }

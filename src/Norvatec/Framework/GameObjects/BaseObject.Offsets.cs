@@ -151,6 +151,26 @@ namespace Norvatec.Framework.GameObjects
         }
         internal static class sop
         {
+            /// <summary>
+            /// The class sizes of the kinds of competition stage: league (ryp), group (ryq), cup
+            /// (ryr) and empty (rys), the ends of their GameStructure tables.
+            /// </summary>
+            internal static class ryp
+            {
+                internal static int epa => GameStructure.LeagueStage.Size;
+            }
+            internal static class ryq
+            {
+                internal static int epa => GameStructure.GroupStage.Size;
+            }
+            internal static class ryr
+            {
+                internal static int epa => GameStructure.CupStage.Size;
+            }
+            internal static class rys
+            {
+                internal static int epa => GameStructure.EmptyStage.Size;
+            }
             internal static class ryn
             {
                 internal const int ffg = 8;

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace Norvatec.Framework.GameObjects
 {
-    internal class League : BaseObject
+    internal partial class League : BaseObject
     {
         /// <summary>
         /// Reputation is read and written through this lookup, not through a fixed field offset.

@@ -12,6 +12,11 @@ namespace Norvatec.Framework.Logging
     {
         private readonly ILogger _logger;
 
+        /// <summary>
+        /// The program's general log.
+        /// </summary>
+        internal static IFmrteLogger Logger => FrameworkLog.GeneralLogger;
+
         public FmrteLogger(ILogger logger)
         {
             _logger = logger;

@@ -9,7 +9,7 @@ using Norvatec.Framework.Logging;
 
 namespace Norvatec.Framework.GameObjects.CompetitionStages;
 
-internal abstract class CompetitionStage : BaseObject
+internal abstract partial class CompetitionStage : BaseObject
 {
     private League? _competition;
 
@@ -19,7 +19,7 @@ internal abstract class CompetitionStage : BaseObject
 
     internal abstract CompetitionStageType Type { get; }
 
-    protected abstract CompetitionStageAddresses GetStageAddresses();
+    protected virtual CompetitionStageAddresses GetStageAddresses() => GetStructure();
 
     public virtual CompetitionStage? ParentStage
     {
@@ -170,8 +170,8 @@ internal abstract class CompetitionStage : BaseObject
     /// <summary>
     /// These base values describe no array. Stage types that hold teams override both.
     /// </summary>
-    protected virtual Address TeamsArrayAddress => Address.Undefined;
-    protected virtual int TeamPointerSize => 0;
+    protected virtual Address TeamsArrayAddress => TeamsMemoryAddressOffset;
+    protected virtual int TeamPointerSize => TeamsArrayAddress == Address.Undefined ? 0 : GameContext.MemoryAPI.PointerSize;
 
     internal string GetFriendlyName()
     {

@@ -3,7 +3,7 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Factories;
 
-internal class CompetitionStageFactory : BaseObjectFactory<CompetitionStage>
+internal class CompetitionStageFactory : BaseObjectFactory<CompetitionStages.CompetitionStage>
 {
     public CompetitionStageFactory(GameContext gameContext)
         : base(gameContext, mustHaveValidVtableAddress: true, mustHaveKnownVTableName: false)

@@ -4,7 +4,7 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Managers
 {
-    internal class MemoryManager<T> : IDisposable where T : GameObject
+    internal partial class MemoryManager<T> : IDisposable where T : GameObject
     {
         private const int POOL_NAME_OFFSET = 0;
         /// <summary>
