@@ -1954,6 +1954,7 @@ internal sealed partial class GameIdTable
         internal int Stadium = 72;
         internal int SubCaptain = 80;
         internal int Type = 88;
+        internal int Cohesion = 96;
     }
 
     internal sealed class TeamIdsTable

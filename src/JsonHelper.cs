@@ -24,6 +24,14 @@ internal class JsonHelper
     {
         return JsonConvert.SerializeObject(value, _settings);
     }
+    /// <summary>
+    /// The same settings with the given layout: Formatting.Indented writes one member a line, as
+    /// the preset files are kept.
+    /// </summary>
+    internal static string Serialize(object value, Formatting formatting)
+    {
+        return JsonConvert.SerializeObject(value, formatting, _settings);
+    }
     internal static T Deserialize<T>(string json)
     {
         return JsonConvert.DeserializeObject<T>(json, _settings);

@@ -26,4 +26,16 @@ internal static class ProgressIdReader
         intList.Sort();
         return intList;
   }
+  /// <summary>
+  /// Sets the player's values from a player file that is not named .pxml (a history point, or a
+  /// file saved under another name): such files hold the same player file form. Errors are
+  /// logged, and the values read before one stay set.
+  /// </summary>
+  public static bool ImportPlayerFromFmp(Player player, string filePath)
+  {
+        if (PlayerFileIO.ImportPlayerXml(player, filePath, out Exception exception))
+            return true;
+        FrameworkLog.GeneralLogger.Error(exception, "Error importing player");
+        return false;
+  }
 }

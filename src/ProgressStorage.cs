@@ -3,6 +3,8 @@ using Norvatec.Framework.GameObjects;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
+using System.Xml;
 
 internal static class ProgressStorage
 {
@@ -67,5 +69,83 @@ internal static class ProgressStorage
         }
 
         return idList;
+  }
+  /// <summary>
+  /// The file of one history point: "&lt;depth&gt;-&lt;playerId&gt;-&lt;yyyyMMdd&gt;.fph" in the
+  /// game's folder under Players Progress, so that ReadPlayerProgressIds lists a player's points
+  /// in date order.
+  /// </summary>
+  internal static string GetSnapshotPath(int id, DateTime date, IGameEntity entity)
+  {
+        string depth = entity.Depth.ToString();
+        return Path.Combine(AppPaths.SettingsFolder, "Players Progress", depth, depth + "-" + id + "-" + date.ToString("yyyyMMdd") + ".fph");
+  }
+
+  public static bool SnapshotExists(int id, DateTime date, IGameEntity entity)
+  {
+        return File.Exists(GetSnapshotPath(id, date, entity));
+  }
+
+  /// <summary>
+  /// Writes the player's values, in the player file form, as his history point at the game's
+  /// date; a point of the same date is replaced. False, with the error logged, when writing fails.
+  /// </summary>
+  public static bool CreatePlayerSnapshot(Player player)
+  {
+        try
+        {
+            string path = GetSnapshotPath(player.ID, player.Context.CurrentDate, player.Context);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            if (player.ExportPlayerXml(path, out Exception exception))
+                return true;
+            FrameworkLog.GeneralLogger.Error(exception, "Error creating history point");
+        }
+        catch (Exception ex)
+        {
+            FrameworkLog.GeneralLogger.Error(ex, "Error creating history point");
+        }
+
+        return false;
+  }
+
+  /// <summary>
+  /// The names the context menu and the team's players list use for CreatePlayerSnapshot.
+  /// </summary>
+  public static bool AddHistoryPoint(Player player) => CreatePlayerSnapshot(player);
+
+  public static bool CreateHistoryPointsFromPlayer(Player player) => CreatePlayerSnapshot(player);
+
+  /// <summary>
+  /// The player's history points by their date: each the values its file holds, by the name of
+  /// the element that holds them ("CurrentAbility" -> "150"). Empty when he has none; a point that
+  /// cannot be read is left out.
+  /// </summary>
+  public static Dictionary<DateTime, Dictionary<string, object>> GetOriginalPlayersFromPreset(Player player)
+  {
+        var history = new Dictionary<DateTime, Dictionary<string, object>>();
+        foreach (int dateNumber in ReadPlayerProgressIds(player) ?? new List<int>())
+        {
+            if (!DateTime.TryParseExact(dateNumber.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date))
+                continue;
+            try
+            {
+                var document = new XmlDocument();
+                document.Load(GetSnapshotPath(player.ID, date, player.Context));
+                var values = new Dictionary<string, object>();
+                foreach (XmlElement element in document.GetElementsByTagName("*"))
+                {
+                    if (element.HasAttribute("Value") && !values.ContainsKey(element.Name))
+                        values[element.Name] = element.GetAttribute("Value");
+                }
+
+                history[date] = values;
+            }
+            catch (Exception ex)
+            {
+                FrameworkLog.GeneralLogger.Error(ex, "Error reading history point");
+            }
+        }
+
+        return history;
   }
 }

@@ -29,6 +29,7 @@ internal static class StaticOffsets
     {
         internal const int ItemDatabaseId = 8;
         internal const int Value = 12;
+        internal const int RecordSize = 16;
     }
     internal static class Teams
     {

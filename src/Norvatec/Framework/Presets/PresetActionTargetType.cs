@@ -20,5 +20,11 @@ namespace Norvatec.Framework.Presets
         ClubStaffMembers = 7,
         Team = 8,
         City = 9,
+        /// <summary>
+        /// The name the target locator and the runners use for Player, with the same item kind.
+        /// </summary>
+        [PresetActionTargetTypeItem(Player)]
+        Players = Player,
+        Official = 10,
     }
 }

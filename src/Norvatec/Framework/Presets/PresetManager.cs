@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using System.IO;
 using System.Linq;
+using FrozenItemsManager = FreezeManager;
 
 namespace Norvatec.Framework.Presets
 {

@@ -6,6 +6,20 @@ namespace Norvatec.Framework.Presets.Enums
         /// <summary>
         /// Implicitly 1, following RegisterUEFA at 0.
         /// </summary>
-        RemoveInternationalWithdrawal
+        RemoveInternationalWithdrawal,
+        /// <summary>
+        /// The name the preset runner and the default presets use for RegisterUEFA.
+        /// </summary>
+        UefaRegistration = RegisterUEFA,
+        SquadRegistration = 2,
+        LibertadoresRegistration,
+        ClubWorldChampionshipRegistration,
+        TrainedAtCurrentClub,
+        TrainedInCurrentNation,
+        CreateHistoryPoint,
+        ImproveTeamCohesion,
+        DestroyTeamCohesion,
+        MajorLeagueSoccerRegistration,
+        NorthAmericanChampionsLeagueRegistration
     }
 }

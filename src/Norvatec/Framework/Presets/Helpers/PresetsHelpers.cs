@@ -49,7 +49,7 @@ namespace Norvatec.Framework.Presets.Helpers
         /// Every failure yields 0: a null value, a boxed value that is not exactly an int, or a
         /// string that is not a valid int or overflows.
         /// </summary>
-        internal static int GetExtraParameterAsInteger(object extraParameter)
+        internal static int GetExtraParameterAsInteger(this object extraParameter)
         {
             try 
             {
