@@ -20,6 +20,11 @@ internal partial class GameContext
     public List<Staff> Staves => mfd;
 
     public List<Injury> Injuries => mfz;
+
+    /// <summary>
+    /// The human manager being played: the first valid gamer among the humans; null when none is.
+    /// </summary>
+    public Gamer CurrentGamer => Humans.OfType<Gamer>().FirstOrDefault(gamer => gamer.IsValid());
 }
 
 /// <summary>

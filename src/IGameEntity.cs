@@ -85,6 +85,9 @@ internal interface IGameEntity
     List<League> Divisions { get; }
     List<Nation> Nations { get; }
     List<Weather> Weathers { get; }
+
+    /// <summary>The human manager being played, or null.</summary>
+    Gamer CurrentGamer { get; }
 }
 
 /// <summary>

@@ -76,10 +76,11 @@ namespace DordaNix.Tests
             Assert.True(freezer.IsInBatch);
 
             var pass = Task.Run(() => freezer.LoadPlayerSnapshots(CancellationToken.None));
-            Assert.False(pass.Wait(100));
+            Thread.Sleep(100);
+            Assert.False(pass.IsCompleted);
             freezer.EndBatch();
 
-            Assert.True(pass.Wait(5000));
+            Assert.True(SpinWait.SpinUntil(() => pass.IsCompleted, 5000));
             Assert.False(freezer.IsInBatch);
         }
     }

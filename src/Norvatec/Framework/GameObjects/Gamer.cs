@@ -19,6 +19,11 @@ namespace Norvatec.Framework.GameObjects
 		{
 			get { return new GamerAttributes(Address, Context); }
 		}
+        /// <summary>
+        /// The name the human manager plays under.
+        /// </summary>
+        internal string Name => DisplayedName;
+
         internal ulong SteamId
         {
             get { return Context.Status.dzs(Address + Schema.lqe.cnk); }
