@@ -13,6 +13,7 @@ namespace DordaNix.Tests
         public ShortlistTests()
         {
             TestFolders.Use();
+            Directory.CreateDirectory(TestApp.SettingsFolder);
             FrameworkLog.Initialize(false);
             game = new GameContext(new TestPlatform(memory), memory);
             manager = ShortlistManager.GetInstance(game);

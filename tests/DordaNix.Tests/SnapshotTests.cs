@@ -22,7 +22,7 @@ namespace DordaNix.Tests
         public void APlayerIsExportedAndImported()
         {
             var (_, player) = OpenPlayer();
-            var path = Path.Combine(TestApp.SettingsFolder, "player.pxml");
+            var path = Path.Combine(Directory.CreateDirectory(TestApp.SettingsFolder).FullName, "player.pxml");
 
             var exported = player.ExportPlayerXml(path, out var error);
             Assert.Null(error);
