@@ -83,5 +83,19 @@ namespace DordaNix.Tests
             Assert.True(SpinWait.SpinUntil(() => pass.IsCompleted, 5000));
             Assert.False(freezer.IsInBatch);
         }
+    
+
+        [Fact]
+        public void AWonderkidIsGeneratedWithTheDefaultSettingsWhenNoneAreSaved()
+        {
+            var (_, player) = OpenPlayer();
+            WonderKidGenerator.Initialize();
+
+            WonderKidGenerator.ApplyGeneratedAttributes(player);
+
+            Assert.InRange((int)player.CurrentAbility, 145, 174);
+            Assert.InRange((int)player.PotentialAbility, (int)player.CurrentAbility, 199);
+            Assert.Equal(45, WonderKidGenerator.KeyProbabilities.Range5);
+        }
     }
 }

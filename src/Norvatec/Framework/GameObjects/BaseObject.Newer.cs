@@ -10,13 +10,11 @@ namespace Norvatec.Framework.GameObjects
     partial class BaseObject
     {
         /// <summary>
-        /// The object's address in game memory; the same field as Address.
+        /// The object's address in game memory; the same field as Address. Read-only, so that code
+        /// writing every settable property of an attribute group (the wonderkid generator) passes
+        /// it by.
         /// </summary>
-        public IO.Address MemoryAddress
-        {
-            get => Address;
-            set => Address = value;
-        }
+        public IO.Address MemoryAddress => Address;
 
         /// <summary>
         /// The game context the object was made with; null for a dummy object made without one.
