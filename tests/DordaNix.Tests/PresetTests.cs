@@ -46,6 +46,8 @@ namespace DordaNix.Tests
             var manager = new PresetManager(new GameContextTargetLocator(null));
             manager.LoadPresets();
             manager.DeletePreset(manager.GetPresetByName("Heal"));
+            // The deletion is kept in the settings file, so it holds after the settings are read again.
+            new Norvatec.Framework.Settings.Config().Load();
 
             var loaded = new PresetManager(new GameContextTargetLocator(null));
             loaded.LoadPresets();
