@@ -1945,16 +1945,16 @@ internal sealed partial class GameIdTable
     {
         internal int Captain = 8;
         internal int Club = 16;
-        internal int EuropeanCompetition = 24;
-        internal int Flags = 32;
-        internal int League = 40;
-        internal int Manager = 48;
-        internal int NextMatch = 56;
-        internal int Players = 64;
-        internal int Stadium = 72;
-        internal int SubCaptain = 80;
-        internal int Type = 88;
-        internal int Cohesion = 96;
+        internal int Cohesion = 24;
+        internal int EuropeanCompetition = 32;
+        internal int Flags = 40;
+        internal int League = 48;
+        internal int Manager = 56;
+        internal int NextMatch = 64;
+        internal int Players = 72;
+        internal int Stadium = 80;
+        internal int SubCaptain = 88;
+        internal int Type = 96;
     }
 
     internal sealed class TeamIdsTable
