@@ -90,6 +90,36 @@ namespace DordaNix.Tests
             Assert.Equal((Address)400, memory.ReadPointer((Address)(300 + 2 * pointer)));
         }
 
+        [Fact]
+        public void BasicFinancesReadAndWriteTheStoredBalance()
+        {
+            var memory = new ArrayMemory(256);
+            var balance = (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.BasicFinancesOffset.Balance);
+            memory.WriteInt64(1000000, balance);
+            var finances = new Norvatec.Framework.GameObjects.BasicFinances((Address)64, new DatedContext(memory));
+
+            // The stored amount is in the game's base currency; the balance is in the user's.
+            long shown = finances.Balance;
+            Assert.Equal((long)Math.Round(1000000 * AppPaths.Current.Currency.Value), shown);
+            memory.WriteInt64(0, balance);
+            finances.Balance = shown;
+            Assert.Equal(1000000L, memory.ReadInt64(balance));
+        }
+
+        [Fact]
+        public void FinancesFactoryTellsFullFinancesByTheRecordAfterThem()
+        {
+            var memory = new ArrayMemory(512);
+            var context = new DatedContext(memory);
+            memory.WritePointer((Address)0x180, (Address)64);
+
+            Assert.IsType<Norvatec.Framework.GameObjects.BasicFinances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance((Address)64, context));
+
+            // An income statement of another class after the record marks it as full finances.
+            memory.WritePointer((Address)0x1C0, (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.GameData.Offsets.IncomeStatement.ObjectSize));
+            Assert.IsType<Norvatec.Framework.GameObjects.Finances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance((Address)64, context));
+        }
+
         /// <summary>A game context whose game date is fixed.</summary>
         private sealed class DatedContext : GameContext
         {

@@ -72,6 +72,7 @@ namespace Norvatec.Framework.GameObjects
                     internal const int PreviousMonths = 24;
                     internal const int ThisMonth = 32;
                     internal const int ThisSeason = 40;
+                    internal const int ObjectSize = 48;
                 }
             }
         }
@@ -299,6 +300,7 @@ namespace Norvatec.Framework.GameObjects
             internal const int EmbargoStartDate = 32;
             internal const int SugarDaddyType = 40;
             internal const int TransferEmbargoType = 48;
+            internal const int Balance = 56;
         }
         internal static class StageRoundOffsets
         {

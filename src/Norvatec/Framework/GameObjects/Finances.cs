@@ -4,7 +4,7 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects
 {
-	class Finances : BaseObject
+	class Finances : BaseObject, IFinances
 	{
 		private FinancesHolder _money;
 

@@ -7,7 +7,7 @@ namespace Norvatec.Framework.GameObjects;
 /// Stands in where a club has no finances. Every read returns zero, default, None or -1, and every
 /// write is ignored, so callers can use it without null checks.
 /// </summary>
-internal class NullFinances : Finances
+internal class NullFinances : Finances, IFinances
 {
     internal static Finances Instance { get; } = new NullFinances();
 
