@@ -385,9 +385,9 @@ internal static class FieldOffsets2
         internal const int PermanentOrNationalityInfo = 26;
         internal const int Reason = 27;
         internal const int RelationType = 28;
-        internal const int SubType = 29;
-        internal const int Unknown1 = 30;
-        internal const int Unknown2 = 32;
+        internal const int SubType = 32;
+        internal const int Unknown1 = 34;
+        internal const int Unknown2 = 36;
     }
     internal static class ScoutingOffsets
     {

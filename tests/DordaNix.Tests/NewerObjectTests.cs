@@ -43,6 +43,23 @@ namespace DordaNix.Tests
         }
 
         [Fact]
+        public void RelationFactoryMakesTheRelationOfTheStoredKind()
+        {
+            var memory = new ArrayMemory(256);
+            var context = new DatedContext(memory);
+            var type = (Address)(64 + FieldOffsets2.RelationOffsets.RelationType);
+            memory.WriteInt32((int)RelationType.LikesPerson, type);
+
+            Assert.IsType<Norvatec.Framework.GameObjects.Relations.Common.LikePersonRelation>(Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context));
+
+            // A code with no class of its own gives a relation that keeps the stored code.
+            memory.WriteInt32(0x130, type);
+            var unknown = Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context);
+            Assert.IsType<Norvatec.Framework.GameObjects.Relations.UnknownTypeRelation>(unknown);
+            Assert.Equal((RelationType)0x130, unknown.Type);
+        }
+
+        [Fact]
         public void FixtureResultReadsSignedGoals()
         {
             var memory = new ArrayMemory(256);

@@ -5,6 +5,9 @@ using Norvatec.Framework.GameObjects.Relations.Persons;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects.Relations;
+using Norvatec.Framework.GameObjects.Relations.Common;
+using Norvatec.Framework.GameObjects.Relations.Countries;
+using Norvatec.Framework.GameObjects.Relations.Persons;
 using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
 /// <summary>
 /// Picks the concrete relation class for a record in game memory, using the type code stored in the
