@@ -50,6 +50,21 @@ internal abstract class Relation : BaseObject
 
     protected void WriteUnknown2(byte value) => GameContext.Memory.WriteByte(value, MemoryAddress + FieldOffsets2.RelationOffsets.Unknown2);
 
+    /// <summary>
+    /// The reset that most kinds make: no number or reason, this kind's codes, level 1, the given
+    /// permanent-or-nationality byte and the two trailing fields cleared. The object is kept.
+    /// </summary>
+    protected void WriteDefaults(byte permanentOrNationalityInfo)
+    {
+        WriteNumberOrReason(0);
+        WriteObjectType(ObjectType);
+        WriteRelationType(Type);
+        WriteLevel(1);
+        WritePermanentOrNationalityInfo(permanentOrNationalityInfo);
+        WriteUnknown1(0);
+        WriteUnknown2(0xFF);
+    }
+
     protected void WriteExtraValue(short value) => WriteUnknown1(value);
 
     protected void WriteExtraFlags(byte value) => WriteUnknown2(value);

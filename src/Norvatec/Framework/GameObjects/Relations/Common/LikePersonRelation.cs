@@ -19,18 +19,7 @@ internal sealed class LikePersonRelation : Relation, IObjectAddress, ILevel, IPe
     /// <summary>
     /// Reset gives level 1, no reason and Permanent 0. The liked person's address is kept.
     /// </summary>
-    internal override void ApplyConversion()
-    {
-        WriteNumberOrReason(0);
-
-        WriteObjectType(ObjectType);
-        WriteRelationType(Type);
-        WriteLevel(1);
-        WritePermanentOrNationalityInfo(0);
-
-        WriteUnknown1(0);
-        WriteUnknown2(0xFF);
-    }
+    internal override void ApplyConversion() => WriteDefaults(0);
 
     internal override RelationType Type => RelationType.LikesPerson;
 

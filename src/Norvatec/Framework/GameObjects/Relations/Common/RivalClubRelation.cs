@@ -15,19 +15,10 @@ internal sealed class RivalClubRelation : Relation, IObjectAddress, ILevel, IRea
     {
     }
 
-    internal override void ApplyConversion()
-    {
-        // Reason starts at 0 and level at 1. The rival's address is kept.
-        WriteNumberOrReason(0);
-
-        WriteObjectType(ObjectType);
-        WriteRelationType(Type);
-        WriteLevel(1);
-        WritePermanentOrNationalityInfo(1);
-
-        WriteUnknown1(0);
-        WriteUnknown2(0xFF);
-    }
+    /// <summary>
+    /// Reset gives level 1 and no reason. The rival's address is kept.
+    /// </summary>
+    internal override void ApplyConversion() => WriteDefaults(1);
 
     internal override RelationType Type => RelationType.RivalClub;
 
