@@ -33,7 +33,7 @@ namespace DordaNix.Implementations
         private static ContextMenu CreateContextMenuFromViewModel(IEnumerable<MenuItemViewModel> items)
         {
             var result = new ContextMenu();
-            result.Items = MapViewModel(items);
+            result.ItemsSource = MapViewModel(items);
             return result;
         }
 
@@ -87,7 +87,7 @@ namespace DordaNix.Implementations
             // A null or empty child list leaves the item as a leaf.
             if (viewModel.Items != null && viewModel.Items.Count > 0)
             {
-                menuItem.Items = MapViewModel(viewModel.Items);
+                menuItem.ItemsSource = MapViewModel(viewModel.Items);
             }
 
             return menuItem;
