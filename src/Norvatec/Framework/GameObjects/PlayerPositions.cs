@@ -22,6 +22,15 @@ namespace Norvatec.Framework.GameObjects
         DefenderWide = FullBack,
         MidfielderWide = WideMidfielder,
         AttackingMidfielderWide = Winger,
+
+        // The names the scout's rating settings use.
+        Fullback = FullBack,
+        Wingback = WingBack,
+        Defender = DefenderCentral,
+        CentralMidfielder = MidfielderCentral,
+        AttackingMidfielder = AttackingMidfielderCentral,
+        AttackMidfielder = AttackingMidfielderCentral,
+        Forward = Striker,
     }
 
     /// <summary>

@@ -7,6 +7,8 @@ using System.Linq;
 
 namespace Norvatec.Framework.Scout;
 
+using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
+
 /// <summary>
 /// RefreshRates must run before any rating property or getter is read, because the lazy fields and
 /// generalPositionRates start null.

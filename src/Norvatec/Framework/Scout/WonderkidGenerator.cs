@@ -9,6 +9,8 @@ using Norvatec.Framework.Scout.Settings;
 
 namespace Norvatec.Framework.Scout;
 
+using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
+
 /// <summary>
 /// Rewrites a player's reputation, attributes, stronger foot, CA and PA for a chosen position, role
 /// and duty.

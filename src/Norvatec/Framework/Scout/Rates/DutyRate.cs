@@ -6,7 +6,7 @@ namespace Norvatec.Framework.Scout.Rates
     /// An immutable pair of a duty and its rate, stored without the rounding the position rates
     /// apply.
     /// </summary>
-    public readonly struct DutyRate
+    internal readonly struct DutyRate
     {
         public DutyRate(RoleDuty duty, double rate)
         {

@@ -3,7 +3,8 @@ using Norvatec.Framework.GameObjects.Enums;
 
 namespace Norvatec.Framework.Scout.Rates
 {
-    public class PositionRoleAndDutiesRate
+    using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
+    internal class PositionRoleAndDutiesRate
     {
         public PositionRoleAndDutiesRate(PlayerPosition position,
             PositionRole role,

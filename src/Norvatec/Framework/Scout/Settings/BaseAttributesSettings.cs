@@ -11,6 +11,7 @@ internal abstract class BaseAttributesSettings<TType> where TType : BaseAttribut
 {
   private static TType instance = default(TType);
   private static object lockObject = new object();
+  protected static Norvatec.Framework.Logging.IFmrteLogger Logger => FrameworkLog.Logger;
   public string SettingsVersion { get; set; }
   public static TType GetInstance()
   {

@@ -10,7 +10,7 @@ namespace Norvatec.Framework.Scout.Attributes.RolesAndDuties
     /// Add, Remove and Clear rebuild them.
     /// </summary>
     [PublicAPI]
-    public class DutiesDictionary : IDictionary<RoleDuty, List<DutyAttribute>>
+    internal class DutiesDictionary : IDictionary<RoleDuty, List<DutyAttribute>>
     {
         private readonly Dictionary<RoleDuty, List<DutyAttribute>> dictionary;
 

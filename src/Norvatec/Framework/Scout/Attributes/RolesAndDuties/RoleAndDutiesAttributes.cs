@@ -4,12 +4,13 @@ using Newtonsoft.Json;
 
 namespace Norvatec.Framework.Scout.Attributes.RolesAndDuties
 {
+    using RoleDuty = Norvatec.Framework.GameObjects.RoleDuty;
     /// <summary>
     /// Equality and the hash depend on Role alone, so instances with different duties are equal and
     /// a set keeps one per role.
     /// </summary>
     [PublicAPI]
-    public class RoleAndDutiesAttributes : IEquatable<RoleAndDutiesAttributes>
+    internal class RoleAndDutiesAttributes : IEquatable<RoleAndDutiesAttributes>
     {
         private DutiesDictionary dutiesAttributes;
 

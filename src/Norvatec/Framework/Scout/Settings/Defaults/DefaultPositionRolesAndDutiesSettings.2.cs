@@ -5,6 +5,7 @@ using Norvatec.Framework.Scout.Attributes.RolesAndDuties;
 
 namespace Norvatec.Framework.Scout.Settings.Defaults
 {
+    using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
     internal partial class DefaultPositionRolesAndDutiesSettings
     {
         /// <summary>

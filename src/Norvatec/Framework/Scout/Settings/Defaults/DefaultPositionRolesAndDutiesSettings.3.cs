@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 namespace Norvatec.Framework.Scout.Settings.Defaults
 {
+    using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
     internal partial class DefaultPositionRolesAndDutiesSettings
     {
         /// <summary>

@@ -4,12 +4,16 @@ using Norvatec.Framework.Managers;
 using Norvatec.Framework.Scout.Attributes.RolesAndDuties;
 
 namespace Norvatec.Framework.Scout.Settings.Defaults;
+
+using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 internal partial class DefaultPositionRolesAndDutiesSettings
 {
+    private static Norvatec.Framework.Logging.IFmrteLogger Log => FrameworkLog.Logger;
+
     private HashSet<RoleAndDutiesAttributes> RoleAndDutiesDefinitions { get; set; }
 
     
