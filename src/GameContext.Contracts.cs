@@ -63,6 +63,12 @@ internal sealed class GameStructureAddresses
     public Address FixtureRecords { get; set; }
 
     /// <summary>
+    /// The game's transfer manager (its offers, transfer dates, wage contributions and work
+    /// permits).
+    /// </summary>
+    public Address Transfers { get; set; }
+
+    /// <summary>
     /// The class sizes of the game's objects, from the offset tables.
     /// </summary>
     public GameObjectDefinitions dez { get; } = new GameObjectDefinitions();

@@ -60,15 +60,16 @@ internal static class StaticOffsets
             internal const int Identifier = 8;
             internal const int PersonToSignMemoryAddress = 16;
         }
+        // The same offer object as PlayerTransferOffer, so its fields follow that table's.
         internal static class TransferOffer
         {
-            internal const int State = 8;
-            internal const int TeamBuyer = 16;
-            internal const int TeamBuyerEqualsTeamSeller = 24;
-            internal const int TeamSeller = 32;
+            internal const int State = 24;
+            internal const int TeamBuyer = 32;
+            internal const int TeamBuyerEqualsTeamSeller = 40;
+            internal const int TeamSeller = 48;
             internal static class Value
             {
-                internal const int Price = 8;
+                internal const int Price = 56;
             }
         }
     }

@@ -5,6 +5,8 @@ using Norvatec.Framework.GameObjects.Fixtures;
 using Norvatec.Framework.GameObjects.Relations.Common;
 using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.GameObjects.Relations.Persons;
+using Norvatec.Framework.GameObjects.Managers;
+using Norvatec.Framework.GameObjects.Transfers;
 using Norvatec.Framework.IO;
 
 namespace DordaNix.Tests
@@ -135,6 +137,60 @@ namespace DordaNix.Tests
             // An income statement of another class after the record marks it as full finances.
             memory.WritePointer((Address)0x1C0, (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.GameData.Offsets.IncomeStatement.ObjectSize));
             Assert.IsType<Norvatec.Framework.GameObjects.Finances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance((Address)64, context));
+        }
+
+        [Fact]
+        public void ConfirmedTransfersPairThePersonsDatesWithTheirConfirmedOffers()
+        {
+            var memory = new ArrayMemory(2048);
+            int p = memory.PointerSize;
+            var manager = (Address)0x40;
+            var offerClass = (Address)0x400;
+            memory.WritePointer((Address)0x420, offerClass - p);
+            memory.WriteInt32(0x440, (Address)(0x420 + 12));
+            memory.WriteInt32(0x420, (Address)(0x420 + 20));
+            memory.WriteBytes(System.Text.Encoding.ASCII.GetBytes(".?AVFULL_TRANSFER_OFFER@@"), (Address)(0x440 + 2 * p));
+
+            // Two offers: transfer 5 confirmed, transfer 6 still negotiated.
+            memory.WritePointer((Address)0x100, (Address)(manager + TransferManager.TransferOffersIndex));
+            memory.WritePointer((Address)(0x100 + 2 * p), (Address)(manager + TransferManager.TransferOffersIndex + p));
+            foreach (var (offer, id, status) in new[] { (0x200, 5, TransferOfferStatus.Confirmed), (0x280, 6, TransferOfferStatus.NegotiatingOffer) })
+            {
+                memory.WritePointer((Address)offer, (Address)(0x100 + (id - 5) * p));
+                memory.WritePointer(offerClass, (Address)offer);
+                memory.WriteInt32(id, (Address)(offer + StaticOffsets.Transfers.PlayerTransferOffer.Identifier));
+                memory.WriteByte((byte)status, (Address)(offer + StaticOffsets.Transfers.TransferOffer.State));
+            }
+
+            // Dates of the person for transfers 5, 6 and 7 (which has no offer), and of another
+            // person for transfer 5.
+            var dates = new[] { (0x300, 0x600, 5), (0x340, 0x600, 6), (0x380, 0x600, 7), (0x3C0, 0x680, 5) };
+            memory.WritePointer((Address)0x140, (Address)(manager + TransferManager.TranferDatesIndex));
+            memory.WritePointer((Address)(0x140 + dates.Length * p), (Address)(manager + TransferManager.TranferDatesIndex + p));
+            for (int index = 0; index < dates.Length; index++)
+            {
+                var (date, person, id) = dates[index];
+                memory.WritePointer((Address)date, (Address)(0x140 + index * p));
+                memory.WritePointer((Address)person, (Address)(date + StaticOffsets.Transfers.Date.Person));
+                memory.WriteInt32(id, (Address)(date + StaticOffsets.Transfers.Date.TransferId));
+            }
+
+            var context = new DatedContext(memory);
+            context.siz.saa.Transfers = manager;
+            var general = FrameworkLog.GeneralLogger;
+            FrameworkLog.GeneralLogger = new Norvatec.Framework.Logging.FmrteLogger(Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance);
+            try
+            {
+                var transfers = context.TransferManager.GetConfirmedTransfers(new Norvatec.Framework.GameObjects.Person((Address)0x600, context)).ToList();
+
+                var (confirmedOffer, transferDate) = Assert.Single(transfers);
+                Assert.Equal((Address)0x200, confirmedOffer.MemoryAddress);
+                Assert.Equal((Address)0x300, transferDate.MemoryAddress);
+            }
+            finally
+            {
+                FrameworkLog.GeneralLogger = general;
+            }
         }
 
         /// <summary>A game context whose game date is fixed.</summary>

@@ -12,6 +12,10 @@ using Norvatec.Framework.Logging;
 
 namespace Norvatec.Framework.GameObjects.Managers;
 
+// The newer transfer date and offer status, not the older ones of the enclosing namespace.
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
+using TransferOfferStatus = Norvatec.Framework.GameObjects.Transfers.TransferOfferStatus;
+
 /// <summary>
 /// This is the main class to access transfer data at OTP
 /// </summary>
@@ -40,6 +44,22 @@ internal class TransferManager : BaseObject
     internal GameObjectsHolder<TransferDate> TransfDate { get; set; }
 
     #endregion Properties
+
+    #region Layout
+
+    // After the vtable the game's transfer manager holds four list headers of three 64-bit pointers each.
+    internal const int WageContributionsArrayIndex = 8;
+    internal const int WorkPermitsArrayIndex = 32;
+    internal const int TransferOffersIndex = 56;
+    internal const int TranferDatesIndex = 80;
+
+    // At most this many offers and dates are read.
+    internal const int MaxTransferOffers = 10000;
+    internal const int MaxTransferDates = 10000;
+
+    #endregion Layout
+
+    private static IFmrteLogger MainLogger => FrameworkLog.GeneralLogger;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="TransferManager"/> class.

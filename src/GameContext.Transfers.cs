@@ -1,0 +1,28 @@
+using System;
+using Norvatec.Framework.GameObjects.Managers;
+
+/// <summary>
+/// The game context's transfers under the name the newer objects use: the game's transfer
+/// manager at the address the loader finds, read again once the game's date has moved on.
+/// </summary>
+internal partial class GameContext
+{
+    private TransferManager transferManager;
+
+    private DateTime transferManagerDate;
+
+    public TransferManager TransferManager
+    {
+        get
+        {
+            DateTime today = IngameDate;
+            if (transferManager == null || transferManagerDate != today)
+            {
+                transferManager = new TransferManager(siz.saa.Transfers, this);
+                transferManagerDate = today;
+            }
+
+            return transferManager;
+        }
+    }
+}
