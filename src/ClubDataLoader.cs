@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 using Norvatec.Framework.Logging;
 using Norvatec.Framework.IO;
 

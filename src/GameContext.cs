@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Norvatec.Framework.GameObjects;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 using Norvatec.Framework.IO;
 
 /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Scouting;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 
 /// <summary>
 /// Creates a new transfer of a player to a team inside the game's data, using existing records as

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 
 partial class TransferValidator : TransferActionBase
 {

@@ -4,6 +4,7 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects
 {
+    using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
     /// <summary>
     /// A completed move for one player, joined from the context's transfer info and transfer date
     /// lists by matching the player record address to this object's address.

@@ -15,6 +15,13 @@ internal class TransferDate : BaseObject
     {
     }
 
+    /// <summary>
+    /// The form the older callers make it in, with the context as IGameEntity.
+    /// </summary>
+    public TransferDate(Address memoryAddress, IGameEntity gameContext) : base(memoryAddress, gameContext)
+    {
+    }
+
     public Player? Player
     {
         get

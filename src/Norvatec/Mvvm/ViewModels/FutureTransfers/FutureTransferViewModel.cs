@@ -11,6 +11,7 @@ using Norvatec.Framework.Extensions;
 
 namespace Norvatec.Mvvm.ViewModels.FutureTransfers
 {
+    using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
     partial class FutureTransferViewModel : ViewModel, IGenericView, ISavableView
     {
         private readonly Player originalPlayer;
