@@ -6,6 +6,7 @@ namespace Norvatec.Framework.GameObjects
 	using Norvatec.Framework;
 	using Norvatec.Framework.IO;
 	using Norvatec.Framework.GameObjects.PlayerClauses;
+	using PlayerClauseFactory = Norvatec.Framework.GameObjects.Factories.PlayerClauseFactory;
 
 	using Newtonsoft.Json;
 

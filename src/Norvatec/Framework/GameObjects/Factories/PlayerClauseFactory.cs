@@ -84,5 +84,21 @@ namespace Norvatec.Framework.GameObjects.Factories
 
             return null;
         }
+
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<GameContext, PlayerClauseFactory> contextFactories = new();
+
+        /// <summary>
+        /// The form the older objects call: the clause at an address, or null when no clause class
+        /// accepts it. Each game context keeps one factory, so a vtable whose class was found once
+        /// is made as that class again without probing.
+        /// </summary>
+        internal static object Create(Address a, IGameEntity ga)
+        {
+            var factory = contextFactories.GetValue((GameContext)ga, context => new PlayerClauseFactory(context));
+            var itemVTable = BaseObject.GetVTableAddress(a, factory.GameContext);
+            return factory.mPlayerClausesDictionary.TryGetValue(itemVTable, out var type)
+                ? factory.CreateInstance(type, a)
+                : factory.Create(a, itemVTable);
+        }
     }
 }
