@@ -78,6 +78,9 @@ internal interface IGameEntity
     ObjectMemoryList<TransferInfo> TransferInfos { get; }
     ObjectMemoryList<TransferInfo> TransferInfoes { get; }
     ObjectMemoryList<TransferDate> TransferDates { get; }
+    ObjectMemoryList<TransferInfo> TransferInfo { get; }
+    ObjectMemoryList<TransferDate> TransferDate { get; }
+    List<Player> PlayerCollection { get; }
     List<Retire> Retirements { get; }
     List<Stadium> Stadiums { get; }
     List<StadiumMove> StadiumMoves { get; }

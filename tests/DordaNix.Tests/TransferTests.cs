@@ -1,0 +1,53 @@
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+
+namespace DordaNix.Tests
+{
+    public class TransferTests
+    {
+        /// <summary>A pointer list header at header whose one used slot points to record.</summary>
+        private static void WriteList(ArrayMemory memory, Address header, Address record)
+        {
+            int size = memory.PointerSize;
+            Address slots = header + 3 * size;
+            memory.WritePointer(slots, header);
+            memory.WritePointer(slots + size, header + size);
+            memory.WritePointer(slots + 2 * size, header + 2 * size);
+            memory.WritePointer(record, slots);
+        }
+
+        [Fact]
+        public void TransferRequestNeedsTemplateRecordsAndAPlayerNotAlreadyMoving()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var game = new GameContext(new TestPlatform(memory), memory);
+            var table = new GameIdTable();
+            var moving = new Player((Address)0x1000, game) { CurrentAbility = 150, PotentialAbility = 170, Height = 180 };
+            memory.WriteInt32(42, moving.Address);
+            memory.WriteInt32(42, moving.Address + table.lrh.dax);
+            var free = new Player((Address)0x2000, game);
+            var team = new Team((Address)0x3000, game);
+            game.mez = new List<Player> { moving, free };
+            game.mff = new ObjectMemoryList<TransferInfo>(Address.Zero, 0, game);
+            game.mfg = new ObjectMemoryList<TransferDate>(Address.Zero, 0, game);
+
+            var error = Assert.Throws<RuleException>(() => new TransferRequest(free, team).CanExecute());
+            Assert.Equal("Cannot create new transfer", error.Message);
+
+            // One accepted transfer of the moving player, with its date.
+            Address info = 0x4000, date = 0x4100;
+            memory.WritePointer(moving.Address + table.Player_LongTermInjuryBuildOffsets.None, info + table.Transfers.PersonAddress);
+            memory.WriteByte((byte)TransferStage.CONTRACT_ACCEPTED, info + table.Transfers.strStatus);
+            memory.WritePointer(moving.RecordAddress, date + table.TransferPlayer.PlayerId);
+            WriteList(memory, 0x5000, info);
+            WriteList(memory, 0x5100, date);
+            game.mff = new ObjectMemoryList<TransferInfo>((Address)0x5000, 0, game);
+            game.mfg = new ObjectMemoryList<TransferDate>((Address)0x5100, 0, game);
+
+            Assert.True(new TransferRequest(free, team).CanExecute());
+            error = Assert.Throws<RuleException>(() => new TransferRequest(moving, team).CanExecute());
+            Assert.Equal("Cannot create new transfer, player is already being transfered", error.Message);
+        }
+    }
+}
