@@ -49,5 +49,41 @@ namespace DordaNix.Tests
             error = Assert.Throws<RuleException>(() => new TransferRequest(moving, team).CanExecute());
             Assert.Equal("Cannot create new transfer, player is already being transfered", error.Message);
         }
+
+        [Fact]
+        public void PlayerTransferPutsThePlayerAndHisContractInTheNewTeam()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var game = new GameContext(new TestPlatform(memory), memory);
+            var table = new GameIdTable();
+            var player = new Player((Address)0x1000, game);
+            Team oldTeam = new Team((Address)0x3000, game), newTeam = new Team((Address)0x3400, game);
+            Address contract = 0x2000, oldClub = 0x3800;
+            player.ContractAddress = contract;
+            memory.WritePointer(oldTeam.Address, contract + table.lqo.cjz);
+            player.TeamAddress = oldTeam.Address;
+            memory.WritePointer(oldClub, oldTeam.Address + table.Team.Club);
+
+            new PlayerTransfer(player, newTeam).ShowNotReadyMessage();
+
+            Assert.Equal(newTeam.Address, player.Contract.TeamPointer);
+            Assert.Contains(player, newTeam.Players);
+            Assert.Equal(oldClub, player.PreviousClub.Address);
+        }
+
+        [Fact]
+        public void PlayerWithoutContractIsNotMovedWithoutTheGamesContractPool()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var game = new GameContext(new TestPlatform(memory), memory);
+            var player = new Player((Address)0x1000, game);
+            var newTeam = new Team((Address)0x3400, game);
+
+            var error = Assert.Throws<RuleException>(() => new PlayerTransfer(player, newTeam).ShowNotReadyMessage());
+            Assert.Equal("Cannot create new contract", error.Message);
+            Assert.Equal(Address.Zero, player.TeamAddress);
+        }
     }
 }
