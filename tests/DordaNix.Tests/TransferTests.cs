@@ -5,6 +5,13 @@ namespace DordaNix.Tests
 {
     public class TransferTests
     {
+        private static (ArrayMemory Memory, GameContext Game) OpenGame()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            return (memory, new GameContext(new TestPlatform(memory), memory));
+        }
+
         /// <summary>A pointer list header at header whose one used slot points to record.</summary>
         private static void WriteList(ArrayMemory memory, Address header, Address record)
         {
@@ -19,9 +26,7 @@ namespace DordaNix.Tests
         [Fact]
         public void TransferRequestNeedsTemplateRecordsAndAPlayerNotAlreadyMoving()
         {
-            FrameworkLog.Initialize(false);
-            var memory = new ArrayMemory(1 << 16);
-            var game = new GameContext(new TestPlatform(memory), memory);
+            var (memory, game) = OpenGame();
             var table = new GameIdTable();
             var moving = new Player((Address)0x1000, game) { CurrentAbility = 150, PotentialAbility = 170, Height = 180 };
             memory.WriteInt32(42, moving.Address);
@@ -53,9 +58,7 @@ namespace DordaNix.Tests
         [Fact]
         public void PlayerTransferPutsThePlayerAndHisContractInTheNewTeam()
         {
-            FrameworkLog.Initialize(false);
-            var memory = new ArrayMemory(1 << 16);
-            var game = new GameContext(new TestPlatform(memory), memory);
+            var (memory, game) = OpenGame();
             var table = new GameIdTable();
             var player = new Player((Address)0x1000, game);
             Team oldTeam = new Team((Address)0x3000, game), newTeam = new Team((Address)0x3400, game);
@@ -75,9 +78,7 @@ namespace DordaNix.Tests
         [Fact]
         public void PlayerWithoutContractIsNotMovedWithoutTheGamesContractPool()
         {
-            FrameworkLog.Initialize(false);
-            var memory = new ArrayMemory(1 << 16);
-            var game = new GameContext(new TestPlatform(memory), memory);
+            var (memory, game) = OpenGame();
             var player = new Player((Address)0x1000, game);
             var newTeam = new Team((Address)0x3400, game);
 
