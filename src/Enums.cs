@@ -47,13 +47,19 @@ internal enum ScanMode2
 
 internal enum ReportLevel
 {
-    Level0 = 0,
-    Level1 = 1,
-    Level2 = 2,
-    Level3 = 3,
-    Level4 = 4,
-    Level5 = 5,
-    Level6 = 6,
+    Success = 0,
+    NonExistent = 1,
+    InvalidGamerJob = 2,
+    MissingStaff = 3,
+    NoOptionSelected = 4,
+    ActionNotAllowed = 5,
+    UnknownError = 6,
+    // The names the swap screen shows the results under.
+    CanSwapWithDefaultCloseStaff = NonExistent,
+    GamerCannotProvideJob = InvalidGamerJob,
+    NoPersonToSwapWithFound = MissingStaff,
+    NoValueToCertainFields = NoOptionSelected,
+    ValuesMustBeTheSame = ActionNotAllowed,
 }
 
 internal enum MatchMode
