@@ -15,8 +15,13 @@ namespace DordaNix.Tests
         /// <summary>A pointer list header at header whose one used slot points to record.</summary>
         private static void WriteList(ArrayMemory memory, Address header, Address record)
         {
+            WriteList(memory, header, header + 3 * memory.PointerSize, record);
+        }
+
+        /// <summary>The same with the slots at slots.</summary>
+        private static void WriteList(ArrayMemory memory, Address header, Address slots, Address record)
+        {
             int size = memory.PointerSize;
-            Address slots = header + 3 * size;
             memory.WritePointer(slots, header);
             memory.WritePointer(slots + size, header + size);
             memory.WritePointer(slots + 2 * size, header + 2 * size);
@@ -85,6 +90,31 @@ namespace DordaNix.Tests
             var error = Assert.Throws<RuleException>(() => new PlayerTransfer(player, newTeam).ShowNotReadyMessage());
             Assert.Equal("Cannot create new contract", error.Message);
             Assert.Equal(Address.Zero, player.TeamAddress);
+        }
+
+        [Fact]
+        public void TransferValidatorRefusesANewDateUnderAWeekAwayOrASecondPlayersTransfer()
+        {
+            var (memory, game) = OpenGame();
+            var table = new GameIdTable();
+            GameSession.SetGame(game);
+            Address info = 0x4000, date = 0x4100;
+            var transferDate = new TransferDate(date, game) { Date = new DateTime(2024, 8, 1) };
+            var transferInfo = new TransferInfo(info, game);
+
+            Assert.True(new TransferValidator(transferInfo, transferDate, null, null, null, new DateTime(2024, 7, 8)).ValidateFields());
+            var error = Assert.Throws<RuleException>(() => new TransferValidator(transferInfo, transferDate, null, null, null, new DateTime(2024, 7, 7)).ValidateFields());
+            Assert.StartsWith("The closest transfer date you can set for this transfer is", error.Message);
+
+            // Another player who already has a future contract: an offer at status 2 with a contract.
+            var other = new Player((Address)0x1000, game);
+            Address offer = 0x4200;
+            memory.WriteByte(2, offer + FieldOffsets2.OfferLayout.OfferStatus);
+            memory.WritePointer(0x2000, offer + FieldOffsets2.OfferLayout.Contract);
+            WriteList(memory, other.RecordAddress + table.lrd.cyp.cxr(other), 0x5000, offer);
+
+            error = Assert.Throws<RuleException>(() => new TransferValidator(transferInfo, transferDate, other, null, null, null).ValidateFields());
+            Assert.Equal("Both players already have a future transfer", error.Message);
         }
     }
 }
