@@ -1,3 +1,4 @@
+<<<<<<< HEAD
 using System;
 using Norvatec.Framework.GameObjects.Managers;
 
@@ -25,4 +26,19 @@ internal partial class GameContext
             return transferManager;
         }
     }
+=======
+using System.Collections.Generic;
+using Norvatec.Framework.GameObjects;
+
+/// <summary>
+/// The game's transfer lists and players under the names a new transfer uses.
+/// </summary>
+internal partial class GameContext
+{
+    public ObjectMemoryList<TransferInfo> TransferInfo => mff;
+
+    public ObjectMemoryList<TransferDate> TransferDate => mfg;
+
+    public List<Player> PlayerCollection => mez;
+>>>>>>> issue8e
 }
