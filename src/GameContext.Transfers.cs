@@ -1,10 +1,13 @@
-<<<<<<< HEAD
 using System;
+using System.Collections.Generic;
+using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Managers;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 
 /// <summary>
-/// The game context's transfers under the name the newer objects use: the game's transfer
-/// manager at the address the loader finds, read again once the game's date has moved on.
+/// The game context's transfers: the game's transfer manager at the address the loader finds,
+/// read again once the game's date has moved on, and the transfer lists and players under the
+/// names a new transfer uses.
 /// </summary>
 internal partial class GameContext
 {
@@ -26,19 +29,10 @@ internal partial class GameContext
             return transferManager;
         }
     }
-=======
-using System.Collections.Generic;
-using Norvatec.Framework.GameObjects;
 
-/// <summary>
-/// The game's transfer lists and players under the names a new transfer uses.
-/// </summary>
-internal partial class GameContext
-{
     public ObjectMemoryList<TransferInfo> TransferInfo => mff;
 
     public ObjectMemoryList<TransferDate> TransferDate => mfg;
 
     public List<Player> PlayerCollection => mez;
->>>>>>> issue8e
 }

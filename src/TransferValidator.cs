@@ -1,5 +1,6 @@
 using System;
 using Norvatec.Framework.GameObjects;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 
 /// <summary>
 /// Checks a change to a stored transfer: the transfer's own player, teams and contract, and the

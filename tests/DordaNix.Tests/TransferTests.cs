@@ -1,5 +1,6 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
+using TransferDate = Norvatec.Framework.GameObjects.Transfers.TransferDate;
 
 namespace DordaNix.Tests
 {
