@@ -84,6 +84,10 @@ namespace Norvatec.Framework.GameObjects
 			{
 				return Context.Status.ReadAddress(this.RecordAddress + base.Schema.PersonFields.FirstName.Resolve(this));
 			}
+			set
+			{
+				Context.Status.WriteAddress(value, this.RecordAddress + base.Schema.PersonFields.FirstName.Resolve(this));
+			}
 		}
 
 		[ReadOnly(true)]
@@ -95,6 +99,10 @@ namespace Norvatec.Framework.GameObjects
 			{
 				return Context.Status.ReadAddress(this.RecordAddress + base.Schema.PersonFields.LastName.Resolve(this));
 			}
+			set
+			{
+				Context.Status.WriteAddress(value, this.RecordAddress + base.Schema.PersonFields.LastName.Resolve(this));
+			}
 		}
 
 		[ReadOnly(true)]
@@ -105,6 +113,10 @@ namespace Norvatec.Framework.GameObjects
 			get
 			{
 				return Context.Status.ReadAddress(this.RecordAddress + base.Schema.PersonFields.CommonName.Resolve(this));
+			}
+			set
+			{
+				Context.Status.WriteAddress(value, this.RecordAddress + base.Schema.PersonFields.CommonName.Resolve(this));
 			}
 		}
 
