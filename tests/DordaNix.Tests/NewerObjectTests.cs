@@ -23,7 +23,7 @@ namespace DordaNix.Tests
         {
             var memory = new ArrayMemory(256);
             memory.WriteInt16(30, (Address)(64 + FieldOffsets2.RelationOffsets.NumberOrReason));
-            var relation = new SettledStatusRelation((Address)64, new DatedContext(memory));
+            var relation = new SettledStatusRelation((Address)64, Game(memory));
 
             Assert.Equal(Today.AddDays(30), relation.UntilDate);
 
@@ -35,7 +35,7 @@ namespace DordaNix.Tests
         public void ResetWritesTheKindAndKeepsThePerson()
         {
             var memory = new ArrayMemory(256);
-            var relation = new DislikePersonRelation((Address)64, new DatedContext(memory)) { ObjectAddress = (Address)200, Level = 7 };
+            var relation = new DislikePersonRelation((Address)64, Game(memory)) { ObjectAddress = (Address)200, Level = 7 };
 
             relation.ApplyConversion();
 
@@ -48,7 +48,7 @@ namespace DordaNix.Tests
         public void RelationFactoryMakesTheRelationOfTheStoredKind()
         {
             var memory = new ArrayMemory(256);
-            var context = new DatedContext(memory);
+            var context = Game(memory);
             var type = (Address)(64 + FieldOffsets2.RelationOffsets.RelationType);
             memory.WriteInt32((int)RelationType.LikesPerson, type);
 
@@ -65,7 +65,7 @@ namespace DordaNix.Tests
         public void FixtureResultReadsSignedGoals()
         {
             var memory = new ArrayMemory(256);
-            var result = new FixtureResult((Address)16, new DatedContext(memory)) { HomeTeamGoals = 3, AwayTeamGoals = -1 };
+            var result = new FixtureResult((Address)16, Game(memory)) { HomeTeamGoals = 3, AwayTeamGoals = -1 };
 
             Assert.Equal((sbyte)3, result.HomeTeamGoals);
             Assert.Equal((byte)255, memory.ReadByte((Address)(16 + 104)));
@@ -76,7 +76,7 @@ namespace DordaNix.Tests
         {
             var memory = new ArrayMemory(256);
             memory.WriteDate(new DateTime(2025, 6, 30), (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.Cc.EXPIRY_DATE));
-            var contract = new FullContract((Address)64, new DatedContext(memory)) { WagePerWeek = 5000 };
+            var contract = new FullContract((Address)64, Game(memory)) { WagePerWeek = 5000 };
 
             Assert.Equal(11, contract.MonthsLeft);
             contract.ContractExpiryDate = new DateTime(2026, 6, 30);
@@ -98,12 +98,12 @@ namespace DordaNix.Tests
             memory.WriteInt32(3, (Address)(200 + pointer));
             memory.WritePointer((Address)400, (Address)300);
             memory.WritePointer((Address)440, (Address)(300 + 2 * pointer));
-            var stage = new CupStage((Address)64, new DatedContext(memory));
+            var stage = new CupStage((Address)64, Game(memory));
 
             Assert.Equal(new[] { (Address)400, (Address)440 }, stage.Teams.Select(t => t.MemoryAddress));
             Assert.Null(stage.TeamsByIndex[1].Team);
 
-            var context = new DatedContext(memory);
+            var context = Game(memory);
             Assert.True(stage.SwapTeams(new Norvatec.Framework.GameObjects.Team((Address)400, context), new Norvatec.Framework.GameObjects.Team((Address)440, context)));
             Assert.Equal((Address)440, memory.ReadPointer((Address)300));
             Assert.Equal((Address)400, memory.ReadPointer((Address)(300 + 2 * pointer)));
@@ -115,7 +115,7 @@ namespace DordaNix.Tests
             var memory = new ArrayMemory(256);
             var balance = (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.BasicFinancesOffset.Balance);
             memory.WriteInt64(1000000, balance);
-            var finances = new Norvatec.Framework.GameObjects.BasicFinances((Address)64, new DatedContext(memory));
+            var finances = new Norvatec.Framework.GameObjects.BasicFinances((Address)64, Game(memory));
 
             // The stored amount is in the game's base currency; the balance is in the user's.
             long shown = finances.Balance;
@@ -129,7 +129,7 @@ namespace DordaNix.Tests
         public void FinancesFactoryTellsFullFinancesByTheRecordAfterThem()
         {
             var memory = new ArrayMemory(512);
-            var context = new DatedContext(memory);
+            var context = Game(memory);
             memory.WritePointer((Address)0x180, (Address)64);
 
             Assert.IsType<Norvatec.Framework.GameObjects.BasicFinances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance((Address)64, context));
@@ -175,7 +175,7 @@ namespace DordaNix.Tests
                 memory.WriteInt32(id, (Address)(date + StaticOffsets.Transfers.Date.TransferId));
             }
 
-            var context = new DatedContext(memory);
+            var context = Game(memory);
             context.siz.saa.Transfers = manager;
             var general = FrameworkLog.GeneralLogger;
             FrameworkLog.GeneralLogger = new Norvatec.Framework.Logging.FmrteLogger(Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance);
@@ -193,14 +193,7 @@ namespace DordaNix.Tests
             }
         }
 
-        /// <summary>A game context whose game date is fixed.</summary>
-        private sealed class DatedContext : GameContext
-        {
-            internal DatedContext(MemoryAccessor memory) : base(null, memory)
-            {
-            }
-
-            public override DateTime InGameDate => Today;
-        }
+        /// <summary>The game context over a test memory image, on the test platform's date (Today).</summary>
+        private static GameContext Game(MemoryAccessor memory) => new GameContext(new TestPlatform(memory), memory);
     }
 }

@@ -17,8 +17,7 @@ namespace DordaNix.Tests
 
         public static AppBuilder BuildAvaloniaApp()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", SettingsFolder);
-            Environment.SetEnvironmentVariable("HOME", SettingsFolder);
+            TestFolders.Use();
             FrameworkLog.Initialize(false);
             return AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
         }
