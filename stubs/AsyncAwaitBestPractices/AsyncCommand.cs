@@ -12,7 +12,7 @@ namespace AsyncAwaitBestPractices.MVVM
 
         public AsyncCommand(Func<T, Task> execute, Func<object, bool> canExecute = null, Action<Exception> onException = null)
         {
-            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.execute = execute;
             this.canExecute = canExecute;
             this.onException = onException;
         }
@@ -21,21 +21,17 @@ namespace AsyncAwaitBestPractices.MVVM
 
         public bool CanExecute(object parameter) => canExecute?.Invoke(parameter) ?? true;
 
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-
-        public async Task ExecuteAsync(T parameter)
+        public async void Execute(object parameter)
         {
             try
             {
-                await execute(parameter);
+                await execute(parameter is T value ? value : default);
             }
             catch (Exception ex) when (onException != null)
             {
                 onException(ex);
             }
         }
-
-        public async void Execute(object parameter) => await ExecuteAsync(parameter is T value ? value : default);
     }
 
     public class AsyncCommand : AsyncCommand<object>
@@ -43,7 +39,6 @@ namespace AsyncAwaitBestPractices.MVVM
         public AsyncCommand(Func<Task> execute, Func<object, bool> canExecute = null, Action<Exception> onException = null)
             : base(_ => execute(), canExecute, onException)
         {
-            ArgumentNullException.ThrowIfNull(execute);
         }
     }
 }

@@ -7,12 +7,12 @@ using AsyncAwaitBestPractices.MVVM;
 public class AsyncRelayCommand : AsyncCommand<object>
 {
     public AsyncRelayCommand(Action execute, bool canExecute)
-        : this(execute == null ? null : _ => execute(), canExecute)
+        : this(_ => execute(), canExecute)
     {
     }
 
     public AsyncRelayCommand(Action<object> execute, bool canExecute)
-        : base(execute == null ? null : parameter => { execute(parameter); return Task.CompletedTask; }, _ => canExecute)
+        : base(parameter => { execute(parameter); return Task.CompletedTask; }, _ => canExecute)
     {
     }
 }

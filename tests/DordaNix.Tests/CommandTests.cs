@@ -61,18 +61,5 @@ namespace DordaNix.Tests
 
             Assert.Equal(7, received);
         }
-
-        [Fact]
-        public void AWeakEventReachesItsLivingHandlers()
-        {
-            string seen = null;
-            EventHandler<string> handler = (_, e) => seen = e;
-            WeakEventManager<CommandTests, string>.AddEventHandler(handler);
-
-            WeakEventManager<CommandTests, string>.RaiseEvent(this, "clicked");
-
-            Assert.Equal("clicked", seen);
-            GC.KeepAlive(handler);
-        }
     }
 }

@@ -9,14 +9,14 @@ namespace DordaNix.Helpers
     /// </summary>
     internal static class ColorHelpers
     {
-        private static readonly Regex HexColor = new Regex("^#?([0-9a-fA-F]{6}|[0-9a-fA-F]{8})$");
+        private static readonly Regex HexColor = new Regex("^#([0-9a-fA-F]{6}|[0-9a-fA-F]{8})$");
 
         /// <summary>
-        /// Six digits (RRGGBB) or eight (AARRGGBB), with or without the leading '#'.
+        /// '#' and six digits (RRGGBB) or eight (AARRGGBB).
         /// </summary>
         public static bool IsValidHexColor(string text) => text != null && HexColor.IsMatch(text);
 
-        public static Color FromHexColor(string text) => Color.Parse(text.StartsWith('#') ? text : "#" + text);
+        public static Color FromHexColor(string text) => Color.Parse(text);
 
         /// <summary>
         /// Always hex text (#AARRGGBB), never a colour name.

@@ -34,9 +34,11 @@ namespace DordaNix.Implementations
                 };
 
                 var result = await dialog.ShowAsync(GetApplicationMainWindow());
-                // A cancel gives onComplete null, and onAbort as well.
-                onComplete?.Invoke(result != null && result.Length > 0 ? result : null);
-                if (result == null || result.Length == 0)
+                if (result != null && result.Length > 0)
+                {
+                    onComplete?.Invoke(result);
+                }
+                else
                 {
                     onAbort?.Invoke();
                 }
