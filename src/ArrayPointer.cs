@@ -15,48 +15,16 @@ internal class ArrayPointer<T> : ObjectMemoryList<T> where T : BaseObject
     internal ArrayPointer(Address address, int size, IGameEntity entity) : base(address, size, entity)
     {
     }
-
-    internal override void EnsureLoaded()
-    {
-        Items.Clear();
-        if (BaseAddress != (Address)0)
-        {
-            foreach (Address pointer in ReadPointers())
-            {
-                Items.Add(GameObjectActivator.Create<T>(pointer, MemoryAccess));
-            }
-        }
-
-        IsLoaded = true;
-    }
 }
 
 /// <summary>
 /// An array of game objects stored one after another, each elementSize bytes long, between the
 /// header's FirstAddress and SecondAddress.
 /// </summary>
-internal class ValueList<T> : MemoryBackedList<T> where T : BaseObject
+internal class ValueList<T> : ClonedObjectCollection<T> where T : BaseObject
 {
-    private readonly int elementSize;
-
     internal ValueList(Address address, int elementSize, IGameEntity entity) : base(address, elementSize, entity)
     {
-        this.elementSize = elementSize;
-    }
-
-    internal override void EnsureLoaded()
-    {
-        Items.Clear();
-        if (BaseAddress != (Address)0 && elementSize > 0)
-        {
-            Address end = SecondAddress;
-            for (Address item = FirstAddress; item + elementSize <= end && Items.Count < MaxItemCount; item = item + elementSize)
-            {
-                Items.Add(GameObjectActivator.Create<T>(item, MemoryAccess));
-            }
-        }
-
-        IsLoaded = true;
     }
 }
 

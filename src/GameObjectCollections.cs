@@ -14,26 +14,10 @@ internal class GameObjectCollection<T> : ObjectMemoryList<T> where T : BaseObjec
     internal GameObjectCollection(Address address, int offset, IGameEntity context, Func<Address, T> itemMaker)
         : base(address + offset, 0, context)
     {
-        this.itemMaker = itemMaker ?? (pointer => GameObjectActivator.Create<T>(pointer, context));
+        this.itemMaker = itemMaker;
     }
 
-    internal override void EnsureLoaded()
-    {
-        Items.Clear();
-        if (BaseAddress != (Address)0)
-        {
-            foreach (Address pointer in ReadPointers())
-            {
-                T item = itemMaker(pointer);
-                if (item != null)
-                {
-                    Items.Add(item);
-                }
-            }
-        }
-
-        IsLoaded = true;
-    }
+    protected override T CreateItem(Address pointer) => itemMaker != null ? itemMaker(pointer) : base.CreateItem(pointer);
 }
 
 /// <summary>

@@ -16,22 +16,8 @@ internal class ListManager<T> : ObjectMemoryList<T> where T : BaseObject
         this.vtable = vtable;
     }
 
-    internal override void EnsureLoaded()
-    {
-        Items.Clear();
-        if (BaseAddress != (Address)0)
-        {
-            foreach (Address pointer in ReadPointers())
-            {
-                if (vtable == (Address)0 || BaseObject.GetVTableAddress(pointer, MemoryAccess) == vtable)
-                {
-                    Items.Add(GameObjectActivator.Create<T>(pointer, MemoryAccess));
-                }
-            }
-        }
-
-        IsLoaded = true;
-    }
+    protected override T CreateItem(Address pointer) =>
+        vtable == (Address)0 || BaseObject.GetVTableAddress(pointer, MemoryAccess) == vtable ? base.CreateItem(pointer) : null;
 }
 
 /// <summary>
@@ -40,17 +26,15 @@ internal class ListManager<T> : ObjectMemoryList<T> where T : BaseObject
 /// reader makes each record from its address (by default the record's (address, context)
 /// constructor).
 /// </summary>
-internal class ArrayManager<T> : MemoryBackedList<T> where T : BaseObject
+internal class ArrayManager<T> : ValueList<T> where T : BaseObject
 {
-    private readonly int classSize;
     private readonly int maxCount;
     private readonly Func<Address, T> reader;
 
     internal ArrayManager(Address address, int classSize, int maxCount, IGameEntity context, Func<Address, T> reader) : base(address, classSize, context)
     {
-        this.classSize = classSize;
         this.maxCount = maxCount;
-        this.reader = reader ?? (item => GameObjectActivator.Create<T>(item, context));
+        this.reader = reader;
     }
 
     public override int Count
@@ -66,18 +50,7 @@ internal class ArrayManager<T> : MemoryBackedList<T> where T : BaseObject
         }
     }
 
-    internal override void EnsureLoaded()
-    {
-        Items.Clear();
-        if (BaseAddress != (Address)0 && classSize > 0)
-        {
-            Address end = SecondAddress;
-            for (Address item = FirstAddress; item + classSize <= end && Items.Count < maxCount; item = item + classSize)
-            {
-                Items.Add(reader(item));
-            }
-        }
+    protected override int MaxCount => maxCount;
 
-        IsLoaded = true;
-    }
+    protected override T CreateItem(Address item) => reader != null ? reader(item) : base.CreateItem(item);
 }

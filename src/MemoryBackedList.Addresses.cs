@@ -32,4 +32,9 @@ internal abstract partial class MemoryBackedList<T>
 
         return pointers;
     }
+
+    /// <summary>
+    /// The object stored at the given address, made through its (address, context) constructor.
+    /// </summary>
+    protected virtual T CreateItem(Address address) => GameObjectActivator.Create<T>(address, MemoryAccess);
 }

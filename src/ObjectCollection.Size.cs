@@ -75,7 +75,7 @@ internal partial class ClonedObjectCollection<T>
         var items = new List<T>();
         if (BaseAddress != (Address)0 && CurrentIndex > 0)
         {
-            int count = Math.Min(TotalCount, MaxItemCount);
+            int count = Math.Min(TotalCount, MaxCount);
             for (int index = 0; index < count; index++)
             {
                 items.Add(CreateItem(FirstAddress + index * CurrentIndex));
@@ -86,8 +86,5 @@ internal partial class ClonedObjectCollection<T>
         IsLoaded = true;
     }
 
-    protected virtual T CreateItem(Address address)
-    {
-        return (T)Activator.CreateInstance(typeof(T), address, MemoryAccess);
-    }
+    protected virtual int MaxCount => MaxItemCount;
 }

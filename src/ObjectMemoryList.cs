@@ -228,7 +228,11 @@ internal class ObjectMemoryList<T> : MemoryBackedList<T> where T : BaseObject
         {
             foreach (Address pointer in ReadPointers())
             {
-                items.Add((T)Activator.CreateInstance(typeof(T), pointer, MemoryAccess));
+                T item = CreateItem(pointer);
+                if (item != null)
+                {
+                    items.Add(item);
+                }
             }
         }
 
