@@ -6,13 +6,6 @@ namespace Norvatec.Framework.GameObjects
     partial class Player
     {
         /// <summary>
-        /// Whole years since Born at the current game date, counted as Agent.Age counts them: whole
-        /// days divided by 365.
-        /// </summary>
-        [JsonIgnore]
-        public int Age => (Context.Timestamp - Born).Days / 365;
-
-        /// <summary>
         /// The RowIDs of the clubs interested in the player: a list of 4-byte IDs at cyw of the
         /// record, whose first pointer leads to the IDs and whose count NumberOfInterestedClubs
         /// reads. Callers check that the layout has the field (cyw not 0) before reading it.
