@@ -11,7 +11,7 @@ namespace Norvatec.Framework.Settings
         public ColumnsSettings this[string key] => Items?.FirstOrDefault(i => i.SettingsKey == key);
 
         /// <summary>
-        /// True when a key has no entry or its entry has no columns.
+        /// True when a key has no entry, or its entry has no columns or a blank column name.
         /// </summary>
         private bool IsEmptyOrInvalid(string key)
         {

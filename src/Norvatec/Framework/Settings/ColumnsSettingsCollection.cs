@@ -125,8 +125,8 @@ namespace Norvatec.Framework.Settings
         
         /// <summary>
         /// A view's saved settings are replaced only when IsEmptyOrInvalid reports them as empty or
-        /// invalid, so layouts that pass are kept. Every default here is written with a null sort
-        /// and null writable columns.
+        /// invalid, so layouts that pass are kept. Every default here is written with a null sort,
+        /// and only the competition grids get writable columns.
         /// </summary>
         public void SetDefaultValuesIfEmptyOrInvalid()
         {

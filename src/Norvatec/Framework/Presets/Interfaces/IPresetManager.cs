@@ -22,7 +22,6 @@ interface IPresetManager
     bool ExecutePreset(string presetName);
     bool ExecutePreset(string presetName, IEnumerable<object> targets, PresetActionTargetType filterActionsByType);
     bool ApplyPreset(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType);
-    bool ApplyPresetOnPlayersOrStaff(string presetName, IEnumerable<object> targets, PresetActionTargetType targetType);
     IEnumerable<Preset> GetActivePresetsApplicableTo(PresetActionTargetType targetType, Func<Preset, bool>? additionalFilter = null);
     /// <summary>
     /// Nullable result; callers must check for null.
