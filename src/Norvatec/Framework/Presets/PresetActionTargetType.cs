@@ -1,7 +1,7 @@
 namespace Norvatec.Framework.Presets
 {
     /// <summary>
-    /// Values run from 0 to 9 with no gaps, so keep each number fixed.
+    /// Values run from 0 to 10 with no gaps, so keep each number fixed.
     /// </summary>
     public enum PresetActionTargetType
     {
