@@ -23,9 +23,9 @@ internal sealed class MoneyEncoding
 {
     private readonly GameMoney money = new GameMoney();
 
-    public long DecodeInt64(long value, bool perPeriod) => perPeriod ? CurrencyConverter.ConvertToLocalAmount((int)value, true) : money.ReadMoney(value);
+    public long DecodeInt64(long value, bool perPeriod) => perPeriod ? money.Convert((int)value, true) : money.ReadMoney(value);
 
-    public long EncodeInt64(long value, bool perPeriod) => perPeriod ? CurrencyConverter.ConvertToWageAmount(value, true) : money.WriteMoney(value);
+    public long EncodeInt64(long value, bool perPeriod) => perPeriod ? money.Convert(value, true) : money.WriteMoney(value);
 }
 
 /// <summary>
