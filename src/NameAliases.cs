@@ -16,3 +16,9 @@ global using BaseCommand = RelayCommand;
 global using RelationPermanent = Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent;
 // The dialog service of the running program, which the popups also call by its other name.
 global using AvaloniaNorvatecWindows = DordaNix.Implementations.AvaloniaFmrteWindows;
+// The one relation type code, which the older relation classes name too.
+global using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType;
+// The one node of a free-slot chain, which the contract pools walk too.
+global using LinkedListItem = Norvatec.Framework.GameObjects.Managers.LinkedListItem;
+// The one role code of a position, which the older objects name too.
+global using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;

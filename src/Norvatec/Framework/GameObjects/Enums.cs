@@ -707,55 +707,6 @@ namespace Norvatec.Framework.GameObjects
     }
 
     /// <summary>
-    /// Members are single bits reaching 2^46 (70368744177664), beyond the range of int, hence the
-    /// long base type. They are listed out of numeric order, and several bits, such as 256, are
-    /// unnamed.
-    /// </summary>
-    internal enum PositionRole : long
-    {
-        Goalkeeper = 1L,
-        SweeperKeeper = 4096L,
-        Sweeper = 2L,
-        Libero = 4L,
-        FullBack = 8L,
-        WingBack = 16L,
-        NoNonsenseFullBack = 32L,
-        CompleteWingBack = 64L,
-        InvertedWingBack = 128L,
-        NoNonsenseCentreBack = 512L,
-        CentralDefender = 1024L,
-        BallPlayingDefender = 2048L,
-        DefensiveMidfielder = 8192L,
-        DeepLyingPlaymaker = 16384L,
-        BallWinningMidfielder = 32768L,
-        AnchorMan = 65536L,
-        HalfBack = 131072L,
-        Regista = 262144L,
-        RoamingPlaymaker = 524288L,
-        WideMidfielder = 1048576L,
-        Winger = 16777216L,
-        DefensiveWinger = 134217728L,
-        WidePlaymaker = 268435456L,
-        CentralMidfielder = 536870912L,
-        BoxToBoxMidfielder = 1073741824L,
-        AdvancedPlaymaker = 2147483648L,
-        InsideForward = 4294967296L,
-        Raumdeuter = 8589934592L,
-        InvertedWinger = 34359738368L,
-        AttackingMidfielder = 68719476736L,
-        Trequartista = 137438953472L,
-        ShadowStriker = 274877906944L,
-        Enganche = 549755813888L,
-        TargetMan = 1099511627776L,
-        Poacher = 2199023255552L,
-        AdvancedForward = 4398046511104L,
-        CompleteForward = 8796093022208L,
-        DeepLyingForward = 17592186044416L,
-        PressingForward = 35184372088832L,
-        FalseNine = 70368744177664L,
-    }
-
-    /// <summary>
     /// Single bits from 2 upward; bit 1 has no name.
     /// </summary>
     [Flags]
@@ -855,15 +806,6 @@ namespace Norvatec.Framework.GameObjects
         Team = 5,
     }
 
-    /// <summary>
-    /// 79 is the same number as RelationType2.Legend.
-    /// </summary>
-    internal enum RelationPermanent : byte
-    {
-        Permanent0 = 0,
-        Permanent79 = 79,
-    }
-
     internal enum RelationRivalClubsReasons : byte
     {
         NoReason = 0,
@@ -905,25 +847,6 @@ namespace Norvatec.Framework.GameObjects
         InternationalWithdrawal = 23,
         RetiredFromInternationalFootball = 24,
         DevelopedAtCountry = 25,
-    }
-
-    public enum RelationType
-    {
-        LikesPerson = 1,
-        DeslikesPerson = 2,
-        LikesClub = 3,
-        DeslikesClub = 4,
-        RivalClub = 5,
-        RivalNation = 6,
-        OtherNationality = 9,
-        RetiredFromInternationalFootball = 10,
-        CompetitionRegistration = 25,
-        PlayedUEFAGame = 67,
-        FormedAtCountry = 70,
-        FormedAtClub = 72,
-        DevelopedAtCountry = 74,
-        InternationalWithdrawal = 81,
-        GamesPlayed = 106,
     }
 
     public enum RelationType2

@@ -60,7 +60,7 @@ namespace Norvatec.Framework.GameObjects.Enums
 {
     /// <summary>
     /// Two ranges: the named roles from CompleteWingBack use 0 to 15 and the roles from Goalkeeper
-    /// use 0x61 to 0x7F, where 0x6D has no member.
+    /// use 0x61 to 0x7F.
     /// </summary>
     public enum PositionRole
     {
@@ -114,6 +114,12 @@ namespace Norvatec.Framework.GameObjects.Enums
         Anchor = 0x7C,
         HalfBack = 0x7D,
         NoNonsenseFullBack = 0x7E,
-        Enganche = 0x7F
+        Enganche = 0x7F,
+
+        // The names TrainingNewPosition gives its roles. Sweeper takes the free code just below
+        // Libero, as it stands just below Libero in the older bit numbering.
+        AnchorMan = Anchor,
+        TargetMan = TargetForward,
+        Sweeper = 0x6D,
     }
 }
