@@ -35,6 +35,8 @@ internal class ValueList<T> : ClonedObjectCollection<T> where T : BaseObject
 internal static class GameObjectActivator
 {
     internal static T Create<T>(Address address, IGameEntity context) =>
+        // A stage is made as its kind, which the stage factory tells from the record.
+        typeof(T) == typeof(CompetitionStage) ? (T)(object)((GameContext)context).StageInstances.GetInstance(address) :
         (T)Activator.CreateInstance(typeof(T), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { address, context }, null);
 }
 

@@ -22,3 +22,5 @@ global using RelationType = Norvatec.Framework.GameObjects.Relations.Enums.Relat
 global using LinkedListItem = Norvatec.Framework.GameObjects.Managers.LinkedListItem;
 // The one role code of a position, which the older objects name too.
 global using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
+// The one stage of a competition, which the competition rules list too.
+global using CompetitionStage = Norvatec.Framework.GameObjects.CompetitionStages.CompetitionStage;
