@@ -93,5 +93,28 @@ namespace DordaNix.Tests
             Assert.IsType<DislikePersonRelation>(relations[1]);
             Assert.Equal(first + RecordSize, relations[1].Address);
         }
+
+        [Fact]
+        public void CompetitionRulesListTheirStagesEachMadeAsItsKind()
+        {
+            var (memory, _, game) = OpenGame();
+            Address rules = 0x2000, slots = 0x2800, stage = 0x3000, vtable = 0x4008, locator = 0x5000;
+            memory.WritePointer(slots, rules + (int)new GameIdTable().lss.cip);
+            memory.WritePointer(slots + memory.PointerSize, rules + (int)new GameIdTable().lss.cip + memory.PointerSize);
+            memory.WritePointer(stage, slots);
+            // The stage's class name, which the stage factory reads through the vtable.
+            memory.WritePointer(vtable, stage);
+            memory.WritePointer(locator, vtable - memory.PointerSize);
+            Address descriptor = locator + 0x100;
+            memory.WriteInt32((int)descriptor.ToInt64(), locator + 12);
+            memory.WriteInt32((int)locator.ToInt64(), locator + 20);
+            memory.WriteBytes(System.Text.Encoding.ASCII.GetBytes("class LEAGUE_STAGE\0"), descriptor + 2 * memory.PointerSize);
+
+            var stages = new CompetitionRules(rules, game).Stages;
+
+            Assert.Equal(1, stages.Count);
+            Assert.IsType<Norvatec.Framework.GameObjects.CompetitionStages.LeagueStage>(stages[0]);
+            Assert.Null(stages[0].PrizeMoney);
+        }
     }
 }
