@@ -100,11 +100,6 @@ internal sealed class GameObjectsCache
 
     private T Make<T>(Address address) where T : BaseObject
     {
-        if (typeof(Norvatec.Framework.GameObjects.CompetitionStages.CompetitionStage).IsAssignableFrom(typeof(T)))
-        {
-            return context.StageInstances.GetInstance(address) as T;
-        }
-
         if (typeof(Fixture).IsAssignableFrom(typeof(T)))
         {
             return context.ObjectManager.GetInstance(address) as T;

@@ -99,8 +99,9 @@ namespace DordaNix.Tests
         {
             var (memory, _, game) = OpenGame();
             Address rules = 0x2000, slots = 0x2800, stage = 0x3000, vtable = 0x4008, locator = 0x5000;
-            memory.WritePointer(slots, rules + (int)new GameIdTable().lss.cip);
-            memory.WritePointer(slots + memory.PointerSize, rules + (int)new GameIdTable().lss.cip + memory.PointerSize);
+            Address list = rules + (int)new GameIdTable().lss.cip;
+            memory.WritePointer(slots, list);
+            memory.WritePointer(slots + memory.PointerSize, list + memory.PointerSize);
             memory.WritePointer(stage, slots);
             // The stage's class name, which the stage factory reads through the vtable.
             memory.WritePointer(vtable, stage);
