@@ -4,7 +4,7 @@
 /// </summary>
 internal sealed partial class GameIdTable
 {
-    internal RecordSizeTable Contract => new RecordSizeTable(lqo.ckn + 8);
+    internal RecordSizeTable Contract => new RecordSizeTable(Norvatec.Framework.GameObjects.BaseObject.Cc.CLASS_SIZE_NORMAL_CONTRACT);
 
     internal RecordSizeTable ContractOffer => new RecordSizeTable(FieldOffsets2.OfferLayout.TransferId + 4);
 

@@ -649,26 +649,28 @@ internal sealed partial class GameIdTable
         }
 
         /// <summary>
-        /// Lays the fields out in declaration order.
+        /// The contract record as the newer contracts lay it out (BaseObject.Cc), so that a loan or
+        /// national-team contract reads the same fields through either set of names. Happiness,
+        /// which the newer contract doesn't name, takes the free byte after the playing time.
         /// </summary>
         internal void ckr()
         {
-            cjy = 8;
-            cjz = 16;
-            cka = 24;
-            ckb = 32;
-            ckc = 40;
-            ckd = 48;
-            cke = 56;
-            ckf = 64;
-            ckg = 72;
-            ckh = 73;
-            cki = 74;
-            ckj = 75;
-            ckk = 76;
-            ckl = 80;
-            ckm = 88;
-            ckn = 96;
+            cjy = BaseObject.Cc.PERSON_ADDRESS;
+            cjz = BaseObject.Cc.TEAM_ADDRESS;
+            cka = BaseObject.Cc.WAGE_PER_WEEK;
+            ckb = BaseObject.Cc.START_DATE;
+            ckc = BaseObject.Cc.SIGNED_DATE;
+            ckd = BaseObject.Cc.EXPIRY_DATE;
+            cke = BaseObject.Cc.AGREED_PLAYING_TIME;
+            ckf = BaseObject.Cc.UNHAPPINESS_ADDRESS;
+            ckg = BaseObject.Cc.TRANSFER_STATUS;
+            ckh = BaseObject.Cc.AGREED_PLAYING_TIME + 1;
+            cki = BaseObject.Cc.SQUAD_NUMBER;
+            ckj = BaseObject.Cc.CONTRACT_TYPE;
+            ckk = BaseObject.Cc.JOB_TYPE;
+            ckl = BaseObject.Cc.BONUS_LISTPTR;
+            ckm = BaseObject.Cc.BONUS;
+            ckn = BaseObject.Cc.COMP_BONUS_LISTPTR;
         }
     }
 

@@ -24,3 +24,7 @@ global using LinkedListItem = Norvatec.Framework.GameObjects.Managers.LinkedList
 global using PositionRole = Norvatec.Framework.GameObjects.Enums.PositionRole;
 // The one stage of a competition, which the competition rules list too.
 global using CompetitionStage = Norvatec.Framework.GameObjects.CompetitionStages.CompetitionStage;
+// The one loan contract and the one holder of a person's other contracts, which the older objects
+// name too.
+global using LoanContract = Norvatec.Framework.GameObjects.Contracts.LoanContract;
+global using OtherContracts = Norvatec.Framework.GameObjects.Contracts.OtherContracts;

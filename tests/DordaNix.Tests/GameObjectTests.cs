@@ -1,4 +1,5 @@
 using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Contracts;
 using Norvatec.Framework.IO;
 
 namespace DordaNix.Tests
@@ -92,6 +93,22 @@ namespace DordaNix.Tests
             Assert.IsType<LikePersonRelation>(relations[0]);
             Assert.IsType<DislikePersonRelation>(relations[1]);
             Assert.Equal(first + RecordSize, relations[1].Address);
+        }
+
+        [Fact]
+        public void PlayersLoanIsListedAmongHisContractsWithOneLayoutUnderBothNames()
+        {
+            var (memory, _, game) = OpenGame();
+            Address others = 0x2000, loan = 0x3000, team = 0x4000;
+            var player = new Player(PlayerAddress, game) { OtherContracts = new OtherContracts(others, game) };
+            player.OtherContracts.Loan = new LoanContract(loan, game);
+            memory.WritePointer(team, loan + BaseObject.Cc.TEAM_ADDRESS);
+
+            Assert.True(player.HasLoanContract);
+            var listed = Assert.IsType<LoanContract>(Assert.Single(player.Contracts));
+            Assert.Equal(loan, listed.Address);
+            Assert.Equal(team, listed.TeamPointer);
+            Assert.Equal(listed.TeamAddress, listed.TeamPointer);
         }
 
         [Fact]

@@ -113,7 +113,7 @@ namespace Norvatec.Framework.GameObjects
                     return null;
                 return c;
             }
-            set { OtherContracts.NationalTeam = value; }
+            set { OtherContracts.NationalTeam = (Norvatec.Framework.GameObjects.Contracts.BasicContract)value; }
         }
 
         public Team Team

@@ -10,7 +10,7 @@ namespace Norvatec.Framework.GameObjects.Contracts
     /// Every property reads or writes game memory at a fixed offset from MemoryAddress on each
     /// access. Only the team object is cached.
     /// </summary>
-    internal class BasicContract : BaseObject
+    internal class BasicContract : Contract
     {
         private Team _ContractTeam;
 

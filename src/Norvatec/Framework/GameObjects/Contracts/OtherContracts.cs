@@ -52,4 +52,9 @@ internal class OtherContracts : BaseObject
         : base(memoryAddress, gameContext)
     {
     }
+
+    public OtherContracts(Address memoryAddress, IGameEntity gameContext)
+        : this(memoryAddress, (GameContext)gameContext)
+    {
+    }
 }
