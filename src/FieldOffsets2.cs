@@ -381,11 +381,14 @@ internal static class FieldOffsets2
         internal const int NumberOrReason = 10;
         internal const int ObjectAddress = 16;
         internal const int ObjectType = 24;
-        internal const int Permanent = 25;
+        // The older relations' names for the same bytes: the subtype (an age range, a
+        // registration) is kept in the level byte, the permanence in the permanent-or-nationality
+        // byte and the reason in the low byte of the number-or-reason.
+        internal const int Permanent = PermanentOrNationalityInfo;
         internal const int PermanentOrNationalityInfo = 26;
-        internal const int Reason = 27;
+        internal const int Reason = NumberOrReason;
         internal const int RelationType = 28;
-        internal const int SubType = 32;
+        internal const int SubType = Level;
         internal const int Unknown1 = 34;
         internal const int Unknown2 = 36;
     }

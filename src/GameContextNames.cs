@@ -13,3 +13,4 @@ global using IRelationWithReason = Norvatec.Framework.GameObjects.Relations.IRea
 global using IRelationWithNumberOf = Norvatec.Framework.GameObjects.Relations.IHasNumberOf;
 global using INumberOfLeftWork = Norvatec.Framework.GameObjects.Relations.IHasNumberOf;
 global using IHasUntilDate = Norvatec.Framework.GameObjects.Relations.IUntilDate;
+global using IPermanent = Norvatec.Framework.GameObjects.IRelationPermanentHolder;

@@ -1051,7 +1051,8 @@ internal sealed partial class GameIdTable
 
     internal sealed class AbstractClubLrkTable
     {
-        internal int dgf = 8;
+        /// <summary>The size of one relation record in a club's or an agent's list.</summary>
+        internal int dgf = 40;
     }
 
     internal sealed class LrmTable
@@ -1850,17 +1851,22 @@ internal sealed partial class GameIdTable
 
     internal sealed class RelationFieldsTable
     {
-        internal int EntrySize = 8;
+        /// <summary>A person's relations lie one after another, a whole record each.</summary>
+        internal int EntrySize = 40;
     }
 
+    /// <summary>
+    /// The relation record as FieldOffsets2.RelationOffsets lays it out: the value is its level byte
+    /// and the data type its relation type; the record ends after the last field there.
+    /// </summary>
     internal sealed class RelationOffsetsTable
     {
-        internal int Attribute = 8;
-        internal int Attribute_2 = 9;
-        internal int DataType = 10;
-        internal int Object = 16;
-        internal int ObjectType = 24;
-        internal int Size = 32;
+        internal int Attribute = FieldOffsets2.RelationOffsets.Level;
+        internal int Attribute_2 = FieldOffsets2.RelationOffsets.NumberOrReason;
+        internal int DataType = FieldOffsets2.RelationOffsets.RelationType;
+        internal int Object = FieldOffsets2.RelationOffsets.ObjectAddress;
+        internal int ObjectType = FieldOffsets2.RelationOffsets.ObjectType;
+        internal int Size = 40;
     }
 
     internal sealed class RolesOffsetsTable

@@ -28,3 +28,12 @@ global using CompetitionStage = Norvatec.Framework.GameObjects.CompetitionStages
 // name too.
 global using LoanContract = Norvatec.Framework.GameObjects.Contracts.LoanContract;
 global using OtherContracts = Norvatec.Framework.GameObjects.Contracts.OtherContracts;
+// The one object kind of a relation, and the relation kinds that the older objects name, each
+// built once from its newer copy.
+global using RelationObjectType = Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType;
+global using CompetitionRegistrationRelation = Norvatec.Framework.GameObjects.Relations.Persons.CompetitionRegistrationRelation;
+global using FormedAtClubRelation = Norvatec.Framework.GameObjects.Relations.Persons.FormedAtClubRelation;
+global using FormedAtCountryRelation = Norvatec.Framework.GameObjects.Relations.Persons.FormedAtCountryRelation;
+global using InternationalWithdrawalRelation = Norvatec.Framework.GameObjects.Relations.Persons.InternationalWithdrawalRelation;
+global using OtherNationalityRelation = Norvatec.Framework.GameObjects.Relations.Persons.OtherNationalityRelation;
+global using RetiredFromInternationalFootballRelation = Norvatec.Framework.GameObjects.Relations.Persons.RetiredFromInternationalFootballRelation;

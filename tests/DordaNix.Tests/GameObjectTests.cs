@@ -1,5 +1,6 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Contracts;
+using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 
 namespace DordaNix.Tests
@@ -76,26 +77,6 @@ namespace DordaNix.Tests
         }
 
         [Fact]
-        public void RelationListMakesEachRecordTheRelationOfItsKind()
-        {
-            var (memory, _, game) = OpenGame();
-            var offsets = new GameIdTable().RelationOffsets;
-            const int RecordSize = 40;
-            Address header = 0x2000, first = 0x3000;
-            memory.WritePointer(first, header);
-            memory.WritePointer(first + 2 * RecordSize, header + memory.PointerSize);
-            memory.WriteByte((byte)RelationSubType.LikesPerson, first + offsets.DataType);
-            memory.WriteByte((byte)RelationSubType.DeslikesPerson, first + RecordSize + offsets.DataType);
-
-            var relations = new RelationList(header, RecordSize, game);
-
-            Assert.Equal(2, relations.Count);
-            Assert.IsType<LikePersonRelation>(relations[0]);
-            Assert.IsType<DislikePersonRelation>(relations[1]);
-            Assert.Equal(first + RecordSize, relations[1].Address);
-        }
-
-        [Fact]
         public void PlayersLoanIsListedAmongHisContractsWithOneLayoutUnderBothNames()
         {
             var (memory, _, game) = OpenGame();
@@ -109,6 +90,65 @@ namespace DordaNix.Tests
             Assert.Equal(loan, listed.Address);
             Assert.Equal(team, listed.TeamPointer);
             Assert.Equal(listed.TeamAddress, listed.TeamPointer);
+        }
+
+        /// <summary>The player's relation list, its records laid out at first, 40 bytes each.</summary>
+        private static RelationList WriteRelations(ArrayMemory memory, Player player, Address first, params RelationType[] types)
+        {
+            var table = new GameIdTable();
+            Address information = 0x2000, header = information + (int)table.PersonInformationFields.Relations;
+            memory.WritePointer(information, player.RecordAddress + table.PersonFields.Information.Resolve(player));
+            memory.WritePointer(first, header);
+            memory.WritePointer(first + types.Length * 40, header + memory.PointerSize);
+            for (var index = 0; index < types.Length; index++)
+                memory.WriteByte((byte)types[index], first + index * 40 + table.RelationOffsets.DataType);
+            return player.Information.Relations;
+        }
+
+        [Fact]
+        public void InternationalRetirementTakesAFreeRelationAndGivesItBackAsALikedClub()
+        {
+            var (memory, _, game) = OpenGame();
+            var table = new GameIdTable();
+            var player = new Player(PlayerAddress, game) { ContractAddress = 0x2800 };
+            Address first = 0x3000, team = 0x4000, club = 0x5000;
+            memory.WritePointer(team, (Address)0x2800 + table.lqo.cjz);
+            memory.WritePointer(club, team + table.Team.Club);
+            WriteRelations(memory, player, first, (RelationType)0x99);
+
+            player.HasInternationalRetirement = true;
+
+            Assert.True(player.HasInternationalRetirement);
+            Assert.Equal((byte)RelationType.RetiredFromInternationalFootball, memory.ReadByte(first + table.RelationOffsets.DataType));
+
+            player.HasInternationalRetirement = false;
+
+            var liked = Assert.IsType<Norvatec.Framework.GameObjects.Relations.Persons.LikesClubRelation>(Assert.Single(player.Information.Relations));
+            Assert.Equal(club, liked.ObjectAddress);
+            Assert.Equal((byte)1, memory.ReadByte(first + FieldOffsets2.RelationOffsets.Level));
+            Assert.Equal((byte)RelationObjectType.Club, memory.ReadByte(first + FieldOffsets2.RelationOffsets.ObjectType));
+        }
+
+        [Fact]
+        public void RelationSubtypeIsTheLevelOfItsKindAndSurvivesItsValue()
+        {
+            var (memory, _, game) = OpenGame();
+            Address first = 0x3000;
+            var relations = WriteRelations(memory, new Player(PlayerAddress, game), first, RelationType.FormedAtClub, RelationType.RivalClub);
+            memory.WriteByte(2, first + FieldOffsets2.RelationOffsets.Level);
+
+            Assert.Equal(RelationSubType.FormedAtClub_0_21, relations[0].SubType);
+            Assert.Equal(RelationSubType.RivalClub, relations[1].SubType);
+            // A subtype of another kind is refused.
+            relations[0].SubType = RelationSubType.FormedAtCountry_18_23;
+            Assert.Equal(RelationSubType.FormedAtClub_0_21, relations[0].SubType);
+
+            var country = relations[0].CreateSubTypeRelation(RelationSubType.FormedAtCountry_18_23);
+            country.Value = 1;
+
+            Assert.IsType<Norvatec.Framework.GameObjects.Relations.Persons.FormedAtCountryRelation>(country);
+            Assert.Equal(RelationSubType.FormedAtCountry_18_23, country.SubType);
+            Assert.Equal((byte)RelationType.FormedAtCountry, memory.ReadByte(first + FieldOffsets2.RelationOffsets.RelationType));
         }
 
         [Fact]

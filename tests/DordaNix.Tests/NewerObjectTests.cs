@@ -52,12 +52,12 @@ namespace DordaNix.Tests
             var type = (Address)(64 + FieldOffsets2.RelationOffsets.RelationType);
             memory.WriteInt32((int)RelationType.LikesPerson, type);
 
-            Assert.IsType<Norvatec.Framework.GameObjects.Relations.Common.LikePersonRelation>(Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context));
+            Assert.IsType<Norvatec.Framework.GameObjects.LikePersonRelation>(Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context));
 
             // A code with no class of its own gives a relation that keeps the stored code.
             memory.WriteInt32(0x130, type);
             var unknown = Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context);
-            Assert.IsType<Norvatec.Framework.GameObjects.Relations.UnknownTypeRelation>(unknown);
+            Assert.IsType<Norvatec.Framework.GameObjects.UnknownTypeRelation>(unknown);
             Assert.Equal((RelationType)0x130, unknown.Type);
         }
 

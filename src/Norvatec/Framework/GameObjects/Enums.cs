@@ -796,16 +796,6 @@ namespace Norvatec.Framework.GameObjects
         YouthStaff = 11,
     }
 
-    public enum RelationObjectType
-    {
-        Other = 0,
-        Club = 1,
-        Country = 2,
-        Person = 3,
-        ClubV2 = 4,
-        Team = 5,
-    }
-
     internal enum RelationRivalClubsReasons : byte
     {
         NoReason = 0,

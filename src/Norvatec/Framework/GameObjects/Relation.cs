@@ -1,6 +1,7 @@
 using System;
 using Norvatec.Framework.IO;
 using Newtonsoft.Json;
+using Norvatec.Framework.GameObjects.Relations;
 
 namespace Norvatec.Framework.GameObjects
 {
@@ -8,7 +9,7 @@ namespace Norvatec.Framework.GameObjects
     /// Base for one fixed-size relation record in game memory. Every field is read or written at a
     /// schema offset from Address, so the object holds no state of its own beyond that address.
     /// </summary>
-    internal abstract class Relation : BaseObject
+    internal abstract partial class Relation : BaseObject
     {
         internal Relation(Address a, IGameEntity b) : base(a, b)
         {
@@ -16,10 +17,11 @@ namespace Norvatec.Framework.GameObjects
 
 
         /// <summary>
-        /// Each subclass reports a fixed subtype and ignores writes here. The kind of a record
-        /// changes only through CreateSubTypeRelation, which writes the type byte.
+        /// The subtype that the stored type and level make; a write takes only a subtype of the
+        /// record's own kind. The kind of a record changes only through CreateSubTypeRelation,
+        /// which writes the type byte.
         /// </summary>
-        internal virtual RelationSubType SubType { get => RelationSubType.Unknown; set { } }
+        internal virtual RelationSubType SubType { get => ReadSubType(); set => WriteSubType(value); }
 
         #region Propeties
         /// <summary>
@@ -34,9 +36,10 @@ namespace Norvatec.Framework.GameObjects
 
         /// <summary>
         /// The setter is private because only CreateSubTypeRelation writes this byte. That keeps
-        /// the byte consistent with the wrapper class chosen for the record.
+        /// the byte consistent with the wrapper class chosen for the record, which may give its
+        /// kind without reading it.
         /// </summary>
-        internal RelationType Type
+        internal virtual RelationType Type
         {
             get => (RelationType)Context.Status.ReadByte(Address + Schema.RelationOffsets.DataType);
             private set => Context.Status.WriteByte((byte)value, Address + Schema.RelationOffsets.DataType);
@@ -61,14 +64,17 @@ namespace Norvatec.Framework.GameObjects
 
         /// <summary>
         /// Turns this record's memory into another subtype. It builds the matching wrapper over the
-        /// same Address, writes the stored type byte, and then lets the subtype reset its own
-        /// fields. This throws for LeagueRegistration, because GetRelationType does.
+        /// same Address, writes the stored type byte, resets the record to that kind's defaults and
+        /// writes the subtype, and then lets the subtype reset its own fields. This throws for
+        /// LeagueRegistration, because GetRelationType does.
         /// </summary>
         internal Relation CreateSubTypeRelation(RelationSubType subType)
         {
             var relation = CreateRelation(subType, Address, Context);
             var relationType = GetRelationType(subType);
             relation.Type = relationType;
+            relation.ApplyConversion();
+            relation.SubType = subType;
             relation.InitializeSubType();
             return relation;
         }
@@ -78,7 +84,7 @@ namespace Norvatec.Framework.GameObjects
         /// share one stored type, and so do all competition registrations. Subtypes with no case
         /// here return LikesPerson.
         /// </summary>
-        internal RelationType GetRelationType(RelationSubType subType)
+        internal static RelationType GetRelationType(RelationSubType subType)
         {
             switch (subType)
             {
@@ -92,6 +98,8 @@ namespace Norvatec.Framework.GameObjects
                     return RelationType.DeslikesClub;
                 case RelationSubType.RivalClub:
                     return RelationType.RivalClub;
+                case RelationSubType.RivalNation:
+                    return RelationType.RivalNation;
                 case RelationSubType.UEFARegistration:
                     return RelationType.CompetitionRegistration;
                 case RelationSubType.FormedAtCountry_0_21:
@@ -132,71 +140,31 @@ namespace Norvatec.Framework.GameObjects
 
         #region Static methods
         /// <summary>
-        /// The byte at DataType is cast to a subtype to choose the wrapper. Type reads the same
-        /// offset as a RelationType.
+        /// The byte at DataType is the stored relation type, which picks the wrapper.
         /// </summary>
         internal static Relation ReadRelation(Address offset, IGameEntity helper)
         {
-            return CreateRelation(
-                (RelationSubType)helper.Status.ReadByte(offset + helper.Context.PlatformInfo.Schema.RelationOffsets.DataType)
+            return RelationsFactory.CreateInstanceForType(
+                (RelationType)helper.Status.ReadByte(offset + helper.Context.PlatformInfo.Schema.RelationOffsets.DataType)
                 , offset
-                , helper
+                , (GameContext)helper
                 );
         }
 
         /// <summary>
-        /// Any byte value without a case gets UnknownTypeRelation. That class discards writes, so
-        /// records it does not recognise can be read but are never changed.
+        /// The wrapper of the subtype's stored type. Unknown gets UnknownTypeRelation, which
+        /// discards writes, so records it does not recognise can be read but are never changed.
         /// </summary>
         internal static Relation CreateRelation(RelationSubType subType, Address offset, IGameEntity helper)
         {
             switch (subType)
             {
-                case RelationSubType.LikesPerson:
-                    return new LikePersonRelation(offset, helper);
-                case RelationSubType.DeslikesPerson:
-                    return new DislikePersonRelation(offset, helper);
-                case RelationSubType.LikesClub:
-                    return new LikesClubRelation(offset, helper);
-                case RelationSubType.DeslikesClub:
-                    return new DislikesClubRelation(offset, helper);
-                case RelationSubType.RivalClub:
-                    return new RivalClubRelation(offset, helper);
-                // The age-range variants share one class. Each receives subType so it can tell
-                // which range it holds.
-                case RelationSubType.FormedAtCountry_0_21:
-                case RelationSubType.FormedAtCountry_15_21:
-                case RelationSubType.FormedAtCountry_18_23:
-                    return new FormedAtCountryRelation(offset, subType, helper);
-                case RelationSubType.OtherNationality:
-                    return new OtherNationalityRelation(offset, helper);
-                case RelationSubType.FormedAtClub_0_21:
-                case RelationSubType.FormedAtClub_15_21:
-                case RelationSubType.FormedAtClub_18_23:
-                case RelationSubType.FormedAtClub_0_17:
-                case RelationSubType.FormedAtClub_15_21_IgnoreLoans:
-                    return new FormedAtClubRelation(offset, subType, helper);
-                case RelationSubType.UEFARegistration:
-                case RelationSubType.SquadRegistration:
-                case RelationSubType.LibertadoresRegistration:
-                case RelationSubType.ClubWorldChampionshipRegistration:
-                    return new CompetitionRegistrationRelation(offset, subType, helper);
                 case RelationSubType.LeagueRegistration:
                     return new LeagueRegistrationRelation(offset, helper);
-                case RelationSubType.GamesPlayed:
-                    return new GamesPlayedRelation(offset, helper);
-                case RelationSubType.PlayedUEFAGame:
-                    return new PlayedUEFAGameRelation(offset, helper);
-                case RelationSubType.InternationalWithdrawal:
-                    return new InternationalWithdrawalRelation(offset, helper);
-                case RelationSubType.RetiredFromInternationalFootball:
-                    return new RetiredFromInternationalFootballRelation(offset, helper);
-                case RelationSubType.RivalNation:
-                    return new RivalNationRelation(offset, helper);
-                case RelationSubType.DevelopedAtCountry:
-                    return new DevelopedAtCountryRelation(offset, helper);
-                default:
+                case RelationSubType.Unknown:
                     return new UnknownTypeRelation(offset, helper);
+                default:
+                    return RelationsFactory.CreateInstanceForType(GetRelationType(subType), offset, (GameContext)helper);
             }
         }
 

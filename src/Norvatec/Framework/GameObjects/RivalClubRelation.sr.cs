@@ -2,6 +2,7 @@ using System;
 
 namespace Norvatec.Framework.GameObjects
 {
+    using Norvatec.Framework.GameObjects.Relations;
     using Norvatec.Framework.IO;
     using Newtonsoft.Json;
 
@@ -11,7 +12,10 @@ namespace Norvatec.Framework.GameObjects
     /// </summary>
     internal sealed class RivalClubRelation :
         Relation,
-        IReasonProvider
+        IReasonProvider,
+        IObjectAddress,
+        ILevel,
+        IReason
     {
         internal RivalClubRelation(Address a, IGameEntity b) : base(a, b)
         {
@@ -47,11 +51,24 @@ namespace Norvatec.Framework.GameObjects
 
         internal override RelationObjectType ObjectType
         {
-            get => base.ObjectType;
+            get => RelationObjectType.Club;
             set
             {
             }
         }
         #endregion
+
+        /// <summary>
+        /// Reset gives level 1 and no reason. The rival's address is kept.
+        /// </summary>
+        internal override void ApplyConversion() => WriteDefaults(1);
+
+        internal override RelationType Type => RelationType.RivalClub;
+
+        Address IObjectAddress.ObjectAddress { get => ObjectAddress; set => ObjectAddress = value; }
+
+        public byte Level { get => ReadLevel(); set => WriteLevel(value); }
+
+        short IReason.Reason { get => ReadNumberOrReason(); set => WriteNumberOrReason(value); }
     }
 }

@@ -23,12 +23,6 @@ internal interface ISignedLevel
     sbyte Level { get; set; }
 }
 
-/// <summary>A relation that may be permanent.</summary>
-internal interface IPermanent
-{
-    RelationPermanent Permanent { get; set; }
-}
-
 /// <summary>A relation with a reason code.</summary>
 internal interface IReason
 {

@@ -61,4 +61,12 @@ internal sealed class CompetitionRegistrationRelation : Relation, IHasObjectAddr
     {
         return registrationType == PlayerCompetitionRegistrationType.WorldCup ? RelationTeamType.NationalTeams : RelationTeamType.Teams;
     }
+
+    /// <summary>
+    /// The level byte holds the registration type, so the value is held in this object only and
+    /// never written to game memory.
+    /// </summary>
+    private byte value;
+
+    internal override byte Value { get => value; set => this.value = value; }
 }

@@ -79,5 +79,13 @@ namespace Norvatec.Framework.GameObjects.Relations.Persons
                 }
             }
         }
+
+        /// <summary>
+        /// The level byte holds the period, so the value is held in this object only and never
+        /// written to game memory.
+        /// </summary>
+        private byte value;
+
+        internal override byte Value { get => value; set => this.value = value; }
     }
 }
