@@ -37,3 +37,5 @@ global using FormedAtCountryRelation = Norvatec.Framework.GameObjects.Relations.
 global using InternationalWithdrawalRelation = Norvatec.Framework.GameObjects.Relations.Persons.InternationalWithdrawalRelation;
 global using OtherNationalityRelation = Norvatec.Framework.GameObjects.Relations.Persons.OtherNationalityRelation;
 global using RetiredFromInternationalFootballRelation = Norvatec.Framework.GameObjects.Relations.Persons.RetiredFromInternationalFootballRelation;
+// The one kind of a competition stage, which a league's type names too.
+global using CompetitionStageType = Norvatec.Framework.GameObjects.CompetitionStages.CompetitionStageType;

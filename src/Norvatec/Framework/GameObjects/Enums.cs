@@ -200,13 +200,6 @@ namespace Norvatec.Framework.GameObjects
         Kind3 = 3,
     }
 
-    public enum CompetitionStageType
-    {
-        Normal = 0,
-        Groups = 1,
-        Unknown = 2,
-    }
-
     internal enum ContractClassType
     {
         Unknown = -1,

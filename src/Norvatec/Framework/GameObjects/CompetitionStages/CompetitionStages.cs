@@ -7,7 +7,11 @@ namespace Norvatec.Framework.GameObjects.CompetitionStages
         League = 1,
         Group = 2,
         Cup = 3,
-        Empty = 4
+        Empty = 4,
+        // A league's type by its last stage, as the older League names it.
+        Normal = League,
+        Groups = Group,
+        Unknown = None
     }
 
     /// <summary>
