@@ -55,10 +55,10 @@ namespace DordaNix.Tests
             Assert.IsType<Norvatec.Framework.GameObjects.LikePersonRelation>(Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context));
 
             // A code with no class of its own gives a relation that keeps the stored code.
-            memory.WriteInt32(0x130, type);
+            memory.WriteInt32(0x99, type);
             var unknown = Norvatec.Framework.GameObjects.Relations.RelationsFactory.CreateInstance((Address)64, context);
             Assert.IsType<Norvatec.Framework.GameObjects.UnknownTypeRelation>(unknown);
-            Assert.Equal((RelationType)0x130, unknown.Type);
+            Assert.Equal((RelationType)0x99, unknown.Type);
         }
 
         [Fact]

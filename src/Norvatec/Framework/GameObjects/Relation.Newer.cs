@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects

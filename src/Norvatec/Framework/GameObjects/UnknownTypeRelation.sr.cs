@@ -46,17 +46,5 @@ namespace Norvatec.Framework.GameObjects
             }
         }
         #endregion
-
-        /// <summary>
-        /// A reset leaves the record as it is.
-        /// </summary>
-        internal override void ApplyConversion()
-        {
-        }
-
-        /// <summary>
-        /// The type as the factory reads it, 32 bits, so a code past one byte is kept.
-        /// </summary>
-        internal override RelationType Type => (RelationType)Context.Status.ReadInt32(Address + FieldOffsets2.RelationOffsets.RelationType);
     }
 }
