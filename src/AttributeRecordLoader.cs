@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Norvatec.Framework.IO;
 
-internal class AttributeRecordLoader : HostedComponent
+internal partial class AttributeRecordLoader : HostedComponent
 {
-	private RecordLayout layout;
+	protected RecordLayout layout;
 
 	protected virtual int RecordLength => 232;
 
@@ -84,7 +84,7 @@ internal class AttributeRecordLoader : HostedComponent
 		return null;
 	}
 
-	private IGameRuleChecker BuildReferenceTable()
+	protected virtual IGameRuleChecker BuildReferenceTable()
 	{
 		ReferenceTable table = new ReferenceTable();
 		bool compact = Host.Lifecycle.lwy.meo;

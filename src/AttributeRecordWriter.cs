@@ -1,10 +1,8 @@
 using Norvatec.Framework.IO;
 
-internal class AttributeRecordWriter : HostedComponent
+internal partial class AttributeRecordWriter : AttributeRecordLoader
 {
-	private RecordLayout layout;
-
-	protected virtual int RecordLength => 232;
+	protected override int RecordLength => 232;
 
 	/// <summary>
 	/// Returns null when the address is zero or below. Otherwise it adds the address to lwy.meh,
@@ -26,7 +24,7 @@ internal class AttributeRecordWriter : HostedComponent
 	/// otherwise. For example, with lwz of 8, slot 3 in the non-compact layout sits at base + 16 +
 	/// 24 = base + 40.
 	/// </summary>
-	private IGameRuleChecker BuildReferenceTable()
+	protected override IGameRuleChecker BuildReferenceTable()
 	{
 		ReferenceTable table = new ReferenceTable();
 		bool compact = Host.Lifecycle.lwy.meo;
@@ -71,7 +69,7 @@ internal class AttributeRecordWriter : HostedComponent
 	/// This is virtual, so a subclass can replace the sequence. Here the calls run strictly in this
 	/// order.
 	/// </summary>
-	protected virtual void RunScript()
+	protected override void RunScript()
 	{
 		Context.lru.don();
 		Context.lqr.cow();

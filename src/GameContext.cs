@@ -96,17 +96,20 @@ internal partial class GameContext : IGameEntity
     public List<LocalRegion> mgb { get; set; } = new List<LocalRegion>();
     public Dictionary<int, Address> mgc { get; set; } = new Dictionary<int, Address>();
     public List<Stage> mge { get; set; } = new List<Stage>();
+    public List<Contact> mfk { get; set; } = new List<Contact>();
+    public List<Norvatec.Framework.Scouting.PlayerRating> mgd { get; set; } = new List<Norvatec.Framework.Scouting.PlayerRating>();
+    public List<Region> mgf { get; set; } = new List<Region>();
     public List<StadiumCapacityChange> mgj { get; set; } = new List<StadiumCapacityChange>();
     public List<StadiumMove> mgk { get; set; } = new List<StadiumMove>();
 
     public List<Player> Players => mez;
     public List<Club> Clubs => mfa;
     public List<Team> Teams => mfb;
-    public List<Staff> Staff => mfd;
-    public List<Staff> Staffs => mfd;
+    public List<Staff> Staff => mfc;
+    public List<Staff> Staffs => mfc;
     public List<Staff> StaffMembers => mfc;
-    public List<Staff> Humans => mfc;
-    public List<Staff> Gamers => mfc;
+    public List<Staff> Humans => mfd;
+    public List<Staff> Gamers => mfd;
     public ObjectMemoryList<TransferInfo> TransferInfos => mff;
     public ObjectMemoryList<TransferInfo> TransferInfoes => mff;
     public ObjectMemoryList<TransferDate> TransferDates => mfg;

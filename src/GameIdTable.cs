@@ -388,6 +388,8 @@ internal sealed partial class GameIdTable
         internal int cdv;
         internal int cdw;
         internal int cdx;
+        /// <summary>The size of an affiliation record: its last field, cdx, is a pointer.</summary>
+        internal int cdy;
 
         internal AffiliationLqgTable()
         {
@@ -405,6 +407,7 @@ internal sealed partial class GameIdTable
             cdv = 28;
             cdw = 32;
             cdx = 40;
+            cdy = 48;
         }
     }
 
@@ -1279,6 +1282,8 @@ internal sealed partial class GameIdTable
 
     internal sealed class LsaTable
     {
+        /// <summary>The size of a transfer record (GameIdTable.Info).</summary>
+        internal int dqw = new TransfersTable().Value + 4;
 
         internal LsaTable()
         {
@@ -1646,6 +1651,8 @@ internal sealed partial class GameIdTable
 
     internal sealed class LtbTable
     {
+        /// <summary>The size of a transfer date record (GameIdTable.Date).</summary>
+        internal int dqa = new TransferPlayerTable().TransferId + 4;
 
         internal LtbTable()
         {
@@ -1890,6 +1897,11 @@ internal sealed partial class GameIdTable
     internal sealed class SaveGamePathOffsetsTable
     {
         internal int Name = 8;
+        // The save's name lies inline (SectionC, the same as Name) in a 256-byte buffer; the
+        // pointers to its file extension and to its folder's record follow it.
+        internal int SectionC = 8;
+        internal int SectionD = 264;
+        internal int SectionE = 272;
     }
 
     internal sealed class ScoutingOffsetsTable

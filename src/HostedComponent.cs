@@ -6,7 +6,7 @@ using Norvatec.Framework.IO;
 /// (Context, also named bia, Ids, IdTable and Schema), the pointers to the game's lists and
 /// records, and the steps that load its data.
 /// </summary>
-internal abstract class HostedComponent
+internal abstract partial class HostedComponent
 {
     protected HostedComponent(IPlatformContext host)
     {

@@ -47,4 +47,15 @@ internal interface IAddressIndex
     List<MemoryRegion> Load(string path);
 
     List<MemoryRegion> Load(long start = 0L, long end = 0L, bool force = false);
+
+    // The same members under the names the loading steps call them by.
+    IDictionary<int, LinkedList<ByteSpan>> mjc => TaggedLinks;
+
+    IDictionary<Address, LinkedList<Address>> mjb => AddressLinks;
+
+    IDictionary<Address, LinkedList<Address>> __naa3e8bf7aee1c6e1961c339f() => BuildLinkMap();
+
+    List<Address> __n14714a80a7af71acc31a5803(int index) => GetAddressesAt(index);
+
+    List<Address> __nb0b4b029337c53c2693a3148(Address address, byte depth) => ListReferences(address, depth);
 }

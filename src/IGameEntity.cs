@@ -65,6 +65,9 @@ internal interface IGameEntity
     List<LocalRegion> mgb { get; set; }
     Dictionary<int, Address> mgc { get; set; }
     List<Stage> mge { get; set; }
+    List<Contact> mfk { get; set; }
+    List<Norvatec.Framework.Scouting.PlayerRating> mgd { get; set; }
+    List<Region> mgf { get; set; }
     List<StadiumCapacityChange> mgj { get; set; }
     List<StadiumMove> mgk { get; set; }
 

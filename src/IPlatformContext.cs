@@ -51,6 +51,9 @@ internal interface IPlatformContext
 
     string PrimaryName { get; }
 
+    /// <summary>The builds that this version reads, as the user is shown them.</summary>
+    string PlatformName => ToString();
+
     DateTime? GetGameDate();
 
     int? GetSaveGameId();
@@ -58,4 +61,10 @@ internal interface IPlatformContext
     bool IsSupported();
 
     bool IsRunning2();
+
+    /// <summary>
+    /// Whether this version reads the game whose version name is given; with checkRoot, a name
+    /// that starts with the version's root counts too.
+    /// </summary>
+    bool TrySetFlag(string name, bool checkRoot) => false;
 }

@@ -39,3 +39,5 @@ global using OtherNationalityRelation = Norvatec.Framework.GameObjects.Relations
 global using RetiredFromInternationalFootballRelation = Norvatec.Framework.GameObjects.Relations.Persons.RetiredFromInternationalFootballRelation;
 // The one kind of a competition stage, which a league's type names too.
 global using CompetitionStageType = Norvatec.Framework.GameObjects.CompetitionStages.CompetitionStageType;
+// The offsets of the save game's path record, which the path reader names by its layout.
+global using SectionLayout2 = GameIdTable.SaveGamePathOffsetsTable;

@@ -5,7 +5,7 @@ using Norvatec.Framework.IO;
 /// A multi-level pointer: a start address and the offsets added after each pointer followed.
 /// Every read of FinalAddress or LastAddress follows the chain again in the target's memory.
 /// </summary>
-internal class PointerChain
+internal partial class PointerChain
 {
 	private readonly List<int> offsets = new List<int>();
 

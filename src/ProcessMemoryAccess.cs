@@ -47,10 +47,11 @@ internal sealed class ProcessMemoryAccess : MemoryAccessor
         {
             Process process = Target.GameProcess;
 
-            if (process != null && !process.HasExited)
+            if (process != null && !process.HasExited && IsLicensed())
             {
                 // Target.BaseAddress is passed where the write call takes the target process.
-                // result stays false if the process is gone, has exited or the write throws.
+                // result stays false if the process is gone, has exited, the licence is not valid or
+                // the write throws.
                 result = NativeMethods2.WriteProcessMemory(Target.BaseAddress, address.ToUIntPtr(), buffer, totalSize, out numberOfBytesWritten);
 
                 // The last error is read only after a failed write and straight after the call,
@@ -94,6 +95,9 @@ internal sealed class ProcessMemoryAccess : MemoryAccessor
 
     internal override Address Allocate(uint totalSize)
     {
+        if (!IsLicensed())
+            return Address.Zero;
+
         // Commits memory at once with execute, read and write access. A zero result means failure
         // and maps to Address.Zero, so callers test for that and get no exception.
         IntPtr allocated = NativeMethods2.VirtualAllocEx(Target.BaseAddress, IntPtr.Zero, totalSize, NativeMethods2.AllocationType.MEM_COMMIT, NativeMethods2.MemoryProtection.PAGE_EXECUTE_READWRITE);

@@ -25,7 +25,7 @@ internal abstract partial class RecordBase : IPlatformContext
 
 	public virtual OSPlatform Platform2 => OSPlatform.Windows;
 
-	public virtual bool CanBeManuallyEdited => false;
+	public virtual bool CanBeManuallyEdited => lup;
 
 	public bool IsManuallyEdited { get; protected set; }
 

@@ -1,4 +1,4 @@
-internal class ServiceHandleFactory : SaveGameLoaderBase
+internal partial class ServiceHandleFactory : SaveGameLoaderBase
 {
     protected override IAddressIndex CreateContext()
     {

@@ -54,8 +54,8 @@ internal sealed class StreamMemoryAccess : MemoryAccessor
 		{
 			Process process = Target.GameProcess;
 			// Writing never touches the file stream. Without a running process the result is
-			// false.
-			if (process != null && !process.HasExited)
+			// false, and so it is without a valid licence.
+			if (process != null && !process.HasExited && IsLicensed())
 			{
 				result = NativeMethods2.WriteProcessMemory(Target.BaseAddress, addr.ToUIntPtr(), bytesEdit, totalSize, out lpNumberOfBytesWritten);
 				Win32Exception lastError = result ? null : GetLastError();
@@ -91,6 +91,8 @@ internal sealed class StreamMemoryAccess : MemoryAccessor
 
 	internal override Address Allocate(uint totalSize)
 	{
+		if (!IsLicensed())
+			return Address.Zero;
 		// A zero result maps to Address.Zero, the failure value callers test for.
 		IntPtr intPtr = NativeMethods2.VirtualAllocEx(Target.BaseAddress, IntPtr.Zero, totalSize, NativeMethods2.AllocationType.MEM_COMMIT, NativeMethods2.MemoryProtection.PAGE_EXECUTE_READWRITE);
 		if (intPtr == IntPtr.Zero)

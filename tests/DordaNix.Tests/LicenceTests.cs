@@ -55,7 +55,7 @@ namespace DordaNix.Tests
             }
         }
 
-        private sealed class ListLogger : ILogger
+        internal sealed class ListLogger : ILogger
         {
             internal readonly List<string> Messages = new List<string>();
 

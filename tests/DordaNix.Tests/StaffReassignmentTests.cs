@@ -29,7 +29,7 @@ namespace DordaNix.Tests
             Team team = new Team((Address)0x3000, game), team2 = new Team((Address)0x3400, game);
             GiveContract(memory, table, first, 0x2000, team.Address, JobType.Manager);
             GiveContract(memory, table, second, 0x2400, team2.Address, JobType.Manager);
-            game.mfd = new List<Staff> { first, second };
+            game.mfc = new List<Staff> { first, second };
 
             var reassignment = new StaffReassignment(first) { OtherStaff = second, IsOnLoan = true };
             Assert.Equal(ReportLevel.Success, reassignment.EvaluateAssignment());
