@@ -6,7 +6,7 @@ using Norvatec.Licensing.Models;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 
-internal class LicenseClient : IActivationClient
+internal partial class LicenseClient : IActivationClient
 {
     private readonly ILogger _logger;
 

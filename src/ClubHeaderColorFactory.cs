@@ -2,7 +2,7 @@ using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels;
 using System.Linq;
 
-class ClubHeaderColorFactory {
+partial class ClubHeaderColorFactory {
     public static FmrteHeaderColorViewModel CreateHeaderColor(AbstractClub club) {
         return BuildHeaderColor(club);
     }

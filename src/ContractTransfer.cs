@@ -1,7 +1,7 @@
 using System.Linq;
 using Norvatec.Framework.GameObjects;
 
-internal class ContractTransfer
+internal partial class ContractTransfer
 {
     private readonly Player _lastPlayer;
     private readonly Player _currentPlayer;

@@ -8,7 +8,7 @@ using Norvatec.Framework.GameObjects;
 /// Perform searches on FMRT objects from the given string.
 /// Useful on forms for updating an object's property if a match is found.
 /// </summary>
-internal class EntitySearcher : IEventPublisher
+internal partial class EntitySearcher : IEventPublisher
 {
     /// <summary>
     /// The loaded game database that every Find* method reads from. It must be set before any

@@ -78,6 +78,6 @@ internal enum Option
 internal enum Stage2
 {
     Stage0 = 0,
-    Stage1 = 1,
+    Warning = 1,
     Stage22 = 2,
 }

@@ -3,7 +3,7 @@
 /// table per kind of object, laid out like GameIdTable (declaration order, an eight-byte
 /// header, each field as wide as its reads and writes, no overlap).
 /// </summary>
-internal static class FieldOffsets2
+internal static partial class FieldOffsets2
 {
     internal static class AppearanceMoneyOffsets
     {
@@ -122,7 +122,7 @@ internal static class FieldOffsets2
         internal const int cub = 14;
         internal const int cuc = 15;
     }
-    internal static class lrb
+    internal static partial class lrb
     {
         internal const int cvc = 8;
         internal const int cve = 16;

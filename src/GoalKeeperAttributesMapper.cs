@@ -1,7 +1,7 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.Players;
 
-internal static class GoalKeeperAttributesMapper {
+internal static partial class GoalKeeperAttributesMapper {
     /// <summary>
     /// Writes eleven goalkeeping values to the game object. Any goalkeeping value not listed keeps
     /// its current value, and a null on either side changes nothing.

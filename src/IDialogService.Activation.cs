@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// The activation dialog. It stays out of the build with the activation wizard's view models,
-/// together with AvaloniaFmrteWindows.Activation.cs.
+/// The activation dialog (the activation wizard), as a save without a licence and the settings
+/// open it; AvaloniaFmrteWindows.Activation.cs shows it.
 /// </summary>
 internal partial interface IDialogService
 {

@@ -9,7 +9,7 @@ using Norvatec.Framework.IO;
 /// through, the game version's context, the game's date and the lists of its objects. The
 /// short names are the ones the loaders fill; the readable ones are the same lists.
 /// </summary>
-internal interface IGameEntity
+internal partial interface IGameEntity
 {
     MemoryAccessor Status { get; }
 
@@ -92,6 +92,9 @@ internal interface IGameEntity
     List<League> Divisions { get; }
     List<Nation> Nations { get; }
     List<Weather> Weathers { get; }
+
+    /// <summary>The objects that the game's current screen shows.</summary>
+    List<BaseObject> Children { get; }
 
     /// <summary>The human manager being played, or null.</summary>
     Gamer CurrentGamer { get; }

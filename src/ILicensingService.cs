@@ -3,7 +3,7 @@ using Norvatec.Licensing.Models;
 /// <summary>
 /// The program's licence check, as FrameworkHost hands it out.
 /// </summary>
-internal interface ILicensingService
+internal partial interface ILicensingService
 {
     LicenseStatusEnum GetLicenseStatus();
 }

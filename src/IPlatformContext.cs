@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 /// <summary>
@@ -50,6 +51,12 @@ internal interface IPlatformContext
     OSPlatform Platform => Platform2;
 
     string PrimaryName { get; }
+
+    /// <summary>The opened game's memory, whose Header tells its build (32 or 64 bits).</summary>
+    MemoryAccessor SaveGameData => Memory;
+
+    /// <summary>The game's version: the one the game reports, else the build this version reads.</summary>
+    string GameVersion => string.IsNullOrEmpty(Memory?.Target?.VersionName) ? ValidNames?.FirstOrDefault() : Memory.Target.VersionName;
 
     /// <summary>The builds that this version reads, as the user is shown them.</summary>
     string PlatformName => ToString();

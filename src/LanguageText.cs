@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-internal class LanguageText
+internal partial class LanguageText
 {
     public static XmlDocument Document;
 

@@ -8,7 +8,7 @@ using Norvatec.Licensing.Models;
 /// stored and the licence server confirms it again; the program makes no key of its own. The first
 /// answer holds for the rest of the run.
 /// </summary>
-internal class LicenseValidator : ILicensingService
+internal partial class LicenseValidator : ILicensingService
 {
     private const string ActivationUrl = "https://www.editor-site.example/api/activate";
 

@@ -4,7 +4,7 @@ using Norvatec.Mvvm.Localization;
 /// <summary>
 /// Reads an interface text by its key, with the text to show when the language has none.
 /// </summary>
-internal static class LocaleExtensions
+internal static partial class LocaleExtensions
 {
     public static string Locale(this string key, string fallback) => Translator.Instance[key] ?? fallback;
 

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 ///   Uses a delegate to retrieve the value of a component.
 /// </summary>
-class DelegateComponent : IItemDescriptor
+partial class DelegateComponent : IItemDescriptor
 {
     public string Name3 => _name;
     public bool IsPersistent => _isCriticalForMachineSpecificity;

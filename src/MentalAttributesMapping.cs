@@ -1,7 +1,7 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.Players;
 
-internal static class MentalAttributesMapping
+internal static partial class MentalAttributesMapping
 {
     /// <summary>
     /// Copies the fourteen mental fields from the view model into game data only. A null on either

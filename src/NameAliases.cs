@@ -41,3 +41,6 @@ global using RetiredFromInternationalFootballRelation = Norvatec.Framework.GameO
 global using CompetitionStageType = Norvatec.Framework.GameObjects.CompetitionStages.CompetitionStageType;
 // The offsets of the save game's path record, which the path reader names by its layout.
 global using SectionLayout2 = GameIdTable.SaveGamePathOffsetsTable;
+// The about page, which the main window names after the editor and its view model after the maker.
+global using AboutFmrtePage = DordaNix.Pages.AboutNorvatecPage;
+global using AboutNorvatecPageViewModel = Norvatec.Mvvm.ViewModels.Editor.AboutFmrtePageViewModel;

@@ -13,6 +13,6 @@ internal static class NationListBuilder {
     }
 
     public static List<NationNameViewModel> GetSortedNations(IGameEntity gameEntity) {
-        return gameEntity.NationNameList.Select(n => new NationNameViewModel(n)).OrderBy(nvm => nvm.Name).ToList();
+        return gameEntity.Nations.Select(n => new NationNameViewModel(n)).OrderBy(nvm => nvm.Name).ToList();
     }
 }

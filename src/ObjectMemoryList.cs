@@ -8,7 +8,7 @@ using Norvatec.Framework.IO;
 /// Mirrors a pointer array whose header holds FirstAddress (start), SecondAddress (end of used
 /// slots) and ThirdAddress (end of capacity).
 /// </summary>
-internal class ObjectMemoryList<T> : MemoryBackedList<T> where T : BaseObject
+internal partial class ObjectMemoryList<T> : MemoryBackedList<T> where T : BaseObject
 {
     internal ObjectMemoryList(Address address, int size, IGameEntity entity) : base(address, size, entity)
     {

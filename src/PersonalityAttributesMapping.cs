@@ -1,7 +1,7 @@
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.Players;
 
-internal static class PersonalityAttributesMapping
+internal static partial class PersonalityAttributesMapping
 {
     /// <summary>
     /// Fills all eight personality fields of the view model from game data. A null on either side

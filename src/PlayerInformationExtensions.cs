@@ -3,7 +3,7 @@ using Norvatec.Framework.IO;
 using Norvatec.Framework.Managers;
 using Norvatec.Mvvm.ViewModels.Players;
 
-internal static class PlayerInformationExtensions
+internal static partial class PlayerInformationExtensions
 {
     /// <summary>
     /// Copies the player into the screen. If either argument is null, nothing happens.

@@ -2,7 +2,7 @@
 /// Each holder is an unsynchronized static slot that reads null until assigned and keeps the last
 /// value set.
 /// </summary>
-internal static class SessionHolder
+internal static partial class SessionHolder
 {
     private static ITextTarget _session;
 
@@ -24,7 +24,7 @@ internal static class ProfileHolder
     }
 }
 
-internal static class CacheHolder
+internal static partial class CacheHolder
 {
     private static IDialogService _cache;
 

@@ -21,6 +21,8 @@ internal enum DialogButtons
     YesNo = 2,
     YesNoCancel = 3,
     Yes = 4,
+    // A message that only informs: one OK button, as Ok.
+    Information = Ok,
 }
 
 internal interface IMessageSink

@@ -16,22 +16,22 @@ internal static class TacticalAttributesExtensions
             return;
         }
 
-        tacticalAttributesViewModel.Flamboyancy = tacticalAttributes.Flamboyancy;
+        tacticalAttributesViewModel.Flamboyancy = (sbyte)tacticalAttributes.Flamboyancy;
         // The casing differs between sides: Offside on the view model, OffSide on the record. A
         // rename on either side must be matched here and in CopyFromViewModel.
-        tacticalAttributesViewModel.Offside = tacticalAttributes.OffSide;
-        tacticalAttributesViewModel.Attacking = tacticalAttributes.Attacking;
-        tacticalAttributesViewModel.UseOfPlaymaker = tacticalAttributes.UseOfPlaymaker;
-        tacticalAttributesViewModel.Directness = tacticalAttributes.Directness;
-        tacticalAttributesViewModel.FreeRoles = tacticalAttributes.FreeRoles;
-        tacticalAttributesViewModel.Pressing = tacticalAttributes.Pressing;
-        tacticalAttributesViewModel.UseOfSubstitutions = tacticalAttributes.UseOfSubstitutions;
-        tacticalAttributesViewModel.SittingBack = tacticalAttributes.SittingBack;
-        tacticalAttributesViewModel.Width = tacticalAttributes.Width;
-        tacticalAttributesViewModel.Marking = tacticalAttributes.Marking;
-        tacticalAttributesViewModel.Tempo = tacticalAttributes.Tempo;
-        tacticalAttributesViewModel.Depth = tacticalAttributes.Depth;
-        tacticalAttributesViewModel.Flexibility = tacticalAttributes.Flexibility;
+        tacticalAttributesViewModel.Offside = (sbyte)tacticalAttributes.OffSide;
+        tacticalAttributesViewModel.Attacking = (sbyte)tacticalAttributes.Attacking;
+        tacticalAttributesViewModel.UseOfPlaymaker = (sbyte)tacticalAttributes.UseOfPlaymaker;
+        tacticalAttributesViewModel.Directness = (sbyte)tacticalAttributes.Directness;
+        tacticalAttributesViewModel.FreeRoles = (sbyte)tacticalAttributes.FreeRoles;
+        tacticalAttributesViewModel.Pressing = (sbyte)tacticalAttributes.Pressing;
+        tacticalAttributesViewModel.UseOfSubstitutions = (sbyte)tacticalAttributes.UseOfSubstitutions;
+        tacticalAttributesViewModel.SittingBack = (sbyte)tacticalAttributes.SittingBack;
+        tacticalAttributesViewModel.Width = (sbyte)tacticalAttributes.Width;
+        tacticalAttributesViewModel.Marking = (sbyte)tacticalAttributes.Marking;
+        tacticalAttributesViewModel.Tempo = (sbyte)tacticalAttributes.Tempo;
+        tacticalAttributesViewModel.Depth = (sbyte)tacticalAttributes.Depth;
+        tacticalAttributesViewModel.Flexibility = (sbyte)tacticalAttributes.Flexibility;
     }
 
     public static void CopyFromViewModel(this CoachTacticalAttributes att, TacticalAttributesViewModel tacticalAttributesViewModel)
@@ -45,19 +45,19 @@ internal static class TacticalAttributesExtensions
         // The fields are listed in a different order than in CopyToViewModel, but the same
         // fourteen are assigned. When adding a field, check both lists by name, since the order
         // gives no visual match.
-        att.Flamboyancy = tacticalAttributesViewModel.Flamboyancy;
-        att.Depth = tacticalAttributesViewModel.Depth;
-        att.Tempo = tacticalAttributesViewModel.Tempo;
-        att.Marking = tacticalAttributesViewModel.Marking;
-        att.Width = tacticalAttributesViewModel.Width;
-        att.SittingBack = tacticalAttributesViewModel.SittingBack;
-        att.UseOfSubstitutions = tacticalAttributesViewModel.UseOfSubstitutions;
-        att.Pressing = tacticalAttributesViewModel.Pressing;
-        att.FreeRoles = tacticalAttributesViewModel.FreeRoles;
-        att.Directness = tacticalAttributesViewModel.Directness;
-        att.UseOfPlaymaker = tacticalAttributesViewModel.UseOfPlaymaker;
-        att.OffSide = tacticalAttributesViewModel.Offside;
-        att.Attacking = tacticalAttributesViewModel.Attacking;
-        att.Flexibility = tacticalAttributesViewModel.Flexibility;
+        att.Flamboyancy = (byte)tacticalAttributesViewModel.Flamboyancy;
+        att.Depth = (byte)tacticalAttributesViewModel.Depth;
+        att.Tempo = (byte)tacticalAttributesViewModel.Tempo;
+        att.Marking = (byte)tacticalAttributesViewModel.Marking;
+        att.Width = (byte)tacticalAttributesViewModel.Width;
+        att.SittingBack = (byte)tacticalAttributesViewModel.SittingBack;
+        att.UseOfSubstitutions = (byte)tacticalAttributesViewModel.UseOfSubstitutions;
+        att.Pressing = (byte)tacticalAttributesViewModel.Pressing;
+        att.FreeRoles = (byte)tacticalAttributesViewModel.FreeRoles;
+        att.Directness = (byte)tacticalAttributesViewModel.Directness;
+        att.UseOfPlaymaker = (byte)tacticalAttributesViewModel.UseOfPlaymaker;
+        att.OffSide = (byte)tacticalAttributesViewModel.Offside;
+        att.Attacking = (byte)tacticalAttributesViewModel.Attacking;
+        att.Flexibility = (byte)tacticalAttributesViewModel.Flexibility;
     }
 }

@@ -38,6 +38,16 @@ internal static class UpdateChecker
         return isSuccess;
     }
 
+    /// <summary>
+    /// Checks whether a newer version exists (CheckNow), launching the updater when one does; the
+    /// view, if any, is told the outcome. A check that is not manual stays silent when the version
+    /// is current or the check fails.
+    /// </summary>
+    internal static Task TryLaunchUpdater(bool manualInitiation, IUpdateCheckerView response)
+    {
+        return CheckNow(response, manualInitiation);
+    }
+
     internal static async Task CheckNow(IUpdateCheckerView response, bool manualInitiation)
     {
         Version latestVersion = null;

@@ -7,7 +7,7 @@ using Norvatec.Mvvm.ViewModels.Nations;
 /// With invert, origValue is a delta that is added to the target and then clamped. Without it,
 /// origValue is copied over as it is and is never clamped.
 /// </summary>
-internal static class ValueStepper {
+internal static partial class ValueStepper {
     /// <summary>
     ///     Adds origValue to targetValue within the given bounds when invert is set, otherwise takes over origValue
     /// </summary>

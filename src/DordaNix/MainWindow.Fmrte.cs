@@ -31,6 +31,7 @@ namespace DordaNix
 
             ChangeTheme(fmrteConfig.UseDarkTheme);
             ChangeLanguage();
+            DataContext = new Norvatec.Mvvm.ViewModels.MainWindowViewModel(ProfileHolder.Profile, new Factories.TabItemFactory());
         }
 
         private static StyleInclude CreateStyleInclude(string source)

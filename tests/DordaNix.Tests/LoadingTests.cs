@@ -1,6 +1,5 @@
-using System.IO;
 using System.Diagnostics;
-using System.Text;
+using System.IO;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Logging;
@@ -9,85 +8,12 @@ namespace DordaNix.Tests
 {
     public class LoadingTests
     {
-        private static readonly Address ModuleBase = (Address)0x400000;
-
-        /// <summary>
-        /// A game image in a sparse file, laid out as the README's Game objects section says the
-        /// loader reads it: the date and save id where a version's layout looks, its reference
-        /// table's slots pointing to the lists of players, staff and clubs.
-        /// </summary>
-        private sealed class ImageFile : MemoryAccessor
-        {
-            internal readonly FileStream Stream;
-            private long next = 0x8000000;
-
-            internal ImageFile()
-            {
-                Stream = new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
-                Target = new GameInstall { Address = ModuleBase, Format = ToggleState.File, FileStream = Stream };
-            }
-
-            internal override byte[] ReadMemory(Address address, uint size, out int bytesRead)
-            {
-                var buffer = new byte[size];
-                Stream.Seek(address.ToInt64(), SeekOrigin.Begin);
-                bytesRead = Stream.Read(buffer, 0, (int)size);
-                return buffer;
-            }
-
-            internal override bool WriteMemory(Address address, byte[] data, uint size)
-            {
-                Stream.Seek(address.ToInt64(), SeekOrigin.Begin);
-                Stream.Write(data, 0, (int)size);
-                return true;
-            }
-
-            internal override System.ComponentModel.Win32Exception GetLastError() => null;
-
-            internal override Address Allocate(uint size)
-            {
-                Address address = next;
-                next += (size + 15) & ~15;
-                return address;
-            }
-
-            internal Address Text(string text)
-            {
-                Address address = Allocate((uint)text.Length + 1);
-                WriteBytes(Encoding.UTF8.GetBytes(text + "\0"), address);
-                return address;
-            }
-
-            /// <summary>A list: its header (first, end, room) and the pointers to its records.</summary>
-            internal Address List(IReadOnlyList<Address> items)
-            {
-                Address first = Allocate((uint)(items.Count * PointerSize));
-                for (int i = 0; i < items.Count; i++)
-                {
-                    WritePointer(items[i], first + i * PointerSize);
-                }
-                Address header = Allocate(12);
-                WritePointer(first, header);
-                WritePointer(first + items.Count * PointerSize, header + 4);
-                WritePointer(first + items.Count * PointerSize, header + 8);
-                return header;
-            }
-
-            /// <summary>Slot k of the reference table at base + 12 points on (+76) to the list.</summary>
-            internal void Slot(Address tableBase, int slot, Address list)
-            {
-                Address entry = Allocate(80);
-                WritePointer(entry, ModuleBase + tableBase + 12 + slot * 4);
-                WritePointer(list, entry + 76);
-            }
-        }
-
-        /// <summary>The program's loader with the test's image in place of the game's process.</summary>
+        /// <summary>The program's loader with a flat file of the image in place of the game's process.</summary>
         private sealed class ImageLoader : SaveGameLoaderBase
         {
-            private readonly ImageFile image;
+            private readonly FileStream image;
 
-            internal ImageLoader(ImageFile image) : base(FrameworkLog.GameLoaderLogger)
+            internal ImageLoader(FileStream image) : base(FrameworkLog.GameLoaderLogger)
             {
                 this.image = image;
             }
@@ -96,74 +22,35 @@ namespace DordaNix.Tests
 
             protected override MemoryAccessor CreateAccessor(Process process)
             {
-                return new StreamMemoryAccess { Target = new GameInstall { Address = ModuleBase, Format = ToggleState.File, FileStream = image.Stream, GameProcess = process } };
+                return new StreamMemoryAccess { Target = new GameInstall { Address = GameImageBuilder.ModuleBase, Format = ToggleState.File, FileStream = image, GameProcess = process } };
             }
 
-            protected override IAddressIndex CreateContext() => new MemoryRegionReader(image);
+            protected override IAddressIndex CreateContext() => new MemoryRegionReader(source);
         }
 
         /// <summary>
-        /// Lays out, with the tables of UpgradeStep2023 (the second Windows candidate), the date, the
-        /// save id and a player, a staff member and a club where its layout finds them; the first
+        /// The save laid out for UpgradeStep2023, the second Windows candidate; the first
         /// candidate's date is one that no game has.
         /// </summary>
-        private static ImageFile BuildImage(DateTime date)
+        private static FileStream BuildImage(string date)
         {
             FrameworkLog.Initialize(false);
-            var image = new ImageFile();
-            var version = new UpgradeStep2023(image, FrameworkLog.GameLoaderLogger);
-            var game = new GameContext(version, image);
-            GameIdTable table = version.Host.Context;
-            image.WriteDate(new DateTime(1900, 1, 1), ModuleBase + 0x7376DA8);
-            image.WriteDate(date, ModuleBase + 0x7379DA8);
-            Address saveIdHolder = image.Allocate(0x200);
-            Address saveId = image.Allocate(4);
-            image.WriteInt32(9, saveId);
-            image.WritePointer(saveIdHolder, ModuleBase + 0x7454A50);
-            image.WritePointer(saveId, saveIdHolder + 0x114);
-
-            Address playerType = image.Allocate(16), staffType = image.Allocate(16), clubType = image.Allocate(16);
-            Address playerAddress = image.Allocate(0x1000);
-            image.WritePointer(playerType, playerAddress);
-            image.WritePointer(playerType, playerAddress + table.lrh.dax);
-            var player = new Player(playerAddress, game) { CurrentAbility = 120, PotentialAbility = 150, Height = 180 };
-            Address staffAddress = image.Allocate(0x1000);
-            image.WritePointer(staffType, staffAddress);
-            Name(image, table, player, "Ana", "Lindqvist");
-            Name(image, table, new Staff(staffAddress, game), "Bruno", "Okafor");
-            Address clubAddress = image.Allocate(0x1000);
-            image.WritePointer(clubType, clubAddress);
-            image.WritePointer(image.Text("Harbour Town"), clubAddress + table.lql.cgy);
-
-            Address referenceTable = (Address)0x747FC30;
-            image.Slot(referenceTable, 2, image.List(new[] { playerAddress }));
-            image.Slot(referenceTable, 12, image.List(new[] { staffAddress }));
-            image.Slot(referenceTable, 15, image.List(new[] { clubAddress }));
-            return image;
-        }
-
-        private static void Name(ImageFile image, GameIdTable table, Person person, string first, string last)
-        {
-            foreach (var (name, isFirst) in new[] { (first, true), (last, false) })
+            var builder = new GameImageBuilder(new VersionLayout(typeof(UpgradeStep2023), 0x7379DA8, 0x7454A50, 0x747FC30)).Build(new[]
             {
-                Address record = image.Allocate(32);
-                image.WritePointer(image.Text(name), record + table.PersonNameFields.Name);
-                if (isFirst)
-                {
-                    person.FirstNameAddress = record;
-                }
-                else
-                {
-                    person.LastNameAddress = record;
-                }
-            }
+                "date | " + date, "save | 9", "nation | SWE | Sweden", "competition | SL | Super League | SWE",
+                "club | HAR | Harbour Town | SL", "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 180",
+                "staff | Bruno | Okafor | SWE | HAR"
+            });
+            builder.Image.WriteDate(new DateTime(1900, 1, 1), GameImageBuilder.ModuleBase + 0x7376DA8);
+            var file = new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+            builder.Image.WriteFlat(file);
+            return file;
         }
 
         [Fact]
         public void GameImageLoadsThroughTheLoaderAndItsPeopleAndClubsAreFoundByName()
         {
-            var image = BuildImage(new DateTime(2024, 8, 3));
-            using var stream = image.Stream;
+            using FileStream image = BuildImage("2024-08-03");
             IViewModelHost loader = new ImageLoader(image);
 
             IGameEntity game = loader.LoadGame(new LaunchOptions());
@@ -195,8 +82,7 @@ namespace DordaNix.Tests
         [Fact]
         public void AGameWhoseDateNoCandidateReadsIsReportedAsAnUpdatedGame()
         {
-            var image = BuildImage(new DateTime(1900, 1, 1));
-            using var stream = image.Stream;
+            using FileStream image = BuildImage("1900-01-01");
             IViewModelHost loader = new ImageLoader(image);
 
             Assert.Throws<GameUpdatedException>(() => loader.LoadGame(new LaunchOptions()));

@@ -25,5 +25,22 @@ namespace DordaNix.Tests
             Assert.Equal(ThemeVariant.Light, window.ActualThemeVariant);
             window.Close();
         }
+
+        [AvaloniaFact]
+        public void MainWindowComesUpWithItsViewModelAndAboutOpensItsTab()
+        {
+            var window = new MainWindow();
+            window.Show();
+            var viewModel = Assert.IsType<Norvatec.Mvvm.ViewModels.MainWindowViewModel>(window.DataContext);
+            int tabs = viewModel.Tabs.Count;
+
+            viewModel.AboutFmrteCommand.Execute(null);
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            Assert.Equal(tabs + 1, viewModel.Tabs.Count);
+            var about = Assert.IsAssignableFrom<ITabItem>(viewModel.Tabs.Last());
+            Assert.IsType<DordaNix.Pages.AboutNorvatecPage>(about.Content);
+            window.Close();
+        }
     }
 }

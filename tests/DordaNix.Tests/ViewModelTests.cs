@@ -35,17 +35,19 @@ namespace DordaNix.Tests
         }
 
         [Fact]
-        public void TheGameValueReplacesOnlyAnUneditedValue()
+        public void OnlyAnEditedValueThatDiffersFromTheGameIsWrittenToIt()
         {
+            int game = 12;
             var untouched = new HighlightableAttributeViewModel<int>("Finishing");
             var edited = new HighlightableAttributeViewModel<int>("Finishing") { Value = 15 };
+            var same = new HighlightableAttributeViewModel<int>("Finishing") { Value = 12 };
 
-            untouched.UpdateValueIfChangedIngame(() => 12, v => untouched.Value = v);
-            edited.UpdateValueIfChangedIngame(() => 12, v => edited.Value = v);
-
-            Assert.Equal(12, untouched.Value);
-            Assert.False(RunsIfChanged(untouched, nameof(untouched.Value)));
-            Assert.Equal(15, edited.Value);
+            untouched.UpdateValueIfChangedIngame(() => game, v => game = v);
+            Assert.Equal(12, game);
+            same.UpdateValueIfChangedIngame(() => game, v => game = 99);
+            Assert.Equal(12, game);
+            edited.UpdateValueIfChangedIngame(() => game, v => game = v);
+            Assert.Equal(15, game);
         }
 
         [AvaloniaFact]

@@ -10,8 +10,8 @@ using DordaNix.Views.Activation;
 namespace DordaNix.Implementations
 {
     /// <summary>
-    /// The activation dialog of the service. It stays out of the build with the activation
-    /// wizard's view models, together with IDialogService.Activation.cs.
+    /// The activation dialog of the service: the activation wizard in a popup over the main
+    /// window.
     /// </summary>
     internal partial class AvaloniaFmrteWindows
     {

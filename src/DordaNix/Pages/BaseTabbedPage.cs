@@ -5,7 +5,7 @@ using Norvatec.Mvvm.ViewModels;
 
 namespace DordaNix.Pages
 {
-    public abstract class BaseTabbedPage<T> : UserControl, IDataContextHost where T : TabbedViewModel
+    public abstract partial class BaseTabbedPage<T> : UserControl, IDataContextHost where T : TabbedViewModel
     {
         protected readonly TabControl tabControl;
 

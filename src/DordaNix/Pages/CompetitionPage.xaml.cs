@@ -6,7 +6,7 @@ using Norvatec.Mvvm.ViewModels.Competitions;
 
 namespace DordaNix.Pages
 {
-    public class CompetitionPage : UserControl, IDataContextHost
+    public partial class CompetitionPage : UserControl, IDataContextHost
     {
         private TabControl tabControl;
 

@@ -6,7 +6,7 @@ using Norvatec.Mvvm.ViewModels.Nations;
 
 namespace DordaNix.Pages
 {
-    public class NationPage : UserControl, IDataContextHost
+    public partial class NationPage : UserControl, IDataContextHost
     {
         private readonly TabControl tabControl;
 

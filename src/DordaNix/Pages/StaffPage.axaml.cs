@@ -10,6 +10,14 @@ namespace DordaNix.Pages
     {
         private readonly TabControl tabControl;
 
+        public StaffPage()
+        {
+            InitializeComponent();
+            // Null if the markup has no control of this name; tab setup is then skipped.
+            tabControl = this.FindControl<TabControl>("tabControl");
+            DataContextChanged += StaffPage_DataContextChanged;
+        }
+
         private void StaffPage_DataContextChanged(object sender, EventArgs e)
         {
             // Unsubscribes first, so the tabs reach the view model at most once, even when a check

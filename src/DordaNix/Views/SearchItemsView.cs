@@ -8,7 +8,7 @@ namespace DordaNix.Views
     /// <summary>
     /// Search view whose layout and bindings come from its XAML.
     /// </summary>
-    public class SearchItemsView : UserControl
+    public partial class SearchItemsView : UserControl
     {
         private readonly TextBox txtSearchTerm;
 

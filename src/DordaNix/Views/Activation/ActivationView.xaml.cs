@@ -5,7 +5,7 @@ using Avalonia.Markup.Xaml;
 
 namespace DordaNix.Views.Activation
 {
-    public class ActivationView : UserControl
+    public partial class ActivationView : UserControl
     {
         private readonly ContentControl contentControl;
 

@@ -14,6 +14,16 @@ namespace DordaNix.Views.AdvancedSearch
     {
         private readonly TabControl tabControl;
 
+        public AdvancedSearchView()
+        {
+            // Must run before FindControl, since the named TabControl exists only after the XAML
+            // loads.
+            InitializeComponent();
+            DataContextChanged += AdvancedSearchView_DataContextChanged;
+            tabControl = this.FindControl<TabControl>("tabControl");
+            tabControl.SelectionChanged += TabControl_SelectionChanged;
+        }
+
         private void AdvancedSearchView_DataContextChanged(object sender, EventArgs e)
         {
             var viewModel = DataContext as AdvancedSearchViewModel;

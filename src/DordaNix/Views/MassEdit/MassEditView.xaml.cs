@@ -39,6 +39,19 @@ namespace DordaNix.Views.MassEdit
         }
 
         /// <summary>
+        /// Stores the chosen tab and the editor it shows in the view model, as the advanced search
+        /// view does; with no tab selected, -1 and null are stored.
+        /// </summary>
+        private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (DataContext is MassEditViewModel viewModel)
+            {
+                viewModel.SelectedTabIndex = tabControl.SelectedIndex;
+                viewModel.SelectedViewModel = GetSelectdItemViewModel(viewModel);
+            }
+        }
+
+        /// <summary>
         /// Gives null when nothing is selected or the selection is not a TabItem.
         /// </summary>
         private ViewModel GetSelectdItemViewModel(MassEditViewModel viewModel)

@@ -519,6 +519,11 @@ namespace Norvatec.Framework.GameObjects
         Text = 3,
         Shorts = 4,
         Socks = 5,
+        // The number on the front and on the back and the name on the back, which the kit editor
+        // offers; their codes follow the others and are the project's own.
+        NumberFront = 6,
+        NumberBack = 7,
+        NameBack = 8,
         Shirt_SquareForNumber = 17,
         Shirt_Plain = 33,
     }

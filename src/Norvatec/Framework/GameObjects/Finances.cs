@@ -4,7 +4,7 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects
 {
-	class Finances : BaseObject, IFinances
+	partial class Finances : BaseObject, IFinances
 	{
 		private FinancesHolder _money;
 
@@ -158,9 +158,10 @@ namespace Norvatec.Framework.GameObjects
 
 		public virtual float AverageMatchTicketPrice
 		{
-			// Read-only. The stored float is converted with ConvertToCurrency instead of the
-			// long-amount conversion.
+			// The stored float is converted with ConvertToCurrency instead of the long-amount
+			// conversion, and written back the way AverageSeasonTicketPrice writes its own.
 			get { return CurrencyConverter.ConvertToCurrency(Context.Status.dzq(Address + Schema.lqf.clr)); }
+			set { Context.Status.eau(CurrencyConverter.gvc(value), Address + Schema.lqf.clr); }
 		}
 
 		/// <summary>

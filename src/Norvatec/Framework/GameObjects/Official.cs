@@ -5,7 +5,7 @@ using Norvatec.Framework.IO;
 namespace Norvatec.Framework.GameObjects
 {
 	[Serializable]
-	internal class Official : BaseObject
+	internal partial class Official : BaseObject
 	{
 		/// <summary>
 		/// In these name caches, string.Empty means not loaded. Setting a name address clears the
@@ -126,6 +126,13 @@ namespace Norvatec.Framework.GameObjects
 				}
 				return firstName;
 			}
+			set
+			{
+				// Written in place within the stored name's length (see PersonName.Name); the
+				// cache is dropped so the next read shows what the game now holds.
+				FirstNameStructure.Name = value;
+				firstName = string.Empty;
+			}
 		}
 
 		public string LastName
@@ -138,6 +145,13 @@ namespace Norvatec.Framework.GameObjects
 				}
 				return lastName;
 			}
+			set
+			{
+				// Written in place within the stored name's length (see PersonName.Name); the
+				// cache is dropped so the next read shows what the game now holds.
+				LastNameStructure.Name = value;
+				lastName = string.Empty;
+			}
 		}
 
 		public string CommonName
@@ -149,6 +163,13 @@ namespace Norvatec.Framework.GameObjects
 					commonName = CommonNameStructure.Name;
 				}
 				return commonName;
+			}
+			set
+			{
+				// Written in place within the stored name's length (see PersonName.Name); the
+				// cache is dropped so the next read shows what the game now holds.
+				CommonNameStructure.Name = value;
+				commonName = string.Empty;
 			}
 		}
 

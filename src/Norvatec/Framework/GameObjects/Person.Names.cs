@@ -11,7 +11,12 @@ namespace Norvatec.Framework.GameObjects
 
 		/// <summary>
 		/// Whole days since birth at the game's current date, divided by 365, as Agent counts it.
+		/// Setting an age moves the birth date by the difference in years, so the birthday stays.
 		/// </summary>
-		public int Age => Convert.ToInt32((this.Context.Timestamp - this.Born).Days / 365);
+		public int Age
+		{
+			get => Convert.ToInt32((this.Context.Timestamp - this.Born).Days / 365);
+			set => this.Born = this.Born.AddYears(this.Age - value);
+		}
 	}
 }

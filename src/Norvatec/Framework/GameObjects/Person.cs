@@ -555,7 +555,9 @@ namespace Norvatec.Framework.GameObjects
 				Address a = this.ContractAddress;
 				if (a > (Address)0)
 				{
-					return new Contract(a, this.Context);
+					// A person's main contract is a full contract record, read as the newer class
+					// so that callers asking for it as a FullContract get it.
+					return new Norvatec.Framework.GameObjects.Contracts.FullContract(a, (GameContext)this.Context);
 				}
 				return null;
 			}

@@ -3,7 +3,7 @@ namespace Norvatec.Framework.GameObjects
     /// <summary>
     /// A relation that carries the reason it was made (a reason code byte).
     /// </summary>
-    internal interface IReasonProvider
+    internal partial interface IReasonProvider
     {
         byte Reason { get; set; }
     }

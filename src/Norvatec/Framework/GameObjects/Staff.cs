@@ -413,6 +413,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Strength_Aerobics
         {
+            get => StarsOfAttribute(CoachingAttributes.Fitness);
             set
             {
                 // Stars are applied only when no entry in Context.Staff has this Address. For a
@@ -421,8 +422,8 @@ namespace Norvatec.Framework.GameObjects
                 {
                     // Star values map to attribute values as 7→20, 6→16, 5→14, 4→12, 3→10, 2→8 and
                     // 1→6. Two points separate each step, except the jump of four from 6 to 7.
-                    // Values 0 and 8..255 write nothing. There is no getter, so the star value
-                    // itself is not stored.
+                    // Values 0 and 8..255 write nothing. The star value itself is not stored;
+                    // the getter reads it back from the attribute (StarsOfAttribute).
                     switch (value)
                     {
                         case 7:
@@ -475,6 +476,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Goalkeeper
         {
+            get => StarsOfAttribute(CoachingAttributes.GKShotStopping);
             set
             {
                 // The same guard and mapping as Stars_Strength_Aerobics, applied to
@@ -533,6 +535,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Tactics
         {
+            get => StarsOfAttribute(CoachingAttributes.Tactical);
             set
             {
                 // The same guard and mapping, applied to Tactical.
@@ -590,6 +593,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Ball_Control
         {
+            get => StarsOfAttribute((CoachingAttributes.Technical + CoachingAttributes.Mental) / 2);
             set
             {
                 // The same guard and mapping, applied to Technical and Mental together.
@@ -654,6 +658,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Defense
         {
+            get => StarsOfAttribute((CoachingAttributes.Defending + CoachingAttributes.Tactical) / 2);
             set
             {
                 // The same guard and mapping, applied to Defending and Tactical. Tactical is
@@ -719,6 +724,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Attack
         {
+            get => StarsOfAttribute((CoachingAttributes.Attacking + CoachingAttributes.Tactical) / 2);
             set
             {
                 // The same guard and mapping, applied to Attacking and Tactical.
@@ -783,6 +789,7 @@ namespace Norvatec.Framework.GameObjects
         [ShowInGUI(false)]
         public byte Stars_Shooting
         {
+            get => StarsOfAttribute((CoachingAttributes.Technical + CoachingAttributes.Attacking) / 2);
             set
             {
                 // The same guard and mapping, applied to Technical and Attacking. Technical is

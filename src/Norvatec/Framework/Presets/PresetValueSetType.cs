@@ -6,6 +6,10 @@ namespace Norvatec.Framework.Presets
     public enum PresetValueSetType
     {
         Replace = 0,
-        Increment
+        Increment,
+        /// <summary>
+        /// The name the preset action editor uses for Increment (a "+5" or "-3" value).
+        /// </summary>
+        Adjust = Increment
     }
 }

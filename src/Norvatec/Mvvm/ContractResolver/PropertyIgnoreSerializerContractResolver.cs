@@ -8,7 +8,7 @@ namespace Norvatec.Mvvm.ContractResolver {
     /// <summary>
     /// Contract resolver that skips configured properties, property names and property types
     /// </summary>
-    public class PropertyIgnoreSerializerContractResolver : Newtonsoft.Json.Serialization.DefaultContractResolver {
+    public partial class PropertyIgnoreSerializerContractResolver : Newtonsoft.Json.Serialization.DefaultContractResolver {
         private readonly Dictionary<Type, HashSet<string>> ignores;
         private readonly HashSet<string> globalIgnores;
         private readonly HashSet<Type> typeIgnores;

@@ -73,21 +73,17 @@ namespace Norvatec.Mvvm.ViewModels
         }
 
         /// <summary>
-        /// Takes over a value that the game changed meanwhile: when the game's value differs from
-        /// the view model's and the user has not edited the property, the setter gets the game's
-        /// value, which then does not count as an edit.
+        /// Saves one field: when the user edited the property and the game's value (getterAction)
+        /// differs from the view model's, setterAction writes the view model's value into the game;
+        /// tells whether it wrote.
         /// </summary>
-        internal void ExecuteIfChangedIngame<T>(string propertyName, Func<T> getterAction, Action<T> setterAction, T currentValue)
+        internal bool ExecuteIfChangedIngame<T>(string propertyName, Func<T> getterAction, Action<T> setterAction, T currentValue)
         {
-            if (changedProperties.Contains(propertyName))
-                return;
+            if (!changedProperties.Contains(propertyName) || EqualityComparer<T>.Default.Equals(getterAction(), currentValue))
+                return false;
 
-            var gameValue = getterAction();
-            if (EqualityComparer<T>.Default.Equals(gameValue, currentValue))
-                return;
-
-            setterAction(gameValue);
-            changedProperties.Remove(propertyName);
+            setterAction(currentValue);
+            return true;
         }
 
         /// <summary>

@@ -11,6 +11,15 @@ namespace DordaNix.Views.AdvancedSearch.Players
     {
         private readonly TabControl tabControl;
 
+        public PlayersAdvancedSearchView()
+        {
+            InitializeComponent();
+            // The name must match the TabControl in the markup, which exists only after it loads.
+            tabControl = this.FindControl<TabControl>("playersTabControl");
+            DataContextChanged += PlayersAdvancedSearchView_DataContextChanged;
+            tabControl.SelectionChanged += TabControl_SelectionChanged;
+        }
+
         private void InitializeComponent()
         {
             AvaloniaXamlLoader.Load(this);

@@ -28,6 +28,10 @@ namespace Norvatec.Mvvm.Enums.Search
         Staff,
         StadiumsRoofs,
         ClubFirstTeam,
-        PersonsNames
+        PersonsNames,
+        // The names the search sources use for the clubs and for all people (a member added after
+        // these needs an explicit value).
+        Club = Clubs,
+        AllPeople = Persons
     }
 }

@@ -6,7 +6,7 @@ namespace Norvatec.Mvvm.ViewModels.Activation
     /// Coordinates the wizard. It keeps one view model per step and uses currentActivationStep to
     /// choose which one is shown.
     /// </summary>
-    internal class ActivationViewModel : ViewModel
+    internal partial class ActivationViewModel : ViewModel
     {
         private SelectActivationTypeViewModel selectActivationTypeViewModel;
         private LicenseKeyViewModel licenseKeyViewModel;

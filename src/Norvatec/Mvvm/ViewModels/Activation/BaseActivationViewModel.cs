@@ -1,6 +1,6 @@
 namespace Norvatec.Mvvm.ViewModels.Activation
 {
-    public abstract class BaseActivationViewModel : ViewModel
+    public abstract partial class BaseActivationViewModel : ViewModel
     {
         private bool isPreviousEnabled;
         private bool isNextEnabled;

@@ -24,6 +24,23 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch
         private bool showClubFilters;
         private IGameEntity gameContext;
 
+        /// <summary>
+        /// The three searches are made up front and all shown; the commands reset, save and load
+        /// the filters of the search that DoSearch would run.
+        /// </summary>
+        public AdvancedSearchViewModel()
+        {
+            PlayersAdvancedSearch = new PlayersAdvancedSearchViewModel();
+            ClubsAdvancedSearch = new ClubsAdvancedSearchViewModel();
+            StaffMembersAdvancedSearch = new StaffMembersAdvancedSearchViewModel();
+            ShowPlayersFilters = true;
+            ShowStaffFilters = true;
+            ShowClubFilters = true;
+            ResetCommand = new RelayCommand(ResetSelectedFilters, true);
+            SaveCommand = new RelayCommand(SaveSelectedFilters, true);
+            LoadCommand = new RelayCommand(LoadSelectedFilters, true);
+        }
+
         public ICommand OkCommand { get; set; }
         public ICommand CancelCommand { get; set; }
         public ICommand ResetCommand { get; private set; }
@@ -119,5 +136,120 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch
         private bool IsFilterPlayersSelected => SelectedViewModel is PlayersAdvancedSearchViewModel || SelectedTabIndex == 0;
         private bool IsFilterStaffMembersSelected => SelectedViewModel is StaffMembersAdvancedSearchViewModel || SelectedTabIndex == 1;
         private bool IsFilterClubsSelected => SelectedViewModel is ClubsAdvancedSearchViewModel || SelectedTabIndex == 2;
+
+        /// <summary>
+        /// The context is kept for DoSearch even when null; a loaded game also refreshes the lists
+        /// and choices of the three searches.
+        /// </summary>
+        internal void SetGameContext(IGameEntity gameContext)
+        {
+            this.gameContext = gameContext;
+
+            if (gameContext == null)
+            {
+                return;
+            }
+
+            PlayersAdvancedSearch.UpdateDataFromGameContext(gameContext);
+            ClubsAdvancedSearch.UpdateDataFromGameContext(gameContext);
+            StaffMembersAdvancedSearch.UpdateDataFromGameContext(gameContext);
+        }
+
+        /// <summary>
+        /// The search DoSearch would run, picked in the same order: players, clubs, then staff.
+        /// </summary>
+        private ViewModel GetSelectedSearch()
+        {
+            if (IsFilterPlayersSelected)
+            {
+                return PlayersAdvancedSearch;
+            }
+
+            if (IsFilterClubsSelected)
+            {
+                return ClubsAdvancedSearch;
+            }
+
+            return IsFilterStaffMembersSelected ? StaffMembersAdvancedSearch : null;
+        }
+
+        private void ResetSelectedFilters()
+        {
+            switch (GetSelectedSearch())
+            {
+                case PlayersAdvancedSearchViewModel players:
+                    players.ResetFilters();
+                    break;
+                case ClubsAdvancedSearchViewModel clubs:
+                    clubs.ResetFilters();
+                    break;
+                case StaffMembersAdvancedSearchViewModel staffMembers:
+                    staffMembers.ResetFilters();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Writes the selected search's filters to a JSON file the user picks.
+        /// </summary>
+        private void SaveSelectedFilters()
+        {
+            var search = GetSelectedSearch();
+            if (search == null)
+            {
+                return;
+            }
+
+            CacheHolder.Cache.ShowSaveFileDialog(
+                LanguageText.GetTextOrFallback("/MainWindow/AdvancedSearch/SaveFilters/@Name", "Save filters"),
+                "filters.json",
+                "json",
+                "json",
+                path =>
+            {
+                try
+                {
+                    System.IO.File.WriteAllText(path, search.SaveToJson());
+                }
+                catch (Exception ex)
+                {
+                    FrameworkLog.GeneralLogger.Error(ex, "The search filters could not be saved to " + path);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Reads the selected search's filters back from a JSON file the user picks; values missing
+        /// from the file keep their current setting.
+        /// </summary>
+        private void LoadSelectedFilters()
+        {
+            var search = GetSelectedSearch();
+            if (search == null)
+            {
+                return;
+            }
+
+            CacheHolder.Cache.ShowOpenFileDialog(
+                LanguageText.GetTextOrFallback("/MainWindow/AdvancedSearch/LoadFilters/@Name", "Load filters"),
+                string.Empty,
+                "json",
+                paths =>
+                {
+                    if (paths == null || paths.Length == 0)
+                    {
+                        return;
+                    }
+
+                    try
+                {
+                    search.LoadFromJson(System.IO.File.ReadAllText(paths[0]));
+                }
+                catch (Exception ex)
+                {
+                    FrameworkLog.GeneralLogger.Error(ex, "The search filters could not be loaded from " + paths[0]);
+                }
+                });
+        }
     }
 }

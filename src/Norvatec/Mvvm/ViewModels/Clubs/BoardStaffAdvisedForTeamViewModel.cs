@@ -7,7 +7,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
     /// Edits the board's advised staff numbers for one team of a gamer. teamNumber picks which set
     /// of gamer fields a save writes: 1, 2 or 3.
     /// </summary>
-    internal class BoardStaffAdvisedForTeamViewModel : ViewModel, IGenericView, ISavableView
+    internal partial class BoardStaffAdvisedForTeamViewModel : ViewModel, IGenericView, ISavableView
     {
         private readonly int teamNumber;
 

@@ -64,7 +64,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
             Ownership ownership = club?.Ownership;
             Ownership = ownership != null ? new OwnershipViewModel(ownership) : null;
 
-            Finances finances = club.Finances;
+            Framework.GameObjects.Finances finances = club.Finances;
             // Finances stay null, and ShowFinances false, both when the club has none and when
             // IsValid rejects them.
             if (finances != null && finances.IsValid())

@@ -101,7 +101,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
 		/// <summary>
 		/// Defines the <see cref="finances"/>
 		/// </summary>
-		private readonly Finances finances;
+		private readonly Framework.GameObjects.Finances finances;
 
 		/// <summary>
 		/// Defines the <see cref="IsVisibleSponsor"/>

@@ -13,7 +13,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
     /// and raises a change notification through RaiseAndSetIfChanged. The Club passed in is kept
     /// but never written to by this class.
     /// </summary>
-    class InformationViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
+    partial class InformationViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
     {
         private string clubName;
         private string nationName;

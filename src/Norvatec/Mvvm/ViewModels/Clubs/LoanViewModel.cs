@@ -9,7 +9,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
     /// Editable fields for one club debt. The ClubDebt itself is fixed at construction and exposed
     /// only through Loan.
     /// </summary>
-    class LoanViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
+    partial class LoanViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
     {
         private IEnumerable<MoneyLoanedFrom> loanTypesList;
         private MoneyLoanedFrom selectedType;

@@ -7,7 +7,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
     /// Editable election terms for one ownership record. Every setter only stores the value and
     /// raises a change notification; the Ownership is kept but not written to here.
     /// </summary>
-    class OwnershipViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
+    partial class OwnershipViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
     {
         private readonly Ownership ownership;
         private DateTime electionDate;

@@ -9,7 +9,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
     /// Editable fields for one sponsor deal. The Sponsor is fixed at construction and exposed only
     /// through the Sponsor property.
     /// </summary>
-    class SponsorViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
+    partial class SponsorViewModel : ViewModel, Interfaces.IGenericView, Interfaces.ISavableView
     {
         private IEnumerable<SponsorType> sponsorTypesList;
         private SponsorType selectedSponsorType;

@@ -39,6 +39,29 @@ namespace Norvatec.Mvvm.ViewModels.Gamers
         private GamerAttributesViewModel gamerAttributesViewModel;
         #endregion
 
+        /// <summary>
+        /// Builds every section for the gamer; the values come in with LoadView.
+        /// </summary>
+        public InformationViewModel(Gamer gamer)
+        {
+            currentGamer = gamer;
+            PersonalInformation = new PersonalInformationViewModel(gamer?.Context);
+            Ability = new AbilityViewModel(gamer);
+            Reputation = new ReputationViewModel(gamer);
+            RolesAttributes = new RolesAttributesViewModel();
+            CoachingAttributes = new CoachingAttributesViewModel();
+            MentalAttributes = new MentalAttributesViewModel();
+            PersonalityAttributes = new PersonalityAttributesViewModel();
+            GamerOptions = new GamerOptionsViewModel();
+            GamerAttributes = new GamerAttributesViewModel();
+            PresetCommand = new RelayCommand((object preset) => ApplyPresetCommand(preset), true);
+            ImportCommand = new RelayCommand(ImportStaff, true);
+            ExportCommand = new RelayCommand(ExportStaff, true);
+            CopyUidCommand = new RelayCommand(GenerateNewUid, true);
+            FreezeCommand = new RelayCommand(FreezeStaff, true);
+            UnfreezeCommand = new RelayCommand(UnfreezeStaff, true);
+        }
+
         public PersonalInformationViewModel PersonalInformation
         {
             get { return personalInformationViewModel; }
@@ -103,6 +126,25 @@ namespace Norvatec.Mvvm.ViewModels.Gamers
         {
             get { return showFreeze; }
             set { RaiseAndSetIfChanged(ref showFreeze, value); }
+        }
+
+        /// <summary>
+        /// Fills every section from the gamer, in the order SaveViewChanges writes them back, and
+        /// offers Freeze only while the gamer is not frozen.
+        /// </summary>
+        public void LoadView()
+        {
+            IdentitySelectors.CopyToViewModel(PersonalInformation, currentGamer);
+            RolesAttributesMapper.CopyToViewModel(RolesAttributes, currentGamer?.RolesAttributes);
+            CoachingAttributesExtensions.CopyToViewModel(CoachingAttributes, currentGamer?.CoachingAttributes);
+            MentalAttributesExtensions.CopyToViewModel(MentalAttributes, currentGamer?.StaffMentalAttributes, currentGamer?.MedicalAttributes);
+            PersonalityAttributesMapper.CopyToViewModel(PersonalityAttributes, currentGamer?.PersonalityAttributes);
+            GamerOptionsExtensions.CopyFromGamer(GamerOptions, currentGamer);
+            GamerAttributesSaver.CopyToViewModel(GamerAttributes, currentGamer?.GamerAttributes);
+            Ability.LoadView();
+            Reputation.LoadView();
+
+            ShowFreeze = !FreezeManager.GetInstance().IsFrozen(currentGamer);
         }
 
         /// <summary>
@@ -250,6 +292,33 @@ namespace Norvatec.Mvvm.ViewModels.Gamers
             if (rep.HasValue)
                 Reputation.SetAllAttributesToValue(rep.Value);
         }
+
+        /// <summary>
+        /// Raises every section by one step through its own command; the change reaches the game
+        /// only on save.
+        /// </summary>
+        private void ApplyIncrementPreset(PresetsEnum preset)
+        {
+            RolesAttributes.IncreaseAttributesCommand.Execute(null);
+            CoachingAttributes.IncreaseAttributesCommand.Execute(null);
+            PersonalityAttributes.IncreaseAttributesCommand.Execute(null);
+            MentalAttributes.IncreaseAttributesCommand.Execute(null);
+            GamerAttributes.IncreaseAttributesCommand.Execute(null);
+            Ability.IncreaseAttributesCommand.Execute(null);
+            Reputation.IncreaseAttributesCommand.Execute(null);
+        }
+
+        private void ApplyDecrementPreset(PresetsEnum preset)
+        {
+            RolesAttributes.DecreaseAttributesCommand.Execute(null);
+            CoachingAttributes.DecreaseAttributesCommand.Execute(null);
+            PersonalityAttributes.DecreaseAttributesCommand.Execute(null);
+            MentalAttributes.DecreaseAttributesCommand.Execute(null);
+            GamerAttributes.DecreaseAttributesCommand.Execute(null);
+            Ability.DecreaseAttributesCommand.Execute(null);
+            Reputation.DecreaseAttributesCommand.Execute(null);
+        }
+
         /// <summary>
         /// Only a path ending in lowercase ".pxml" is loaded. A null result returns without a
         /// refresh, while an empty pick or a .fmp file only reloads the view.

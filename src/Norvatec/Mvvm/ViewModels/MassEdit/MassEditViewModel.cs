@@ -12,6 +12,7 @@ using Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Serilog;
+using JetBrains.Annotations;
 
 namespace Norvatec.Mvvm.ViewModels.MassEdit
 {
@@ -32,6 +33,26 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit
         private ClubsMassEditViewModel clubsMassEditViewModel;
         private StaffMembersMassEditViewModel staffMembersMassEditViewModel;
         private IGameEntity gameContext;
+
+        /// <summary>
+        /// The three editors and the search that picks their lists are made up front. Each list
+        /// starts empty, so Execute edits nothing until the filter has chosen one.
+        /// </summary>
+        public MassEditViewModel()
+        {
+            advancedSearchViewModel = new AdvancedSearchViewModel();
+            PlayersMassEdit = new PlayersMassEditViewModel();
+            ClubsMassEdit = new ClubsMassEditViewModel();
+            StaffMembersMassEdit = new StaffMembersMassEditViewModel();
+            playersToEdit = new List<Player>();
+            clubsToEdit = new List<Club>();
+            staffMembersToEdit = new List<Staff>();
+            ResetCommand = new RelayCommand(ResetSelectedValues, true);
+            SaveCommand = new RelayCommand(SaveSelectedValues, true);
+            LoadCommand = new RelayCommand(LoadSelectedValues, true);
+            FilterCommand = new RelayCommand(ShowFilter, true);
+            RefreshFilterDescription();
+        }
 
         public ICommand OkCommand { get; set; }
         
@@ -209,6 +230,114 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit
             }
 
             RefreshFilterDescription();
+        }
+
+        /// <summary>
+        /// The editor Execute would apply, picked in the same order: players, clubs, then staff.
+        /// </summary>
+        private ViewModel GetSelectedEditor()
+        {
+            if (IsFilterPlayersSelected)
+            {
+                return PlayersMassEdit;
+            }
+
+            if (IsFilterClubsSelected)
+            {
+                return ClubsMassEdit;
+            }
+
+            return IsFilterStaffMembersSelected ? StaffMembersMassEdit : null;
+        }
+
+        /// <summary>
+        /// Opens the advanced search on the tab of the same kind as the selected editor; its result
+        /// becomes that editor's list through FilterCommandHandler.
+        /// </summary>
+        private void ShowFilter()
+        {
+            advancedSearchViewModel.SelectedTabIndex = SelectedTabIndex;
+            advancedSearchViewModel.SelectedViewModel = null;
+            CacheHolder.Cache.ShowAdvancedSearchDialog(advancedSearchViewModel, FilterCommandHandler, CacheHolder.Cache.MassEditSearchDialogId);
+        }
+
+        private void ResetSelectedValues()
+        {
+            switch (GetSelectedEditor())
+            {
+                case PlayersMassEditViewModel players:
+                    players.ResetFilters();
+                    break;
+                case ClubsMassEditViewModel clubs:
+                    clubs.ResetFilters();
+                    break;
+                case StaffMembersMassEditViewModel staffMembers:
+                    staffMembers.ResetFilters();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Writes the selected editor's values to a JSON file the user picks.
+        /// </summary>
+        private void SaveSelectedValues()
+        {
+            var editor = GetSelectedEditor();
+            if (editor == null)
+            {
+                return;
+            }
+
+            CacheHolder.Cache.ShowSaveFileDialog(
+                LanguageText.GetTextOrFallback("/MainWindow/MassEdit/SaveValues/@Name", "Save mass edit"),
+                "massedit.json",
+                "json",
+                "json",
+                path =>
+                {
+                    try
+                    {
+                        System.IO.File.WriteAllText(path, editor.SaveToJson());
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error(ex, "The mass edit values could not be saved to {Path}", path);
+                    }
+                });
+        }
+
+        /// <summary>
+        /// Reads the selected editor's values back from a JSON file the user picks; values missing
+        /// from the file keep their current setting.
+        /// </summary>
+        private void LoadSelectedValues()
+        {
+            var editor = GetSelectedEditor();
+            if (editor == null)
+            {
+                return;
+            }
+
+            CacheHolder.Cache.ShowOpenFileDialog(
+                LanguageText.GetTextOrFallback("/MainWindow/MassEdit/LoadValues/@Name", "Load mass edit"),
+                string.Empty,
+                "json",
+                paths =>
+                {
+                    if (paths == null || paths.Length == 0)
+                    {
+                        return;
+                    }
+
+                    try
+                    {
+                        editor.LoadFromJson(System.IO.File.ReadAllText(paths[0]));
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error(ex, "The mass edit values could not be loaded from {Path}", paths[0]);
+                    }
+                });
         }
     }
 }

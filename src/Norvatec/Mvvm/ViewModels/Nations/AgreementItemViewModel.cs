@@ -6,7 +6,7 @@ namespace Norvatec.Mvvm.ViewModels.Nations
     /// <summary>
     /// ViewModel used to display and change settings of an agreement for a nation.
     /// </summary>
-    internal class AgreementItemViewModel : ViewModel
+    internal partial class AgreementItemViewModel : ViewModel
     {
         #region Fields
         private IEnumerable<Agreement> availableAgreements;

@@ -6,7 +6,7 @@ namespace Norvatec.Mvvm.ViewModels.Nations
     /// Describes a ViewModel object used to display and change
     /// the value of one item in "UEFA Coefficients" view.
     /// </summary>
-    internal class EuroCoefficientItemViewModel : ViewModel
+    internal partial class EuroCoefficientItemViewModel : ViewModel
     {
         #region Fields
         private float value;

@@ -2,7 +2,7 @@ using Norvatec.Framework.GameObjects;
 
 namespace Norvatec.Mvvm.ViewModels.Nations
 {
-  public class NationNameViewModel : ViewModel
+  public partial class NationNameViewModel : ViewModel
   {
     internal NationNameViewModel(Nation nation)
     {

@@ -299,6 +299,31 @@ internal class PersonalInformationViewModel :
     #region Private Methods
 
     /// <summary>
+    /// Types an edited name over the game's name record at nameAddress, when the user edited it
+    /// and it differs from the game's. The game keeps the record's length, so the view then shows
+    /// what the game holds. Returns whether it wrote. The record is written through the
+    /// official's own context, which is gameContext.
+    /// </summary>
+    private bool ExecuteNameChangeIfChangedInViewModel(string propertyName, Func<string> getterAction, Action<string> setterAction, Action<string> viewModelSetterAction, string currentValue, Address nameAddress, GameContext gameContext) {
+        bool written = false;
+        ExecuteIfChangedInViewModel(propertyName, () => {
+            // Only a name that has a record in the game can be typed over.
+            if (!nameAddress.IsValidPointer() || string.IsNullOrEmpty(currentValue) || currentValue == getterAction()) {
+                return;
+            }
+
+            setterAction(currentValue);
+            written = true;
+        });
+
+        if (written) {
+            viewModelSetterAction(getterAction());
+        }
+
+        return written;
+    }
+
+    /// <summary>
     /// IsInFavourites is read as the state the user now wants: true adds the official under
     /// DisplayedName, false removes it.
     /// </summary>

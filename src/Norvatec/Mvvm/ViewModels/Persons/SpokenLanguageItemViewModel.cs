@@ -7,7 +7,7 @@ namespace Norvatec.Mvvm.ViewModels.Persons
     /// <summary>
     /// ViewModel used to display language - language degree spoken.
     /// </summary>
-    internal class SpokenLanguageItemViewModel : ViewModel
+    internal partial class SpokenLanguageItemViewModel : ViewModel
     {
         #region Fields
         private IEnumerable<Language> availableLanguages;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.Staff;
 using Norvatec.Framework.Managers;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Framework.IO;

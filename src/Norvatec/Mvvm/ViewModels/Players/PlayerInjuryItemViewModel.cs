@@ -11,7 +11,7 @@ namespace Norvatec.Mvvm.ViewModels.Players
     /// Keeps an editable copy of one player injury. Edits stay in this view model and reach the
     /// PlayerInjury only when SaveChanges runs.
     /// </summary>
-    internal class PlayerInjuryItemViewModel : ViewModel
+    internal partial class PlayerInjuryItemViewModel : ViewModel
     {
         private readonly PlayerInjury playerInjury;
 

@@ -10,7 +10,7 @@ namespace Norvatec.Mvvm.ViewModels.Players
     /// Edits one playing ban. Scope, the selected item and the reason rule are written back to
     /// PlayerUnavailability only by SaveChanges.
     /// </summary>
-    internal class PlayerUnavailabilityItemViewModel : ViewModel
+    internal partial class PlayerUnavailabilityItemViewModel : ViewModel
     {
         IEnumerable<UnavailabilityScope> scopeList;
         IEnumerable<UnavailabilityReason> reasonList;

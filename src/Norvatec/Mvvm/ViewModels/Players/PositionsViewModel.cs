@@ -8,7 +8,7 @@ namespace Norvatec.Mvvm.ViewModels.Players
     /// every rating is 0 until something sets it. Saving writes whatever the properties hold at
     /// that moment.
     /// </summary>
-    internal class PositionsViewModel : ViewModel, IGenericView, ISavableView
+    internal partial class PositionsViewModel : ViewModel, IGenericView, ISavableView
     {
         /// <summary>
         /// Ratings are sbyte, so each holds -128 to 127; a value outside that range cannot reach

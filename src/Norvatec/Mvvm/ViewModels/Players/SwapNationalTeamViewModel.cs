@@ -42,7 +42,19 @@ namespace Norvatec.Mvvm.ViewModels.Players
         public String Notes { get { return this.notes; } set { this.RaiseAndSetIfChanged(ref this.notes, value, "Notes"); } }
         public SwapValidationStatus ValidationStatus { get { return this.validationStatus; } set { this.RaiseAndSetIfChanged(ref this.validationStatus, value, "ValidationStatus"); } } 
 
-        private Player NewPlayer { get { return this.newPlayer; } }
+        private Player NewPlayer
+        {
+            get { return this.newPlayer; }
+            set
+            {
+                // The names shown for the picked player derive from this field, and the swap is
+                // checked again for every pick.
+                this.newPlayer = value;
+                this.RaisePropertyChanged(nameof(NewPlayerName));
+                this.RaisePropertyChanged(nameof(NewPlayerCurrentNationalTeamName));
+                this.CheckValidation();
+            }
+        }
 
         #endregion
 

@@ -7,6 +7,11 @@ namespace Norvatec.Mvvm.ViewModels.Players
         /// </summary>
         Invalid,
         ValidWithWarning,
-        Valid
+        Valid,
+
+        // The names the national-team swap gives the two valid outcomes: a swap that needs a
+        // warning, and one between players of the same nation that is complete as it stands.
+        Warning = ValidWithWarning,
+        WarningComplete = Valid
     }
 }

@@ -72,7 +72,7 @@ namespace Norvatec.Mvvm.ViewModels.Presets
         {
             ExtraParameter = action.ExtraParameter ?? null;
             // Target IDs are edited as comma-separated text, so IDs 3 and 7 become "3,7".
-            TargetIds = string.Join(",", action.TargetIds.Select(p => p.ToString()));
+            TargetIds = string.Join(",", action.TargetIds?.Select(p => p.ToString()) ?? Enumerable.Empty<string>());
             SelectedTargetType = action.TargetType;
         }
     }

@@ -13,7 +13,7 @@ namespace Norvatec.Mvvm.ViewModels.Shortlists
     /// Shows one player shortlist and lets the user remove players or save the list under a new
     /// file name.
     /// </summary>
-    internal class ShortlistViewModel : ViewModel, IGenericView, ISavableView
+    internal partial class ShortlistViewModel : ViewModel, IGenericView, ISavableView
     {
         private string name;
         private IEnumerable<Player> players;

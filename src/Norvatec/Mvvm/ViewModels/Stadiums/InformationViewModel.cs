@@ -15,7 +15,7 @@ namespace Norvatec.Mvvm.ViewModels.Stadiums
     /// nearby stadium are kept apart from the stadium's own links, so the page shows and opens the
     /// pick while the stadium keeps its stored values.
     /// </summary>
-    public class InformationViewModel : ViewModel, IGenericView, ISavableView
+    public partial class InformationViewModel : ViewModel, IGenericView, ISavableView
     {
         #region Properties
         public ICommand ChangeLocationCommand { get; private set; }

@@ -6,7 +6,7 @@ namespace Norvatec.Mvvm.ViewModels.Stadiums {
     /// Editable state of one stand: capacity, decay as a byte from 0 to 255, and roof, seat and
     /// tunnel flags. Setters notify bound views.
     /// </summary>
-    public class StandViewModel : ViewModel {
+    public partial class StandViewModel : ViewModel {
         private readonly StadiumStand stadiumStand;
 
         private int capacity;

@@ -55,6 +55,16 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             get => $"({pa - ca})";
         }
 
+        public void LoadView()
+        {
+            // With no staff member the view keeps its values, and saving writes nothing.
+            if (currentStaff != null)
+            {
+                CA = currentStaff.CA;
+                PA = currentStaff.PA;
+            }
+        }
+
         public string SaveViewChanges()
         {
             // With no staff member nothing is written back, yet the empty string is still
@@ -80,6 +90,17 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         private void DecreaseAttributes()
         {
             SetValues(-1, true);
+        }
+
+        /// <summary>
+        /// Writes the backing fields directly, within 1 and 200, so the change of every bound
+        /// property is raised at once.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue)
+        {
+            ValueStepper.MoveTowards(ref ca, newValue, incrementValue, 200, 1);
+            ValueStepper.MoveTowards(ref pa, newValue, incrementValue, 200, 1);
+            RaisePropertyChanged(null);
         }
     }
 }

@@ -128,6 +128,29 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             set => RaiseAndSetIfChanged(ref showFreeze, value);
         }
 
+        /// <summary>
+        /// Fills every section from the staff member, in the order SaveViewChanges writes them
+        /// back, and offers Freeze only while the member is not frozen.
+        /// </summary>
+        public void LoadView()
+        {
+            IdentitySelectors.CopyToViewModel(PersonalInformation, currentStaff);
+
+            RolesAttributesMapper.CopyToViewModel(RolesAttributes, currentStaff?.RolesAttributes);
+            CoachingAttributesExtensions.CopyToViewModel(CoachingAttributes, currentStaff?.CoachingAttributes);
+            ChairmanAttributeExtensions.CopyChairmanAttributes(ChairmanAttributes, currentStaff?.ChairmanAttributes);
+            MentalAttributesExtensions.CopyToViewModel(MentalAttributes, currentStaff?.StaffMentalAttributes, currentStaff?.MedicalAttributes);
+            NonTacticalAttributesMapper.CopyToViewModel(NonTacticalAttributes, currentStaff?.NonTacticalAttributes);
+            PersonalityAttributesMapper.CopyToViewModel(PersonalityAttributes, currentStaff?.PersonalityAttributes);
+            ScoutingAttributesMapper.CopyToViewModel(ScoutingAttributes, currentStaff?.ScoutingAttributes);
+            TacticalAttributesExtensions.CopyToViewModel(TacticalAttributes, currentStaff?.TacticalAttributes);
+
+            Ability.LoadView();
+            Reputation.LoadView();
+
+            ShowFreeze = !FreezeManager.GetInstance().IsFrozen(currentStaff);
+        }
+
         public string SaveViewChanges()
         {
             var freezeManager = FreezeManager.GetInstance();
@@ -196,6 +219,38 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
                     ApplyGenericPreset(preset);
                     break;
             }
+        }
+
+        /// <summary>
+        /// Raises every section by one step through its own command; the change reaches the game
+        /// only on save.
+        /// </summary>
+        private void ApplyIncrementPreset(PresetsEnum preset)
+        {
+            RolesAttributes.IncreaseAttributesCommand.Execute(null);
+            PersonalityAttributes.IncreaseAttributesCommand.Execute(null);
+            CoachingAttributes.IncreaseAttributesCommand.Execute(null);
+            ChairmanAttributes.IncreaseAttributesCommand.Execute(null);
+            MentalAttributes.IncreaseAttributesCommand.Execute(null);
+            TacticalAttributes.IncreaseAttributesCommand.Execute(null);
+            NonTacticalAttributes.IncreaseAttributesCommand.Execute(null);
+            ScoutingAttributes.IncreaseAttributesCommand.Execute(null);
+            Ability.IncreaseAttributesCommand.Execute(null);
+            Reputation.IncreaseAttributesCommand.Execute(null);
+        }
+
+        private void ApplyDecrementPreset(PresetsEnum preset)
+        {
+            RolesAttributes.DecreaseAttributesCommand.Execute(null);
+            PersonalityAttributes.DecreaseAttributesCommand.Execute(null);
+            CoachingAttributes.DecreaseAttributesCommand.Execute(null);
+            ChairmanAttributes.DecreaseAttributesCommand.Execute(null);
+            MentalAttributes.DecreaseAttributesCommand.Execute(null);
+            TacticalAttributes.DecreaseAttributesCommand.Execute(null);
+            NonTacticalAttributes.DecreaseAttributesCommand.Execute(null);
+            ScoutingAttributes.DecreaseAttributesCommand.Execute(null);
+            Ability.DecreaseAttributesCommand.Execute(null);
+            Reputation.DecreaseAttributesCommand.Execute(null);
         }
 
         /// <summary>

@@ -16,6 +16,19 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
     /// </summary>
     internal class PersonalInformationViewModel : ViewModel
     {
+        /// <summary>
+        /// The context is the one the name searches run against; the values come in through
+        /// IdentitySelectors.CopyToViewModel.
+        /// </summary>
+        public PersonalInformationViewModel(IGameEntity context)
+        {
+            gameContext = context;
+            ToggleFavouritesCommand = new RelayCommand(ToggleFavourites, true);
+            ChangeFirstNameCommand = new RelayCommand(ChangeFirstName, true);
+            ChangeLastNameCommand = new RelayCommand(ChangeLastName, true);
+            ChangeCommonNameCommand = new RelayCommand(ChangeCommonName, true);
+        }
+
         #region Properties
 
         public ICommand ToggleFavouritesCommand { get; protected set; }

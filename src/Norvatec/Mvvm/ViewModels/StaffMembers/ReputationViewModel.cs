@@ -55,6 +55,42 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             SetValues(-1, true);
         }
 
+        public void LoadView()
+        {
+            // With no staff member the view keeps its values, and saving writes nothing.
+            if (currentStaff == null)
+                return;
+
+            Home = currentStaff.HomeReputation;
+            Current = currentStaff.CurrentReputation;
+            World = currentStaff.WorldReputation;
+        }
+
+        public string SaveViewChanges()
+        {
+            if (currentStaff != null)
+            {
+                currentStaff.HomeReputation = Home;
+                currentStaff.CurrentReputation = Current;
+                currentStaff.WorldReputation = World;
+            }
+
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Reputations run from 1 to 10000; a step of 1 moves each by 100, as ValueStepper scales
+        /// steps on ranges above 1000. The fields are written directly, so the change of every
+        /// bound property is raised at once.
+        /// </summary>
+        private void SetValues(short newValue, bool incrementValue)
+        {
+            ValueStepper.MoveTowards(ref homeReputation, newValue, incrementValue, 10000, 1);
+            ValueStepper.MoveTowards(ref currentReputation, newValue, incrementValue, 10000, 1);
+            ValueStepper.MoveTowards(ref worldReputation, newValue, incrementValue, 10000, 1);
+            RaisePropertyChanged(null);
+        }
+
         private readonly Staff currentStaff;
         
         /// <summary>

@@ -1,3 +1,4 @@
+using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.ViewModels.Contracts;
 using Norvatec.Mvvm.ViewModels.Persons;
 using Norvatec.Mvvm.ViewModels.Relations;
@@ -10,6 +11,21 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
     /// </summary>
     internal class StaffPageViewModel : TabbedViewModel
     {
+        /// <summary>
+        /// The tabs that always apply are built here; the contract tab only for a member under
+        /// contract, so ShowContracts reads false otherwise.
+        /// </summary>
+        public StaffPageViewModel(Staff staff)
+        {
+            Information = new InformationViewModel(staff);
+            Relations = new RelationsViewModel(staff);
+            SpokenLanguages = new SpokenLanguagesViewModel(staff);
+            SwapStaff = new SwapStaffViewModel(staff);
+
+            if (staff != null && staff.HasContract)
+                ContractsDetails = new ContractViewModel(staff.Contract);
+        }
+
         public InformationViewModel Information
         {
             get => informationViewModel;

@@ -12,6 +12,16 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
 {
     internal partial class SwapStaffViewModel : ViewModel, IGenericView, ISavableView
     {
+        /// <summary>
+        /// The staff member whose page this is stays StaffA; the other side is picked with
+        /// SelectStaffBCommand.
+        /// </summary>
+        public SwapStaffViewModel(Staff staff)
+        {
+            StaffA = staff;
+            SelectStaffBCommand = new RelayCommand(SelectStaffB, true);
+        }
+
         public ICommand SelectStaffBCommand { get; private set; }
         
         public ReportLevel SwapValidationStatus
@@ -137,6 +147,101 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             return LanguageText.GetText("/MainWindow/Swap/StaffSwapSaveMessage/@Name");
         }
         
+        /// <summary>
+        /// Shows StaffA's jobs and starts over: no second person, nothing to swap, a new
+        /// reassignment for StaffA.
+        /// </summary>
+        public void LoadView()
+        {
+            operationCompleted = false;
+            swapStaffCommand = new StaffReassignment(StaffA);
+
+            StaffAName = StaffA?.DisplayedName;
+            StaffAClub = GetClubJob(StaffA);
+            StaffANation = GetNationJob(StaffA);
+            ShowClubForStaffA = StaffAClub != null;
+            ShowNationForStaffA = StaffANation != null;
+
+            StaffB = null;
+            StaffBName = String.Empty;
+            StaffBClub = null;
+            StaffBNation = null;
+            ShowClubForStaffB = false;
+            ShowNationForStaffB = false;
+
+            CanSwapClub = false;
+            CanSwapNation = false;
+            SetSwapOptions(false, false);
+            SwapValidationStatus = default(ReportLevel);
+            Notes = String.Empty;
+        }
+
+        /// <summary>
+        /// A picked staff member becomes StaffB. A job is swapped where either side holds one, and
+        /// the reassignment is checked at once so Notes tells what a save will do.
+        /// </summary>
+        private void ChangeStaffB_Completed(SearchItemResultViewModel item)
+        {
+            if (!(item?.Object is Staff staff))
+                return;
+
+            StaffB = staff;
+            StaffBName = staff.DisplayedName;
+            StaffBClub = GetClubJob(staff);
+            StaffBNation = GetNationJob(staff);
+            ShowClubForStaffB = StaffBClub != null;
+            ShowNationForStaffB = StaffBNation != null;
+
+            CanSwapClub = ShowClubForStaffA || ShowClubForStaffB;
+            CanSwapNation = ShowNationForStaffA || ShowNationForStaffB;
+            SetSwapOptions(CanSwapClub, CanSwapNation);
+
+            swapStaffCommand.OtherStaff = staff;
+            ValidateSwap();
+        }
+
+        /// <summary>
+        /// The club job swaps the club contracts (IsOnLoan) and the national one the national-team
+        /// contracts (IsNationalFocus).
+        /// </summary>
+        private void SetSwapOptions(bool club, bool nation)
+        {
+            swapClub = club;
+            swapNation = nation;
+            RaisePropertyChanged(nameof(SwapClub));
+            RaisePropertyChanged(nameof(SwapNation));
+
+            if (swapStaffCommand == null)
+                return;
+
+            swapStaffCommand.IsOnLoan = club;
+            swapStaffCommand.IsNationalFocus = nation;
+        }
+
+        /// <summary>
+        /// Null when the staff member has no club team.
+        /// </summary>
+        private static SwapStaffClubViewModel GetClubJob(Staff staff)
+        {
+            var team = staff?.Team;
+            if (team == null)
+                return null;
+
+            return new SwapStaffClubViewModel { Name = team.Club?.Name, Role = staff.TeamJob };
+        }
+
+        /// <summary>
+        /// Null when the staff member has no national team.
+        /// </summary>
+        private static SwapStaffNationViewModel GetNationJob(Staff staff)
+        {
+            var team = staff?.NationalTeam;
+            if (team == null)
+                return null;
+
+            return new SwapStaffNationViewModel { Name = team.Club?.Name, Role = staff.NationalTeamJob };
+        }
+
         private void SelectStaffB()
         {
             // After a completed swap, the view is reloaded before a new second person is chosen.

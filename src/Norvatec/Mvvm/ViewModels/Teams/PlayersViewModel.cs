@@ -9,7 +9,7 @@ using Norvatec.Mvvm.ViewModels.Players;
 
 namespace Norvatec.Mvvm.ViewModels.Teams
 {
-    class PlayersViewModel : ViewModel
+    partial class PlayersViewModel : ViewModel
     {
         private PresetManager presetManager;
 

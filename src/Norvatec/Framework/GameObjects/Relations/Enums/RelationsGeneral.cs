@@ -19,6 +19,11 @@ namespace Norvatec.Framework.GameObjects.Relations.Enums
         Team = 0x04,
         Competition = 0x07,
         Country = 0x08,
+
+        // The names the older relation views use for the same codes: a relation with no target
+        // object, and the team a registration relation points at.
+        None = Other,
+        ClubV2 = Team,
     }
 
     /// <summary>
@@ -69,5 +74,9 @@ namespace Norvatec.Framework.GameObjects.Relations.Enums
     {
         None = 0x00,
         Permanent = 0x4F,
+
+        // The names the older relation views use for the same two bytes.
+        False = None,
+        True = Permanent,
     }
 }

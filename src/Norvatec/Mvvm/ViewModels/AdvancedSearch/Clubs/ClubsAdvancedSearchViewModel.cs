@@ -62,5 +62,15 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
             resolver.IgnorePropertyByName("AvailableCountries", "AvailableStatusTypes", "AvailableSugarDaddyTypes");
             return resolver;
         }
+
+        /// <summary>
+        /// Each panel goes back to its own starting filters; the panels themselves are kept.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Overview?.ResetFilters();
+            Finances?.ResetFilters();
+            Stadium?.ResetFilters();
+        }
     }
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
 {
-    internal partial class FinancesViewModel : ViewModel, IFilterable<Club>
+    internal partial class FinancesViewModel : ViewModel, IItemFilter<Club>
     {
         // Fields
         private RangeValues balance;
@@ -91,6 +91,54 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
             // With Sugar Daddies
             items = FilterBySugarDaddy(items);
             return items;
+        }
+
+        /// <summary>
+        /// Every money range goes back to 0 to 0, which Filter skips, and the benefactor choice to
+        /// Any, so the panel keeps every club.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Balance = new RangeValues();
+            SeasonTransferBudget = new RangeValues();
+            RemainingTransferBudget = new RangeValues();
+            WageBudget = new RangeValues();
+            AverageMatchTicketPrice = new RangeValues();
+            StadiumRentalPerYear = new RangeValues();
+            // Any shares its value with Unset, so Distinct lists it once.
+            AvailableSugarDaddyTypes = Enum.GetValues(typeof(ClubSugarDaddyType)).Cast<ClubSugarDaddyType>().Distinct().OrderBy(p => p).ToList();
+            SelectedSugarDaddyType = ClubSugarDaddyType.Any;
+        }
+
+        /// <summary>
+        /// Any keeps every club. Any other choice keeps the clubs with finance data whose
+        /// benefactor is of that kind; None keeps those without one.
+        /// </summary>
+        private IEnumerable<Club> FilterBySugarDaddy(IEnumerable<Club> items)
+        {
+            SugarDaddyType sugarDaddyType;
+            switch (SelectedSugarDaddyType)
+            {
+                case ClubSugarDaddyType.None:
+                    sugarDaddyType = SugarDaddyType.None;
+                    break;
+                case ClubSugarDaddyType.FrontEnd:
+                    sugarDaddyType = SugarDaddyType.FrontEnd;
+                    break;
+                case ClubSugarDaddyType.BackEnd:
+                    sugarDaddyType = SugarDaddyType.BackEnd;
+                    break;
+                case ClubSugarDaddyType.Underwriter:
+                    sugarDaddyType = SugarDaddyType.Underwriter;
+                    break;
+                case ClubSugarDaddyType.UnderwritterExpectsReturn:
+                    sugarDaddyType = SugarDaddyType.UnderwritterExpectsReturn;
+                    break;
+                default:
+                    return items;
+            }
+
+            return items.Where(club => club.Finances != null && club.Finances.SugarDaddy == sugarDaddyType);
         }
     }
 }

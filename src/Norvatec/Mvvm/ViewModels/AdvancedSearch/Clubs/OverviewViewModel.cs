@@ -13,7 +13,7 @@ using Norvatec.Mvvm.ViewModels.Nations;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
 {
-    partial class OverviewViewModel : ViewModel, IFilterable<Club>
+    partial class OverviewViewModel : ViewModel, IItemFilter<Club>
     {
         private string name;
         private string status;
@@ -273,13 +273,38 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
             var previousSelectedNationality = Nationality;
             // The previous nationality is looked up in the rebuilt list by name and ID. If it is
             // missing, or nothing was selected, the selection is cleared.
-            if (previousSelectedNationality is null || !LookupClosures.SearchCountry(availableCountries, previousSelectedNationality.Name, previousSelectedNationality.Id, out var newNationality))
+            if (previousSelectedNationality is null || !LookupClosures.TryGetNationName(availableCountries, previousSelectedNationality.Name, previousSelectedNationality.Id, out var newNationality))
             {
                 Nationality = null;
                 return;
             }
 
             Nationality = newNationality;
+        }
+
+        /// <summary>
+        /// Clears the name, nationality, status and division, and sets each range to the whole
+        /// scale of its value, so the panel keeps every club until a filter is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            ChangeDivisionCommand ??= new RelayCommand(ChangeDivision, true);
+            Name = string.Empty;
+            Nationality = null;
+            Status = string.Empty;
+            AvailableStatusTypes = Enum.GetValues(typeof(ClubStatusType)).Cast<ClubStatusType>().OrderBy(p => p).ToList();
+            SelectedStatusType = ClubStatusType.Unset;
+            selectedDivisionAddress = Address.Undefined;
+            DivisionName = string.Empty;
+            AgeAverage = new RangeValues { Lower = 0, Higher = 100 };
+            Reputation = new RangeValues { Lower = 0, Higher = 10000 };
+            CorporateFacilities = new RangeValues { Lower = 0, Higher = 20 };
+            TrainingFacilities = new RangeValues { Lower = 0, Higher = 20 };
+            YouthFacilities = new RangeValues { Lower = 0, Higher = 20 };
+            JuniorCoaching = new RangeValues { Lower = 0, Higher = 20 };
+            YouthRecruitment = new RangeValues { Lower = 0, Higher = 20 };
+            // Morale is a whole byte, so its range spans 0 to 255.
+            Morale = new RangeValues { Lower = 0, Higher = 255 };
         }
     }
 }

@@ -5,7 +5,7 @@ using Norvatec.Mvvm.ViewModels.AdvancedSearch.Extensions;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
 {
-    internal partial class StadiumViewModel : ViewModel, IFilterable<Club>
+    internal partial class StadiumViewModel : ViewModel, IItemFilter<Club>
     {
         private RangeValues averageAttendance;
         private RangeValues minimumAttendance;
@@ -76,6 +76,18 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
                     stadium => stadium.Capacity >= Capacity.Lower 
                             && stadium.Capacity <= Capacity.Higher) == true;
             });
+        }
+
+        /// <summary>
+        /// The attendance ranges go back to 0 to 200000, above any crowd, and the capacity range to
+        /// 0 to 0, which FilterByStadiumCapacity skips, so the panel keeps every club.
+        /// </summary>
+        public void ResetFilters()
+        {
+            AverageAttendance = new RangeValues { Lower = 0, Higher = 200000 };
+            MinimumAttendance = new RangeValues { Lower = 0, Higher = 200000 };
+            MaximumAttendance = new RangeValues { Lower = 0, Higher = 200000 };
+            Capacity = new RangeValues();
         }
     }
 }

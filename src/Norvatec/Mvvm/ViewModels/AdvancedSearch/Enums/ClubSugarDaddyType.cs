@@ -10,6 +10,11 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums
         FrontEnd,
         BackEnd,
         Underwriter,
-        UnderwritterExpectsReturn
+        UnderwritterExpectsReturn,
+
+        /// <summary>
+        /// The name the filters use for Unset: any benefactor, the filter or edit is skipped.
+        /// </summary>
+        Any = Unset
     }
 }

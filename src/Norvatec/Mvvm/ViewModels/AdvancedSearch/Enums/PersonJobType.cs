@@ -37,5 +37,10 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums
         HeadOfYouthDevelopment = 64, 
         Owner = 66, 
         CaretakerManager = 144,
+
+        /// <summary>
+        /// The name the filters use for Unset: any job.
+        /// </summary>
+        NotSpecified = Unset,
     }
 }

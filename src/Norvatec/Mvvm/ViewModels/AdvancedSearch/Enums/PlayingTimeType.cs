@@ -28,6 +28,11 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums
         CupGoalkeeper2,
         Backup,
         EmergencyBackup2,
-        SurplusToRequirements
+        SurplusToRequirements,
+
+        /// <summary>
+        /// The name the filters use for Unset: every team status.
+        /// </summary>
+        All = Unset
     }
 }

@@ -50,5 +50,16 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Extensions
                 ? value >= range.Lower && value <= range.Higher
                 : true;
         }
+
+        /// <summary>
+        /// The same inclusive test for values that are not whole numbers, such as money and
+        /// ratings.
+        /// </summary>
+        private static bool CheckIfValueIsWithinRange(RangeValues range, double value, bool ignoreIfRangeIsZero = false)
+        {
+            return !ignoreIfRangeIsZero || range.Lower != range.Higher || range.Lower != 0
+                ? value >= range.Lower && value <= range.Higher
+                : true;
+        }
     }
 }

@@ -89,5 +89,21 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Persons
                 .FilterRange(Temperament, p => p.PersonalityAttributes.Temperament)
                 .FilterRange(Controversy, p => p.PersonalityAttributes.Controversy);
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Adaptability = new RangeValues { Lower = 0, Higher = 20 };
+            Ambition = new RangeValues { Lower = 0, Higher = 20 };
+            Loyalty = new RangeValues { Lower = 0, Higher = 20 };
+            Pressure = new RangeValues { Lower = 0, Higher = 20 };
+            Professional = new RangeValues { Lower = 0, Higher = 20 };
+            Sportsmanship = new RangeValues { Lower = 0, Higher = 20 };
+            Temperament = new RangeValues { Lower = 0, Higher = 20 };
+            Controversy = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

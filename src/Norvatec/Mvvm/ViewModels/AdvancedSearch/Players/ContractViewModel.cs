@@ -9,10 +9,11 @@ using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums;
+using Norvatec.Mvvm.ViewModels.AdvancedSearch.Extensions;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
 {
-	internal partial class ContractViewModel : ViewModel, IPlayerFilter<Player>
+	internal partial class ContractViewModel : ViewModel, IItemFilter<Player>
 	{
 		private IGameEntity gameContext;
 
@@ -466,6 +467,169 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
 		internal static bool IsOnLoan(TransfStatus status)
 		{
 			return status == TransfStatus.Loan;
+		}
+
+		/// <summary>
+		/// Each active filter narrows the result of the one before it, so a player must pass them
+		/// all. Returns null unchanged when items is null.
+		/// </summary>
+		public IEnumerable<Player> Filter(IEnumerable<Player> items)
+		{
+			if (items == null)
+			{
+				return null;
+			}
+
+			items = FilterByTeam(items);
+			items = FilterByContractType(items);
+			items = FilterByTeamStatus(items);
+			items = FilterByTransferStatus(items);
+			items = FilterByContractExpirationStatus(items);
+			items = FilterContractClausules(items);
+
+			if (ShouldApplyRangeFilter(Value))
+			{
+				items = items.FilterRange(Value, player => player.Value);
+			}
+
+			if (ShouldApplyRangeFilter(AskingValue))
+			{
+				items = items.FilterRange(AskingValue, player => player.AskValue);
+			}
+
+			if (ShouldApplyRangeFilter(Wages))
+			{
+				// Players without a contract are dropped first, so the wage selector never reads a
+				// missing contract.
+				items = items.Where(player => player.HasContract)
+							.FilterRange(Wages, player => player.Contract.WagePerWeek);
+			}
+
+			return items;
+		}
+
+		/// <summary>
+		/// Clears every choice: the clause flags go back to null, the ranges to 0 to 0, which
+		/// Filter skips, and the lists to every value of their kind, so the panel keeps every
+		/// player.
+		/// </summary>
+		public void ResetFilters()
+		{
+			HasMinimumRelease = null;
+			HasNonPromotionRelease = null;
+			HasPromotionWageRise = null;
+			HasRelegationRelease = null;
+			HasRelegationWageDrop = null;
+			HasYearlyWageRise = null;
+			MinimumRelease = new RangeValues();
+			NonPromotionRelease = new RangeValues();
+			RelegationRelease = new RangeValues();
+			PromotionWageRise = new RangeValues();
+			RelegationWageDrop = new RangeValues();
+			YearlyWageRise = new RangeValues();
+			Value = new RangeValues();
+			AskingValue = new RangeValues();
+			Wages = new RangeValues();
+			ContractExpirationStatus = Enum.GetValues(typeof(ContractExpirationStatus)).Cast<ContractExpirationStatus>().OrderBy(p => p).ToList();
+			AvailableContractTypes = Enum.GetValues(typeof(PersonContractType)).Cast<PersonContractType>().OrderBy(p => p).ToList();
+			// All shares its value with Unset, so Distinct lists it once.
+			AvailableTeamStatus = Enum.GetValues(typeof(PlayingTimeType)).Cast<PlayingTimeType>().Distinct().OrderBy(p => p).ToList();
+			AvailableTransferStatus = Enum.GetValues(typeof(TransferStatusType)).Cast<TransferStatusType>().OrderBy(p => p).ToList();
+			SelectedContractExpirationStatus = AdvancedSearch.Enums.ContractExpirationStatus.Unset;
+			SelectedContractType = PersonContractType.Unset;
+			SelectedTeamStatus = PlayingTimeType.All;
+			SelectedTransferStatus = TransferStatusType.Unset;
+			selectedTeam = null;
+			ContractTeamName = string.Empty;
+		}
+
+		/// <summary>
+		/// Unset keeps every player. A free player has no contract; the other choices compare the
+		/// contract's expiry with the game's date, and skip the filter while no game is loaded.
+		/// </summary>
+		private IEnumerable<Player> FilterByContractExpirationStatus(IEnumerable<Player> items)
+		{
+			switch (SelectedContractExpirationStatus)
+			{
+				case AdvancedSearch.Enums.ContractExpirationStatus.FreePlayer:
+					return items.Where(player => !player.HasContract);
+				case AdvancedSearch.Enums.ContractExpirationStatus.ContractExpired:
+					if (gameContext == null)
+					{
+						return items;
+					}
+
+					return items.Where(player => player.HasContract
+						&& player.Contract.ContractExpiryDate <= gameContext.CurrentDate);
+				case AdvancedSearch.Enums.ContractExpirationStatus.ContractExpiring6Mon:
+					if (gameContext == null)
+					{
+						return items;
+					}
+
+					return items.Where(player => ContractExpiresInNumberOfDays(player, gameContext.CurrentDate, 183));
+				case AdvancedSearch.Enums.ContractExpirationStatus.ContractExpiring1Year:
+					if (gameContext == null)
+					{
+						return items;
+					}
+
+					return items.Where(player => ContractExpiresInNumberOfDays(player, gameContext.CurrentDate, 365));
+				default:
+					return items;
+			}
+		}
+
+		/// <summary>
+		/// Unset keeps every player. Transfer listed keeps players listed or asking for a transfer,
+		/// Loan those on loan; both drop players without a contract.
+		/// </summary>
+		private IEnumerable<Player> FilterByTransferStatus(IEnumerable<Player> items)
+		{
+			switch (SelectedTransferStatus)
+			{
+				case TransferStatusType.TransListed:
+					return items.Where(player => player.HasContract
+						&& IsTransferRequestedOrListed(player.Contract.TransferStatus.FromStage));
+				case TransferStatusType.Loan:
+					return items.Where(player => player.HasContract
+						&& IsOnLoan(player.Contract.TransferStatus.ToStage));
+				default:
+					return items;
+			}
+		}
+
+		/// <summary>
+		/// True when the player's contract holds the clause as wanted. Wanting it absent matches a
+		/// player without it; wanting it present also needs the clause's value within the range
+		/// when the range applies. The value is the clause's amount, or its number (such as a
+		/// percentage) for clauses without an amount.
+		/// </summary>
+		private bool PlayerMatchesClausule(Player player, BonusAndClauseType type, bool hasClause, RangeValues range)
+		{
+			var clause = player?.Contract?.BonusAndClause?
+				.Where(b => b.IsClause)
+				.FirstOrDefault(b => b.Type == type);
+
+			if (!hasClause)
+			{
+				return clause == null;
+			}
+
+			if (clause == null)
+			{
+				return false;
+			}
+
+			if (!ShouldApplyRangeFilter(range))
+			{
+				return true;
+			}
+
+			double value = BonusAndClause.GetAmountType(type) == BonusAndClauseAmountType.None
+				? clause.Number
+				: clause.Amount;
+			return value >= range.Lower && value <= range.Higher;
 		}
 	}
 }

@@ -1012,5 +1012,71 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
                 TrainedAtClubName = string.Empty;
             }
         }
+
+        /// <summary>
+        /// Clears every choice and sets each range to the whole scale of its value, so the panel
+        /// keeps every player until a filter is narrowed. A position value of 0 filters nothing,
+        /// and the positional ratings apply only once a position is chosen.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Name = string.Empty;
+            Nationality = null;
+            IncludeOtherNationalities = false;
+            HasEUNationality = null;
+            IsRegen = null;
+            IsWonderKid = null;
+            selectedTeam = null;
+            TeamName = string.Empty;
+            selectedDivisionAddress = Address.Undefined;
+            DivisionName = string.Empty;
+            selectedTrainedAtClub = null;
+            TrainedAtClubName = string.Empty;
+            SelectedTrainedAtNation = null;
+            Age = new RangeValues { Lower = 0, Higher = 100 };
+            IntCaps = new RangeValues { Lower = 0, Higher = 250 };
+            IntGoals = new RangeValues { Lower = 0, Higher = 250 };
+            HomeReputation = new RangeValues { Lower = 0, Higher = 10000 };
+            CurrentReputation = new RangeValues { Lower = 0, Higher = 10000 };
+            WorldReputation = new RangeValues { Lower = 0, Higher = 10000 };
+            CurrentAbility = new RangeValues { Lower = 0, Higher = 200 };
+            PotentialAbility = new RangeValues { Lower = 0, Higher = 200 };
+            // Current ability can be above potential, so the difference runs below zero too.
+            AbilityDifference = new RangeValues { Lower = -200, Higher = 200 };
+            PositionFilterIsAtLeast = false;
+            GKPositionValue = 0;
+            SWPositionValue = 0;
+            DCPositionValue = 0;
+            DLPositionValue = 0;
+            DRPositionValue = 0;
+            WBLPositionValue = 0;
+            WBRPositionValue = 0;
+            DMCPositionValue = 0;
+            MRPositionValue = 0;
+            MLPositionValue = 0;
+            MCPositionValue = 0;
+            AMRPositionValue = 0;
+            AMLPositionValue = 0;
+            AMCPositionValue = 0;
+            STPositionValue = 0;
+            AvailableRatings = Enum.GetValues(typeof(SelectablePlayerPositionsEnum)).Cast<SelectablePlayerPositionsEnum>().OrderBy(p => p).ToList();
+            SelectedCurrentPositionRating = SelectablePlayerPositionsEnum.None;
+            SelectedPotentialPositionRating = SelectablePlayerPositionsEnum.None;
+            CurrentPositionalRating = new RangeValues { Lower = 0, Higher = 100 };
+            PotentialPositionalRating = new RangeValues { Lower = 0, Higher = 100 };
+        }
+
+        /// <summary>
+        /// Finds every choice again in the new game: the nations in the rebuilt list, the division,
+        /// team and training club by their shown names.
+        /// </summary>
+        private void TryToKeepPreviousSelection()
+        {
+            TryToKeepNationalitySelection();
+            TryToKeepTrainedAtNationSelection();
+            TryToKeepSelectedDivision();
+            TryToKeepSelectedTeam();
+            TryToKeepTrainedAtClubSelection();
+        }
     }
 }

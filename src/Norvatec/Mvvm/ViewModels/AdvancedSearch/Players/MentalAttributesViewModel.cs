@@ -145,5 +145,27 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
             items = items.FilterRange(this.Workrate, p => p.MentalAttributes.Workrate, false);
             return items;
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Aggression = new RangeValues { Lower = 0, Higher = 20 };
+            Anticipation = new RangeValues { Lower = 0, Higher = 20 };
+            Bravery = new RangeValues { Lower = 0, Higher = 20 };
+            Composure = new RangeValues { Lower = 0, Higher = 20 };
+            Concentration = new RangeValues { Lower = 0, Higher = 20 };
+            Vision = new RangeValues { Lower = 0, Higher = 20 };
+            Decisions = new RangeValues { Lower = 0, Higher = 20 };
+            Determination = new RangeValues { Lower = 0, Higher = 20 };
+            Flair = new RangeValues { Lower = 0, Higher = 20 };
+            Leadership = new RangeValues { Lower = 0, Higher = 20 };
+            OffTheBall = new RangeValues { Lower = 0, Higher = 20 };
+            Positioning = new RangeValues { Lower = 0, Higher = 20 };
+            Teamwork = new RangeValues { Lower = 0, Higher = 20 };
+            Workrate = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

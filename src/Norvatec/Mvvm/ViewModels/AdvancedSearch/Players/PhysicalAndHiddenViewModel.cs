@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
 {
-    internal partial class PhysicalAndHiddenViewModel : ViewModel, IPlayerFilter<Player>
+    internal partial class PhysicalAndHiddenViewModel : ViewModel, IItemFilter<Player>
     {
         /// <summary>
         /// There is one range per attribute. Adding an attribute takes a field, a property and a
@@ -76,6 +76,29 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
                 .FilterRange(RightFoot, p => p.PhysicalAttributes.RightFoot)
                 .FilterRange(Stamina, p => p.PhysicalAttributes.Stamina)
                 .FilterRange(Strength, p => p.PhysicalAttributes.Strength);
+        }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Consistency = new RangeValues { Lower = 0, Higher = 20 };
+            Dirtiness = new RangeValues { Lower = 0, Higher = 20 };
+            ImportantMatches = new RangeValues { Lower = 0, Higher = 20 };
+            InjuryProness = new RangeValues { Lower = 0, Higher = 20 };
+            Versatility = new RangeValues { Lower = 0, Higher = 20 };
+            Acceleration = new RangeValues { Lower = 0, Higher = 20 };
+            Agility = new RangeValues { Lower = 0, Higher = 20 };
+            Balance = new RangeValues { Lower = 0, Higher = 20 };
+            Jumping = new RangeValues { Lower = 0, Higher = 20 };
+            LeftFoot = new RangeValues { Lower = 0, Higher = 20 };
+            NaturalFitness = new RangeValues { Lower = 0, Higher = 20 };
+            Pace = new RangeValues { Lower = 0, Higher = 20 };
+            RightFoot = new RangeValues { Lower = 0, Higher = 20 };
+            Stamina = new RangeValues { Lower = 0, Higher = 20 };
+            Strength = new RangeValues { Lower = 0, Higher = 20 };
         }
     }
 }

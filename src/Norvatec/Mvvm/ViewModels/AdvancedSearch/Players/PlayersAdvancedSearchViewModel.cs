@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
 {
-    internal class PlayersAdvancedSearchViewModel : ViewModel, IPlayerFilter<Player>
+    internal class PlayersAdvancedSearchViewModel : ViewModel, IItemFilter<Player>
     {
         private int selectedTabIndex;
         private GeneralViewModel general;
@@ -16,6 +16,20 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
         private PreferredMovesViewModel preferredMoves;
         private ContractViewModel contract;
         private PersonalityAttributesViewModel<Player> personalityAttributes;
+
+        /// <summary>
+        /// Every tab is made up front, so Filter and UpdateDataFromGameContext find them all.
+        /// </summary>
+        public PlayersAdvancedSearchViewModel()
+        {
+            General = new GeneralViewModel();
+            TechnicalAndGoalKeeper = new TechnicalAndGoalKeeperViewModel();
+            MentalAttributes = new MentalAttributesViewModel();
+            PhysicalAndHidden = new PhysicalAndHiddenViewModel();
+            PreferredMoves = new PreferredMovesViewModel();
+            Contract = new ContractViewModel();
+            PersonalityAttributes = new PersonalityAttributesViewModel<Player>();
+        }
 
         public int SelectedTabIndex { get => selectedTabIndex; set => RaiseAndSetIfChanged(ref selectedTabIndex, value); }
         public GeneralViewModel General { get => general; set => RaiseAndSetIfChanged(ref general, value); }
@@ -72,6 +86,20 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
                 nameof(Contract.AvailableTransferStatus));
 
             return baseResolver;
+        }
+
+        /// <summary>
+        /// Each tab goes back to its own starting filters; the tabs themselves are kept.
+        /// </summary>
+        public void ResetFilters()
+        {
+            General?.ResetFilters();
+            Contract?.ResetFilters();
+            TechnicalAndGoalKeeper?.ResetFilters();
+            MentalAttributes?.ResetFilters();
+            PhysicalAndHidden?.ResetFilters();
+            PreferredMoves?.ResetFilters();
+            PersonalityAttributes?.ResetFilters();
         }
     }
 }

@@ -16,12 +16,23 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
         private string name;
         private int id;
 
+        /// <summary>
+        /// One move of the list, by its code in Player.ValidMoveBits; the name is looked up by that
+        /// code and falls back to "Move" and the code.
+        /// </summary>
+        public PreferredMoveItemViewModel(int id, bool? isSelected)
+        {
+            Id = id;
+            IsSelected = isSelected;
+            Name = LanguageText.GetTextOrFallback("/MainWindow/PreferredMoves/Move" + id + "/@Name", "Move " + id);
+        }
+
         public int Id { get => id; set => RaiseAndSetIfChanged(ref id, value); }
         public bool? IsSelected { get => isSelected; set => RaiseAndSetIfChanged(ref isSelected, value); }
         public string Name { get => name; set => RaiseAndSetIfChanged(ref name, value); }
     }
 
-    internal class PreferredMovesViewModel : ViewModel, IPlayerFilter<Player>
+    internal class PreferredMovesViewModel : ViewModel, IItemFilter<Player>
     {
         private IEnumerable<PreferredMoveItemViewModel> preferredMoves;
 

@@ -267,5 +267,38 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
             // made in this method.
             return items;
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            AerialAbility = new RangeValues { Lower = 0, Higher = 20 };
+            CommandOfArea = new RangeValues { Lower = 0, Higher = 20 };
+            Communication = new RangeValues { Lower = 0, Higher = 20 };
+            Eccentricity = new RangeValues { Lower = 0, Higher = 20 };
+            Handling = new RangeValues { Lower = 0, Higher = 20 };
+            Kicking = new RangeValues { Lower = 0, Higher = 20 };
+            OneOnOnes = new RangeValues { Lower = 0, Higher = 20 };
+            Reflexes = new RangeValues { Lower = 0, Higher = 20 };
+            RushingOut = new RangeValues { Lower = 0, Higher = 20 };
+            TendencyToPunch = new RangeValues { Lower = 0, Higher = 20 };
+            Throwing = new RangeValues { Lower = 0, Higher = 20 };
+            Corners = new RangeValues { Lower = 0, Higher = 20 };
+            Crossing = new RangeValues { Lower = 0, Higher = 20 };
+            Dribbling = new RangeValues { Lower = 0, Higher = 20 };
+            Finishing = new RangeValues { Lower = 0, Higher = 20 };
+            FirstTouch = new RangeValues { Lower = 0, Higher = 20 };
+            Freekicks = new RangeValues { Lower = 0, Higher = 20 };
+            Heading = new RangeValues { Lower = 0, Higher = 20 };
+            LongShots = new RangeValues { Lower = 0, Higher = 20 };
+            Longthrows = new RangeValues { Lower = 0, Higher = 20 };
+            Marking = new RangeValues { Lower = 0, Higher = 20 };
+            Passing = new RangeValues { Lower = 0, Higher = 20 };
+            PenaltyTaking = new RangeValues { Lower = 0, Higher = 20 };
+            Tackling = new RangeValues { Lower = 0, Higher = 20 };
+            Technique = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

@@ -52,5 +52,17 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             items = items.FilterRange(Resources, p => p.ChairmanAttributes.Resources, false);
             return items;
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Business = new RangeValues { Lower = 0, Higher = 20 };
+            Interference = new RangeValues { Lower = 0, Higher = 20 };
+            Patience = new RangeValues { Lower = 0, Higher = 20 };
+            Resources = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

@@ -228,5 +228,58 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
 				ContractTeamName = string.Empty;
 			}
 		}
+
+		/// <summary>
+		/// Clears the team, job and expiry choices and sets the wage range to 0 to 0, which Filter
+		/// skips, so the panel keeps every staff member.
+		/// </summary>
+		public void ResetFilters()
+		{
+			ContractExpirationStatus = Enum.GetValues(typeof(ContractExpirationStatus)).Cast<ContractExpirationStatus>().OrderBy(p => p).ToList();
+			// NotSpecified shares its value with Unset, so Distinct lists it once.
+			AvailableJobTypes = Enum.GetValues(typeof(PersonJobType)).Cast<PersonJobType>().Distinct().OrderBy(p => p).ToList();
+			SelectedContractExpirationStatus = AdvancedSearch.Enums.ContractExpirationStatus.Unset;
+			SelectedJobType = PersonJobType.NotSpecified;
+			Wages = new RangeValues();
+			selectedTeam = null;
+			ContractTeamName = string.Empty;
+		}
+
+		/// <summary>
+		/// Unset keeps every staff member. A free one has no contract; the other choices compare
+		/// the contract's expiry with the game's date, and skip the filter while no game is loaded.
+		/// </summary>
+		private IEnumerable<Staff> FilterByContractExpirationStatus(IEnumerable<Staff> items)
+		{
+			switch (SelectedContractExpirationStatus)
+			{
+				case AdvancedSearch.Enums.ContractExpirationStatus.FreePlayer:
+					return items.Where(staff => !staff.HasContract);
+				case AdvancedSearch.Enums.ContractExpirationStatus.ContractExpired:
+					if (gameContext == null)
+					{
+						return items;
+					}
+
+					return items.Where(staff => staff.HasContract
+						&& staff.Contract.ContractExpiryDate <= gameContext.CurrentDate);
+				case AdvancedSearch.Enums.ContractExpirationStatus.ContractExpiring6Mon:
+					if (gameContext == null)
+					{
+						return items;
+					}
+
+					return items.Where(staff => ContractExpiresInNumberOfDays(staff, gameContext.CurrentDate, 183));
+				case AdvancedSearch.Enums.ContractExpirationStatus.ContractExpiring1Year:
+					if (gameContext == null)
+					{
+						return items;
+					}
+
+					return items.Where(staff => ContractExpiresInNumberOfDays(staff, gameContext.CurrentDate, 365));
+				default:
+					return items;
+			}
+		}
 	}
 }

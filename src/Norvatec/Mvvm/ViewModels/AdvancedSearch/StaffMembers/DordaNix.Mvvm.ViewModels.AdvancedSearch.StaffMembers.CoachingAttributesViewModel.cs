@@ -128,5 +128,27 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             items = items.FilterRange(Versatility, p => p.CoachingAttributes.Versatility, false);
             return items;
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Attacking = new RangeValues { Lower = 0, Higher = 20 };
+            Defending = new RangeValues { Lower = 0, Higher = 20 };
+            Fitness = new RangeValues { Lower = 0, Higher = 20 };
+            GKDistribution = new RangeValues { Lower = 0, Higher = 20 };
+            GKHandling = new RangeValues { Lower = 0, Higher = 20 };
+            GKShotStopping = new RangeValues { Lower = 0, Higher = 20 };
+            Mental = new RangeValues { Lower = 0, Higher = 20 };
+            Player = new RangeValues { Lower = 0, Higher = 20 };
+            Tactical = new RangeValues { Lower = 0, Higher = 20 };
+            Technical = new RangeValues { Lower = 0, Higher = 20 };
+            ManManagement = new RangeValues { Lower = 0, Higher = 20 };
+            WorkingWithYoungsters = new RangeValues { Lower = 0, Higher = 20 };
+            DirtinessAllowance = new RangeValues { Lower = 0, Higher = 20 };
+            Versatility = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

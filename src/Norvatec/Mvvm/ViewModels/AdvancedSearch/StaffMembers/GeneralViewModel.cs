@@ -262,11 +262,57 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             {
                 NationNameViewModel nation;
                 // check for entry existing
-                if (availableCountries.TryFindNation(Nationality.Name, Nationality.Id, out nation))
+                if (availableCountries.TryGetNationName(Nationality.Name, Nationality.Id, out nation))
                     Nationality = nation;
                 else // revert selection
                     Nationality = null;
             }
+        }
+
+        /// <summary>
+        /// Clears every choice and sets each range to the whole scale of its value, so the panel
+        /// keeps every staff member until a filter is narrowed. The contract and training panels
+        /// inside it go back to their own starting filters.
+        /// </summary>
+        public void ResetFilters()
+        {
+            ChangeDivisionCommand ??= new RelayCommand(ChangeDivision, true);
+            Name = string.Empty;
+            Nationality = null;
+            HasEUNationality = null;
+            IsRegen = null;
+            IsFemale = null;
+            selectedDivisionAddress = Address.Undefined;
+            DivisionName = string.Empty;
+            Age = new RangeValues { Lower = 0, Higher = 100 };
+            IntCaps = new RangeValues { Lower = 0, Higher = 250 };
+            IntGoals = new RangeValues { Lower = 0, Higher = 250 };
+            HomeReputation = new RangeValues { Lower = 0, Higher = 10000 };
+            CurrentReputation = new RangeValues { Lower = 0, Higher = 10000 };
+            WorldReputation = new RangeValues { Lower = 0, Higher = 10000 };
+            CurrentAbility = new RangeValues { Lower = 0, Higher = 200 };
+            PotentialAbility = new RangeValues { Lower = 0, Higher = 200 };
+            // Current ability can be above potential, so the difference runs below zero too.
+            AbilityDifference = new RangeValues { Lower = -200, Higher = 200 };
+            AvailableLicenses = Enum.GetValues(typeof(CoachingQualificationsType)).Cast<CoachingQualificationsType>().OrderBy(p => p).ToList();
+            SelectedLicense = CoachingQualificationsType.Unset;
+            Contract?.ResetFilters();
+            TrainingRating?.ResetFilters();
+        }
+
+        /// <summary>
+        /// Only a nationality with a positive id filters; it keeps the staff whose nation has that
+        /// id and drops those without a nation.
+        /// </summary>
+        private IEnumerable<Staff> FilterByNationality(IEnumerable<Staff> items)
+        {
+            if (Nationality != null && Nationality.GetId() > 0)
+            {
+                var nationId = Nationality.GetId();
+                items = items.Where(staff => staff.Nation != null && staff.Nation.ID == nationId);
+            }
+
+            return items;
         }
     }
 }

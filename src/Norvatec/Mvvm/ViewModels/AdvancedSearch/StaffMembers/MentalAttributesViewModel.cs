@@ -123,5 +123,24 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
 
 			return items;
 		}
+
+		/// <summary>
+		/// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+		/// item until a range is narrowed.
+		/// </summary>
+		public void ResetFilters()
+		{
+			Adaptability = new RangeValues { Lower = 0, Higher = 20 };
+			Determination = new RangeValues { Lower = 0, Higher = 20 };
+			JudgingPlayerAbility = new RangeValues { Lower = 0, Higher = 20 };
+			JudgingPlayerPotential = new RangeValues { Lower = 0, Higher = 20 };
+			JudgingStaffAbility = new RangeValues { Lower = 0, Higher = 20 };
+			Negotiating = new RangeValues { Lower = 0, Higher = 20 };
+			LevelOfDiscipline = new RangeValues { Lower = 0, Higher = 20 };
+			Motivating = new RangeValues { Lower = 0, Higher = 20 };
+			Physiotherapy = new RangeValues { Lower = 0, Higher = 20 };
+			TacticalKnowledge = new RangeValues { Lower = 0, Higher = 20 };
+			SportsScience = new RangeValues { Lower = 0, Higher = 20 };
+		}
 	}
 }

@@ -61,5 +61,17 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
 
 			return items;
 		}
+
+		/// <summary>
+		/// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+		/// item until a range is narrowed.
+		/// </summary>
+		public void ResetFilters()
+		{
+			BuyingPlayers = new RangeValues { Lower = 0, Higher = 20 };
+			HardnessOfTraining = new RangeValues { Lower = 0, Higher = 20 };
+			MindGames = new RangeValues { Lower = 0, Higher = 20 };
+			SquadRotation = new RangeValues { Lower = 0, Higher = 20 };
+		}
 	}
 }

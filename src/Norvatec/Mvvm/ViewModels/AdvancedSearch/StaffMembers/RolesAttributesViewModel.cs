@@ -142,5 +142,27 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             items = items.FilterRange(TechnicalDirector, p => p.RolesAttributes.TechnicalDirector, false);
             return items;
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            AssistantManager = new RangeValues { Lower = 0, Higher = 20 };
+            Coach = new RangeValues { Lower = 0, Higher = 20 };
+            FitnessCoach = new RangeValues { Lower = 0, Higher = 20 };
+            GoalkeepingCoach = new RangeValues { Lower = 0, Higher = 20 };
+            Manager = new RangeValues { Lower = 0, Higher = 20 };
+            Physio = new RangeValues { Lower = 0, Higher = 20 };
+            Scout = new RangeValues { Lower = 0, Higher = 20 };
+            Chairman = new RangeValues { Lower = 0, Higher = 20 };
+            DirectorOfFootball = new RangeValues { Lower = 0, Higher = 20 };
+            HeadOfYouthDevelopment = new RangeValues { Lower = 0, Higher = 20 };
+            DataAnalyst = new RangeValues { Lower = 0, Higher = 20 };
+            SportsScientist = new RangeValues { Lower = 0, Higher = 20 };
+            LoanManager = new RangeValues { Lower = 0, Higher = 20 };
+            TechnicalDirector = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

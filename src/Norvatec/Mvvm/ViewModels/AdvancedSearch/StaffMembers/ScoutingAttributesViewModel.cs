@@ -50,5 +50,16 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             items = items.FilterRange(PresentingData, p => p.ScoutingAttributes.PresentingData, false);
             return items;
         }
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            JudgingPlayerData = new RangeValues { Lower = 0, Higher = 20 };
+            JudgingTeamData = new RangeValues { Lower = 0, Higher = 20 };
+            PresentingData = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

@@ -23,6 +23,22 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
         private RolesAttributesViewModel rolesAttributes;
         private ChairmanAttributesViewModel chairmanAttributes;
 
+        /// <summary>
+        /// Every group is made up front, so Filter and UpdateDataFromGameContext find them all.
+        /// </summary>
+        public StaffMembersAdvancedSearchViewModel()
+        {
+            this.General = new GeneralViewModel();
+            this.CoachingAttributes = new CoachingAttributesViewModel();
+            this.MentalAttributes = new MentalAttributesViewModel();
+            this.ScoutingAttributes = new ScoutingAttributesViewModel();
+            this.TacticalAttributes = new TacticalAttributesViewModel();
+            this.NonTacticalAttributes = new NonTacticalAttributesViewModel();
+            this.PersonalityAttributes = new PersonalityAttributesViewModel<Staff>();
+            this.RolesAttributes = new RolesAttributesViewModel();
+            this.ChairmanAttributes = new ChairmanAttributesViewModel();
+        }
+
         public int SelectedTabIndex
         {
             get => this.selectedTabIndex;
@@ -116,6 +132,22 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             // properties would put it back into saved searches.
             filter.IgnorePropertyByName(new[] { nameof(this.SelectedTabIndex), "AvailableCountries", "AvailableLicenses", "AvailableJobTypes", "ContractExpirationStatus" });
             return filter;
+        }
+
+        /// <summary>
+        /// Each group goes back to its own starting filters; the groups themselves are kept.
+        /// </summary>
+        public void ResetFilters()
+        {
+            this.General?.ResetFilters();
+            this.CoachingAttributes?.ResetFilters();
+            this.MentalAttributes?.ResetFilters();
+            this.ScoutingAttributes?.ResetFilters();
+            this.TacticalAttributes?.ResetFilters();
+            this.NonTacticalAttributes?.ResetFilters();
+            this.PersonalityAttributes?.ResetFilters();
+            this.RolesAttributes?.ResetFilters();
+            this.ChairmanAttributes?.ResetFilters();
         }
     }
 }

@@ -159,5 +159,27 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
                 .FilterRange(this.Width, p => p.TacticalAttributes.Width, false);
         }
         #endregion
+
+        /// <summary>
+        /// Every range goes back to the whole attribute scale, 0 to 20, so the panel keeps every
+        /// item until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Attacking = new RangeValues { Lower = 0, Higher = 20 };
+            Depth = new RangeValues { Lower = 0, Higher = 20 };
+            Directness = new RangeValues { Lower = 0, Higher = 20 };
+            Flamboyancy = new RangeValues { Lower = 0, Higher = 20 };
+            Flexibility = new RangeValues { Lower = 0, Higher = 20 };
+            FreeRoles = new RangeValues { Lower = 0, Higher = 20 };
+            Marking = new RangeValues { Lower = 0, Higher = 20 };
+            OffSide = new RangeValues { Lower = 0, Higher = 20 };
+            Pressing = new RangeValues { Lower = 0, Higher = 20 };
+            SittingBack = new RangeValues { Lower = 0, Higher = 20 };
+            Tempo = new RangeValues { Lower = 0, Higher = 20 };
+            UseOfPlaymaker = new RangeValues { Lower = 0, Higher = 20 };
+            UseOfSubstitutions = new RangeValues { Lower = 0, Higher = 20 };
+            Width = new RangeValues { Lower = 0, Higher = 20 };
+        }
     }
 }

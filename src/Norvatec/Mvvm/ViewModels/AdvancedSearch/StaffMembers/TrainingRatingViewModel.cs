@@ -111,5 +111,22 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
                         .FilterRange(this.SetPieces, s => s.Stars_Set_Pieces, false);
         }
         #endregion
+
+        /// <summary>
+        /// Every range goes back to the whole star scale, 0 to 7, so the panel keeps every staff
+        /// member until a range is narrowed.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Strength = new RangeValues { Lower = 0, Higher = 7 };
+            Aerobic = new RangeValues { Lower = 0, Higher = 7 };
+            Goalkeeping = new RangeValues { Lower = 0, Higher = 7 };
+            Tactics = new RangeValues { Lower = 0, Higher = 7 };
+            BallControl = new RangeValues { Lower = 0, Higher = 7 };
+            Defending = new RangeValues { Lower = 0, Higher = 7 };
+            Attacking = new RangeValues { Lower = 0, Higher = 7 };
+            Shooting = new RangeValues { Lower = 0, Higher = 7 };
+            SetPieces = new RangeValues { Lower = 0, Higher = 7 };
+        }
     }
 }

@@ -124,7 +124,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs.Finances
 
             this.ResetChangedProperties();
             // Returns a localized confirmation every time, even when nothing changed.
-            return this.Lang("/MainWindow/ClubFinances/SaveMessage/@Name");
+            return LanguageText.GetText("/MainWindow/ClubFinances/SaveMessage/@Name");
         }
     }
 }

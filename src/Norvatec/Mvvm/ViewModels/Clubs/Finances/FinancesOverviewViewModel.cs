@@ -69,7 +69,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs.Finances
             ResetChangedProperties();
             // The confirmation comes from the translation table. The string returned by the base
             // call is not used.
-            return Translator.Translate("/MainWindow/ClubFinances/SaveMessage/@Name");
+            return LanguageText.GetText("/MainWindow/ClubFinances/SaveMessage/@Name");
         }
     }
 }

@@ -82,5 +82,22 @@ namespace Norvatec.Mvvm.ViewModels.Gamers.Attributes
         {
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// The gamer attributes are always on the 1-100 scale. With incrementValue, newValue is a
+        /// step kept within 1 and 100; otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue)
+        {
+            ValueStepper.MoveTowards(ref handsOnApproach, newValue, incrementValue, 100);
+            ValueStepper.MoveTowards(ref domesticPlayer, newValue, incrementValue, 100);
+            ValueStepper.MoveTowards(ref tacticalConsistency, newValue, incrementValue, 100);
+            ValueStepper.MoveTowards(ref clubPlayerLoyalty, newValue, incrementValue, 100);
+            ValueStepper.MoveTowards(ref squadDiscipline, newValue, incrementValue, 100);
+            ValueStepper.MoveTowards(ref financialControl, newValue, incrementValue, 100);
+            ValueStepper.MoveTowards(ref mediaHandling, newValue, incrementValue, 100);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
     }
 }

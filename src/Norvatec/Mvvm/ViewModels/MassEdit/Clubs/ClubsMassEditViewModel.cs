@@ -11,6 +11,16 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Clubs
         private FinancesViewModel financesViewModel;
         private StadiumViewModel stadiumViewModel;
 
+        /// <summary>
+        /// Every panel is made up front, so Apply finds them all.
+        /// </summary>
+        public ClubsMassEditViewModel()
+        {
+            Overview = new OverviewViewModel();
+            Finances = new FinancesViewModel();
+            Stadium = new StadiumViewModel();
+        }
+
         public OverviewViewModel Overview
         {
             get => overviewViewModel; set => RaiseAndSetIfChanged(ref overviewViewModel, value);
@@ -47,6 +57,16 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Clubs
             jsonContractResolver.IgnorePropertyByName("AvailableStatusTypes", "AvailableSugarDaddyTypes");
 
             return jsonContractResolver;
+        }
+
+        /// <summary>
+        /// Each panel goes back to its own starting values; the panels themselves are kept.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Overview?.ResetFilters();
+            Finances?.ResetFilters();
+            Stadium?.ResetFilters();
         }
     }
 }

@@ -203,5 +203,23 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Clubs
 			}
 			return items;
 		}
+
+		/// <summary>
+		/// Every change goes back to a new SetValue whose mode is Nothing, and the benefactor
+		/// choice to Any, so the panel changes no club. The balance may go below zero; the budgets,
+		/// price and rent may not.
+		/// </summary>
+		public void ResetFilters()
+		{
+			Balance = new SetValue { Minimum = int.MinValue, Maximum = int.MaxValue };
+			SeasonTransferBudget = new SetValue { Minimum = 0, Maximum = int.MaxValue };
+			RemainingTransferBudget = new SetValue { Minimum = 0, Maximum = int.MaxValue };
+			WageBudget = new SetValue { Minimum = 0, Maximum = int.MaxValue };
+			AverageMatchTicketPrice = new SetValue { Minimum = 0, Maximum = int.MaxValue };
+			StadiumRentalPerYear = new SetValue { Minimum = 0, Maximum = int.MaxValue };
+			// Any shares its value with Unset, so Distinct lists it once.
+			AvailableSugarDaddyTypes = System.Enum.GetValues(typeof(ClubSugarDaddyType)).Cast<ClubSugarDaddyType>().Distinct().OrderBy(p => p).ToList();
+			SelectedSugarDaddyType = ClubSugarDaddyType.Any;
+		}
 	}
 }

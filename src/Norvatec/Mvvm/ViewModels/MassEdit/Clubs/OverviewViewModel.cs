@@ -108,5 +108,48 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Clubs
             .ChangeValue(JuniorCoaching, (Club p) => p.JuniorCoaching, (Club p, byte value) => p.JuniorCoaching = value)
             .ChangeValue(YouthRecruitment, (Club p) => p.YouthRecruitment, (Club p, byte value) => p.YouthRecruitment = value)
             .ChangeValue(Morale, (Club p) => p.Morale, (Club p, byte value) => p.Morale = value);
+
+        /// <summary>
+        /// The status goes back to Unset and every change to a new SetValue whose mode is Nothing,
+        /// so the panel changes no club. Reputation runs to 10000, the facilities from 1 to 20 and
+        /// morale over its whole byte.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Status = string.Empty;
+            AvailableStatusTypes = System.Enum.GetValues(typeof(ClubStatusType)).Cast<ClubStatusType>().OrderBy(p => p).ToList();
+            SelectedStatusType = ClubStatusType.Unset;
+            Reputation = new SetValue { Minimum = 0, Maximum = 10000 };
+            CorporateFacilities = new SetValue { Minimum = 1, Maximum = 20 };
+            TrainingFacilities = new SetValue { Minimum = 1, Maximum = 20 };
+            YouthFacilities = new SetValue { Minimum = 1, Maximum = 20 };
+            JuniorCoaching = new SetValue { Minimum = 1, Maximum = 20 };
+            YouthRecruitment = new SetValue { Minimum = 1, Maximum = 20 };
+            Morale = new SetValue { Minimum = 0, Maximum = 255 };
+        }
+
+        /// <summary>
+        /// Unset leaves every club's status alone; any other choice is written to every club.
+        /// </summary>
+        private IEnumerable<Club> SetClubStatus(IEnumerable<Club> items)
+        {
+            ClubStatus status;
+            switch (SelectedStatusType)
+            {
+                case ClubStatusType.Professional:
+                    status = ClubStatus.Professional;
+                    break;
+                case ClubStatusType.SemiProfessional:
+                    status = ClubStatus.SemiProfessional;
+                    break;
+                case ClubStatusType.Amateur:
+                    status = ClubStatus.Amateur;
+                    break;
+                default:
+                    return items;
+            }
+
+            return items.SetValue(club => club.Status = status);
+        }
     }
 }

@@ -56,5 +56,17 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Clubs
                 p => p.NumberOfTeams > 0 && p.Teams[0].Stadium != null, 
                 p => p.Teams[0].Stadium.Capacity,
                 (p, value) => p.Teams[0].Stadium.Capacity = value);
+
+        /// <summary>
+        /// Every change goes back to a new SetValue whose mode is Nothing, from 0 to 200000, above
+        /// any crowd, so the panel changes no club.
+        /// </summary>
+        public void ResetFilters()
+        {
+            AverageAttendance = new SetValue { Minimum = 0, Maximum = 200000 };
+            MinimumAttendance = new SetValue { Minimum = 0, Maximum = 200000 };
+            MaximumAttendance = new SetValue { Minimum = 0, Maximum = 200000 };
+            Capacity = new SetValue { Minimum = 0, Maximum = 200000 };
+        }
     }
 }

@@ -7,6 +7,12 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Enums
         /// </summary>
         Nothing = 0,
         Replace,
-        Increment
+        Increment,
+
+        /// <summary>
+        /// The names the mass edit extensions use: None leaves a value alone, Set writes it as given.
+        /// </summary>
+        None = Nothing,
+        Set = Replace
     }
 }

@@ -54,5 +54,21 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Persons
 
             return items;
         }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Adaptability = new SetValue { Minimum = 1, Maximum = 20 };
+            Ambition = new SetValue { Minimum = 1, Maximum = 20 };
+            Loyalty = new SetValue { Minimum = 1, Maximum = 20 };
+            Pressure = new SetValue { Minimum = 1, Maximum = 20 };
+            Professional = new SetValue { Minimum = 1, Maximum = 20 };
+            Sportsmanship = new SetValue { Minimum = 1, Maximum = 20 };
+            Temperament = new SetValue { Minimum = 1, Maximum = 20 };
+            Controversy = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

@@ -1,11 +1,12 @@
 namespace Norvatec.Mvvm.ViewModels.MassEdit.Players {
 	using Norvatec.Framework.GameObjects;
 	using Norvatec.Mvvm.ViewModels.AdvancedSearch.Enums;
+	using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
 
-	internal class ContractViewModel : ViewModel, IMassEditable<Player> {
+	internal class ContractViewModel : ViewModel, IItemFilterChain<Player> {
 		private IGameEntity gameContext;
 		private IEnumerable<ContractExpirationStatus> contractExpirationStatus;
 		private IEnumerable<PersonContractType> availableContractTypes;
@@ -43,6 +44,40 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players {
 		public SetValue Wages {
 			get => this.wages;
 			set => this.RaiseAndSetIfChanged(ref wages, value);
+		}
+
+		/// <summary>
+		/// Changes the players in place and returns the same sequence: the market value, then the
+		/// wage and contract type of the players who have a contract. The expiry choice changes
+		/// nothing here.
+		/// </summary>
+		public IEnumerable<Player> Apply(IEnumerable<Player> items) {
+			items.ChangeValue(Value, player => player.Value, (player, value) => player.Value = value);
+			items.ChangeValue(Wages, player => player.HasContract, player => player.Contract.WagePerWeek, (player, value) => player.Contract.WagePerWeek = value);
+
+			ContractType? contractType = null;
+			switch (SelectedContractType) {
+				case PersonContractType.Youth:
+					contractType = ContractType.Youth;
+					break;
+				case PersonContractType.Amateur:
+					contractType = ContractType.Amateur;
+					break;
+				case PersonContractType.PartTime:
+					contractType = ContractType.PartTime;
+					break;
+				case PersonContractType.FullTime:
+					contractType = ContractType.FullTime;
+					break;
+			}
+
+			items.SetValue(contractType.HasValue, player => {
+				if (player.HasContract) {
+					player.Contract.ContractType = contractType.Value;
+				}
+			});
+
+			return items;
 		}
 
 		public void ResetFilters() {

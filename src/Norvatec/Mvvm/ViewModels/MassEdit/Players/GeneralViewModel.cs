@@ -7,7 +7,7 @@ using ReactiveUI;
 
 namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 {
-	internal class GeneralViewModel : ViewModel, IMassEditable<Player>
+	internal class GeneralViewModel : ViewModel, IItemFilterChain<Player>
 	{
 		/// <summary>
 		/// Start from the defaults so every range property holds a value before Apply reads it.
@@ -271,7 +271,7 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 			{
 				// The picked item is a list entry, so the game's own nation object is looked up by
 				// name and id before it is assigned.
-				if (LookupClosures.TryToFindNation(gameContext, Nationality.Name, Nationality.Id, out var nationToReplace))
+				if (LookupClosures.TryGetNation(gameContext, Nationality.Name, Nationality.Id, out var nationToReplace))
 				{
 					items.SetValue(nationToReplace != null, p => p.Nation = nationToReplace);
 				}
@@ -334,7 +334,7 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 		/// </summary>
 		private void TryToKeepNationalitySelection()
 		{
-			if (Nationality != null && LookupClosures.TryToFindNation(AvailableCountries, Nationality.Name, Nationality.Id, out var nationOnList))
+			if (Nationality != null && LookupClosures.TryGetNationName(AvailableCountries, Nationality.Name, Nationality.Id, out var nationOnList))
 			{
 				Nationality = nationOnList;
 			}

@@ -4,7 +4,7 @@ using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;
 
 namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 {
-    internal partial class MentalAttributesViewModel : ViewModel, IMassEditable<Player>
+    internal partial class MentalAttributesViewModel : ViewModel, IItemFilterChain<Player>
     {
         /// <summary>
         /// One SetValue per mental trait, bound to the mass-edit form. A new trait needs a field, a
@@ -149,6 +149,28 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
                 .ChangeValue(Workrate, p => p.MentalAttributes.Workrate, (p, value) => p.MentalAttributes.Workrate = value);
             
             return items;
+        }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Aggression = new SetValue { Minimum = 1, Maximum = 20 };
+            Anticipation = new SetValue { Minimum = 1, Maximum = 20 };
+            Bravery = new SetValue { Minimum = 1, Maximum = 20 };
+            Composure = new SetValue { Minimum = 1, Maximum = 20 };
+            Concentration = new SetValue { Minimum = 1, Maximum = 20 };
+            Vision = new SetValue { Minimum = 1, Maximum = 20 };
+            Decisions = new SetValue { Minimum = 1, Maximum = 20 };
+            Determination = new SetValue { Minimum = 1, Maximum = 20 };
+            Flair = new SetValue { Minimum = 1, Maximum = 20 };
+            Leadership = new SetValue { Minimum = 1, Maximum = 20 };
+            OffTheBall = new SetValue { Minimum = 1, Maximum = 20 };
+            Positioning = new SetValue { Minimum = 1, Maximum = 20 };
+            Teamwork = new SetValue { Minimum = 1, Maximum = 20 };
+            Workrate = new SetValue { Minimum = 1, Maximum = 20 };
         }
     }
 }

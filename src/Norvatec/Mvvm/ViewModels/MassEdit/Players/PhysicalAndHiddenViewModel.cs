@@ -8,7 +8,7 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
     /// One tab of the player mass edit. Each SetValue field stands for one hidden or physical
     /// attribute, and Apply writes the chosen values to every player passed in.
     /// </summary>
-    internal class PhysicalAndHiddenViewModel : ViewModel, IMassEditable<Player>
+    internal class PhysicalAndHiddenViewModel : ViewModel, IItemFilterChain<Player>
     {
         /// <summary>
         /// Hidden attributes are stored under Player.HiddenAttributes, apart from the physical ones
@@ -204,6 +204,29 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
                     Strength,
                     p => p.PhysicalAttributes.Strength,
                     (p, value) => p.PhysicalAttributes.Strength = value);
+        }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Consistency = new SetValue { Minimum = 1, Maximum = 20 };
+            Dirtiness = new SetValue { Minimum = 1, Maximum = 20 };
+            ImportantMatches = new SetValue { Minimum = 1, Maximum = 20 };
+            InjuryProness = new SetValue { Minimum = 1, Maximum = 20 };
+            Versatility = new SetValue { Minimum = 1, Maximum = 20 };
+            Acceleration = new SetValue { Minimum = 1, Maximum = 20 };
+            Agility = new SetValue { Minimum = 1, Maximum = 20 };
+            Balance = new SetValue { Minimum = 1, Maximum = 20 };
+            Jumping = new SetValue { Minimum = 1, Maximum = 20 };
+            LeftFoot = new SetValue { Minimum = 1, Maximum = 20 };
+            NaturalFitness = new SetValue { Minimum = 1, Maximum = 20 };
+            Pace = new SetValue { Minimum = 1, Maximum = 20 };
+            RightFoot = new SetValue { Minimum = 1, Maximum = 20 };
+            Stamina = new SetValue { Minimum = 1, Maximum = 20 };
+            Strength = new SetValue { Minimum = 1, Maximum = 20 };
         }
     }
 }

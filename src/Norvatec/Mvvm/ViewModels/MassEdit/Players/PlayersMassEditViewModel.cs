@@ -10,7 +10,7 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
     /// Root of the player mass edit. It holds one view model per tab and applies them all in turn
     /// to the same players.
     /// </summary>
-    internal class PlayersMassEditViewModel : ViewModel, IMassEditable<Player>
+    internal class PlayersMassEditViewModel : ViewModel, IItemFilterChain<Player>
     {
         private int selectedTabIndex;
         private GeneralViewModel general;
@@ -20,6 +20,20 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
         private PreferredMovesViewModel preferredMoves;
         private ContractViewModel contract;
         private PersonalityAttributesViewModel<Player> personalityAttributes;
+
+        /// <summary>
+        /// Every tab is made up front, so Apply and UpdateDataFromGameContext find them all.
+        /// </summary>
+        public PlayersMassEditViewModel()
+        {
+            General = new GeneralViewModel();
+            TechnicalAndGoalKeeper = new TechnicalAndGoalKeeperViewModel();
+            MentalAttributes = new MentalAttributesViewModel();
+            PhysicalAndHidden = new PhysicalAndHiddenViewModel();
+            PreferredMoves = new PreferredMovesViewModel();
+            Contract = new ContractViewModel();
+            PersonalityAttributes = new PersonalityAttributesViewModel<Player>();
+        }
 
         public int SelectedTabIndex
         {
@@ -110,6 +124,20 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
                 nameof(Contract.AvailableContractTypes),
                 nameof(Contract.ContractExpirationStatus));
             return resolver;
+        }
+
+        /// <summary>
+        /// Each tab goes back to its own starting values; the tabs themselves are kept.
+        /// </summary>
+        public void ResetFilters()
+        {
+            General?.ResetFilters();
+            Contract?.ResetFilters();
+            TechnicalAndGoalKeeper?.ResetFilters();
+            MentalAttributes?.ResetFilters();
+            PhysicalAndHidden?.ResetFilters();
+            PersonalityAttributes?.ResetFilters();
+            PreferredMoves?.ResetFilters();
         }
     }
 }

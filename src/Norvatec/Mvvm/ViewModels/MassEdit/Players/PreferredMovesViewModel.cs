@@ -6,7 +6,7 @@ using Norvatec.Mvvm.ViewModels.AdvancedSearch.Players;
 
 namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 {
-    internal class PreferredMovesViewModel : ViewModel, IMassEditable<Player>
+    internal class PreferredMovesViewModel : ViewModel, IItemFilterChain<Player>
     {
         private IEnumerable<PreferredMoveItemViewModel> preferredMoves;
 

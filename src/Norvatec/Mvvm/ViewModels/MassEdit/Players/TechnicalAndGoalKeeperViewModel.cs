@@ -6,7 +6,7 @@ using Norvatec.Mvvm.ViewModels.MassEdit.Extensions;
 
 namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 {
-	internal partial class TechnicalAndGoalKeeperViewModel : ViewModel, IMassEditable<Player>
+	internal partial class TechnicalAndGoalKeeperViewModel : ViewModel, IItemFilterChain<Player>
 	{
 		/// <summary>
 		/// Starts from the state ResetFilters sets, so a new view model matches one that has just
@@ -254,6 +254,39 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Players
 
 			// Returns the sequence from the last ChangeValue step, not the one passed in.
 			return items;
+		}
+
+		/// <summary>
+		/// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+		/// Nothing, so the panel changes no value until one is set.
+		/// </summary>
+		public void ResetFilters()
+		{
+			AerialAbility = new SetValue { Minimum = 1, Maximum = 20 };
+			CommandOfArea = new SetValue { Minimum = 1, Maximum = 20 };
+			Communication = new SetValue { Minimum = 1, Maximum = 20 };
+			Eccentricity = new SetValue { Minimum = 1, Maximum = 20 };
+			Handling = new SetValue { Minimum = 1, Maximum = 20 };
+			Kicking = new SetValue { Minimum = 1, Maximum = 20 };
+			OneOnOnes = new SetValue { Minimum = 1, Maximum = 20 };
+			Reflexes = new SetValue { Minimum = 1, Maximum = 20 };
+			RushingOut = new SetValue { Minimum = 1, Maximum = 20 };
+			TendencyToPunch = new SetValue { Minimum = 1, Maximum = 20 };
+			Throwing = new SetValue { Minimum = 1, Maximum = 20 };
+			Corners = new SetValue { Minimum = 1, Maximum = 20 };
+			Crossing = new SetValue { Minimum = 1, Maximum = 20 };
+			Dribbling = new SetValue { Minimum = 1, Maximum = 20 };
+			Finishing = new SetValue { Minimum = 1, Maximum = 20 };
+			FirstTouch = new SetValue { Minimum = 1, Maximum = 20 };
+			Freekicks = new SetValue { Minimum = 1, Maximum = 20 };
+			Heading = new SetValue { Minimum = 1, Maximum = 20 };
+			LongShots = new SetValue { Minimum = 1, Maximum = 20 };
+			Longthrows = new SetValue { Minimum = 1, Maximum = 20 };
+			Marking = new SetValue { Minimum = 1, Maximum = 20 };
+			Passing = new SetValue { Minimum = 1, Maximum = 20 };
+			PenaltyTaking = new SetValue { Minimum = 1, Maximum = 20 };
+			Tackling = new SetValue { Minimum = 1, Maximum = 20 };
+			Technique = new SetValue { Minimum = 1, Maximum = 20 };
 		}
 	}
 }

@@ -59,5 +59,17 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
 
             return items;
         }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Business = new SetValue { Minimum = 1, Maximum = 20 };
+            Interference = new SetValue { Minimum = 1, Maximum = 20 };
+            Patience = new SetValue { Minimum = 1, Maximum = 20 };
+            Resources = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

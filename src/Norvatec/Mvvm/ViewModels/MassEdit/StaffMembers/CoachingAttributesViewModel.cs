@@ -190,5 +190,27 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
             // removes a staff member from the chain.
             return items;
         }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Attacking = new SetValue { Minimum = 1, Maximum = 20 };
+            Defending = new SetValue { Minimum = 1, Maximum = 20 };
+            Fitness = new SetValue { Minimum = 1, Maximum = 20 };
+            GKDistribution = new SetValue { Minimum = 1, Maximum = 20 };
+            GKHandling = new SetValue { Minimum = 1, Maximum = 20 };
+            GKShotStopping = new SetValue { Minimum = 1, Maximum = 20 };
+            Mental = new SetValue { Minimum = 1, Maximum = 20 };
+            Player = new SetValue { Minimum = 1, Maximum = 20 };
+            Tactical = new SetValue { Minimum = 1, Maximum = 20 };
+            Technical = new SetValue { Minimum = 1, Maximum = 20 };
+            ManManagement = new SetValue { Minimum = 1, Maximum = 20 };
+            WorkingWithYoungsters = new SetValue { Minimum = 1, Maximum = 20 };
+            DirtinessAllowance = new SetValue { Minimum = 1, Maximum = 20 };
+            Versatility = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

@@ -166,7 +166,7 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
             // unchanged.
             if (this.Nationality != null && this.Nationality.GetId() > 0)
             {
-                if (LookupClosures.hrl(this.gameContext, this.Nationality.Name, this.Nationality.Id, out Nation nationToReplace))
+                if (LookupClosures.TryGetNation(this.gameContext, this.Nationality.Name, this.Nationality.Id, out Nation nationToReplace))
                 {
                     // The nation is written only when the lookup succeeds and gives a non-null
                     // nation. Otherwise nationality is left as it was.
@@ -182,13 +182,35 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
             return items;
         }
 
+        /// <summary>
+        /// Clears the nation and licence and sets every change to a new SetValue whose mode is
+        /// Nothing, on the same scales as the players' panel, so the panel changes no staff member.
+        /// The training panel inside it goes back to its own starting values.
+        /// </summary>
+        public void ResetFilters()
+        {
+            this.Nationality = null;
+            this.Age = new SetValue { Minimum = 0, Maximum = 100 };
+            this.IntCaps = new SetValue { Minimum = 0, Maximum = 250 };
+            this.IntGoals = new SetValue { Minimum = 0, Maximum = 250 };
+            this.HomeReputation = new SetValue { Minimum = 0, Maximum = 10000 };
+            this.CurrentReputation = new SetValue { Minimum = 0, Maximum = 10000 };
+            this.WorldReputation = new SetValue { Minimum = 0, Maximum = 10000 };
+            this.CurrentAbility = new SetValue { Minimum = 0, Maximum = 200 };
+            this.PotentialAbility = new SetValue { Minimum = 0, Maximum = 200 };
+            this.MatchCaToPa = false;
+            this.AvailableLicenses = System.Enum.GetValues(typeof(CoachingQualificationsType)).Cast<CoachingQualificationsType>().OrderBy(p => p).ToList();
+            this.SelectedLicense = CoachingQualificationsType.Unset;
+            this.TrainingRating?.ResetFilters();
+        }
+
         private void TryToKeepNationalitySelection()
         {
             var currentSelection = this.Nationality;
             // The refreshed list holds new entries, so a match is searched by name and id. The
             // matching entry from the new list replaces the old selection. With no match, the
             // selection is cleared.
-            if (currentSelection != null && LookupClosures.hrl(this.availableCountries, currentSelection.Name, currentSelection.Id, out NationNameViewModel nation))
+            if (currentSelection != null && LookupClosures.TryGetNationName(this.availableCountries, currentSelection.Name, currentSelection.Id, out NationNameViewModel nation))
             {
                 this.Nationality = nation;
             }

@@ -135,5 +135,24 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
 
             return items;
         }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Adaptability = new SetValue { Minimum = 1, Maximum = 20 };
+            Determination = new SetValue { Minimum = 1, Maximum = 20 };
+            JudgingPlayerAbility = new SetValue { Minimum = 1, Maximum = 20 };
+            JudgingPlayerPotential = new SetValue { Minimum = 1, Maximum = 20 };
+            JudgingStaffAbility = new SetValue { Minimum = 1, Maximum = 20 };
+            Negotiating = new SetValue { Minimum = 1, Maximum = 20 };
+            LevelOfDiscipline = new SetValue { Minimum = 1, Maximum = 20 };
+            Motivating = new SetValue { Minimum = 1, Maximum = 20 };
+            Physiotherapy = new SetValue { Minimum = 1, Maximum = 20 };
+            TacticalKnowledge = new SetValue { Minimum = 1, Maximum = 20 };
+            SportsScience = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

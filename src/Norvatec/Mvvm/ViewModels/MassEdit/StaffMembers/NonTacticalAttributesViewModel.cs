@@ -62,5 +62,17 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
 
             return items;
         }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            BuyingPlayers = new SetValue { Minimum = 1, Maximum = 20 };
+            HardnessOfTraining = new SetValue { Minimum = 1, Maximum = 20 };
+            MindGames = new SetValue { Minimum = 1, Maximum = 20 };
+            SquadRotation = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

@@ -147,5 +147,25 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
         }
 
         #endregion Properties
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            AssistantManager = new SetValue { Minimum = 1, Maximum = 20 };
+            Coach = new SetValue { Minimum = 1, Maximum = 20 };
+            FitnessCoach = new SetValue { Minimum = 1, Maximum = 20 };
+            GoalkeepingCoach = new SetValue { Minimum = 1, Maximum = 20 };
+            Manager = new SetValue { Minimum = 1, Maximum = 20 };
+            Physio = new SetValue { Minimum = 1, Maximum = 20 };
+            Scout = new SetValue { Minimum = 1, Maximum = 20 };
+            Chairman = new SetValue { Minimum = 1, Maximum = 20 };
+            DirectorOfFootball = new SetValue { Minimum = 1, Maximum = 20 };
+            HeadOfYouthDevelopment = new SetValue { Minimum = 1, Maximum = 20 };
+            DataAnalyst = new SetValue { Minimum = 1, Maximum = 20 };
+            SportsScientist = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

@@ -58,5 +58,16 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
         }
 
         #endregion Properties
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            JudgingPlayerData = new SetValue { Minimum = 1, Maximum = 20 };
+            JudgingTeamData = new SetValue { Minimum = 1, Maximum = 20 };
+            PresentingData = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

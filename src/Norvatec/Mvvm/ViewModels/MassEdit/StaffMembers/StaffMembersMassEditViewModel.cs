@@ -24,6 +24,22 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
         private RolesAttributesViewModel rolesAttributes;
         private ChairmanAttributesViewModel chairmanAttributes;
 
+        /// <summary>
+        /// Every group is made up front, so Apply and UpdateDataFromGameContext find them all.
+        /// </summary>
+        public StaffMembersMassEditViewModel()
+        {
+            General = new GeneralViewModel();
+            CoachingAttributes = new CoachingAttributesViewModel();
+            MentalAttributes = new MentalAttributesViewModel();
+            ScoutingAttributes = new ScoutingAttributesViewModel();
+            TacticalAttributes = new TacticalAttributesViewModel();
+            NonTacticalAttributes = new NonTacticalAttributesViewModel();
+            PersonalityAttributes = new PersonalityAttributesViewModel<Staff>();
+            RolesAttributes = new RolesAttributesViewModel();
+            ChairmanAttributes = new ChairmanAttributesViewModel();
+        }
+
         public int SelectedTabIndex
         {
             get => selectedTabIndex;
@@ -130,6 +146,22 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
             );
 
             return jsonContractResolver;
+        }
+
+        /// <summary>
+        /// Each group goes back to its own starting values; the groups themselves are kept.
+        /// </summary>
+        public void ResetFilters()
+        {
+            General?.ResetFilters();
+            CoachingAttributes?.ResetFilters();
+            MentalAttributes?.ResetFilters();
+            ScoutingAttributes?.ResetFilters();
+            TacticalAttributes?.ResetFilters();
+            NonTacticalAttributes?.ResetFilters();
+            PersonalityAttributes?.ResetFilters();
+            RolesAttributes?.ResetFilters();
+            ChairmanAttributes?.ResetFilters();
         }
     }
 }

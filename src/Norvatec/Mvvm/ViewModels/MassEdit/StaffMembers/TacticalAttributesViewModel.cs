@@ -141,5 +141,27 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers
             // therefore works on the same Staff objects, with these setters already run on them.
             return items;
         }
+
+        /// <summary>
+        /// Every change goes back to a new SetValue on the attribute scale, 1 to 20, whose mode is
+        /// Nothing, so the panel changes no value until one is set.
+        /// </summary>
+        public void ResetFilters()
+        {
+            Attacking = new SetValue { Minimum = 1, Maximum = 20 };
+            Depth = new SetValue { Minimum = 1, Maximum = 20 };
+            Directness = new SetValue { Minimum = 1, Maximum = 20 };
+            Flamboyancy = new SetValue { Minimum = 1, Maximum = 20 };
+            Flexibility = new SetValue { Minimum = 1, Maximum = 20 };
+            FreeRoles = new SetValue { Minimum = 1, Maximum = 20 };
+            Marking = new SetValue { Minimum = 1, Maximum = 20 };
+            OffSide = new SetValue { Minimum = 1, Maximum = 20 };
+            Pressing = new SetValue { Minimum = 1, Maximum = 20 };
+            SittingBack = new SetValue { Minimum = 1, Maximum = 20 };
+            Tempo = new SetValue { Minimum = 1, Maximum = 20 };
+            UseOfPlaymaker = new SetValue { Minimum = 1, Maximum = 20 };
+            UseOfSubstitutions = new SetValue { Minimum = 1, Maximum = 20 };
+            Width = new SetValue { Minimum = 1, Maximum = 20 };
+        }
     }
 }

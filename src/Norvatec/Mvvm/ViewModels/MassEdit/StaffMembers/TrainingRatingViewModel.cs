@@ -71,5 +71,22 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.StaffMembers {
 			items.ChangeValue(SetPieces, staff => staff.Stars_Set_Pieces, (staff, value) => staff.Stars_Set_Pieces = value);
 			return items;
 		}
+
+		/// <summary>
+		/// Every change goes back to a new SetValue on the star scale, 1 to 7, whose mode is
+		/// Nothing, so the panel changes no rating until one is set.
+		/// </summary>
+		public void ResetFilters()
+		{
+			Strength = new SetValue { Minimum = 1, Maximum = 7 };
+			Aerobic = new SetValue { Minimum = 1, Maximum = 7 };
+			Goalkeeping = new SetValue { Minimum = 1, Maximum = 7 };
+			Tactics = new SetValue { Minimum = 1, Maximum = 7 };
+			BallControl = new SetValue { Minimum = 1, Maximum = 7 };
+			Defending = new SetValue { Minimum = 1, Maximum = 7 };
+			Attacking = new SetValue { Minimum = 1, Maximum = 7 };
+			Shooting = new SetValue { Minimum = 1, Maximum = 7 };
+			SetPieces = new SetValue { Minimum = 1, Maximum = 7 };
+		}
 	}
 }

@@ -71,6 +71,22 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
         {
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref business, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref interference, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref patience, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref resources, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
         #endregion
 
         private sbyte business;

@@ -83,6 +83,33 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
             // lowering differ only in sign.
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue = false)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref attacking, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref defending, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref fitness, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref gkDistribution, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref gkHandling, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref gkShotStopping, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref mental, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref player, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref tactical, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref technical, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref manManagement, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref workWithYoungsters, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref dirtinessAllowance, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref versatility, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
+
         #endregion
     }
 }

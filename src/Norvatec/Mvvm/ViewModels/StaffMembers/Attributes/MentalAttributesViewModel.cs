@@ -73,6 +73,29 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
             // on the current values.
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue = false)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref determination, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref judgingCurrentAbility, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref judgingPotentialAbility, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref judgingStaffAbility, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref negotiating, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref levelOfDiscipline, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref motivating, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref tacticalKnowledge, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref physio, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref medicalSportsScience, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
+
         #endregion
     }
 }

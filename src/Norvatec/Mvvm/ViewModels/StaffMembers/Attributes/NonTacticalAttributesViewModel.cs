@@ -56,6 +56,23 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
             // This is the negative step counterpart of IncreaseAttributes.
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue = false)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref buyingPlayers, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref hardnessOfTraining, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref mindGames, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref squadRotation, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
+
         #endregion
     }
 }

@@ -66,6 +66,27 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
             // stay symmetric.
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue = false)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref adaptability, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref ambition, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref loyalty, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref pressure, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref professional, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref sportsmanship, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref temperament, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref controversy, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
+
         #endregion
     }
 }

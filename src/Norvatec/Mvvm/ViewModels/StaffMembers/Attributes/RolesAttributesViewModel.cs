@@ -85,6 +85,33 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
             // This is the mirror of IncreaseAttributes using a step of -1.
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue = false)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref assistantManager, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref coach, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref fitnessCoach, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref manager, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref physio, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref scout, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref gkcoach, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref directorOfFootball, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref headYouthDevelop, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref chairman, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref dataAnalyst, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref sportsScientist, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref loanManager, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref technicalDirector, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
+
         #endregion
     }
 }

@@ -85,6 +85,33 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers.Attributes
             // This is the same relative call as IncreaseAttributes with the step negated.
             SetValues(-1, true);
         }
+
+        /// <summary>
+        /// With incrementValue, newValue is a step added to each current value and kept within 1
+        /// and the top of the shown range (20, or 100 when the attributes are shown as 1-100);
+        /// otherwise every value becomes newValue.
+        /// </summary>
+        private void SetValues(sbyte newValue, bool incrementValue = false)
+        {
+            var maxValue = 100 / AppPaths.Current.AttributesMultiplier;
+            ValueStepper.MoveTowards(ref flamboyancy, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref attacking, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref depth, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref directness, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref flexibility, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref freeRoles, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref marking, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref offside, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref pressing, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref sittingBack, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref tempo, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref useOfPlaymaker, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref useOfSubstitutions, newValue, incrementValue, maxValue);
+            ValueStepper.MoveTowards(ref width, newValue, incrementValue, maxValue);
+            // The fields are written directly, so one notification with no name refreshes them all.
+            RaisePropertyChanged(null);
+        }
+
         #endregion
     }
 }

@@ -1,0 +1,9 @@
+using System.Collections.ObjectModel;
+
+namespace Norvatec.Mvvm.ViewModels.Clubs
+{
+    partial class StadiumMovesViewModel
+    {
+        private ObservableCollection<StadiumMoveItemViewModel> stadiumMoves;
+    }
+}

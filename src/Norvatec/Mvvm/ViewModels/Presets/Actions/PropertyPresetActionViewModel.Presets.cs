@@ -1,0 +1,9 @@
+using System.Collections.ObjectModel;
+
+namespace Norvatec.Mvvm.ViewModels.Presets.Actions
+{
+    public partial class PropertyPresetActionViewModel
+    {
+        private ObservableCollection<string> availableProperties;
+    }
+}

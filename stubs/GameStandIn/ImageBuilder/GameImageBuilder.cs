@@ -1,0 +1,175 @@
+// Part of the stand-in game (stubs/GameStandIn): lays out a save that the user describes in a
+// plain data file, with the program's own tables and objects, where a version of the game keeps
+// it (README, Game objects). Nothing in it is taken from the game.
+using System.Globalization;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Contracts;
+using Norvatec.Framework.IO;
+using Norvatec.Framework.Logging;
+
+/// <summary>
+/// Where a version reads the game: its class and, from the module base, its date, the pointer
+/// that leads to the save id (+0x114) and its reference table.
+/// </summary>
+internal sealed record VersionLayout(Type Version, long DateAddress, long SaveIdAddress, long TableAddress)
+{
+    /// <summary>The first version that the loader tries on Windows and Linux.</summary>
+    internal static readonly VersionLayout UpgradeStep2020 = new VersionLayout(typeof(UpgradeStep2020), 0x7376DA8, 0x7451970, 0x747CB30);
+}
+
+/// <summary>
+/// Builds the image from data lines, one object a line, fields separated by '|':
+/// <c>date | 2024-08-03</c>, <c>save | id</c>, <c>nation | code | name</c>,
+/// <c>competition | code | name | nation</c>, <c>club | code | name | competition</c>,
+/// <c>player | first name | last name | nation | club | current ability | potential ability | height</c>,
+/// <c>staff | first name | last name | nation | club</c>. A line starting with '#' is a comment.
+/// </summary>
+internal sealed class GameImageBuilder
+{
+    internal static readonly Address ModuleBase = (Address)0x400000;
+
+    private readonly VersionLayout layout;
+    private readonly GameContext game;
+    private readonly GameIdTable table;
+    private readonly Dictionary<string, Address> types = new Dictionary<string, Address>();
+    private readonly Dictionary<string, List<Address>> lists = new Dictionary<string, List<Address>>();
+    private readonly Dictionary<string, Address> nations = new Dictionary<string, Address>();
+    private readonly Dictionary<string, Address> competitions = new Dictionary<string, Address>();
+    private readonly Dictionary<string, Address> teams = new Dictionary<string, Address>();
+
+    internal GameImageBuilder(VersionLayout layout)
+    {
+        this.layout = layout;
+        Image = new SparseImage(ModuleBase);
+        var version = (IPlatformContext)Activator.CreateInstance(layout.Version, Image, (IFmrteLogger)null);
+        game = new GameContext(version, Image);
+        table = version.Host.Context;
+    }
+
+    internal SparseImage Image { get; }
+
+    internal GameImageBuilder Build(IEnumerable<string> lines)
+    {
+        foreach (string line in lines.Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith('#')))
+        {
+            string[] f = line.Split('|').Select(field => field.Trim()).ToArray();
+            switch (f[0])
+            {
+                case "date":
+                    Image.WriteDate(DateTime.ParseExact(f[1], "yyyy-MM-dd", CultureInfo.InvariantCulture), ModuleBase + layout.DateAddress);
+                    break;
+                case "save":
+                    Address holder = Image.Allocate(0x200), id = Image.Allocate(4);
+                    Image.WriteInt32(int.Parse(f[1]), id);
+                    Image.WritePointer(holder, ModuleBase + layout.SaveIdAddress);
+                    Image.WritePointer(id, holder + 0x114);
+                    break;
+                case "nation":
+                    nations[f[1]] = Named("nation", 0x400, f[2], f[1]);
+                    break;
+                case "competition":
+                    Address league = Record("competition", 0x400);
+                    Image.WritePointer(Text(f[2]), league + FieldOffsets2.LeagueAddresses.Name);
+                    Image.WritePointer(Text(f[1]), league + FieldOffsets2.LeagueAddresses.ShortName);
+                    Image.WritePointer(nations[f[3]], league + FieldOffsets2.LeagueAddresses.NationAddress);
+                    competitions[f[1]] = league;
+                    break;
+                case "club":
+                    Address club = Named("club", 0x1000, f[2], f[1]);
+                    Address team = Record("team", 0x400);
+                    new Team(team, game).ClubAddress = club;
+                    Image.WritePointer(competitions[f[3]], team + table.Team.League);
+                    teams[f[1]] = team;
+                    break;
+                case "player":
+                    Address record = Record("player", 0x1000);
+                    Image.WritePointer(Image.ReadPointer(record), record + table.lrh.dax);
+                    var player = new Player(record, game) { CurrentAbility = short.Parse(f[5]), PotentialAbility = short.Parse(f[6]), Height = short.Parse(f[7]) };
+                    Person(player, f);
+                    break;
+                case "staff":
+                    Person(new Staff(Record("staff", 0x1000), game), f);
+                    break;
+                default:
+                    throw new FormatException("Unknown line: " + line);
+            }
+        }
+
+        // The reference table's slots: 0 nations, 2 players, 9 competitions, 11 teams, 12 staff,
+        // 15 clubs.
+        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("competition", 9), ("team", 11), ("staff", 12), ("club", 15) })
+        {
+            Address entry = Image.Allocate(80);
+            Image.WritePointer(entry, ModuleBase + layout.TableAddress + 12 + slot * Image.PointerSize);
+            Image.WritePointer(List(lists.GetValueOrDefault(kind) ?? new List<Address>()), entry + 76);
+        }
+        return this;
+    }
+
+    /// <summary>Names, nation and a contract with the club's team.</summary>
+    private void Person(Person person, string[] f)
+    {
+        person.FirstNameAddress = PersonName(f[1]);
+        person.LastNameAddress = PersonName(f[2]);
+        person.Nation = new Nation(nations[f[3]], game);
+        Address contract = Image.Allocate(BaseObject.Cc.CLASS_SIZE_NORMAL_CONTRACT);
+        new FullContract(contract, game).TeamAddress = teams[f[4]];
+        person.ContractAddress = contract;
+    }
+
+    /// <summary>A record of the kind: its first field points to the kind's type object.</summary>
+    private Address Record(string kind, uint size)
+    {
+        if (!types.TryGetValue(kind, out Address type))
+        {
+            types[kind] = type = Image.Allocate(16);
+        }
+        Address record = Image.Allocate(size);
+        Image.WritePointer(type, record);
+        if (!lists.ContainsKey(kind))
+        {
+            lists[kind] = new List<Address>();
+        }
+        lists[kind].Add(record);
+        return record;
+    }
+
+    private Address Named(string kind, uint size, string name, string shortName)
+    {
+        Address record = Record(kind, size);
+        Image.WritePointer(Text(name), record + table.lql.cgy);
+        Image.WritePointer(Text(shortName), record + table.lql.cgz);
+        return record;
+    }
+
+    private Address PersonName(string name)
+    {
+        Address record = Image.Allocate(32);
+        Image.WritePointer(Text(name), record + table.PersonNameFields.Name);
+        return record;
+    }
+
+    private Address Text(string text)
+    {
+        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text + "\0");
+        Address address = Image.Allocate((uint)bytes.Length);
+        Image.WriteBytes(bytes, address);
+        return address;
+    }
+
+    /// <summary>A list: its header (first element, end, end of room), then the pointers.</summary>
+    private Address List(List<Address> items)
+    {
+        int size = Image.PointerSize;
+        Address first = Image.Allocate((uint)Math.Max(size, items.Count * size));
+        for (int i = 0; i < items.Count; i++)
+        {
+            Image.WritePointer(items[i], first + i * size);
+        }
+        Address header = Image.Allocate((uint)(3 * size));
+        Image.WritePointer(first, header);
+        Image.WritePointer(first + items.Count * size, header + size);
+        Image.WritePointer(first + items.Count * size, header + 2 * size);
+        return header;
+    }
+}
