@@ -75,15 +75,14 @@ namespace DordaNix.Controls
         private ColumnsSettings GetColumnsSettingsWithTemporaryFix(string key)
         {
             ColumnsSettings columnsSettings = AppPaths.Current.ColumnsSettingsCollection[key];
-            // Keys missing from the map are checked against BaseObject, so only paths valid on
-            // that type survive.
+            // Keys missing from the map keep their columns as they are.
             if (test.TryGetValue(key, out Type type))
             {
                 return FixColumnsForType(type, columnsSettings);
             }
             else
             {
-                return FixColumnsForType(typeof(BaseObject), columnsSettings);
+                return columnsSettings;
             }
         }
 
