@@ -14,11 +14,12 @@ internal partial class LicenseClient : IActivationClient
     private readonly System.Net.Http.HttpClient _httpClient;
 
     /// <summary>
-    /// Every request goes to the stand-in of the licence server, which refuses it.
+    /// The web site's version pages come from the web site's stand-in; every other request goes to
+    /// the stand-in of the licence server, which refuses it.
     /// </summary>
     internal LicenseClient(string userAgent, ILogger logger) {
         _logger = logger ?? Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
-        _httpClient = new System.Net.Http.HttpClient(new LicenceServer.LicenceServerStandIn()) { Timeout = _requestTimeout };
+        _httpClient = new System.Net.Http.HttpClient(new EditorSite.EditorSiteStandIn(new LicenceServer.LicenceServerStandIn())) { Timeout = _requestTimeout };
         _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", userAgent);
     }
 

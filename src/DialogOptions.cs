@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-internal class DialogOptions
+internal partial class DialogOptions
 {
     private bool _showCancelButton;
     private bool _showRetryButton;

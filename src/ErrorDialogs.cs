@@ -1,7 +1,7 @@
 using System;
 using Norvatec.Framework.GameObjects;
 
-internal sealed class ErrorDialogs
+internal sealed partial class ErrorDialogs
 {
     private static IDialogService2 _dialogService;
 

@@ -57,3 +57,18 @@ internal interface IDescriptorFormatter
 {
     string Format(IItemDescriptor descriptor);
 }
+
+/// <summary>
+/// The filter of the advanced search's relations panels: an <see cref="IItemFilter{T}"/> under
+/// the name they use (an alias cannot name an open generic type).
+/// </summary>
+internal interface IViewModelFilter<T> : IItemFilter<T>
+{
+}
+
+/// <summary>
+/// The mass edit's presets panel: an <see cref="IItemFilterChain{T}"/> under the name it uses.
+/// </summary>
+internal interface IPresetsViewModel<T> : IItemFilterChain<T>
+{
+}

@@ -8,7 +8,7 @@ using Serilog.Exceptions.Core;
 using Serilog.Extensions.Logging;
 using Serilog.Formatting.Json;
 
-internal static class FrameworkLog
+internal static partial class FrameworkLog
 {
     private static LoggingLevelSwitch levelSwitch;
 

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// A view whose data context a tabbed view model reads, and waits for while it is still unset.
 /// </summary>
-public interface IDataContextHost
+public partial interface IDataContextHost
 {
     object DataContext { get; }
 

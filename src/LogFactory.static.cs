@@ -24,4 +24,12 @@ internal static class FrameworkHost
 
         return _host;
     }
+
+    /// <summary>
+    /// The same licence service, under the names the user account (LicenseManager.GetInstance) and
+    /// the settings (NorvatecLicensing.GetLicenseManager) ask for it.
+    /// </summary>
+    internal static ILicensingService GetInstance() => GetHost();
+
+    internal static ILicensingService GetLicenseManager() => GetHost();
 }

@@ -23,6 +23,8 @@ internal enum DialogButtons
     Yes = 4,
     // A message that only informs: one OK button, as Ok.
     Information = Ok,
+    // The same one OK button, under the name the user account gives it (MessageBoxType.OK).
+    OK = Ok,
 }
 
 internal interface IMessageSink

@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 using Norvatec.Framework.IO;
 
@@ -74,5 +76,23 @@ namespace DordaNix.Tests
             {
             }
         }
+    }
+
+    /// <summary>
+    /// The program's loader with a flat file of a game image (GameImageBuilder's WriteFlat) in place
+    /// of the game's process.
+    /// </summary>
+    internal sealed class ImageLoader : SaveGameLoaderBase
+    {
+        private readonly FileStream image;
+
+        internal ImageLoader(FileStream image) : base(FrameworkLog.GameLoaderLogger) => this.image = image;
+
+        internal override Process FindProcess() => Process.GetCurrentProcess();
+
+        protected override MemoryAccessor CreateAccessor(Process process) =>
+            new StreamMemoryAccess { Target = new GameInstall { Address = GameImageBuilder.ModuleBase, Format = ToggleState.File, FileStream = image, GameProcess = process } };
+
+        protected override IAddressIndex CreateContext() => new MemoryRegionReader(source);
     }
 }

@@ -8,26 +8,6 @@ namespace DordaNix.Tests
 {
     public class LoadingTests
     {
-        /// <summary>The program's loader with a flat file of the image in place of the game's process.</summary>
-        private sealed class ImageLoader : SaveGameLoaderBase
-        {
-            private readonly FileStream image;
-
-            internal ImageLoader(FileStream image) : base(FrameworkLog.GameLoaderLogger)
-            {
-                this.image = image;
-            }
-
-            internal override Process FindProcess() => Process.GetCurrentProcess();
-
-            protected override MemoryAccessor CreateAccessor(Process process)
-            {
-                return new StreamMemoryAccess { Target = new GameInstall { Address = GameImageBuilder.ModuleBase, Format = ToggleState.File, FileStream = image, GameProcess = process } };
-            }
-
-            protected override IAddressIndex CreateContext() => new MemoryRegionReader(source);
-        }
-
         /// <summary>
         /// The save laid out for UpgradeStep2023, the second Windows candidate; the first
         /// candidate's date is one that no game has.

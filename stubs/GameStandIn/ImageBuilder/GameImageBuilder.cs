@@ -21,8 +21,9 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// Builds the image from data lines, one object a line, fields separated by '|':
 /// <c>date | 2024-08-03</c>, <c>save | id</c>, <c>nation | code | name</c>,
 /// <c>competition | code | name | nation</c>, <c>club | code | name | competition</c>,
-/// <c>player | first name | last name | nation | club | current ability | potential ability | height</c>,
-/// <c>staff | first name | last name | nation | club</c>. A line starting with '#' is a comment.
+/// <c>player | first name | last name | nation | club | current ability | potential ability | height | born</c>,
+/// <c>staff | first name | last name | nation | club | born</c>, dates as yyyy-mm-dd (a person's
+/// date of birth may be left out). A line starting with '#' is a comment.
 /// </summary>
 internal sealed class GameImageBuilder
 {
@@ -56,7 +57,7 @@ internal sealed class GameImageBuilder
             switch (f[0])
             {
                 case "date":
-                    Image.WriteDate(DateTime.ParseExact(f[1], "yyyy-MM-dd", CultureInfo.InvariantCulture), ModuleBase + layout.DateAddress);
+                    Image.WriteDate(Date(f[1]), ModuleBase + layout.DateAddress);
                     break;
                 case "save":
                     Address holder = Image.Allocate(0x200), id = Image.Allocate(4);
@@ -82,13 +83,15 @@ internal sealed class GameImageBuilder
                     teams[f[1]] = team;
                     break;
                 case "player":
-                    Address record = Record("player", 0x1000);
-                    Image.WritePointer(Image.ReadPointer(record), record + table.lrh.dax);
+                    // The copy of the type that a valid player holds one lrh.dax step away lies
+                    // before the record, clear of the person's fields.
+                    Address record = Record("player", 0x1000, table.lrh.dax);
+                    Image.WritePointer(Image.ReadPointer(record), record - table.lrh.dax);
                     var player = new Player(record, game) { CurrentAbility = short.Parse(f[5]), PotentialAbility = short.Parse(f[6]), Height = short.Parse(f[7]) };
-                    Person(player, f);
+                    Person(player, f, f.ElementAtOrDefault(8));
                     break;
                 case "staff":
-                    Person(new Staff(Record("staff", 0x1000), game), f);
+                    Person(new Staff(Record("staff", 0x1000), game), f, f.ElementAtOrDefault(5));
                     break;
                 default:
                     throw new FormatException("Unknown line: " + line);
@@ -106,9 +109,15 @@ internal sealed class GameImageBuilder
         return this;
     }
 
-    /// <summary>Names, nation and a contract with the club's team.</summary>
-    private void Person(Person person, string[] f)
+    private static DateTime Date(string text) => DateTime.ParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+
+    /// <summary>Names, nation, date of birth and a contract with the club's team.</summary>
+    private void Person(Person person, string[] f, string born)
     {
+        if (!string.IsNullOrEmpty(born))
+        {
+            person.Born = Date(born);
+        }
         person.FirstNameAddress = PersonName(f[1]);
         person.LastNameAddress = PersonName(f[2]);
         person.Nation = new Nation(nations[f[3]], game);
@@ -118,13 +127,13 @@ internal sealed class GameImageBuilder
     }
 
     /// <summary>A record of the kind: its first field points to the kind's type object.</summary>
-    private Address Record(string kind, uint size)
+    private Address Record(string kind, uint size, int before = 0)
     {
         if (!types.TryGetValue(kind, out Address type))
         {
             types[kind] = type = Image.Allocate(16);
         }
-        Address record = Image.Allocate(size);
+        Address record = Image.Allocate(size + (uint)before) + before;
         Image.WritePointer(type, record);
         if (!lists.ContainsKey(kind))
         {

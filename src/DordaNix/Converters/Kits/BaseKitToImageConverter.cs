@@ -77,7 +77,7 @@ namespace DordaNix.Converters.Kits
                 try
                 {
                     // A failed load or decode is logged and the kit is drawn without the effect.
-                    return BitmapImage.Load(AvaloniaLocator.Current.GetService<IAssetLoader>().Open(new Uri(uri)));
+                    return BitmapImage.Load(AssetLoader.Open(new Uri(uri)));
                 }
                 catch (Exception ex)
                 {

@@ -7,7 +7,6 @@ using Avalonia.VisualTree;
 using AsyncAwaitBestPractices.MVVM;
 using SixLabors.ImageSharp;
 using DordaNix.Controls;
-using DordaNix.ViewModels;
 using Avalonia.Layout;
 
 namespace DordaNix.Views.Competitions

@@ -4,7 +4,7 @@ using Avalonia.Markup.Xaml;
 
 namespace DordaNix.Views.Teams
 {
-    public class MatchPreparationView : UserControl
+    public partial class MatchPreparationView : UserControl
     {
         private readonly ProgressBar progFormation;
         private readonly ProgressBar progMentality;
@@ -46,7 +46,8 @@ namespace DordaNix.Views.Teams
                 {
                     // Exact match, so holding Shift, Ctrl or another mouse button too skips the
                     // update.
-                    if (e.InputModifiers == InputModifiers.LeftMouseButton)
+                    var buttons = e.GetCurrentPoint(null).Properties;
+                    if (e.KeyModifiers == KeyModifiers.None && buttons.IsLeftButtonPressed && !buttons.IsRightButtonPressed && !buttons.IsMiddleButtonPressed && !buttons.IsXButton1Pressed && !buttons.IsXButton2Pressed)
                     {
                         var prog = (ProgressBar)sender;
                         var point = e.GetPosition(prog);

@@ -7,7 +7,7 @@ namespace Norvatec.Framework.GameObjects
     /// <summary>
     ///     Class providing structure for objects of player bonuses and contract clauses.
     /// </summary>
-    internal class BonusAndClause : BaseObject
+    internal partial class BonusAndClause : BaseObject
     {
         /// <summary>
         ///     Constructor for a new bonus/clause object.

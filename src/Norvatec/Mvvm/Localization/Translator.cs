@@ -5,7 +5,7 @@ namespace Norvatec.Mvvm.Localization {
     /// <summary>
     ///     The Translator class is used to translate terms in foreign languages to the selected target language.
     /// </summary>
-    public class Translator : ITranslator, INotifyPropertyChanged {
+    public partial class Translator : ITranslator, INotifyPropertyChanged {
         /// <summary>
         /// Invalidate raises both names so that bindings to the indexer read their translated text
         /// again after a language change.

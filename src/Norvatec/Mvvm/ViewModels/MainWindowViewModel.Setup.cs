@@ -114,6 +114,8 @@ namespace Norvatec.Mvvm.ViewModels
             gameContext = game;
             gameLoaded = game != null && game.Players.Count > 0;
             GameSession.SetGame(gameLoaded ? game : null);
+            advancedSearchViewModel.SetGameContext(gameLoaded ? game : null);
+            massEditViewModel.SetGameContext(gameLoaded ? game : null);
             if (!gameLoaded)
             {
                 UpdateSaveGameStats();

@@ -270,11 +270,11 @@ namespace Norvatec.Mvvm.ViewModels
             var tab = CurrentTab as ITabItem;
             var licenseStatus = FrameworkHost.GetHost().CheckLicense();
 
-            // The activation dialog appears only when all four hold: a tab is open, it is not the
-            // settings page, the license is not valid, and the save check fails. With no tab,
+            // The activation dialog appears when all four hold: a tab is open, it is not the
+            // settings page, the license is not valid, and a valid save game is loaded. With no tab,
             // SaveCurrentTab runs directly. If activation fails, nothing is saved and
             // StatusMessage keeps its old value.
-            if (tab is not null && tab.Content is not SettingsPage && licenseStatus != LicenseStatusEnum.LicenseValid && !CheckIfHasValidSaveGame())
+            if (tab is not null && tab.Content is not SettingsPage && licenseStatus != LicenseStatusEnum.LicenseValid && CheckIfHasValidSaveGame())
             {
                 CacheHolder.Cache.ShowActivationDialog(false, success =>
                 {

@@ -48,7 +48,7 @@ namespace Norvatec.Mvvm.ViewModels
             }
         }
 
-        public string SaveCurrentTab()
+        public virtual string SaveCurrentTab()
         {
             if (currentTab == null)
             {

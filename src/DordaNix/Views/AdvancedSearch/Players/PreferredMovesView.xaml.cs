@@ -10,8 +10,8 @@ namespace DordaNix.Views.AdvancedSearch.Players
         /// <summary>
         /// Each build of this template creates a new two-column UniformGrid.
         /// </summary>
-        private static readonly ITemplate<IPanel> MovesPanelTemplate =
-            new FuncTemplate<IPanel>(() => new UniformGrid { Columns = 2 });
+        private static readonly ITemplate<Panel> MovesPanelTemplate =
+            new FuncTemplate<Panel>(() => new UniformGrid { Columns = 2 });
 
         public PreferredMovesView()
         {

@@ -10,8 +10,8 @@ namespace DordaNix.Views.MassEdit.Players
         /// <summary>
         /// Builds a fresh two-column panel on each use, because a panel can have only one parent.
         /// </summary>
-        private static readonly FuncTemplate<IPanel> PreferredMovesPanelTemplate =
-            new FuncTemplate<IPanel>(() => new UniformGrid { Columns = 2 });
+        private static readonly FuncTemplate<Panel> PreferredMovesPanelTemplate =
+            new FuncTemplate<Panel>(() => new UniformGrid { Columns = 2 });
 
         public PreferredMovesView()
         {

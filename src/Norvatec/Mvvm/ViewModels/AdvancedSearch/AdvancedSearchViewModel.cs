@@ -189,67 +189,10 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch
             }
         }
 
-        /// <summary>
-        /// Writes the selected search's filters to a JSON file the user picks.
-        /// </summary>
-        private void SaveSelectedFilters()
-        {
-            var search = GetSelectedSearch();
-            if (search == null)
-            {
-                return;
-            }
+        private void SaveSelectedFilters() => GetSelectedSearch().SaveToFile(
+            LanguageText.GetTextOrFallback("/MainWindow/AdvancedSearch/SaveFilters/@Name", "Save filters"), "filters.json");
 
-            CacheHolder.Cache.ShowSaveFileDialog(
-                LanguageText.GetTextOrFallback("/MainWindow/AdvancedSearch/SaveFilters/@Name", "Save filters"),
-                "filters.json",
-                "json",
-                "json",
-                path =>
-            {
-                try
-                {
-                    System.IO.File.WriteAllText(path, search.SaveToJson());
-                }
-                catch (Exception ex)
-                {
-                    FrameworkLog.GeneralLogger.Error(ex, "The search filters could not be saved to " + path);
-                }
-            });
-        }
-
-        /// <summary>
-        /// Reads the selected search's filters back from a JSON file the user picks; values missing
-        /// from the file keep their current setting.
-        /// </summary>
-        private void LoadSelectedFilters()
-        {
-            var search = GetSelectedSearch();
-            if (search == null)
-            {
-                return;
-            }
-
-            CacheHolder.Cache.ShowOpenFileDialog(
-                LanguageText.GetTextOrFallback("/MainWindow/AdvancedSearch/LoadFilters/@Name", "Load filters"),
-                string.Empty,
-                "json",
-                paths =>
-                {
-                    if (paths == null || paths.Length == 0)
-                    {
-                        return;
-                    }
-
-                    try
-                {
-                    search.LoadFromJson(System.IO.File.ReadAllText(paths[0]));
-                }
-                catch (Exception ex)
-                {
-                    FrameworkLog.GeneralLogger.Error(ex, "The search filters could not be loaded from " + paths[0]);
-                }
-                });
-        }
+        private void LoadSelectedFilters() => GetSelectedSearch().LoadFromFile(
+            LanguageText.GetTextOrFallback("/MainWindow/AdvancedSearch/LoadFilters/@Name", "Load filters"));
     }
 }

@@ -43,15 +43,15 @@ internal class ClauseItemViewModel : BonusItemViewModel {
     }
 
     public bool ShowValue {
-        get { return ValueType != BonusAndClauseAmountType.NoAmount; }
+        get { return ValueType != BonusAndClauseAmountType.None; }
     }
 
     public bool ShowNumber {
-        get { return NumberType != BonusAndClauseNumberType.NoNumber && NumberType != BonusAndClauseNumberType.NumberOfDaysToExpire; }
+        get { return NumberType != BonusAndClauseNumberType.None && NumberType != BonusAndClauseNumberType.Days; }
     }
 
     public bool ShowExpireDate {
-        get { return NumberType == BonusAndClauseNumberType.NumberOfDaysToExpire; }
+        get { return NumberType == BonusAndClauseNumberType.Days; }
     }
 
     public bool ShowUnsetExpireDate {

@@ -277,67 +277,10 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit
             }
         }
 
-        /// <summary>
-        /// Writes the selected editor's values to a JSON file the user picks.
-        /// </summary>
-        private void SaveSelectedValues()
-        {
-            var editor = GetSelectedEditor();
-            if (editor == null)
-            {
-                return;
-            }
+        private void SaveSelectedValues() => GetSelectedEditor().SaveToFile(
+            LanguageText.GetTextOrFallback("/MainWindow/MassEdit/SaveValues/@Name", "Save mass edit"), "massedit.json");
 
-            CacheHolder.Cache.ShowSaveFileDialog(
-                LanguageText.GetTextOrFallback("/MainWindow/MassEdit/SaveValues/@Name", "Save mass edit"),
-                "massedit.json",
-                "json",
-                "json",
-                path =>
-                {
-                    try
-                    {
-                        System.IO.File.WriteAllText(path, editor.SaveToJson());
-                    }
-                    catch (Exception ex)
-                    {
-                        Log.Error(ex, "The mass edit values could not be saved to {Path}", path);
-                    }
-                });
-        }
-
-        /// <summary>
-        /// Reads the selected editor's values back from a JSON file the user picks; values missing
-        /// from the file keep their current setting.
-        /// </summary>
-        private void LoadSelectedValues()
-        {
-            var editor = GetSelectedEditor();
-            if (editor == null)
-            {
-                return;
-            }
-
-            CacheHolder.Cache.ShowOpenFileDialog(
-                LanguageText.GetTextOrFallback("/MainWindow/MassEdit/LoadValues/@Name", "Load mass edit"),
-                string.Empty,
-                "json",
-                paths =>
-                {
-                    if (paths == null || paths.Length == 0)
-                    {
-                        return;
-                    }
-
-                    try
-                    {
-                        editor.LoadFromJson(System.IO.File.ReadAllText(paths[0]));
-                    }
-                    catch (Exception ex)
-                    {
-                        Log.Error(ex, "The mass edit values could not be loaded from {Path}", paths[0]);
-                    }
-                });
-        }
+        private void LoadSelectedValues() => GetSelectedEditor().LoadFromFile(
+            LanguageText.GetTextOrFallback("/MainWindow/MassEdit/LoadValues/@Name", "Load mass edit"));
     }
 }

@@ -7,6 +7,8 @@ namespace Norvatec.Mvvm.ViewModels.Presets
         /// </summary>
         Property = 0,
         Custom,
-        AddPlayerInjury
+        AddPlayerInjury,
+        SetStaffKnowledge,
+        TrainingHappiness
     }
 }

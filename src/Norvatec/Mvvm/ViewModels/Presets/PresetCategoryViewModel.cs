@@ -10,7 +10,7 @@ namespace Norvatec.Mvvm.ViewModels.Presets;
 /// Keeps its presets numbered 1..n in collection order; every change to the collection is followed
 /// by a renumbering.
 /// </summary>
-public class PresetCategoryViewModel : ViewModel
+internal class PresetCategoryViewModel : ViewModel
 {
     #region Private Members
 

@@ -105,6 +105,14 @@ namespace Norvatec.Mvvm.ViewModels.Presets
                     case AddPlayerInjuryPresetAction addPlayerInjury:
                         viewModels.Add(new AddPlayerInjuryPresetActionViewModel(addPlayerInjury));
                         break;
+
+                    case SetStaffKnowledgePresetAction setStaffKnowledge:
+                        viewModels.Add(new SetStaffKnowledgePresetActionViewModel(setStaffKnowledge));
+                        break;
+
+                    case TrainingHappinessPresetAction trainingHappiness:
+                        viewModels.Add(new TrainingHappinessPresetActionViewModel(trainingHappiness));
+                        break;
                 }
             }
 
@@ -154,6 +162,14 @@ namespace Norvatec.Mvvm.ViewModels.Presets
 
                 case PresetActionType.AddPlayerInjury:
                     newAction = new AddPlayerInjuryPresetActionViewModel { SelectedTargetType = SelectedAction.SelectedTargetType };
+                    break;
+
+                case PresetActionType.SetStaffKnowledge:
+                    newAction = new SetStaffKnowledgePresetActionViewModel { SelectedTargetType = SelectedAction.SelectedTargetType };
+                    break;
+
+                case PresetActionType.TrainingHappiness:
+                    newAction = new TrainingHappinessPresetActionViewModel { SelectedTargetType = SelectedAction.SelectedTargetType };
                     break;
             }
 

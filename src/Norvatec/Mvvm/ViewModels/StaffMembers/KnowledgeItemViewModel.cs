@@ -3,6 +3,7 @@ using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.Events;
 using Norvatec.Mvvm.ViewModels.Search;
+using DordaNix;
 
 namespace Norvatec.Mvvm.ViewModels.StaffMembers;
 

@@ -98,13 +98,13 @@ public class UserAccountViewModel : NotificationsViewModel
         this.oauthAuthenticator = oauthAuthenticator;
 
         // A null parameter counts as false, so the activation dialog is not opened.
-        this.ActivateFmrteCommand = new AsyncCommand<bool?>(
+        this.ActivateNorvatecCommand = new AsyncCommand<bool?>(
             canOpenActivationDialog => this.ActivateFmrteAsync(canOpenActivationDialog.GetValueOrDefault(false), TimeToWaitForRequestLicensesUpdate),
             _ => true,
             ex => this.HandleException(ex)
         );
 
-        this.DeactivateFmrteCommand = new AsyncCommand(
+        this.DeactivateNorvatecCommand = new AsyncCommand(
             this.DeactivateFmrteAsync,
             _ => true,
             ex => this.HandleException(ex)
@@ -151,8 +151,8 @@ public class UserAccountViewModel : NotificationsViewModel
         }
     }
 
-    public ICommand ActivateFmrteCommand { get; set; }
-    public ICommand DeactivateFmrteCommand { get; set; }
+    public ICommand ActivateNorvatecCommand { get; set; }
+    public ICommand DeactivateNorvatecCommand { get; set; }
     public ICommand CancelCommand { get; set; }
     public ICommand LoginCommand { get; set; }
     public ICommand LogoutCommand { get; set; }
@@ -645,7 +645,7 @@ public class UserAccountViewModel : NotificationsViewModel
         }
 
         this.ToolBarButtonState = this.IsProfileLoaded
-            ? ToolBarUserProfileButtonState.ProfileWasLoaded
-            : ToolBarUserProfileButtonState.DefaultAvatarVisible;
+            ? ToolBarUserProfileButtonState.ViewProfile
+            : ToolBarUserProfileButtonState.SignIn;
     }
 }

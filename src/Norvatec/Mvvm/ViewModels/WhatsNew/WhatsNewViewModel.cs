@@ -1,4 +1,5 @@
 using System;
+using Norvatec.Mvvm.Localization;
 using System.Collections.Generic;
 using System.Linq;
 using Norvatec.Mvvm.Interfaces;

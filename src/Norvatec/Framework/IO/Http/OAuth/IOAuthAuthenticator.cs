@@ -25,5 +25,5 @@ public interface IOAuthAuthenticator
     /// Refreshes the Token if the access token is expired
     /// </summary>
     /// <param name="cancellationToken">the refresh cancellationToken</param>
-    Task RefreshTokenIfNeededAsync(CancellationToken cancellationToken);
+    Task RefreshTokenIfNeededAsync(CancellationToken cancellationToken = default);
 }

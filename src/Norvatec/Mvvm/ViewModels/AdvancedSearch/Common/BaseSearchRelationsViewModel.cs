@@ -113,7 +113,7 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Common
         /// criterion, the first unmet one it matches. Two identical criteria therefore need two
         /// matching relations. With no criteria the result is true.
         /// </summary>
-        protected bool AllFiltersMatches(Relations relations)
+        protected bool AllFiltersMatches(RelationList relations)
         {
             var itemsToVerify = Items.ToList();
             foreach (var relation in relations)

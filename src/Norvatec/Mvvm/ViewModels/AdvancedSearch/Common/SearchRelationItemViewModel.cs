@@ -1,4 +1,4 @@
-using Norvatec.Framework.DataExporters.ContractResolver;
+using Norvatec.Mvvm.ContractResolver;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Relations;
 using Norvatec.Framework.GameObjects.Relations.Enums;

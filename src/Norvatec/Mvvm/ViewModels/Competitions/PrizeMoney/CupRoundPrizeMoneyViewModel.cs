@@ -10,7 +10,7 @@ namespace Norvatec.Mvvm.ViewModels.Competitions.PrizeMoney;
 /// <summary>
 /// Edits one knockout round's winner, loser and appearance money.
 /// </summary>
-internal class CupRoundPrizeMoneyViewModel : ViewModel, IGenericView, ISavableView
+internal partial class CupRoundPrizeMoneyViewModel : ViewModel, IGenericView, ISavableView
 {
     private readonly StageRound stageRound;
     private long winnerPrizeMoney;

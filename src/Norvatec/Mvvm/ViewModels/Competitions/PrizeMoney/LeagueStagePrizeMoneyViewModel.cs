@@ -11,7 +11,7 @@ namespace Norvatec.Mvvm.ViewModels.Competitions.PrizeMoney
 	/// Edits one league stage's prize money: a prize per finishing position plus prizes per win,
 	/// draw and defeat.
 	/// </summary>
-	class LeagueStagePrizeMoneyViewModel : StagePrizeMoneyViewModel
+	partial class LeagueStagePrizeMoneyViewModel : StagePrizeMoneyViewModel
 	{
 		public LeagueStagePrizeMoneyViewModel(CompetitionStage stage) : base(stage, true)
 		{

@@ -1,5 +1,4 @@
 using Norvatec.Framework.GameObjects;
-using Norvatec.Framework.GameObjects.Staff.Coaches;
 using Norvatec.Framework.Presets;
 using Norvatec.Framework.Presets.Interfaces;
 using Norvatec.Mvvm.ViewModels.Common;

@@ -1,0 +1,9 @@
+using Avalonia.Markup.Xaml;
+
+namespace DordaNix.SamplesPages
+{
+    public partial class DataGridPage
+    {
+        private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
+    }
+}

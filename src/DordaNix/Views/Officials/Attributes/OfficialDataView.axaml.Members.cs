@@ -1,0 +1,8 @@
+using Avalonia.Markup.Xaml;
+
+namespace DordaNix.Views.Officials.Attributes;
+
+public partial class OfficialDataView
+{
+    private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
+}

@@ -1,0 +1,3 @@
+global using IUiElement = IDataContextHost;
+global using NorvatecDataGrid = DordaNix.Controls.FmrteDataGrid;
+global using Command = RelayCommand;

@@ -1,0 +1,9 @@
+namespace Norvatec.Mvvm.Localization {
+    public partial class Translator {
+        /// <summary>
+        /// The text of key (an element path, as the indexer reads it), or fallback when the language
+        /// has none (GetTranslation); the what's-new screen asks for its texts so.
+        /// </summary>
+        internal static string GetText(string key, string fallback, bool useFallback) => key.GetTranslation(fallback, useFallback);
+    }
+}

@@ -1,0 +1,127 @@
+using System.Diagnostics;
+using System.IO;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using DordaNix.Controls;
+using DordaNix.Pages;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Mvvm.ViewModels.Clubs;
+using Norvatec.Mvvm.ViewModels.Stadiums;
+
+namespace DordaNix.Tests
+{
+    /// <summary>The club and stadium pages, on a game image read through the program's loader.</summary>
+    public class Clubs19ScreenTests : IDisposable
+    {
+        public void Dispose() => GameSession.SetGame(null);
+
+        private static IGameEntity LoadGame(FileStream file)
+        {
+            FrameworkLog.Initialize(false);
+            // What the settings load does for the grids' columns.
+            AppPaths.Current.ColumnsSettingsCollection.SetDefaultValuesIfEmptyOrInvalid();
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | ENG | England", "competition | PL | Premier Division | ENG",
+                "club | HAR | Harbour Town | PL", "club | RIV | Riverside Athletic | PL",
+                "player | Tom | Hargreaves | ENG | HAR | 95 | 110 | 185", "staff | Bruno | Okafor | ENG | HAR"
+            });
+            builder.Image.WriteFlat(file);
+            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            // What the main window does with a loaded game.
+            GameSession.SetGame(game);
+            return game;
+        }
+
+        private static FileStream TempImage() =>
+            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>
+        /// The page that the main window opens for a club shows its information read from the
+        /// game; every tab that the page's view model holds opens and loads; an edited value is
+        /// saved through the page and refused without a licence.
+        /// </summary>
+        [AvaloniaFact]
+        public void ClubPageOpensEveryTabAndASavedEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town");
+            var viewModel = new ClubPageViewModel(club);
+            var page = new ClubPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Equal("Harbour Town", viewModel.Information.ClubName);
+            Assert.Contains(page.GetVisualDescendants().OfType<TextBlock>(), t => t.Text == "Harbour Town");
+            foreach (var tab in viewModel.Tabs.ToList())
+            {
+                viewModel.CurrentTab = tab;
+                Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            }
+            // Each tab loaded from the club: its teams (with their players and staff) as the game lays them out.
+            Assert.Equal(club.Teams.Count, viewModel.TeamsPlayers.Teams.Count);
+            Assert.Equal(club.Teams.Count, viewModel.Information.TeamsOverview.Teams.Count);
+            Assert.NotNull(viewModel.StaffMembers.StaffMembers);
+
+            viewModel.CurrentTab = viewModel.Tabs.First();
+            int founded = club.YearFounded;
+            viewModel.Information.YearFounded = founded + 7;
+            viewModel.SaveCurrentTab();
+            Assert.Equal(founded, club.YearFounded);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The club page hides the tabs whose view model it leaves null (a club without ownership
+        /// or stadium moves), and shows those it holds.
+        /// </summary>
+        [AvaloniaFact]
+        public void ClubPageHidesTheTabsItHoldsNoViewModelFor()
+        {
+            using FileStream file = TempImage();
+            Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Riverside Athletic");
+            var viewModel = new ClubPageViewModel(club);
+            var page = new ClubPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+
+            var tabs = page.GetVisualDescendants().OfType<FmrteTabItem>().ToList();
+            Assert.Equal(viewModel.HasStadiumMoves, tabs.Single(t => t.Content is Views.Clubs.StadiumMovesView).IsVisible);
+            Assert.Equal(viewModel.ShowFinances, tabs.Single(t => t.Content is Views.Clubs.FinancesView).IsVisible);
+            Assert.True(tabs.Single(t => t.Content is Views.Clubs.InformationView).IsVisible);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The page that the main window opens for a stadium shows its information, standings and
+        /// capacity changes; a saved edit is refused without a licence. The image lays out no
+        /// stadium, so the stadium record lies over an empty part of the image.
+        /// </summary>
+        [AvaloniaFact]
+        public void StadiumPageOpensItsTabsAndASavedEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            IGameEntity game = LoadGame(file);
+            var stadium = new Stadium(Assert.Single(game.Clubs, c => c.Name == "Harbour Town").Address + 0x100000, game);
+            var viewModel = new StadiumPageViewModel(stadium);
+            var page = new StadiumPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+
+            foreach (var tab in viewModel.Tabs.ToList())
+            {
+                viewModel.CurrentTab = tab;
+                Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            }
+            viewModel.CurrentTab = viewModel.Tabs.First();
+            int capacity = stadium.Capacity;
+            viewModel.Information.Capacity = capacity + 500;
+            viewModel.SaveCurrentTab();
+            Assert.Equal(capacity, stadium.Capacity);
+            window.Close();
+        }
+    }
+}

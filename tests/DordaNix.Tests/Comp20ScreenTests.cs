@@ -1,0 +1,79 @@
+using System.Diagnostics;
+using System.IO;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using DordaNix.Pages;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Mvvm.ViewModels.Competitions;
+using Norvatec.Mvvm.ViewModels.Nations;
+
+namespace DordaNix.Tests
+{
+    /// <summary>The competition and nation pages, on a game image read through the program's loader.</summary>
+    public class Comp20ScreenTests
+    {
+        private static IGameEntity LoadGame(FileStream file)
+        {
+            FrameworkLog.Initialize(false);
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | ENG | England", "nation | SWE | Sweden",
+                "competition | PL | Premier Division | ENG", "club | HAR | Harbour Town | PL",
+                "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178", "staff | Bruno | Okafor | ENG | HAR"
+            });
+            builder.Image.WriteFlat(file);
+            return ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+        }
+
+        private static FileStream TempImage() =>
+            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>
+        /// The page that the main window opens for a competition shows its information tab, whose
+        /// view model reads the competition; an edited reputation is saved through the page and
+        /// refused without a licence.
+        /// </summary>
+        [AvaloniaFact]
+        public void CompetitionPageShowsItsInformationAndASavedEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            League league = Assert.Single(LoadGame(file).Competitions);
+            var viewModel = new CompetitionPageViewModel(league);
+            var window = new Window { Content = new CompetitionPage { DataContext = viewModel } };
+            window.Show();
+
+            Assert.Equal("Premier Division", viewModel.Information.Name);
+            Assert.False(viewModel.ShowPrizeMoney);
+            short reputation = league.Reputation;
+            viewModel.Information.Reputation = (short)(reputation + 50);
+            viewModel.SaveCurrentTab();
+
+            Assert.Equal(reputation, league.Reputation);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The nation page's information tab reads the nation into its overview and lists; a saved
+        /// edit is refused without a licence.
+        /// </summary>
+        [AvaloniaFact]
+        public void NationPageShowsItsInformationAndASavedEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            Nation sweden = Assert.Single(LoadGame(file).Nations, n => n.Name == "Sweden");
+            var viewModel = new NationPageViewModel(sweden);
+            var window = new Window { Content = new NationPage { DataContext = viewModel } };
+            window.Show();
+
+            OverviewViewModel overview = viewModel.Information.Overview;
+            Assert.Equal(("Sweden", sweden.ID), (overview.Name, overview.Id));
+            int points = sweden.FIFAScore;
+            overview.FIFAPoints = points + 100;
+            viewModel.SaveCurrentTab();
+
+            Assert.Equal(points, sweden.FIFAScore);
+            window.Close();
+        }
+    }
+}

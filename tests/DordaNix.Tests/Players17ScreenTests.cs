@@ -1,0 +1,211 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using DordaNix.Controls;
+using DordaNix.Pages;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Mvvm.Enums;
+using Norvatec.Mvvm.ViewModels.Persons;
+using Norvatec.Mvvm.ViewModels.Search;
+using Norvatec.Mvvm.ViewModels.Players;
+
+namespace DordaNix.Tests
+{
+    /// <summary>The player page and the retirements page, on a game image read through the program's loader.</summary>
+    public class Players17ScreenTests : IDisposable
+    {
+        public void Dispose() => GameSession.SetGame(null);
+
+        private static IGameEntity LoadGame(FileStream file)
+        {
+            FrameworkLog.Initialize(false);
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | ENG | England", "nation | SWE | Sweden",
+                "competition | PL | Premier Division | ENG", "club | HAR | Harbour Town | PL",
+                "club | RIV | Riverside Athletic | PL", "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178",
+                "player | Samuel | Eze | ENG | RIV | 140 | 160 | 181"
+            });
+            builder.Image.WriteFlat(file);
+            // The session holds the loaded game, as the main window's load does; the pages read it.
+            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            GameSession.SetGame(game);
+            return game;
+        }
+
+        private static FileStream TempImage() =>
+            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>
+        /// The page that the main window opens for a player shows its information tab, which reads
+        /// the player; an edited height is saved through the page and refused without a licence.
+        /// </summary>
+        [AvaloniaFact]
+        public void PlayerPageShowsItsInformationAndASavedEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            Player ana = LoadGame(file).Players.Single(p => p.SearchableNames.StartsWith("Ana Lindqvist"));
+            var viewModel = new PlayerPageViewModel(ana);
+            var window = new Window { Content = new PlayerPage { DataContext = viewModel } };
+            window.Show();
+
+            PersonalInformationViewModel info = viewModel.Information.PersonalInformation;
+            Assert.Equal(("Ana", (short)178, (short)120), (info.FirstName, info.Height, info.CA));
+            info.Height = 190;
+            viewModel.SaveCurrentTab();
+
+            Assert.Equal(178, ana.Height);
+            window.Close();
+        }
+
+        /// <summary>
+        /// Each tab the page shows loads its view model when selected; the contract and swap tabs
+        /// show for a player with a contract, the national team swap only for a player in one.
+        /// </summary>
+        [AvaloniaFact]
+        public void EveryShownTabLoadsAndTheContractTabsFollowTheContract()
+        {
+            using FileStream file = TempImage();
+            var players = LoadGame(file).Players.ToList();
+            foreach (Player player in players)
+            {
+                var viewModel = new PlayerPageViewModel(player);
+                var window = new Window { Content = new PlayerPage { DataContext = viewModel } };
+                window.Show();
+
+                Assert.True(viewModel.ShowContracts && viewModel.ShowSwapPlayers);
+                Assert.Equal(player.NationalTeam != null, viewModel.ShowSwapNationalTeam);
+                foreach (FmrteTabItem tab in viewModel.Tabs.Cast<FmrteTabItem>().Where(t => t.IsVisible))
+                    viewModel.CurrentTab = tab;
+                window.Close();
+            }
+            Assert.Equal(2, players.Count);
+        }
+
+        /// <summary>The retirements page lists the loaded game's retirements.</summary>
+        [AvaloniaFact]
+        public void RetirementsPageListsTheGamesRetirements()
+        {
+            using FileStream file = TempImage();
+            IGameEntity game = LoadGame(file);
+            var viewModel = new RetirementsPageViewModel();
+            var window = new Window { Content = new RetirementsPage { DataContext = viewModel } };
+            window.Show();
+
+            viewModel.LoadView();
+
+            Assert.Equal(game.Retirements.Count, viewModel.Retirements.Count());
+            window.Close();
+        }
+            /// <summary>A dialog service whose search dialog answers with one item.</summary>
+        public class SearchAnswer : DispatchProxy
+        {
+            internal object Item;
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (method.Name == "ShowSearchItemsDialog")
+                    ((Delegate)args[1]).DynamicInvoke(new SearchItemResultViewModel(Address.Zero, Item));
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Swap players: the player picked in the search dialog is shown beside the page's player,
+        /// and the swap that the page saves is refused without a licence: both keep their clubs.
+        /// </summary>
+        [AvaloniaFact]
+        public void SwapPlayersShowsThePickedPlayerAndTheSavedSwapIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            var players = LoadGame(file).Players.ToList();
+            Player ana = players.Single(p => p.SearchableNames.StartsWith("Ana")), samuel = players.Single(p => p != ana);
+            var dialogs = CacheHolder.Cache;
+            var answer = DispatchProxy.Create<IDialogService, SearchAnswer>();
+            ((SearchAnswer)(object)answer).Item = samuel;
+            CacheHolder.Cache = answer;
+            try
+            {
+                var viewModel = new PlayerPageViewModel(ana);
+                var window = new Window { Content = new PlayerPage { DataContext = viewModel } };
+                window.Show();
+                viewModel.CurrentTab = viewModel.Tabs.Cast<FmrteTabItem>().Single(t => t.Content is DordaNix.Views.Players.SwapPlayersView);
+
+                SwapPlayersViewModel swap = viewModel.SwapPlayers;
+                Assert.Equal(("Ana Lindqvist", "Harbour Town"), (swap.SourcePlayerName, swap.SourceClubName));
+                swap.SelectDestinationPlayerCommand.Execute(null);
+                Assert.Equal(("Samuel Eze", "Riverside Athletic"), (swap.DestinationPlayerName, swap.DestinationClubName));
+                viewModel.SaveCurrentTab();
+
+                Assert.Equal(("Harbour Town", "Riverside Athletic"), (ana.Contract.Club.Name, samuel.Contract.Club.Name));
+                window.Close();
+            }
+            finally
+            {
+                CacheHolder.Cache = dialogs;
+            }
+        }
+
+        /// <summary>
+        /// Move to club: the club picked in the search dialog is shown as the destination, and the
+        /// move that the page saves is refused without a licence: the player stays at his club.
+        /// </summary>
+        [AvaloniaFact]
+        public void MoveToClubShowsThePickedClubAndTheSavedMoveIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            IGameEntity game = LoadGame(file);
+            Player ana = game.Players.Single(p => p.SearchableNames.StartsWith("Ana"));
+            var dialogs = CacheHolder.Cache;
+            var answer = DispatchProxy.Create<IDialogService, SearchAnswer>();
+            ((SearchAnswer)(object)answer).Item = game.Teams.Single(t => t.Club.Name == "Riverside Athletic");
+            CacheHolder.Cache = answer;
+            try
+            {
+                var viewModel = new PlayerPageViewModel(ana);
+                var window = new Window { Content = new PlayerPage { DataContext = viewModel } };
+                window.Show();
+                viewModel.CurrentTab = viewModel.Tabs.Cast<FmrteTabItem>().Single(t => t.Content is DordaNix.Views.Players.MoveToClubView);
+
+                MoveToClubViewModel move = viewModel.MoveToClub;
+                Assert.Equal(("Ana Lindqvist", "Harbour Town"), (move.PlayerName, move.ClubName));
+                move.SelectDestinationClubCommand.Execute(null);
+                Assert.Equal("Riverside Athletic", move.DestinationClubName);
+                viewModel.SaveCurrentTab();
+
+                Assert.Equal("Harbour Town", ana.Contract.Club.Name);
+                window.Close();
+            }
+            finally
+            {
+                CacheHolder.Cache = dialogs;
+            }
+        }
+
+        /// <summary>
+        /// The Legend preset of the information tab sets every attribute to the top of the scale,
+        /// CA and PA to 200 and the reputations to 10000, on screen only until saved.
+        /// </summary>
+        [AvaloniaFact]
+        public void LegendPresetRaisesTheAttributesAbilityAndReputationOnScreen()
+        {
+            using FileStream file = TempImage();
+            Player ana = LoadGame(file).Players.Single(p => p.SearchableNames.StartsWith("Ana"));
+            var information = new InformationViewModel(ana);
+            information.LoadView();
+
+            information.PresetCommand.Execute(PresetsEnum.Legend);
+
+            int top = AppPaths.Current.AttributesMultiplier == 1 ? 100 : 20;
+            Assert.Equal((top, top, top), (information.TechnicalAttributes.Corners, information.MentalAttributes.Vision, information.PhysicalAttributes.Pace));
+            Assert.Equal(((short)200, (short)200, (short)10000), (information.PersonalInformation.CA, information.PersonalInformation.PA, information.PersonalInformation.WorldReputation));
+            Assert.True(information.ShowTechnicalAttributes);
+            Assert.Equal(120, ana.CurrentAbility);
+        }
+    }
+}

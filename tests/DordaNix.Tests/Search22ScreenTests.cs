@@ -1,0 +1,205 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using DordaNix.Views;
+using DordaNix.Views.AdvancedSearch;
+using DordaNix.Views.MassEdit;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Mvvm.ViewModels;
+using Norvatec.Mvvm.ViewModels.AdvancedSearch;
+using Norvatec.Mvvm.ViewModels.MassEdit;
+using Norvatec.Mvvm.ViewModels.Search;
+using Norvatec.Mvvm.Enums.Search;
+
+namespace DordaNix.Tests
+{
+    /// <summary>The advanced search, the object picker and the mass edit, on the example save read through the program's loader.</summary>
+    public class Search22ScreenTests
+    {
+        /// <summary>
+        /// Stands in for the dialogs: the advanced search is answered with its own search, the
+        /// picker with its first result for Term, the file dialogs with Path.
+        /// </summary>
+        public class Dialogs : DispatchProxy
+        {
+            internal static string Term;
+            internal static string Path;
+            internal static Action<AdvancedSearchViewModel> Narrow;
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                switch (method.Name)
+                {
+                    case "ShowAdvancedSearchDialog":
+                        var search = (AdvancedSearchViewModel)args[0];
+                        Narrow?.Invoke(search);
+                        ((Action<(object, Type)>)args[1])(search.DoSearch());
+                        break;
+                    case "ShowSearchItemsDialog":
+                        var picker = (SearchItemsViewModel)args[0];
+                        picker.SearchTerm = Term;
+                        picker.SearchNames();
+                        ((Action<SearchItemResultViewModel>)args[1])(picker.Items.First(i => i.Object != null));
+                        break;
+                    case "ShowSaveFileDialog":
+                        ((Action<string>)args[4])(Path);
+                        break;
+                    case "ShowOpenFileDialog":
+                        ((Action<string[]>)args[3])(new[] { Path });
+                        break;
+                }
+                return method.ReturnType == typeof(string) ? "dialog" : null;
+            }
+        }
+
+        private static IGameEntity LoadGame(FileStream file)
+        {
+            FrameworkLog.Initialize(false);
+            CacheHolder.Cache = DispatchProxy.Create<IDialogService, Dialogs>();
+            ErrorDialogs.Dialog(DispatchProxy.Create<IDialogService2, Dialogs>());
+            string data = System.IO.Path.Combine(AppContext.BaseDirectory, "example-game.txt");
+            new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(File.ReadAllLines(data)).Image.WriteFlat(file);
+            return ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+        }
+
+        private static FileStream TempImage() =>
+            new FileStream(System.IO.Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>The stand-in lays out no birth dates, so every age is the game's year.</summary>
+        private static void AllAges(AdvancedSearchViewModel search)
+        {
+            search.PlayersAdvancedSearch.General.Age.Higher = 3000;
+            search.StaffMembersAdvancedSearch.General.Age.Higher = 3000;
+        }
+
+        private static string[] FirstNames(object results) =>
+            ((System.Collections.IEnumerable)results).Cast<Person>().Select(p => p.SearchableNames.Split(' ')[0]).OrderBy(n => n).ToArray();
+
+        /// <summary>
+        /// The advanced search opens on its players tab; each panel narrows the players, and the
+        /// staff and club tabs search their own kinds.
+        /// </summary>
+        [AvaloniaFact]
+        public void AdvancedSearchNarrowsPlayersStaffAndClubsByTheirFilters()
+        {
+            using FileStream file = TempImage();
+            var search = new AdvancedSearchViewModel();
+            search.SetGameContext(LoadGame(file));
+            var view = new AdvancedSearchView { DataContext = search };
+            var window = new Window { Content = view };
+            window.Show();
+            AllAges(search);
+
+            Assert.Equal(3, ((System.Collections.IList)search.DoSearch().search).Count);
+            search.PlayersAdvancedSearch.General.CurrentAbility.Lower = 100;
+            Assert.Equal(new[] { "Ana", "Samuel" }, FirstNames(search.DoSearch().search));
+            search.PlayersAdvancedSearch.General.Name = "Eze";
+            Assert.Equal(typeof(Player), search.DoSearch().resultType);
+            Assert.Single((System.Collections.IList)search.DoSearch().search);
+
+            view.FindControl<TabControl>("tabControl").SelectedIndex = 1;
+            search.StaffMembersAdvancedSearch.General.Name = "Grace";
+            var (staff, staffType) = search.DoSearch();
+            Assert.Equal(typeof(Staff), staffType);
+            Assert.Equal(new[] { "Grace" }, FirstNames(staff));
+
+            view.FindControl<TabControl>("tabControl").SelectedIndex = 2;
+            search.ClubsAdvancedSearch.Overview.Name = "River";
+            Assert.Equal("Riverside Athletic", Assert.Single(((System.Collections.IEnumerable)search.DoSearch().search).Cast<Club>()).Name);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The object picker finds each kind by name in its own view; from the player search it
+        /// picks a club's team, which the search then shows (the stand-in lays out no squads, so
+        /// what the team then narrows is not tried here).
+        /// </summary>
+        [AvaloniaFact]
+        public void ObjectPickerFindsEachKindAndAPickedClubNarrowsThePlayerSearch()
+        {
+            using FileStream file = TempImage();
+            IGameEntity game = LoadGame(file);
+            foreach (var (type, term, found) in new[] { (SearchItemType.Players, "Ana", "Ana Lindqvist"), (SearchItemType.Staff, "Bruno", "Bruno Okafor"), (SearchItemType.Teams, "HAR", "HAR"), (SearchItemType.Nations, "Swe", "Sweden"), (SearchItemType.Competition, "Premier", "Premier Division") })
+            {
+                var picker = new SearchItemsViewModel(game, type) { SearchTerm = term };
+                var window = new Window { Content = new SearchItemsView { DataContext = picker } };
+                window.Show();
+                picker.SearchCommand.Execute(null);
+                Assert.True(picker.Items.Count == 1, type + " " + picker.Items.Count);
+                Assert.Contains(found, picker.Items[0].ObjectName);
+                window.Close();
+            }
+
+            var search = new AdvancedSearchViewModel();
+            search.SetGameContext(game);
+            AllAges(search);
+            Dialogs.Term = "RIV";
+            search.PlayersAdvancedSearch.General.SelectTeamCommand.Execute(null);
+            Assert.Equal("RIV", search.PlayersAdvancedSearch.General.TeamName);
+        }
+
+        /// <summary>
+        /// The mass edit's filter picks the players through the advanced search; applying a new
+        /// current ability to them is refused without a licence, and with no players chosen
+        /// nothing is applied.
+        /// </summary>
+        [AvaloniaFact]
+        public void MassEditAppliesToTheFilteredPlayersAndTheWriteIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            IGameEntity game = LoadGame(file);
+            var massEdit = new MassEditViewModel();
+            massEdit.SetGameContext(game);
+            var window = new Window { Content = new MassEditView { DataContext = massEdit } };
+            window.Show();
+            Assert.False(massEdit.Execute());
+
+            Dialogs.Narrow = s => { AllAges(s); s.PlayersAdvancedSearch.General.Name = "Ana"; };
+            massEdit.FilterCommand.Execute(null);
+            Dialogs.Narrow = null;
+            Assert.Equal("1 players", massEdit.FilterDescription);
+            massEdit.PlayersMassEdit.General.CurrentAbility.Value = 170;
+            Assert.True(massEdit.Execute());
+
+            Assert.Equal(120, game.Players.Single(p => p.SearchableNames.StartsWith("Ana")).CurrentAbility);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The search's filters and the mass edit's values are saved to the file the user picks
+        /// and read back by the one shared piece; Reset clears them.
+        /// </summary>
+        [AvaloniaFact]
+        public void FiltersAndMassEditValuesAreSavedToAFileAndLoadedBack()
+        {
+            using FileStream file = TempImage();
+            LoadGame(file);
+            Dialogs.Path = System.IO.Path.GetTempFileName();
+            try
+            {
+                var search = new AdvancedSearchViewModel();
+                search.PlayersAdvancedSearch.General.Name = "Ana";
+                search.SaveCommand.Execute(null);
+                search.ResetCommand.Execute(null);
+                Assert.Equal(string.Empty, search.PlayersAdvancedSearch.General.Name);
+                search.LoadCommand.Execute(null);
+                Assert.Equal("Ana", search.PlayersAdvancedSearch.General.Name);
+
+                var massEdit = new MassEditViewModel { SelectedTabIndex = 2 };
+                massEdit.ClubsMassEdit.Overview.Reputation.Value = 5000;
+                massEdit.SaveCommand.Execute(null);
+                massEdit.ClubsMassEdit.Overview.Reputation.Value = 1;
+                massEdit.LoadCommand.Execute(null);
+                Assert.Equal(5000, massEdit.ClubsMassEdit.Overview.Reputation.Value);
+            }
+            finally
+            {
+                File.Delete(Dialogs.Path);
+            }
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System.Diagnostics;
+using System.IO;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using DordaNix.Pages;
+using DordaNix.Views.Presets;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Framework.Presets;
+using Norvatec.Framework.Presets.Actions;
+using Norvatec.Mvvm.Interfaces;
+using Norvatec.Mvvm.ViewModels.Presets;
+using Norvatec.Mvvm.ViewModels.Presets.Actions;
+using Norvatec.Mvvm.ViewModels.Settings;
+using Norvatec.Mvvm.ViewModels.Shortlists;
+
+namespace DordaNix.Tests
+{
+    /// <summary>The settings page, the preset manager and a shortlist's page, as the main window opens them.</summary>
+    public class Settings23ScreenTests
+    {
+        public Settings23ScreenTests() => TestFolders.Use();
+
+        private static Player LoadPlayer(FileStream file)
+        {
+            FrameworkLog.Initialize(false);
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | ENG | England", "competition | PL | Premier Division | ENG",
+                "club | HAR | Harbour Town | PL", "player | Ana | Lindqvist | ENG | HAR | 120 | 150 | 178"
+            });
+            builder.Image.WriteFlat(file);
+            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            return Assert.Single(game.Players);
+        }
+
+        private static FileStream TempImage() =>
+            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>
+        /// The page that the settings command opens loads the stored settings; a change saved
+        /// through it is kept in config.xml and read back.
+        /// </summary>
+        [AvaloniaFact]
+        public void SettingsPageShowsTheStoredSettingsAndKeepsAChangeInTheConfigFile()
+        {
+            Directory.CreateDirectory(TestApp.SettingsFolder);
+            AppPaths.Current.AlwaysReloadScreens = false;
+            var page = new SettingsPage();
+            var window = new Window { Content = page };
+            window.Show();
+            var viewModel = Assert.IsType<SettingsViewModel>(page.DataContext);
+            viewModel.LoadView();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            var box = page.GetVisualDescendants().OfType<CheckBox>().Single(c => c.Name == "alwaysReloadScreens");
+            Assert.False(box.IsChecked);
+            box.IsChecked = true;
+            Assert.Equal(string.Empty, viewModel.SaveViewChanges());
+
+            Assert.True(AppPaths.Current.AlwaysReloadScreens);
+            Assert.Contains("<AlwaysReloadScreens>true</AlwaysReloadScreens>", File.ReadAllText(AppPaths.ConfigFilePath));
+        }
+
+        /// <summary>
+        /// The preset manager lists a new preset; its action turned into a training happiness one
+        /// is offered the player targets, described in words and saved as that kind of action.
+        /// </summary>
+        [AvaloniaFact]
+        public void PresetManagerMakesATrainingHappinessAction()
+        {
+            var viewModel = new PresetsViewModel();
+            var view = new PresetsView { DataContext = viewModel };
+            var window = new Window { Content = view };
+            window.Show();
+
+            viewModel.AddPresetCommand.Execute(null);
+            var preset = viewModel.SelectedPreset;
+            preset.NewActionCommand.Execute(null);
+            preset.SelectedActionType = PresetActionType.TrainingHappiness;
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            var action = Assert.IsType<TrainingHappinessPresetActionViewModel>(preset.SelectedAction);
+            Assert.Equal(new[] { PresetActionTargetType.Player, PresetActionTargetType.TeamPlayers }, action.TargetTypes);
+            Assert.Equal("SET Training Happiness TO 100", action.Description);
+            Assert.IsType<TrainingHappinessPresetAction>(Assert.Single(preset.SaveChanges().Actions));
+            Assert.Contains(view.GetVisualDescendants().OfType<ListBox>(), l => l.Name == "presetsList" && l.ItemCount == viewModel.Presets.Count);
+            Assert.NotNull(view.GetVisualDescendants().OfType<TrainingHappinessPresetActionView>().SingleOrDefault());
+        }
+
+        /// <summary>A stored staff knowledge action comes back into the manager as its own kind.</summary>
+        [Fact]
+        public void StoredTrainingHappinessActionIsEditedAsItsOwnKind()
+        {
+            var stored = new Preset("Happy", "Training");
+            stored.AddAction(new TrainingHappinessPresetAction { Value = 40, TargetType = PresetActionTargetType.TeamPlayers });
+
+            var action = Assert.Single(new PresetViewModel(stored).Actions);
+
+            Assert.Equal(PresetActionType.TrainingHappiness, action.Type);
+            Assert.Equal((sbyte)40, ((TrainingHappinessPresetActionViewModel)action).Value);
+        }
+
+        /// <summary>Running a preset that writes to the loaded game is refused without a licence.</summary>
+        [Fact]
+        public void RunningAPresetOnAPlayerIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            Player player = LoadPlayer(file);
+            var manager = PresetManager.GetInstance();
+            var preset = new Preset("Tall", "Test");
+            preset.AddAction(new PropertyPresetAction("Height", 200, PresetActionTargetType.Player));
+            manager.AddPreset(preset);
+            try
+            {
+                manager.ExecutePreset("Tall", new object[] { player }, PresetActionTargetType.Player);
+            }
+            finally
+            {
+                manager.RemovePreset(preset);
+            }
+
+            Assert.Equal(178, player.Height);
+        }
+
+        /// <summary>
+        /// A shortlist's tab shows its page with the list's name; removing players is offered only
+        /// for a chosen player of a list that is not the gamer's.
+        /// </summary>
+        [AvaloniaFact]
+        public void ShortlistPageShowsTheListAndOffersRemovalOnlyForAChosenPlayer()
+        {
+            var viewModel = new ShortlistsPageViewModel(new PlayerGroup { Label = "Strikers", Players = new List<Player>() });
+            var page = new ShortlistsPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            Assert.Contains(page.GetVisualDescendants().OfType<TextBlock>(), t => t.Text == "Strikers");
+            Assert.False(viewModel.Shortlist.CanRemovePlayers);
+            viewModel.Shortlist.SelectedPlayers = new List<Player> { null };
+            Assert.True(viewModel.Shortlist.CanRemovePlayers);
+        }
+    }
+}

@@ -1,0 +1,189 @@
+using System.Diagnostics;
+using System.IO;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using DordaNix.Pages;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
+using Norvatec.Mvvm.ViewModels.StaffMembers;
+
+namespace DordaNix.Tests
+{
+    /// <summary>The staff, gamer and official pages, on a game image read through the program's loader.</summary>
+    public class Staff18ScreenTests : IDisposable
+    {
+        public void Dispose() => GameSession.SetGame(null);
+
+        private IGameEntity game;
+
+        private sealed class ImageLoader : SaveGameLoaderBase
+        {
+            private readonly FileStream image;
+
+            internal ImageLoader(FileStream image) : base(FrameworkLog.GameLoaderLogger) => this.image = image;
+
+            internal override Process FindProcess() => Process.GetCurrentProcess();
+
+            protected override MemoryAccessor CreateAccessor(Process process) =>
+                new StreamMemoryAccess { Target = new GameInstall { Address = GameImageBuilder.ModuleBase, Format = ToggleState.File, FileStream = image, GameProcess = process } };
+
+            protected override IAddressIndex CreateContext() => new MemoryRegionReader(source);
+        }
+
+        private Staff LoadStaff(FileStream file)
+        {
+            FrameworkLog.Initialize(false);
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | NGA | Nigeria", "nation | ENG | England",
+                "competition | PL | Premier Division | ENG", "club | HAR | Harbour Town | PL", "club | RIV | Riverside Athletic | PL",
+                "player | Ana | Lindqvist | NGA | HAR | 120 | 150 | 178",
+                "staff | Bruno | Okafor | NGA | HAR", "staff | Grace | Whitfield | ENG | RIV"
+            });
+            builder.Image.WriteFlat(file);
+            game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            // The program keeps the loaded game as the session's game.
+            GameSession.SetGame(game);
+            return Assert.Single(game.Staff, s => s.SearchableNames.StartsWith("Bruno Okafor"));
+        }
+
+        private static FileStream TempImage() =>
+            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>
+        /// The page that the main window opens for a staff member shows its information tab with
+        /// the personal information and attributes read from the game; an edited attribute is
+        /// saved through the page and refused without a licence.
+        /// </summary>
+        /// <summary>
+        /// The page that the main window opens for a staff member shows its information tab with
+        /// the personal information and attributes read from the game; an edited attribute is
+        /// saved through the page and refused without a licence.
+        /// </summary>
+        [AvaloniaFact]
+        public void StaffPageShowsTheMemberAndASavedAttributeEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            Staff staff = LoadStaff(file);
+            var viewModel = new StaffPageViewModel(staff);
+            var page = new StaffPage { DataContext = viewModel };
+            // The main window shows a page as the content of one of its tabs.
+            var window = new Window { Content = page };
+            window.Show();
+
+            var information = viewModel.Information;
+            Assert.Equal(("Bruno", "Okafor"), (information.PersonalInformation.FirstName, information.PersonalInformation.LastName));
+            Assert.Contains(page.GetVisualDescendants().OfType<TextBox>(), t => t.Text == "Okafor");
+            sbyte attacking = staff.CoachingAttributes.Attacking;
+            Assert.Equal(attacking, information.CoachingAttributes.Attacking);
+            information.CoachingAttributes.Attacking = (sbyte)(attacking + 3);
+            viewModel.SaveCurrentTab();
+
+            Assert.Equal(attacking, staff.CoachingAttributes.Attacking);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The gamer page (the example save has no gamer, so one is read over the staff member's
+        /// record) shows the gamer's information with the gamer
+        /// attributes; an edited gamer attribute is saved through the page and refused.
+        /// </summary>
+        [AvaloniaFact]
+        public void GamerPageShowsTheGamerAttributesAndASavedEditIsRefusedWithoutALicence()
+        {
+            using FileStream file = TempImage();
+            Staff staff = LoadStaff(file);
+            var gamer = new Gamer(staff.Address, game);
+            var viewModel = new Norvatec.Mvvm.ViewModels.Gamers.GamerPageViewModel(gamer);
+            var page = new GamerPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+
+            var information = viewModel.Information;
+            Assert.Equal(gamer.FirstName, information.PersonalInformation.FirstName);
+            Assert.NotEmpty(page.GetVisualDescendants().OfType<DordaNix.Views.Gamers.Attributes.GamerAttributesView>());
+            byte media = gamer.GamerAttributes.MediaHandling;
+            Assert.Equal(media, information.GamerAttributes.MediaHandling);
+            information.GamerAttributes.MediaHandling = (byte)(media + 2);
+            viewModel.SaveCurrentTab();
+
+            Assert.Equal(media, gamer.GamerAttributes.MediaHandling);
+            window.Close();
+        }
+
+        /// <summary>
+        /// Nothing in the program opens the official page; it still opens over an official
+        /// record and its information tab reads the official.
+        /// </summary>
+        [AvaloniaFact]
+        public void OfficialPageOpensOverAnOfficial()
+        {
+            using FileStream file = TempImage();
+            Staff staff = LoadStaff(file);
+            var official = new Official(staff.Address, game);
+            var viewModel = new Norvatec.Mvvm.ViewModels.Officials.OfficialPageViewModel(official);
+            var page = new OfficialPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+
+            Assert.Equal(official.FirstName, viewModel.Information.PersonalInformation.FirstName);
+            Assert.Same(viewModel.Information, page.GetVisualDescendants().OfType<DordaNix.Views.Officials.InformationView>().Single().DataContext);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The staff tabs that no page holds (knowledge list, tendencies and preferred formations,
+        /// staff rating) open over the member and read it; the swap tab names both jobs of a pick.
+        /// </summary>
+        [AvaloniaFact]
+        public void TheOtherStaffTabsReadTheMember()
+        {
+            using FileStream file = TempImage();
+            Staff staff = LoadStaff(file);
+            var knowledge = new KnowledgeListViewModel(staff);
+            var tendencies = new TendenciesAndPreferredFormationsViewModel(staff);
+            var rating = new StaffRatingViewModel(staff);
+            var window = new Window { Content = new StackPanel { Children = {
+                new DordaNix.Views.StaffMembers.KnowledgeListView { DataContext = knowledge },
+                new DordaNix.Views.StaffMembers.TendenciesAndPreferredFormationsView { DataContext = tendencies },
+                new DordaNix.Views.StaffMembers.StaffRatingView { DataContext = rating } } } };
+            window.Show();
+            knowledge.LoadView();
+            tendencies.LoadView();
+            rating.LoadView();
+
+            Assert.Equal(staff.Knowledge.Count, knowledge.Items.Count);
+            Assert.Equal(staff.TrainingRating.DefendingTacticalRating, rating.DefendingTacticalRating);
+            window.Close();
+        }
+
+        /// <summary>
+        /// A named preset sets every attribute group, the ability and (for the top two) the
+        /// reputation in the view models only; the game keeps its values until a save.
+        /// </summary>
+        [AvaloniaFact]
+        public void APresetFillsTheViewModelsAndLeavesTheGameAsItIs()
+        {
+            using FileStream file = TempImage();
+            Staff staff = LoadStaff(file);
+            var information = new Norvatec.Mvvm.ViewModels.StaffMembers.InformationViewModel(staff);
+            information.LoadView();
+            sbyte fitness = staff.CoachingAttributes.Fitness;
+
+            information.PresetCommand.Execute(Norvatec.Mvvm.Enums.PresetsEnum.Pro);
+
+            sbyte rating = (sbyte)(AppPaths.Current.AttributesMultiplier == 1 ? 60 : 12);
+            Assert.Equal((rating, rating, rating), (information.CoachingAttributes.Fitness, information.TacticalAttributes.Width, information.ChairmanAttributes.Patience));
+            Assert.Equal((120, 150), (information.Ability.CA, information.Ability.PA));
+            Assert.Equal(fitness, staff.CoachingAttributes.Fitness);
+        }
+
+        [Fact]
+        public void EnumValuesAreListedInOrderWithoutTheExcludedOnes()
+        {
+            Assert.Equal(new[] { Norvatec.Mvvm.Enums.PresetsEnum.Legend, Norvatec.Mvvm.Enums.PresetsEnum.International },
+                EnumHelper.GetValues<Norvatec.Mvvm.Enums.PresetsEnum>(Norvatec.Mvvm.Enums.PresetsEnum.WorldClass).Take(2));
+        }
+    }
+}
