@@ -17,20 +17,6 @@ namespace DordaNix.Tests
 
         private IGameEntity game;
 
-        private sealed class ImageLoader : SaveGameLoaderBase
-        {
-            private readonly FileStream image;
-
-            internal ImageLoader(FileStream image) : base(FrameworkLog.GameLoaderLogger) => this.image = image;
-
-            internal override Process FindProcess() => Process.GetCurrentProcess();
-
-            protected override MemoryAccessor CreateAccessor(Process process) =>
-                new StreamMemoryAccess { Target = new GameInstall { Address = GameImageBuilder.ModuleBase, Format = ToggleState.File, FileStream = image, GameProcess = process } };
-
-            protected override IAddressIndex CreateContext() => new MemoryRegionReader(source);
-        }
-
         private Staff LoadStaff(FileStream file)
         {
             FrameworkLog.Initialize(false);
