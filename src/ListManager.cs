@@ -26,7 +26,7 @@ internal class ListManager<T> : ObjectMemoryList<T> where T : BaseObject
 /// reader makes each record from its address (by default the record's (address, context)
 /// constructor).
 /// </summary>
-internal class ArrayManager<T> : ValueList<T> where T : BaseObject
+internal partial class ArrayManager<T> : ValueList<T> where T : BaseObject
 {
     private readonly int maxCount;
     private readonly Func<Address, T> reader;

@@ -44,3 +44,77 @@ global using SectionLayout2 = GameIdTable.SaveGamePathOffsetsTable;
 // The about page, which the main window names after the editor and its view model after the maker.
 global using AboutFmrtePage = DordaNix.Pages.AboutNorvatecPage;
 global using AboutNorvatecPageViewModel = Norvatec.Mvvm.ViewModels.Editor.AboutFmrtePageViewModel;
+// The one result of an activation, which the activation wizard also names as its base.
+global using ActivationResultBase = Norvatec.Licensing.Models.ActivationResult;
+// The full finances record of a club, which the newer finances screens name by their base.
+global using FinancesBase = Norvatec.Framework.GameObjects.Finances;
+global using IContentView = IDataContextHost;
+// The view that the update check answers, which the newer settings view model names by its answer.
+global using IUpdateCheckerResponse = IUpdateCheckerView;
+global using IUiElement = IDataContextHost;
+global using NorvatecDataGrid = DordaNix.Controls.FmrteDataGrid;
+global using Command = RelayCommand;
+// The facepack installer's names for existing types (PLAN.md decisions 1 and 9).
+global using IPerson = Norvatec.Framework.GameObjects.Person;
+global using Localizer = Norvatec.Mvvm.Localization.Translator;
+global using WindowManager = CacheHolder;
+global using AppSettings = Norvatec.Framework.Settings.Config;
+global using UIHelper = ErrorDialogs;
+global using AppLogger = FrameworkLog;
+// The licence service, dialogs and logger under the names the user account and the settings call them
+// (PLAN.md decision 9): each is the existing service.
+global using ILicenseManager = ILicensingService;
+global using LicenseManager = FrameworkHost;
+global using NorvatecLicensing = FrameworkHost;
+global using ActivationDialogService = CacheHolder;
+global using MessageBoxHandler = ErrorDialogs;
+global using MessageBoxType = DialogButtons;
+global using ApplicationLogger = FrameworkLog;
+// The relation kinds that the older relation view names, each built once from its newer copy.
+global using DislikesClubRelation = Norvatec.Framework.GameObjects.Relations.Persons.DislikesClubRelation;
+global using GamesPlayedRelation = Norvatec.Framework.GameObjects.Relations.Persons.GamesPlayedRelation;
+global using LikesClubRelation = Norvatec.Framework.GameObjects.Relations.Persons.LikesClubRelation;
+global using PlayedUEFAGameRelation = Norvatec.Framework.GameObjects.Relations.Persons.PlayedUEFAGameRelation;
+global using DevelopedAtCountryRelation = Norvatec.Framework.GameObjects.Relations.Persons.DevelopedAtCountryRelation;
+global using RivalNationRelation = Norvatec.Framework.GameObjects.Relations.Countries.RivalNationRelation;
+// The relation interfaces under the names the relation kind editor (GenericRelationTypeViewModel)
+// tests them by.
+global using RelationObjectAddress = Norvatec.Framework.GameObjects.Relations.IObjectAddress;
+global using RelationValue5 = Norvatec.Framework.GameObjects.Relations.ILevel;
+global using RelationTrainingHappinessLevel = Norvatec.Framework.GameObjects.Relations.ISignedLevel;
+global using RelationReason = Norvatec.Framework.GameObjects.Relations.IReason;
+global using RelationFormedAt = Norvatec.Framework.GameObjects.Relations.ICanHaveFormedAtPeriod;
+global using PlayerCompetitionRegistrationRelation = Norvatec.Framework.GameObjects.Relations.IHasRegistrationType;
+global using RelationNationalityInfo = Norvatec.Framework.GameObjects.Relations.IHaveNationalityInfo;
+global using RelationUntilDate = Norvatec.Framework.GameObjects.Relations.IUntilDate;
+global using RelationNationCaps = Norvatec.Framework.GameObjects.Relations.ICapsAndGoals;
+// The relation interfaces under the names the advanced search's relation criteria test them by,
+// and the texts and the dialog service under the names those criteria call.
+global using RelationWithObject = Norvatec.Framework.GameObjects.Relations.IObjectAddress;
+global using RelationWithValue = Norvatec.Framework.GameObjects.Relations.ILevel;
+global using RelationWithValues = Norvatec.Framework.GameObjects.Relations.ISignedLevel;
+global using RelationFormedInPeriod = Norvatec.Framework.GameObjects.Relations.ICanHaveFormedAtPeriod;
+global using RelationWithRegistrationType = Norvatec.Framework.GameObjects.Relations.IHasRegistrationType;
+global using Messages = LanguageText;
+global using Dialogs = CacheHolder;
+// The data-context interface of the views, which the position rate calculator's view names too.
+global using IBaseView = IDataContextHost;
+// The one settings-part interface, which the general settings name after the maker.
+global using INorvatecSettingsView = Norvatec.Mvvm.Interfaces.IFmrteSettingsView;
+// The one theme choice, which the general settings name after the maker.
+global using NorvatecTheme = Norvatec.Framework.Settings.FmrteTheme;
+// The translator of the interface texts, which the settings call by their own name.
+global using SettingsTranslator = Norvatec.Mvvm.Localization.Translator;
+// The stepper of attribute values, which the official screens name as attribute helpers.
+global using AttributeHelper = ValueStepper;
+global using AttributeValueHelper = ValueStepper;
+// The session's text target (the clipboard), the dialog service and the texts, which the official
+// screens name as Clipboard, DialogManager and LocalisationManager.
+global using Clipboard = SessionHolder;
+global using DialogManager = CacheHolder;
+global using LocalisationManager = LanguageText;
+// The view that tells of its data context changes, which the official information view names
+// IHaveExtension.
+global using IHaveExtension = IDataContextHost;
+// The texts, which the staff knowledge list names Label.
+global using Label = LanguageText;

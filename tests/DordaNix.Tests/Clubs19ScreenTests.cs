@@ -123,5 +123,36 @@ namespace DordaNix.Tests
             Assert.Equal(capacity, stadium.Capacity);
             window.Close();
         }
+    
+
+        /// <summary>
+        /// The club page's players tab, TeamsPlayersView over the page's TeamsPlayersViewModel, lists
+        /// the club's teams and binds its grid to the selected team's players; the list's actions
+        /// count the selected rows, or the whole list with Apply to all. (The image lays the club's
+        /// teams out in the game's team list, not in the club's own, so they are taken from there.)
+        /// </summary>
+        [AvaloniaFact]
+        public void TeamsPlayersViewListsTheTeamsAndCountsTheSelection()
+        {
+            using FileStream file = TempImage();
+            IGameEntity game = LoadGame(file);
+            Club club = Assert.Single(game.Clubs, c => c.Name == "Harbour Town");
+            var players = new Norvatec.Mvvm.ViewModels.Teams.TeamsPlayersViewModel(game.Teams.Where(t => t.ClubAddress == club.Address));
+            var view = new Views.Teams.TeamsPlayersView { DataContext = players };
+            var window = new Window { Content = view };
+            window.Show();
+
+            players.LoadView();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Same(players.Teams.First(), players.SelectedTeam);
+            Assert.Same(players.Items, view.dataGrid.ItemsSource);
+            Assert.Equal(0, players.NumberOfItemsToChange);
+            players.SelectedItems = new List<Player> { Assert.Single(game.Players, p => p.DisplayedName == "Tom Hargreaves") };
+            Assert.Equal(1, players.NumberOfItemsToChange);
+            players.ApplyToAll = true;
+            Assert.Equal(players.Items.Count, players.NumberOfItemsToChange);
+            players.ApplyToAll = false;
+            window.Close();
+        }
     }
 }

@@ -117,5 +117,83 @@ namespace DordaNix.Tests
                 viewModel.MaximumBuyerReputation, viewModel.MaximumSellerReputation, viewModel.FilterByPlayableLeague.Value));
             Assert.False(viewModel.ShowAllTransfers);
         }
+
+        /// <summary>The unhappiness panel of a contract without motives lists none, and adding one adds nothing while no motive in the game can serve as its copy.</summary>
+        [AvaloniaFact]
+        public void UnhappinessPanelListsNoMotivesAndAddsNoneWithoutOneToCopy()
+        {
+            using FileStream file = TempImage();
+            Player ana = LoadGame(file).Players.Single();
+            var viewModel = new UnhappinessViewModel((FullContract)ana.Contract);
+            var window = new Window { Content = new UnhappinessView { DataContext = viewModel } };
+            window.Show();
+
+            viewModel.LoadView();
+            Assert.False(viewModel.HasUnhappinessMotives);
+            viewModel.AddUnhappinessMotiveCommand.Execute(null);
+            Assert.Empty(viewModel.ActiveUnhappinessMotives);
+            window.Close();
+        }
+
+        /// <summary>The relations tab shows a card for each relation of the player, with the fields of its kind.</summary>
+        [AvaloniaFact]
+        public void RelationsTabShowsACardForEachRelationOfThePlayer()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var player = new Player((Address)0x1000, new GameContext(new TestPlatform(memory), memory));
+            var table = new GameIdTable();
+            Address information = 0x2000, header = information + (int)table.PersonInformationFields.Relations, first = 0x3000;
+            memory.WritePointer(information, player.RecordAddress + table.PersonFields.Information.Resolve(player));
+            memory.WritePointer(first, header);
+            memory.WritePointer(first + 2 * 40, header + memory.PointerSize);
+            memory.WriteByte((byte)Norvatec.Framework.GameObjects.Relations.Enums.RelationType.LikesClub, first + table.RelationOffsets.DataType);
+            memory.WriteByte((byte)Norvatec.Framework.GameObjects.Relations.Enums.RelationType.DeslikesPerson, first + 40 + table.RelationOffsets.DataType);
+            var viewModel = new Norvatec.Mvvm.ViewModels.Relations.RelationsViewModel(player);
+            var window = new Window { Content = new DordaNix.Views.Relations.RelationsView { DataContext = viewModel } };
+            window.Show();
+
+            viewModel.LoadView();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Equal(2, Avalonia.VisualTree.VisualExtensions.GetVisualDescendants(window).OfType<DordaNix.Views.Relations.RelationItemView>().Count());
+            Assert.True(viewModel.Items[1].ShowIsPermanent);
+            window.Close();
+        }
+
+        /// <summary>The relation kind editor shows the fields of the relation's kind, saves only what was edited, and a forced save writes every field.</summary>
+        [Fact]
+        public void RelationKindLoadsItsFieldsAndSavesTheEditedOnes()
+        {
+            var memory = new ArrayMemory(256);
+            var relation = new Norvatec.Framework.GameObjects.Relations.Common.DislikePersonRelation((Address)64, new GameContext(new TestPlatform(memory), memory))
+                { Level = 7, Permanent = Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent.Permanent };
+            var kind = new Norvatec.Mvvm.ViewModels.Relations.Types.GenericRelationTypeViewModel(relation, Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType.Person);
+            kind.Load();
+            Assert.True(kind.ShowValue && kind.ShowIsPermanent && kind.ShowObjectName && !kind.ShowReason);
+            Assert.Equal((int?)7, kind.Value);
+            Assert.True(kind.IsPermanent);
+
+            kind.Value = 3;
+            relation.Permanent = Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent.None;
+            kind.Save(relation, false);
+            Assert.Equal((byte)3, relation.Level);
+            Assert.Equal(Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent.None, relation.Permanent);
+
+            kind.Save(relation, true);
+            Assert.Equal(Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent.Permanent, relation.Permanent);
+        }
+
+        /// <summary>A relation with a reason lists the reasons of its kind and selects the stored one.</summary>
+        [Fact]
+        public void RelationKindListsTheReasonsOfItsKind()
+        {
+            var memory = new ArrayMemory(256);
+            var relation = new Norvatec.Framework.GameObjects.Relations.Countries.RivalNationRelation((Address)64, new GameContext(new TestPlatform(memory), memory)) { Reason = 2 };
+            var kind = new Norvatec.Mvvm.ViewModels.Relations.Types.GenericRelationTypeViewModel(relation, Norvatec.Framework.GameObjects.Relations.Enums.RelationObjectType.Country);
+            kind.Load();
+            Assert.True(kind.ShowReason);
+            Assert.Equal(Enum.GetValues<Norvatec.Framework.GameObjects.Relations.Enums.RivalClubsReasons>().Cast<object>(), kind.ReasonTypes);
+            Assert.Equal(Norvatec.Framework.GameObjects.Relations.Enums.RivalClubsReasons.Competitive, kind.SelectedReason);
+        }
     }
 }

@@ -113,6 +113,41 @@ namespace DordaNix.Tests
             return (view, dialog);
         }
 
+        /// <summary>
+        /// The facepack installer as the user drives it: its view opens over its view model, the
+        /// picked folder is found as a facepack, and the engine copies the folder's files into the
+        /// target folder and writes the faces' config there.
+        /// </summary>
+        [AvaloniaFact]
+        public void FacepackInstallerFindsAFolderAndCopiesItIntoTheTarget()
+        {
+            var root = Directory.CreateTempSubdirectory("facepack").FullName;
+            var source = Directory.CreateDirectory(Path.Combine(root, "faces")).FullName;
+            var target = Path.Combine(root, "game", "NORVATEC-Faces-19");
+            File.WriteAllText(Path.Combine(source, "face1.png"), "1");
+            File.WriteAllText(Path.Combine(source, "face2.png"), "2");
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(source, "extra")).FullName, "readme.txt"), "r");
+
+            var viewModel = new Norvatec.Mvvm.ViewModels.Facepack.FacepackInstallerViewModel(null, UrlManagerProvider.Get());
+            var window = new Window { Content = new DordaNix.Views.Facepack.FacepackInstallerView { DataContext = viewModel } };
+            window.Show();
+            viewModel.FacepackFolder = source;
+            Dispatcher.UIThread.RunJobs();
+            Assert.True(viewModel.HasFacepackDetected);
+            Assert.Equal("2 faces found", viewModel.FacepackDescription);
+            window.Close();
+
+            var result = Norvatec.Framework.Facepacks.FacepackInstallerFactory.Create(source)
+                .Install(target, null, null, CancellationToken.None);
+
+            Assert.Equal(Norvatec.Framework.Facepacks.CopyFilesStatus.Success, result.CopyResult.Status);
+            Assert.Equal("2", File.ReadAllText(Path.Combine(target, "face2.png")));
+            Assert.True(File.Exists(Path.Combine(target, "extra", "readme.txt")));
+            Assert.True(File.Exists(Path.Combine(target, "config.xml")));
+            Assert.Null(Norvatec.Framework.Facepacks.FacepackInstallerFactory.Create(Path.Combine(source, "extra")));
+            Directory.Delete(root, true);
+        }
+
         private sealed class RecordingView : IUpdateCheckerView
         {
             public List<(bool, bool)> Responses { get; } = new List<(bool, bool)>();

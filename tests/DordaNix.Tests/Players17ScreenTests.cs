@@ -207,5 +207,35 @@ namespace DordaNix.Tests
             Assert.True(information.ShowTechnicalAttributes);
             Assert.Equal(120, ana.CurrentAbility);
         }
+
+        /// <summary>
+        /// Scouting information: the general and the pitch position ratings panels show the scout's
+        /// ratings of the player (the striker as the scout's forward striker), in their views.
+        /// </summary>
+        [AvaloniaFact]
+        public void ScoutingInformationShowsTheScoutsPositionRatings()
+        {
+            using FileStream file = TempImage();
+            Player ana = LoadGame(file).Players.Single(p => p.SearchableNames.StartsWith("Ana"));
+            var scouting = new ScoutingInformationViewModel(ana);
+            var window = new Window { Content = new StackPanel { Children = {
+                new DordaNix.Views.Players.GeneralPositionsRatingsView { DataContext = scouting.GeneralPositionsRatings },
+                new DordaNix.Views.Players.PlayerPositionRatingsView { DataContext = scouting.PlayerPositionRatings } } } };
+            window.Show();
+
+            scouting.GeneralPositionsRatings.LoadView();
+            scouting.PlayerPositionRatings.LoadView();
+
+            var player = new PlayerStatic(ana);
+            var striker = Norvatec.Framework.Scouting.Scout.RatePlayerForGeneralPosition(ref player, EnumPlayerGeneralPositions.FS);
+            var defenderLeft = Norvatec.Framework.Scouting.Scout.RatePlayerForPlayerPosition(ref player, EnumPlayerPositions.DL);
+            Assert.Equal((striker.ActualRating, striker.PotentialRating), (scouting.GeneralPositionsRatings.Striker.Current, scouting.GeneralPositionsRatings.Striker.Potential));
+            Assert.Equal((defenderLeft.ActualRating, defenderLeft.PotentialRating), (scouting.PlayerPositionRatings.DefenderLeft.Current, scouting.PlayerPositionRatings.DefenderLeft.Potential));
+            // With the built-in scout settings only the goalkeeper is weighted: the best general
+            // rating is the one the search grid shows.
+            Assert.Equal(ana.PlayerRating.ActualRating, scouting.GeneralPositionsRatings.Goalkeeper.Current);
+            Assert.True(scouting.PlayerPositionRatings.Goalkeeper.Current > 0);
+            window.Close();
+        }
     }
 }

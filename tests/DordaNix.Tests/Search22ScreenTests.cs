@@ -201,5 +201,59 @@ namespace DordaNix.Tests
                 File.Delete(Dialogs.Path);
             }
         }
+        /// <summary>A player whose relation records, of the given types, lie 40 bytes apart from 0x3000.</summary>
+        private static (Player Player, ArrayMemory Memory) PlayerWithRelations(params Norvatec.Framework.GameObjects.Relations.Enums.RelationType[] types)
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var player = new Player((Address)0x1000, new GameContext(new TestPlatform(memory), memory));
+            var table = new GameIdTable();
+            Address information = 0x2000, header = information + (int)table.PersonInformationFields.Relations, first = 0x3000;
+            memory.WritePointer(information, player.RecordAddress + table.PersonFields.Information.Resolve(player));
+            memory.WritePointer(first, header);
+            memory.WritePointer(first + types.Length * 40, header + memory.PointerSize);
+            for (var index = 0; index < types.Length; index++)
+                memory.WriteByte((byte)types[index], first + index * 40 + table.RelationOffsets.DataType);
+            return (player, memory);
+        }
+
+        [AvaloniaFact]
+        public void RelationCriteriaNarrowThePlayersAndEachNeedsItsOwnRelation()
+        {
+            var (player, _) = PlayerWithRelations(Norvatec.Framework.GameObjects.Relations.Enums.RelationType.FormedAtClub, Norvatec.Framework.GameObjects.Relations.Enums.RelationType.LikesClub);
+            var filter = new Norvatec.Mvvm.ViewModels.AdvancedSearch.Common.SearchPersonRelationsViewModel<Player>();
+            new Window { Content = new DordaNix.Views.AdvancedSearch.Common.SearchRelationsView { DataContext = filter } }.Show();
+            Assert.Single(filter.Filter(new[] { player }));
+
+            filter.IncreaseAttributesCommand.Execute(null);
+            filter.Items[0].SelectedType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType.FormedAtClub;
+            Assert.Single(filter.Filter(new[] { player }));
+            // A second formed-at-club criterion needs a second such relation.
+            filter.IncreaseAttributesCommand.Execute(null);
+            filter.Items[1].SelectedType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType.FormedAtClub;
+            Assert.Empty(filter.Filter(new[] { player }));
+
+            filter.SelectedItem = filter.Items[1];
+            filter.DecreaseAttributesCommand.Execute(null);
+            Assert.Single(filter.Filter(new[] { player }));
+        }
+
+        [Fact]
+        public void RelationLevelMatchesWithinTheRangeBoundsIncluded()
+        {
+            var (player, memory) = PlayerWithRelations(Norvatec.Framework.GameObjects.Relations.Enums.RelationType.LikesClub);
+            var criterion = new Norvatec.Mvvm.ViewModels.AdvancedSearch.Common.SearchRelationItemViewModel(null, true)
+            {
+                SelectedType = Norvatec.Framework.GameObjects.Relations.Enums.RelationType.LikesClub,
+                Value = new RangeValues(10, 50)
+            };
+            var relation = player.Information.Relations[0];
+
+            foreach (var (level, matches) in new[] { (9, false), (10, true), (50, true), (51, false) })
+            {
+                memory.WriteByte((byte)level, (Address)0x3000 + FieldOffsets2.RelationOffsets.Level);
+                Assert.Equal(matches, criterion.Matches(relation));
+            }
+        }
     }
 }

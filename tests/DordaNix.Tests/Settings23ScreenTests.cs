@@ -142,5 +142,72 @@ namespace DordaNix.Tests
             viewModel.Shortlist.SelectedPlayers = new List<Player> { null };
             Assert.True(viewModel.Shortlist.CanRemovePlayers);
         }
+
+        /// <summary>
+        /// The ratings settings (RCA over the base attributes view, whose position label is the
+        /// Translate extension's Selector form): the rows of the first position load, with the
+        /// weaker foot after the physical ones; a weight saved is read back by a new view model.
+        /// </summary>
+        [AvaloniaFact]
+        public void RcaSettingsShowTheWeightsAndKeepASavedOne()
+        {
+            // The ratings folder, which the program makes when the scout saves, is removed again:
+            // the scout's ratings in other tests read the built-in settings when it is missing.
+            var folder = Path.Combine(AppPaths.SettingsFolder, "Ratings");
+            bool made = !Directory.Exists(folder);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var viewModel = new Norvatec.Mvvm.ViewModels.Settings.Ratings.RcaSettingsViewModel();
+                viewModel.LoadView();
+                var window = new Window { Content = new DordaNix.Views.Settings.Ratings.RcaSettingsView { DataContext = viewModel } };
+                window.Show();
+                Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+                Assert.Equal("WeakerFoot", viewModel.PhysicalAttributes.Last().Name);
+                Assert.Contains(window.GetVisualDescendants().OfType<TextBlock>(), t => t.Text == "Position");
+                viewModel.GoalKeeperAttributes[0].Weight = 7.5;
+                Assert.Equal(string.Empty, viewModel.SaveViewChanges());
+
+                var again = new Norvatec.Mvvm.ViewModels.Settings.Ratings.RcaSettingsViewModel();
+                again.LoadView();
+                Assert.Equal(7.5, again.GoalKeeperAttributes[0].Weight);
+                again.ResetAllToDefaultCommand.Execute(null);
+                again.SaveViewChanges();
+                Assert.Equal(6, again.GoalKeeperAttributes[0].Weight);
+                window.Close();
+            }
+            finally
+            {
+                if (made) Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// The wonderkid generator's probabilities: each group shows its rows; a group that no
+        /// longer sums to 100 is flagged and saving is refused, leaving the stored values.
+        /// </summary>
+        [AvaloniaFact]
+        public void WonderkidProbabilitiesMustSumToAHundredToBeSaved()
+        {
+            var viewModel = new WonderkidGeneratorSettingsViewModel();
+            viewModel.LoadView();
+            var window = new Window { Content = new DordaNix.Views.Settings.WonderkidGeneratorSettingsView { DataContext = viewModel } };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            Assert.Equal(viewModel.KeyAttributes.Count + viewModel.AdditionalAttributes.Count + viewModel.RegularAttributes.Count,
+                window.GetVisualDescendants().OfType<DordaNix.Views.Settings.WonderkidGeneratorProbabilityItemView>().Count());
+            Assert.False(viewModel.KeyAttributesHaveErros);
+            var stored = viewModel.KeyAttributes[0].Probability;
+            viewModel.KeyAttributes[0].Probability = (sbyte)(stored + 1);
+            Assert.True(viewModel.KeyAttributesHaveErros);
+            Assert.Throws<FmrteException>(() => viewModel.SaveViewChanges());
+
+            var again = new WonderkidGeneratorSettingsViewModel();
+            again.LoadView();
+            Assert.Equal(stored, again.KeyAttributes[0].Probability);
+            window.Close();
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace DordaNix.Controls
     /// Shows one integer rating per pitch position. This class draws nothing itself, so how the
     /// ratings look comes from the style and template applied to it.
     /// </summary>
-    public class PlayerPositions : ContentControl
+    public partial class PlayerPositions : ContentControl
     {
         private const int InitialMinimumValue = 1;
 

@@ -10,7 +10,7 @@ using DordaNix.Controls;
 
 namespace DordaNix.Implementations
 {
-    internal static class AvaloniaContextMenu
+    internal static partial class AvaloniaContextMenu
     {
         internal static ContextMenu GetNationContextMenu()
         {

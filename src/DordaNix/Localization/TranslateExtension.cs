@@ -5,7 +5,7 @@ using Norvatec.Mvvm.Localization;
 
 namespace DordaNix.Localization
 {
-    public class TranslateExtension : MarkupExtension
+    public partial class TranslateExtension : MarkupExtension
     {
         public TranslateExtension()
         {

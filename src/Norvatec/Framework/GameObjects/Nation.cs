@@ -5,7 +5,7 @@ namespace Norvatec.Framework.GameObjects
     /// from Address plus a schema offset on each access, so nothing is held between reads except
     /// cachedStadium.
     /// </summary>
-    internal class Nation : AbstractClub
+    internal partial class Nation : AbstractClub
     {
         private Stadium cachedStadium;
 

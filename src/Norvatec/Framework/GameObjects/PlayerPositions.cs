@@ -23,7 +23,8 @@ namespace Norvatec.Framework.GameObjects
         MidfielderWide = WideMidfielder,
         AttackingMidfielderWide = Winger,
 
-        // The names the scout's rating settings use.
+        // The names the scout's rating settings use. (Enum.GetValues lists each name, so the
+        // callers that list the positions take the distinct values.)
         Fullback = FullBack,
         Wingback = WingBack,
         Defender = DefenderCentral,

@@ -628,7 +628,7 @@ namespace Norvatec.Framework.GameObjects
     /// <summary>
     /// Class representing the unhappiness of a player.
     /// </summary>
-    internal class PlayerUnhappiness : BaseObject
+    internal partial class PlayerUnhappiness : BaseObject
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="PlayerUnhappiness"/> class.

@@ -8,7 +8,7 @@ namespace Norvatec.Framework.Scouting
     /// Holds a player's current and potential rating with the general position each one applies to.
     /// Both ratings start at -1 instead of 0 until a value is assigned.
     /// </summary>
-    public class PlayerRating
+    public partial class PlayerRating
     {
         public PlayerRating()
         {

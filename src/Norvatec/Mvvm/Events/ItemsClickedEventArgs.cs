@@ -1,7 +1,7 @@
 using System.Collections;
 
 namespace Norvatec.Mvvm.Events {
-    public class ItemsClickedEventArgs : FmrteEventArgs {
+    public partial class ItemsClickedEventArgs : FmrteEventArgs {
         private IList items;
 
         public IList Items {

@@ -24,7 +24,7 @@ internal interface ISignedLevel
 }
 
 /// <summary>A relation with a reason code.</summary>
-internal interface IReason
+internal partial interface IReason
 {
     short Reason { get; set; }
 }
@@ -42,7 +42,7 @@ internal interface IUntilDate
 }
 
 /// <summary>A competition (un)registration.</summary>
-internal interface IHasRegistrationType
+internal partial interface IHasRegistrationType
 {
     PlayerCompetitionRegistrationType RegistrationType { get; set; }
 }

@@ -25,7 +25,7 @@ internal class PositionRateCalculatorSettings : BaseAttributesSettings<PositionR
   public override void ResetToDefaults()
   {
     Attributes = new Dictionary<PlayerGeneralPosition, ScoutPositionAttributes>();
-    PlayerGeneralPosition[] array = (PlayerGeneralPosition[])Enum.GetValues(typeof(PlayerGeneralPosition));
+    PlayerGeneralPosition[] array = Enum.GetValues<PlayerGeneralPosition>().Distinct().ToArray();
     foreach (PlayerGeneralPosition key in array)
     {
       Attributes.Add(key, new ScoutPositionAttributes());
@@ -48,7 +48,7 @@ internal class PositionRateCalculatorSettings : BaseAttributesSettings<PositionR
       return false;
     }
 
-    PlayerGeneralPosition[] array = (PlayerGeneralPosition[])Enum.GetValues(typeof(PlayerGeneralPosition));
+    PlayerGeneralPosition[] array = Enum.GetValues<PlayerGeneralPosition>().Distinct().ToArray();
     foreach (PlayerGeneralPosition key in array)
     {
       if (!Attributes.ContainsKey(key))

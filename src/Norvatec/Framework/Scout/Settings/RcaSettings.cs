@@ -32,7 +32,7 @@ internal class RcaSettings : BaseAttributesSettings<RcaSettings>
       return false;
     }
 
-    PlayerGeneralPosition[] array = (PlayerGeneralPosition[])Enum.GetValues(typeof(PlayerGeneralPosition));
+    PlayerGeneralPosition[] array = Enum.GetValues<PlayerGeneralPosition>().Distinct().ToArray();
     foreach (PlayerGeneralPosition key in array)
     {
       if (!Attributes.ContainsKey(key))

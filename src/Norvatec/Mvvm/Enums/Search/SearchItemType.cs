@@ -32,6 +32,8 @@ namespace Norvatec.Mvvm.Enums.Search
         // The names the search sources use for the clubs and for all people (a member added after
         // these needs an explicit value).
         Club = Clubs,
-        AllPeople = Persons
+        AllPeople = Persons,
+        NationalTeamContainer = 23,
+        NationalTeams = 24
     }
 }

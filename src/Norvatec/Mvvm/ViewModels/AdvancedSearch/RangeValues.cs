@@ -8,6 +8,16 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch
         private double lowerValue;
         private double higherValue;
 
+        public RangeValues()
+        {
+        }
+
+        public RangeValues(double lower, double higher)
+        {
+            lowerValue = lower;
+            higherValue = higher;
+        }
+
         public double Lower
         {
             get => lowerValue;

@@ -30,8 +30,8 @@ namespace Norvatec.Mvvm.ViewModels.Facepack
             // setter needs it to build the person list. With a null context that setter leaves the
             // list untouched.
             SetGameContext(gameContext);
-            AvailableModes = CollectionHelper.ToObservableCollection(Array.Empty<FacepackInstallationMode>());
-            AvailableTargetPersons = CollectionHelper.ToObservableCollection(Array.Empty<FacepackPersonType>());
+            AvailableModes = CollectionHelper.ToObservableCollection(Enum.GetValues<FacepackInstallationMode>());
+            AvailableTargetPersons = CollectionHelper.ToObservableCollection(Enum.GetValues<FacepackPersonType>());
             ChangeFacepackFolderCommand = new RelayCommand(ChangeFacepackFolder, true);
             CustomizeTargetPersonsCommand = new RelayCommand(CustomizePersons, true);
 

@@ -17,7 +17,7 @@ using System.Windows.Input;
 
 namespace Norvatec.Mvvm.ViewModels.Teams
 {
-    internal abstract class PersonsListViewModel<T> : ViewModel, IGenericView, ISavableView
+    internal abstract partial class PersonsListViewModel<T> : ViewModel, IGenericView, ISavableView
         where T : Person
     {
         protected IPresetManager presetManager;

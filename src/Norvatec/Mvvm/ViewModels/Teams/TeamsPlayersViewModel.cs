@@ -11,7 +11,7 @@ namespace Norvatec.Mvvm.ViewModels.Teams
     /// This is the ViewModel associated to the <code>PlayersView</code>.
     /// </summary>
     /// <seealso cref="ViewModel" />.
-    internal partial class TeamsPlayersViewModel : ViewModel, IGenericView, ISavableView
+    internal partial class TeamsPlayersViewModel : PersonsListViewModel<Player>
     {
         /// <summary>
         /// The reference to the selected team.
@@ -60,13 +60,14 @@ namespace Norvatec.Mvvm.ViewModels.Teams
                 this.RaiseAndSetIfChanged(ref this.selectedTeam, value);
                 if (value != null)
                     value.Refresh();
+                this.RaisePropertyChanged(nameof(this.Items));
             }
         }
 
         /// <summary>
         /// Loads the team information.
         /// </summary>
-        public void LoadView()
+        public override void LoadView()
         {
             // The first team is selected so its players are refreshed. With no teams, the
             // selection becomes null and nothing is refreshed.
@@ -77,7 +78,7 @@ namespace Norvatec.Mvvm.ViewModels.Teams
         /// Gets the save data.
         /// </summary>
         /// <returns>A success message or an error description in case of failure.</returns>
-        public string SaveViewChanges()
+        public override string SaveViewChanges()
         {
             return string.Empty;
         }

@@ -27,7 +27,7 @@ namespace Norvatec.Framework.Scout.Settings.Defaults
             // below read through the indexer, which throws KeyNotFoundException for a missing key.
             // A position that no SetDefault method covers still gets an entry, and it keeps
             // whatever a fresh RcaAttributes holds.
-            foreach (PlayerGeneralPosition position in Enum.GetValues(typeof(PlayerGeneralPosition)))
+            foreach (PlayerGeneralPosition position in Enum.GetValues<PlayerGeneralPosition>().Distinct())
                 if (!Attributes.ContainsKey(position))
                     Attributes.Add(position, new RcaAttributes());
 

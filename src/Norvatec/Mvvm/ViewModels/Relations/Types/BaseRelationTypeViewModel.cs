@@ -8,7 +8,7 @@ namespace Norvatec.Mvvm.ViewModels.Relations.Types;
 /// <summary>
 /// Base for a relation editor. Subclasses load, validate, clear and save one relation.
 /// </summary>
-internal abstract class BaseRelationTypeViewModel : ViewModel {
+internal abstract partial class BaseRelationTypeViewModel : ViewModel {
     protected readonly GameContext gameContext;
     protected readonly RelationObjectType sourceObjectType;
 
@@ -17,6 +17,7 @@ internal abstract class BaseRelationTypeViewModel : ViewModel {
 
     public BaseRelationTypeViewModel(Relation relation, RelationObjectType sourceObjectType, bool trackChangedProperties = false) : base(trackChangedProperties) {
         this.relation = relation;
+        this.trackChangedProperties = trackChangedProperties;
         gameContext = relation.GameContext;
         this.sourceObjectType = sourceObjectType;
         ObjectType = relation.ObjectType;

@@ -303,7 +303,7 @@ namespace Norvatec.Mvvm.ViewModels.Relations.Types
             }
 
 
-            if (Relation is RelationPermanent relationPermanent)
+            if (Relation is IPermanent relationPermanent)
             {
                 // Only the exact Permanent value shows as true. Any other stored value shows as
                 // false.
@@ -399,7 +399,7 @@ namespace Norvatec.Mvvm.ViewModels.Relations.Types
 
 
             rel = Relation;
-            if (rel is RelationPermanent relationPermanent)
+            if (rel is IPermanent relationPermanent)
             {
                 // A null IsPermanent leaves the stored flag as it is, while false writes None.
                 if (IsPermanent.HasValue)
@@ -612,7 +612,7 @@ namespace Norvatec.Mvvm.ViewModels.Relations.Types
             ShowCompetitionRegistrationTypes = Relation is PlayerCompetitionRegistrationRelation;
             ShowNationalityInfoTypes = Relation is RelationNationalityInfo;
             ShowReason = Relation is RelationReason;
-            ShowIsPermanent = Relation is RelationPermanent;
+            ShowIsPermanent = Relation is IPermanent;
             HasUntilDate = Relation is RelationUntilDate;
 
             ShowObjectName = Relation is RelationObjectAddress;

@@ -44,7 +44,7 @@ namespace Norvatec.Mvvm.ViewModels.Settings.Ratings
 			HiddenAttributes = new ObservableCollection<TViewModelType>();
 			// Positions lists every enum member in declaration order. Subclasses take the first
 			// one as the starting selection without going through the SelectedPosition setter.
-			Positions = new ObservableCollection<PlayerGeneralPosition>(Enum.GetValues(typeof(PlayerGeneralPosition)).Cast<PlayerGeneralPosition>().ToList());
+			Positions = new ObservableCollection<PlayerGeneralPosition>(Enum.GetValues(typeof(PlayerGeneralPosition)).Cast<PlayerGeneralPosition>().Distinct().ToList());
 			ResetAllToDefaultCommand = new RelayCommand(ResetAllToDefault, true);
 			ResetCurrentPositionToDefaultCommand = new RelayCommand(ResetCurrentPositionToDefault, true);
 		}
