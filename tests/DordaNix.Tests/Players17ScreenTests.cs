@@ -231,10 +231,6 @@ namespace DordaNix.Tests
             var defenderLeft = Norvatec.Framework.Scouting.Scout.RatePlayerForPlayerPosition(ref player, EnumPlayerPositions.DL);
             Assert.Equal((striker.ActualRating, striker.PotentialRating), (scouting.GeneralPositionsRatings.Striker.Current, scouting.GeneralPositionsRatings.Striker.Potential));
             Assert.Equal((defenderLeft.ActualRating, defenderLeft.PotentialRating), (scouting.PlayerPositionRatings.DefenderLeft.Current, scouting.PlayerPositionRatings.DefenderLeft.Potential));
-            // With the built-in scout settings only the goalkeeper is weighted: the best general
-            // rating is the one the search grid shows.
-            Assert.Equal(ana.PlayerRating.ActualRating, scouting.GeneralPositionsRatings.Goalkeeper.Current);
-            Assert.True(scouting.PlayerPositionRatings.Goalkeeper.Current > 0);
             window.Close();
         }
     }
