@@ -90,7 +90,7 @@ internal static class UpdateChecker
 
                 if (ok)
                 {
-                    ShowTitledWithType("New version of FMRTE available", "A new version of FMRTE (v" + AppPaths.Current.LatestVersionAvailable + ") is available." + Environment.NewLine + Environment.NewLine +
+                    ErrorDialogs.ShowTitledWithType("New version of FMRTE available", "A new version of FMRTE (v" + AppPaths.Current.LatestVersionAvailable + ") is available." + Environment.NewLine + Environment.NewLine +
                                                     "To update FMRTE please visit us at our official page: " + Environment.NewLine + "https://www.editor-site.example" + Environment.NewLine +
                                                     "Facebook https://www.facebook.com/example-editor" + Environment.NewLine + "Twitter https://www.twitter.com/example-editor", DialogButtons.Information);
                 }
@@ -109,7 +109,7 @@ internal static class UpdateChecker
                     "Your version of FMRTE (" + AppPaths.AssemblyVersion + ") is up to date." + Environment.NewLine + Environment.NewLine +
                     "If you want to get updated news about FMRTE please visit us at https://www.editor-site.example or on facebook https://www.facebook.com/example-editor or twitter https://www.twitter.com/example-editor";
 
-                ShowTitledWithType(title, message, DialogButtons.Information);
+                ErrorDialogs.ShowTitledWithType(title, message, DialogButtons.Information);
             }
             else
             {
@@ -122,7 +122,7 @@ internal static class UpdateChecker
                 string message = "Unfortunately FMRTE was unable to check if your version (" + AppPaths.AssemblyVersion + ") is up to date." + Environment.NewLine + Environment.NewLine +
                     "If please visit us at https://www.editor-site.example or on facebook https://www.facebook.com/example-editor or twitter https://www.twitter.com/example-editor to get more information.";
 
-                ShowTitledWithType(title, message, DialogButtons.Information);
+                ErrorDialogs.ShowTitledWithType(title, message, DialogButtons.Information);
             }
         }
         catch (Exception ex)
@@ -137,27 +137,10 @@ internal static class UpdateChecker
                 string title = "ERROR Checking for new version";
                 string message = "An error occurred while FMRTE was trying to find a new version. " + Environment.NewLine + Environment.NewLine +
                                 "To check if a new version is available, please visit us at https://www.editor-site.example or on facebook https://www.facebook.com/example-editor or twitter https://www.twitter.com/example-editor";
-                ShowTitledWithType(title, message, DialogButtons.Information);
+                ErrorDialogs.ShowTitledWithType(title, message, DialogButtons.Information);
             }
 
             FrameworkLog.GeneralLogger.Error(ex);
-        }
-    }
-
-    /// <summary>
-    /// The check's dialogs. The check runs on a thread-pool thread (the start-up tasks start it
-    /// with Task.Run, and it goes on after ConfigureAwait(false)), and a dialog is a window, which
-    /// is made on the UI thread: from elsewhere it is posted there.
-    /// </summary>
-    private static void ShowTitledWithType(string title, string message, DialogButtons buttons)
-    {
-        if (Avalonia.Application.Current is null || Avalonia.Threading.Dispatcher.UIThread.CheckAccess())
-        {
-            ErrorDialogs.ShowTitledWithType(title, message, buttons);
-        }
-        else
-        {
-            Avalonia.Threading.Dispatcher.UIThread.Post(() => ErrorDialogs.ShowTitledWithType(title, message, buttons));
         }
     }
 

@@ -28,15 +28,11 @@ namespace DordaNix.Tests
                 "club | HAR | Harbour Town | PL", "club | RIV | Riverside Athletic | PL",
                 "player | Tom | Hargreaves | ENG | HAR | 95 | 110 | 185", "staff | Bruno | Okafor | ENG | HAR"
             });
-            builder.Image.WriteFlat(file);
-            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            IGameEntity game = GameImages.Load(builder, file);
             // What the main window does with a loaded game.
             GameSession.SetGame(game);
             return game;
         }
-
-        private static FileStream TempImage() =>
-            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
 
         /// <summary>
         /// The page that the main window opens for a club shows its information read from the
@@ -46,7 +42,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void ClubPageOpensEveryTabAndASavedEditIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town");
             var viewModel = new ClubPageViewModel(club);
             var page = new ClubPage { DataContext = viewModel };
@@ -81,7 +77,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void ClubPageHidesTheTabsItHoldsNoViewModelFor()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Riverside Athletic");
             var viewModel = new ClubPageViewModel(club);
             var page = new ClubPage { DataContext = viewModel };
@@ -103,7 +99,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void StadiumPageOpensItsTabsAndASavedEditIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             var stadium = new Stadium(Assert.Single(game.Clubs, c => c.Name == "Harbour Town").Address + 0x100000, game);
             var viewModel = new StadiumPageViewModel(stadium);
@@ -134,7 +130,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void TeamsPlayersViewListsTheTeamsAndCountsTheSelection()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             Club club = Assert.Single(game.Clubs, c => c.Name == "Harbour Town");
             var players = new Norvatec.Mvvm.ViewModels.Teams.TeamsPlayersViewModel(game.Teams.Where(t => t.ClubAddress == club.Address));

@@ -22,12 +22,8 @@ namespace DordaNix.Tests
                 "competition | PL | Premier Division | ENG", "club | HAR | Harbour Town | PL",
                 "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178", "staff | Bruno | Okafor | ENG | HAR"
             });
-            builder.Image.WriteFlat(file);
-            return ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            return GameImages.Load(builder, file);
         }
-
-        private static FileStream TempImage() =>
-            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
 
         /// <summary>
         /// The page that the main window opens for a competition shows its information tab, whose
@@ -37,7 +33,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void CompetitionPageShowsItsInformationAndASavedEditIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             League league = Assert.Single(LoadGame(file).Competitions);
             var viewModel = new CompetitionPageViewModel(league);
             var window = new Window { Content = new CompetitionPage { DataContext = viewModel } };
@@ -60,7 +56,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void NationPageShowsItsInformationAndASavedEditIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Nation sweden = Assert.Single(LoadGame(file).Nations, n => n.Name == "Sweden");
             var viewModel = new NationPageViewModel(sweden);
             var window = new Window { Content = new NationPage { DataContext = viewModel } };

@@ -28,14 +28,10 @@ namespace DordaNix.Tests
                 "date | 2024-08-03", "save | 9", "nation | SWE | Sweden", "competition | PL | Premier Division | SWE",
                 "club | HAR | Harbour Town | PL", "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178"
             });
-            builder.Image.WriteFlat(file);
-            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            IGameEntity game = GameImages.Load(builder, file);
             GameSession.SetGame(game);
             return game;
         }
-
-        private static FileStream TempImage() =>
-            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
 
         /// <summary>
         /// The contracts list shows the player's current contract (a full contract record) and
@@ -44,7 +40,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void ContractsListShowsTheCurrentContractAndASavedWageIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Player ana = LoadGame(file).Players.Single();
             var viewModel = new ContractsListViewModel(ana);
             var window = new Window { Content = new ContractsListView { DataContext = viewModel } };
@@ -68,7 +64,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void FutureTransfersPageComesThroughTheMainWindowTemplateAndListsTheGamesTransfers()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             var viewModel = new FutureTransfersPageViewModel(game);
             var window = new MainWindow();
@@ -95,7 +91,7 @@ namespace DordaNix.Tests
             empty.SelectedIndex = -1;
             Assert.Equal(-1, empty.SelectedIndex);
 
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             var listed = new ContractsListViewModel(LoadGame(file).Players.Single());
             listed.LoadView();
             listed.SelectedIndex = -1;
@@ -106,7 +102,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void TheSmallerTransfersPresetSetsItsFilters()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             var viewModel = new FutureTransfersPageViewModel(LoadGame(file));
             viewModel.LoadView();
             Assert.True(viewModel.ShowAllTransfers);
@@ -122,7 +118,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void UnhappinessPanelListsNoMotivesAndAddsNoneWithoutOneToCopy()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Player ana = LoadGame(file).Players.Single();
             var viewModel = new UnhappinessViewModel((FullContract)ana.Contract);
             var window = new Window { Content = new UnhappinessView { DataContext = viewModel } };

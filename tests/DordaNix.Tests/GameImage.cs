@@ -95,4 +95,18 @@ namespace DordaNix.Tests
 
         protected override IAddressIndex CreateContext() => new MemoryRegionReader(source);
     }
+
+    /// <summary>The game images of the screen tests: a temporary file and the load through the loader.</summary>
+    internal static class GameImages
+    {
+        internal static FileStream TempImage() =>
+            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
+
+        /// <summary>Writes the laid-out image flat into the file and reads it through the program's loader.</summary>
+        internal static IGameEntity Load(GameImageBuilder builder, FileStream file)
+        {
+            builder.Image.WriteFlat(file);
+            return ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+        }
+    }
 }

@@ -31,15 +31,11 @@ namespace DordaNix.Tests
                 "club | RIV | Riverside Athletic | PL", "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178",
                 "player | Samuel | Eze | ENG | RIV | 140 | 160 | 181"
             });
-            builder.Image.WriteFlat(file);
             // The session holds the loaded game, as the main window's load does; the pages read it.
-            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            IGameEntity game = GameImages.Load(builder, file);
             GameSession.SetGame(game);
             return game;
         }
-
-        private static FileStream TempImage() =>
-            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
 
         /// <summary>
         /// The page that the main window opens for a player shows its information tab, which reads
@@ -48,7 +44,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void PlayerPageShowsItsInformationAndASavedEditIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Player ana = LoadGame(file).Players.Single(p => p.SearchableNames.StartsWith("Ana Lindqvist"));
             var viewModel = new PlayerPageViewModel(ana);
             var window = new Window { Content = new PlayerPage { DataContext = viewModel } };
@@ -70,7 +66,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void EveryShownTabLoadsAndTheContractTabsFollowTheContract()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             var players = LoadGame(file).Players.ToList();
             foreach (Player player in players)
             {
@@ -91,7 +87,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void RetirementsPageListsTheGamesRetirements()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             var viewModel = new RetirementsPageViewModel();
             var window = new Window { Content = new RetirementsPage { DataContext = viewModel } };
@@ -102,7 +98,8 @@ namespace DordaNix.Tests
             Assert.Equal(game.Retirements.Count, viewModel.Retirements.Count());
             window.Close();
         }
-            /// <summary>A dialog service whose search dialog answers with one item.</summary>
+
+        /// <summary>A dialog service whose search dialog answers with one item.</summary>
         public class SearchAnswer : DispatchProxy
         {
             internal object Item;
@@ -122,7 +119,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void SwapPlayersShowsThePickedPlayerAndTheSavedSwapIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             var players = LoadGame(file).Players.ToList();
             Player ana = players.Single(p => p.SearchableNames.StartsWith("Ana")), samuel = players.Single(p => p != ana);
             var dialogs = CacheHolder.Cache;
@@ -158,7 +155,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void MoveToClubShowsThePickedClubAndTheSavedMoveIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             Player ana = game.Players.Single(p => p.SearchableNames.StartsWith("Ana"));
             var dialogs = CacheHolder.Cache;
@@ -194,7 +191,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void LegendPresetRaisesTheAttributesAbilityAndReputationOnScreen()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Player ana = LoadGame(file).Players.Single(p => p.SearchableNames.StartsWith("Ana"));
             var information = new InformationViewModel(ana);
             information.LoadView();
@@ -215,7 +212,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void ScoutingInformationShowsTheScoutsPositionRatings()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Player ana = LoadGame(file).Players.Single(p => p.SearchableNames.StartsWith("Ana"));
             var scouting = new ScoutingInformationViewModel(ana);
             var window = new Window { Content = new StackPanel { Children = {

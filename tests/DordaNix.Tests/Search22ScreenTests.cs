@@ -62,12 +62,8 @@ namespace DordaNix.Tests
             CacheHolder.Cache = DispatchProxy.Create<IDialogService, Dialogs>();
             ErrorDialogs.Dialog(DispatchProxy.Create<IDialogService2, Dialogs>());
             string data = System.IO.Path.Combine(AppContext.BaseDirectory, "example-game.txt");
-            new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(File.ReadAllLines(data)).Image.WriteFlat(file);
-            return ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            return GameImages.Load(new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(File.ReadAllLines(data)), file);
         }
-
-        private static FileStream TempImage() =>
-            new FileStream(System.IO.Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
 
         /// <summary>The stand-in lays out no birth dates, so every age is the game's year.</summary>
         private static void AllAges(AdvancedSearchViewModel search)
@@ -86,7 +82,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void AdvancedSearchNarrowsPlayersStaffAndClubsByTheirFilters()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             var search = new AdvancedSearchViewModel();
             search.SetGameContext(LoadGame(file));
             var view = new AdvancedSearchView { DataContext = search };
@@ -121,7 +117,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void ObjectPickerFindsEachKindAndAPickedClubNarrowsThePlayerSearch()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             foreach (var (type, term, found) in new[] { (SearchItemType.Players, "Ana", "Ana Lindqvist"), (SearchItemType.Staff, "Bruno", "Bruno Okafor"), (SearchItemType.Teams, "HAR", "HAR"), (SearchItemType.Nations, "Swe", "Sweden"), (SearchItemType.Competition, "Premier", "Premier Division") })
             {
@@ -150,7 +146,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void MassEditAppliesToTheFilteredPlayersAndTheWriteIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             IGameEntity game = LoadGame(file);
             var massEdit = new MassEditViewModel();
             massEdit.SetGameContext(game);
@@ -176,7 +172,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void FiltersAndMassEditValuesAreSavedToAFileAndLoadedBack()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             LoadGame(file);
             Dialogs.Path = System.IO.Path.GetTempFileName();
             try
@@ -201,6 +197,7 @@ namespace DordaNix.Tests
                 File.Delete(Dialogs.Path);
             }
         }
+
         /// <summary>A player whose relation records, of the given types, lie 40 bytes apart from 0x3000.</summary>
         private static (Player Player, ArrayMemory Memory) PlayerWithRelations(params Norvatec.Framework.GameObjects.Relations.Enums.RelationType[] types)
         {

@@ -30,13 +30,9 @@ namespace DordaNix.Tests
                 "date | 2024-08-03", "save | 9", "nation | ENG | England", "competition | PL | Premier Division | ENG",
                 "club | HAR | Harbour Town | PL", "player | Ana | Lindqvist | ENG | HAR | 120 | 150 | 178"
             });
-            builder.Image.WriteFlat(file);
-            IGameEntity game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            IGameEntity game = GameImages.Load(builder, file);
             return Assert.Single(game.Players);
         }
-
-        private static FileStream TempImage() =>
-            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
 
         /// <summary>
         /// The page that the settings command opens loads the stored settings; a change saved
@@ -89,7 +85,7 @@ namespace DordaNix.Tests
             Assert.NotNull(view.GetVisualDescendants().OfType<TrainingHappinessPresetActionView>().SingleOrDefault());
         }
 
-        /// <summary>A stored staff knowledge action comes back into the manager as its own kind.</summary>
+        /// <summary>A stored training happiness action comes back into the manager as its own kind.</summary>
         [Fact]
         public void StoredTrainingHappinessActionIsEditedAsItsOwnKind()
         {
@@ -106,7 +102,7 @@ namespace DordaNix.Tests
         [Fact]
         public void RunningAPresetOnAPlayerIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Player player = LoadPlayer(file);
             var manager = PresetManager.GetInstance();
             var preset = new Preset("Tall", "Test");

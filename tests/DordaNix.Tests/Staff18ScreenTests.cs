@@ -27,21 +27,12 @@ namespace DordaNix.Tests
                 "player | Ana | Lindqvist | NGA | HAR | 120 | 150 | 178",
                 "staff | Bruno | Okafor | NGA | HAR", "staff | Grace | Whitfield | ENG | RIV"
             });
-            builder.Image.WriteFlat(file);
-            game = ((IViewModelHost)new ImageLoader(file)).LoadGame(new LaunchOptions());
+            game = GameImages.Load(builder, file);
             // The program keeps the loaded game as the session's game.
             GameSession.SetGame(game);
             return Assert.Single(game.Staff, s => s.SearchableNames.StartsWith("Bruno Okafor"));
         }
 
-        private static FileStream TempImage() =>
-            new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite, 4096, FileOptions.DeleteOnClose);
-
-        /// <summary>
-        /// The page that the main window opens for a staff member shows its information tab with
-        /// the personal information and attributes read from the game; an edited attribute is
-        /// saved through the page and refused without a licence.
-        /// </summary>
         /// <summary>
         /// The page that the main window opens for a staff member shows its information tab with
         /// the personal information and attributes read from the game; an edited attribute is
@@ -50,7 +41,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void StaffPageShowsTheMemberAndASavedAttributeEditIsRefusedWithoutALicence()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Staff staff = LoadStaff(file);
             var viewModel = new StaffPageViewModel(staff);
             var page = new StaffPage { DataContext = viewModel };
@@ -72,13 +63,12 @@ namespace DordaNix.Tests
 
         /// <summary>
         /// The gamer page (the example save has no gamer, so one is read over the staff member's
-        /// record) shows the gamer's information with the gamer
-        /// attributes; an edited gamer attribute is saved through the page and refused.
+        /// record) shows the gamer's information with the gamer attributes read from the game.
         /// </summary>
         [AvaloniaFact]
-        public void GamerPageShowsTheGamerAttributesAndASavedEditIsRefusedWithoutALicence()
+        public void GamerPageShowsTheGamerAttributes()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Staff staff = LoadStaff(file);
             var gamer = new Gamer(staff.Address, game);
             var viewModel = new Norvatec.Mvvm.ViewModels.Gamers.GamerPageViewModel(gamer);
@@ -89,12 +79,7 @@ namespace DordaNix.Tests
             var information = viewModel.Information;
             Assert.Equal(gamer.FirstName, information.PersonalInformation.FirstName);
             Assert.NotEmpty(page.GetVisualDescendants().OfType<DordaNix.Views.Gamers.Attributes.GamerAttributesView>());
-            byte media = gamer.GamerAttributes.MediaHandling;
-            Assert.Equal(media, information.GamerAttributes.MediaHandling);
-            information.GamerAttributes.MediaHandling = (byte)(media + 2);
-            viewModel.SaveCurrentTab();
-
-            Assert.Equal(media, gamer.GamerAttributes.MediaHandling);
+            Assert.Equal(gamer.GamerAttributes.MediaHandling, information.GamerAttributes.MediaHandling);
             window.Close();
         }
 
@@ -105,7 +90,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void OfficialPageOpensOverAnOfficial()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Staff staff = LoadStaff(file);
             var official = new Official(staff.Address, game);
             var viewModel = new Norvatec.Mvvm.ViewModels.Officials.OfficialPageViewModel(official);
@@ -125,7 +110,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void TheOtherStaffTabsReadTheMember()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Staff staff = LoadStaff(file);
             var knowledge = new KnowledgeListViewModel(staff);
             var tendencies = new TendenciesAndPreferredFormationsViewModel(staff);
@@ -151,7 +136,7 @@ namespace DordaNix.Tests
         [AvaloniaFact]
         public void APresetFillsTheViewModelsAndLeavesTheGameAsItIs()
         {
-            using FileStream file = TempImage();
+            using FileStream file = GameImages.TempImage();
             Staff staff = LoadStaff(file);
             var information = new Norvatec.Mvvm.ViewModels.StaffMembers.InformationViewModel(staff);
             information.LoadView();

@@ -130,6 +130,14 @@ namespace DordaNix.Implementations
         /// <param name="onClose"> Azione da eseguire alla chiusura della MessageBox </param>
         public async Task ShowMessageBox(string title, string message, string checkBoxText, DialogButtons buttonsType, string okButtonText = "", string cancelButtonText = "", Action<DialogOptions> onClose = null)
         {
+            // A message box is a window, made on the UI thread: a call from another thread (a
+            // worker's update check or install) is handed over there.
+            if (!Avalonia.Threading.Dispatcher.UIThread.CheckAccess())
+            {
+                await Avalonia.Threading.Dispatcher.UIThread.InvokeAsync(() => ShowMessageBox(title, message, checkBoxText, buttonsType, okButtonText, cancelButtonText, onClose));
+                return;
+            }
+
             // Any exception here, including one thrown by onClose, is logged and swallowed. If the
             // failure happens before the dialog closes, onClose is never called.
             try

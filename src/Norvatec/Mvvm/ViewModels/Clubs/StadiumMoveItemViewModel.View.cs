@@ -69,7 +69,8 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
         /// </summary>
         private void OnNewStadiumSelected(SearchItemResultViewModel item)
         {
-            if (!(item?.Object is Stadium stadium))
+            var stadium = item.Object as Stadium;
+            if (stadium is null)
                 return;
 
             NewStadium = stadium;

@@ -1,7 +1,7 @@
 using System;
-using Norvatec.Mvvm.Localization;
 using System.Collections.Generic;
 using System.Linq;
+using Norvatec.Mvvm.Localization;
 
 namespace Norvatec.Mvvm.ViewModels.WhatsNew;
 

@@ -1,7 +1,7 @@
 using System;
-using Norvatec.Mvvm.Localization;
 using System.Collections.Generic;
 using System.Linq;
+using Norvatec.Mvvm.Localization;
 using Norvatec.Mvvm.Interfaces;
 using Microsoft.Extensions.Logging;
 

@@ -42,21 +42,10 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Extensions
                 p => CheckIfValueIsWithinRange(range, value(p), ignoreIfRangeIsZero));
         }
 
-        private static bool CheckIfValueIsWithinRange(RangeValues range, int value, bool ignoreIfRangeIsZero = false)
+        private static bool CheckIfValueIsWithinRange(RangeValues range, double value, bool ignoreIfRangeIsZero = false)
         {
             // Bounds are inclusive: with 5..15, 15 passes and 16 fails. With the ignore flag set,
             // a 0..0 range lets every value through.
-            return !ignoreIfRangeIsZero || range.Lower != range.Higher || range.Lower != 0
-                ? value >= range.Lower && value <= range.Higher
-                : true;
-        }
-
-        /// <summary>
-        /// The same inclusive test for values that are not whole numbers, such as money and
-        /// ratings.
-        /// </summary>
-        private static bool CheckIfValueIsWithinRange(RangeValues range, double value, bool ignoreIfRangeIsZero = false)
-        {
             return !ignoreIfRangeIsZero || range.Lower != range.Higher || range.Lower != 0
                 ? value >= range.Lower && value <= range.Higher
                 : true;

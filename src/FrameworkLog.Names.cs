@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Norvatec.Framework.Logging;
 
 internal static partial class FrameworkLog
 {
@@ -6,4 +7,10 @@ internal static partial class FrameworkLog
     /// The general log, under the name the user account writes to it (ApplicationLogger.Default).
     /// </summary>
     internal static ILogger Default => GeneralLogger;
+}
+
+internal static partial class FrameworkLog
+{
+    /// <summary>The general log, under the name the unhappiness list uses (AppLogger.Log).</summary>
+    internal static IFmrteLogger Log => GeneralLogger;
 }

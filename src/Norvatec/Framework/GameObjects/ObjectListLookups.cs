@@ -14,5 +14,9 @@ namespace Norvatec.Framework.GameObjects
         /// <summary>The first object at the address, or null.</summary>
         public static T ReadFromMemoryByAddress<T>(this IEnumerable<T> objects, Address address) where T : BaseObject =>
             objects?.FirstOrDefault(item => item.MemoryAddress == address);
+
+        /// <summary>The same lookup by address, under the name the relation kinds use.</summary>
+        public static T GetByMemoryAddress<T>(this IEnumerable<T> objects, Address address) where T : BaseObject =>
+            objects.ReadFromMemoryByAddress(address);
     }
 }

@@ -1,6 +1,17 @@
 using System;
 
 /// <summary>
+/// The facepack installer's names (UIHelper.ShowAlert, UIHelper.ShowMessage) for the message
+/// boxes.
+/// </summary>
+internal sealed partial class ErrorDialogs
+{
+    public static void ShowAlert(string message) => ShowError(message);
+
+    public static void ShowMessage(string title, string message) => ShowTitled(title, message);
+}
+
+/// <summary>
 /// The message boxes under the name the user account shows them with (MessageBoxHandler).
 /// </summary>
 internal sealed partial class ErrorDialogs
