@@ -7,3 +7,35 @@ namespace Norvatec.Mvvm.ViewModels.Teams
         private ObservableCollection<PlayersViewModel> teams;
     }
 }
+
+namespace Norvatec.Mvvm.ViewModels.Teams
+{
+    using System.Collections.ObjectModel;
+
+    using Norvatec.Framework.GameObjects;
+    using Norvatec.Framework.Presets;
+
+    /// <summary>
+    /// The list half that <c>TeamsPlayersView</c> binds: the grid lists the selected team's players,
+    /// and the presets are the player presets.
+    /// </summary>
+    internal partial class TeamsPlayersViewModel
+    {
+        public override ObservableCollection<Player> Items
+        {
+            get => this.SelectedTeam?.Players;
+            set
+            {
+                if (this.SelectedTeam != null)
+                {
+                    this.SelectedTeam.Players = value;
+                    this.RaisePropertyChanged(nameof(this.Items));
+                }
+            }
+        }
+
+        protected override PresetActionTargetType PresetTargetType => PresetActionTargetType.Player;
+
+        protected override string PresetsCategoryName => PresetConstants.PlayerPresets.CategoryName;
+    }
+}

@@ -84,3 +84,45 @@ internal partial class LicenseValidator
         return new ActivationRequest(licenseKey, MachineId.GetTitle(), RuntimeInformation.OSDescription, _software, _version, MachineId.GetSubtitle(), offlineActivation);
     }
 }
+
+internal partial class LicenseValidator
+{
+    /// <summary>
+    /// Deletes the stored activation and drops the held answer, so the next check finds no
+    /// activation.
+    /// </summary>
+    public void invalidateLicense()
+    {
+        lock (_store)
+        {
+            _store.IsActivated();
+            _status = null;
+        }
+    }
+}
+
+internal partial class LicenseValidator
+{
+    public event EventHandler IsActivating;
+
+    public event EventHandler<LicenseStatusEnum> ActivationCompleted;
+
+    public event EventHandler<LicenseStatusEnum> DeactivationCompleted;
+
+    public async Task<ActivationResult> ActivateLicenseAsync(string licenseKey)
+    {
+        IsActivating?.Invoke(this, EventArgs.Empty);
+
+        ActivationResult result = await ActivateAsync(licenseKey).ConfigureAwait(false);
+
+        ActivationCompleted?.Invoke(this, GetLicenseStatus());
+        return result;
+    }
+
+    public Task DeactivateCurrentLicenseAsync()
+    {
+        invalidateLicense();
+        DeactivationCompleted?.Invoke(this, GetLicenseStatus());
+        return Task.CompletedTask;
+    }
+}
