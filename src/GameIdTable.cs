@@ -1823,6 +1823,7 @@ internal sealed partial class GameIdTable
         internal GuardedInt SkinColour = 100;
         internal GuardedInt U21Caps = 104;
         internal GuardedInt U21Goals = 108;
+        internal GuardedInt CareerPlans = 112;
     }
 
     internal sealed class PersonInformationFieldsTable

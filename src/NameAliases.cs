@@ -118,3 +118,18 @@ global using LocalisationManager = LanguageText;
 global using IHaveExtension = IDataContextHost;
 // The texts, which the staff knowledge list names Label.
 global using Label = LanguageText;
+// The settings under the name the exporter, freezer and loan screens read them by (PLAN.md decision 9).
+global using UserSettings = Norvatec.Framework.Settings.Config;
+// The texts under the names the column settings and the cup ties read them by, and the command the
+// freezer settings make (PLAN.md decision 9).
+global using Translations = Norvatec.Mvvm.Localization.Translator;
+global using SimpleCommand = RelayCommand;
+// The texts, the dialog service and the message boxes under the names the player comparison and
+// the career plans call them by.
+global using LanguageManager = LanguageText;
+global using LocalizationManager = LanguageText;
+global using LocalizationHelper = LanguageText;
+global using Lang = LanguageText;
+global using DialogService = CacheHolder;
+global using ServiceLocator = CacheHolder;
+global using MessageBoxWrapper = ErrorDialogs;

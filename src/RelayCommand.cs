@@ -16,7 +16,7 @@ public class RelayCommand : ICommand
     /// Preferred where the action fits both forms (an anonymous method without parameters).
     /// </summary>
     [OverloadResolutionPriority(1)]
-    public RelayCommand(Action<object> execute, bool canExecute)
+    public RelayCommand(Action<object> execute, bool canExecute = true)
     {
         this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
         this.canExecute = () => canExecute;

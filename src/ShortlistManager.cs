@@ -36,7 +36,7 @@ internal partial class ShortlistManager
         if (_profile == null) return shortlistModels;
 
         var scoutsWithShortlist =
-            _profile.StaffMembers.Where(x => ((Gamer)x).Shortlists.Any());
+            _profile.Gamers.Where(x => ((Gamer)x).Shortlists.Any());
 
         if (scoutsWithShortlist.Any())
             foreach (Gamer gamer in scoutsWithShortlist)

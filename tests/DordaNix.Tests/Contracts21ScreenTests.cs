@@ -7,8 +7,11 @@ using Avalonia.Headless.XUnit;
 using DordaNix.Controls;
 using DordaNix.Pages;
 using DordaNix.Views.Contracts;
+using DordaNix.Views.Persons;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Contracts;
+using Norvatec.Framework.GameObjects.Transfers;
+using Norvatec.Framework.GameObjects.Transfers.Offers;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.ViewModels.Contracts;
 using Norvatec.Mvvm.ViewModels.FutureTransfers;
@@ -190,6 +193,108 @@ namespace DordaNix.Tests
             Assert.True(kind.ShowReason);
             Assert.Equal(Enum.GetValues<Norvatec.Framework.GameObjects.Relations.Enums.RivalClubsReasons>().Cast<object>(), kind.ReasonTypes);
             Assert.Equal(Norvatec.Framework.GameObjects.Relations.Enums.RivalClubsReasons.Competitive, kind.SelectedReason);
+        }
+
+        /// <summary>
+        /// The bonuses and clauses of a loaded player's contract: none listed, adding allowed in the
+        /// full game, and adding a bonus adds none while no bonus in the game can serve as its copy.
+        /// </summary>
+        [AvaloniaFact]
+        public void BonusesAndClausesOfALoadedContractListNoneAndAddNoneWithoutOneToCopy()
+        {
+            using FileStream file = GameImages.TempImage();
+            Player ana = LoadGame(file).Players.Single();
+            var contract = (FullContract)ana.Contract;
+            var viewModel = new BonusAndClausesViewModel(new PlayerContractViewModel(ana, contract, false), contract);
+            var window = new Window { Content = new BonusAndClausesView { DataContext = viewModel } };
+            window.Show();
+
+            viewModel.LoadView();
+            Assert.True(viewModel.CanAddOrRemove);
+            Assert.Empty(viewModel.Bonus);
+            Assert.Empty(viewModel.Clauses);
+            Assert.Empty(viewModel.CompetitionBonuses);
+            viewModel.AddBonusCommand.Execute(null);
+            Assert.Empty(viewModel.Bonus);
+            window.Close();
+        }
+
+        /// <summary>
+        /// Bonuses and clauses share the contract's list and are split by kind; a bonus is added as a
+        /// copy of the contract's own (its whole memory block), and after a removal the entry at the
+        /// removed index, or else the one before it, is selected.
+        /// </summary>
+        [Fact]
+        public void ABonusIsAddedAsACopyAndAfterARemovalTheOneBeforeIsSelected()
+        {
+            var memory = new ArrayMemory(1 << 12);
+            memory.Target.Is32Bit = false;
+            var contract = new FullContract((Address)0x100, new GameContext(new TestPlatform(memory), memory));
+            Address header = 0x100 + BaseObject.Cc.BONUS_LISTPTR, pointers = 0x300;
+            var records = new[] { (0x400, BonusAndClauseType.YearlyWageRise), (0x440, BonusAndClauseType.GoalBonus) };
+            for (int index = 0; index < records.Length; index++)
+            {
+                var (record, type) = records[index];
+                memory.WriteInt32(16, (Address)(record - 4));
+                memory.WritePointer((Address)BaseObject.Bacc.VTABLE, (Address)record);
+                memory.WriteInt16((short)type, (Address)(record + FieldOffsets2.BonusAndClauseOffsets.bonusAndClauseType));
+                memory.WritePointer((Address)record, pointers + index * 8);
+            }
+            memory.WritePointer(pointers, header);
+            memory.WritePointer(pointers + 16, header + 8);
+            memory.WritePointer(pointers + 16, header + 16);
+            var viewModel = new BonusAndClausesViewModel(new ContractViewModel(contract), contract);
+            viewModel.LoadView();
+            Assert.Equal(BonusAndClauseType.YearlyWageRise, Assert.Single(viewModel.Clauses).Type);
+
+            viewModel.AddBonusCommand.Execute(null);
+            Assert.Equal(new[] { BonusAndClauseType.GoalBonus, BonusAndClauseType.GoalBonus }, viewModel.Bonus.Select(b => b.Type));
+            Assert.NotEqual(viewModel.Bonus[0].Bonus.Address, viewModel.Bonus[1].Bonus.Address);
+
+            viewModel.SelectedBonus = viewModel.Bonus[1];
+            viewModel.RemoveBonusCommand.Execute(null);
+            Assert.Same(Assert.Single(viewModel.Bonus), viewModel.SelectedBonus);
+            Assert.Equal((Address)0x440, viewModel.SelectedBonus.Bonus.Address);
+        }
+
+        /// <summary>The future transfers list of a loaded player without transfers shows none and selects none.</summary>
+        [AvaloniaFact]
+        public void FutureTransfersListOfALoadedPlayerWithoutTransfersShowsNone()
+        {
+            using FileStream file = GameImages.TempImage();
+            Player ana = LoadGame(file).Players.Single();
+            var viewModel = new FutureTransfersListViewModel(ana);
+            var window = new Window { Content = new FutureTransfersListView { DataContext = viewModel } };
+            window.Show();
+
+            viewModel.LoadView();
+            Assert.Empty(viewModel.Items);
+            Assert.Null(viewModel.SelectedItem);
+            Assert.False(viewModel.HasMultipleItems);
+            Assert.Equal(string.Empty, viewModel.SaveViewChanges());
+            window.Close();
+        }
+
+        /// <summary>
+        /// A confirmed offer of the newer form shows its id, type and date, and a saved fee is written
+        /// into the offer.
+        /// </summary>
+        [Fact]
+        public void AFutureTransferOfTheNewerFormShowsItsOfferAndSavesItsFee()
+        {
+            var memory = new ArrayMemory(1 << 12);
+            var context = new GameContext(new TestPlatform(memory), memory);
+            context.mfb = new System.Collections.Generic.List<Team> { new Team(Address.Zero, context) };
+            Address offerAddress = 0x200, dateAddress = 0x300;
+            memory.WriteInt32(5, offerAddress + StaticOffsets.Transfers.PlayerTransferOffer.Identifier);
+            memory.WriteInt32(5, dateAddress + StaticOffsets.Transfers.Date.TransferId);
+            var date = new TransferDate(dateAddress, context) { Date = new DateTime(2024, 8, 20) };
+            var transfer = new FutureTransferViewModel(new FullTransferOffer(offerAddress, context), date);
+
+            Assert.Equal((5, TransferType.TransferOffer, new DateTime(2024, 8, 20)), (transfer.OfferId, transfer.TransferType, transfer.TransferDate));
+            transfer.Value = 1000;
+            transfer.SaveViewChanges();
+            Assert.Equal(1000, new FullTransferOffer(offerAddress, context).Value);
         }
     }
 }

@@ -5,14 +5,19 @@ using System.Linq;
 using System.Reflection;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
 using DordaNix.Controls;
 using DordaNix.Pages;
+using DordaNix.ViewModels.Players.Comparison;
+using DordaNix.Views.Persons;
+using DordaNix.Views.Players.Comparison;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.Enums;
+using Norvatec.Mvvm.ViewModels.Menus;
 using Norvatec.Mvvm.ViewModels.Persons;
-using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Mvvm.ViewModels.Players;
+using Norvatec.Mvvm.ViewModels.Search;
 
 namespace DordaNix.Tests
 {
@@ -228,6 +233,66 @@ namespace DordaNix.Tests
             var defenderLeft = Norvatec.Framework.Scouting.Scout.RatePlayerForPlayerPosition(ref player, EnumPlayerPositions.DL);
             Assert.Equal((striker.ActualRating, striker.PotentialRating), (scouting.GeneralPositionsRatings.Striker.Current, scouting.GeneralPositionsRatings.Striker.Potential));
             Assert.Equal((defenderLeft.ActualRating, defenderLeft.PotentialRating), (scouting.PlayerPositionRatings.DefenderLeft.Current, scouting.PlayerPositionRatings.DefenderLeft.Potential));
+            window.Close();
+        }
+
+        /// <summary>
+        /// The comparison of two loaded players shows both players' cards and pairs their CA; a
+        /// duty picked from the roles menu marks its key attributes Key and its other ones
+        /// Highlighted, and the menu's first item clears the marks.
+        /// </summary>
+        [AvaloniaFact]
+        public void ComparisonShowsBothPlayersAndHighlightsTheAttributesOfThePickedDuty()
+        {
+            using FileStream file = GameImages.TempImage();
+            var players = LoadGame(file).Players.ToList();
+            var viewModel = new ComparisonViewModel(players[0]);
+            var window = new Window { Content = new ComparisonView { DataContext = viewModel } };
+            window.Show();
+
+            viewModel.Target = players[1];
+
+            var shown = window.GetVisualDescendants().OfType<Button>().Select(b => b.Content as string)
+                .Concat(window.GetVisualDescendants().OfType<TextBlock>().Select(t => t.Text)).ToList();
+            Assert.Contains(viewModel.SourceSummary.Name, shown);
+            Assert.Contains(viewModel.TargetSummary.Name, shown);
+            Assert.NotEqual(viewModel.SourceSummary.Name, viewModel.TargetSummary.Name);
+            Assert.Equal(((short)120, (short)140, 20), (viewModel.Attributes.CA.Source, viewModel.Attributes.CA.Target, viewModel.Attributes.CA.Difference));
+
+            MenuItemViewModel dutyItem = viewModel.Attributes.Roles.Skip(1).SelectMany(p => p.Items).SelectMany(r => r.Items)
+                .First(d => ((ValueTuple<RoleAndDutyViewModel, DutyViewModel>)d.CommandParameter).Item2.DutyAttributes.Any(a => a.Name == "Finishing"));
+            var (role, duty) = (ValueTuple<RoleAndDutyViewModel, DutyViewModel>)dutyItem.CommandParameter;
+            dutyItem.Command.Execute(dutyItem.CommandParameter);
+
+            var finishing = viewModel.Attributes.TechnicalAttributes.Single(a => a.Name == "Finishing");
+            bool finishingIsKey = duty.DutyAttributes.Single(a => a.Name == "Finishing").KeyAttribute;
+            Assert.Equal(finishingIsKey ? HighlightableAttributeStatus.Key : HighlightableAttributeStatus.Highlighted, finishing.Status);
+            var unlisted = viewModel.Attributes.TechnicalAttributes.Where(a => !duty.DutyAttributes.Any(d => d.Name == a.Name));
+            Assert.All(unlisted, a => Assert.Equal(HighlightableAttributeStatus.None, a.Status));
+            Assert.Equal(role.Name + " (" + duty.Name + ")", viewModel.Attributes.SelectedRoleName);
+
+            viewModel.Attributes.Roles[0].Command.Execute(null);
+            Assert.Equal(HighlightableAttributeStatus.None, finishing.Status);
+            window.Close();
+        }
+
+        /// <summary>The career plans of a loaded player without any list open empty.</summary>
+        [AvaloniaFact]
+        public void CareerPlansOfAPlayerWithoutPlansOpenEmpty()
+        {
+            using FileStream file = GameImages.TempImage();
+            Player ana = LoadGame(file).Players.First();
+            var viewModel = new CareerPlansViewModel(ana);
+            var view = new CareerPlansView { DataContext = viewModel };
+            var window = new Window { Content = view };
+            window.Show();
+
+            viewModel.LoadView();
+
+            Assert.IsType<NullAIVector<CareerPlan>>(ana.CareerPlans);
+            Assert.Empty(viewModel.Items);
+            Assert.Null(viewModel.SelectedItem);
+            Assert.NotNull(view.dataGrid);
             window.Close();
         }
     }

@@ -43,16 +43,16 @@ namespace DordaNix.Tests
         {
             Directory.CreateDirectory(TestApp.SettingsFolder);
             AppPaths.Current.AlwaysReloadScreens = false;
+            AppPaths.Current.Language = Norvatec.Framework.Settings.Config.DefaultLanguageFile;
             var page = new SettingsPage();
             var window = new Window { Content = page };
             window.Show();
-            var viewModel = Assert.IsType<SettingsViewModel>(page.DataContext);
+            var viewModel = Assert.IsType<SettingsPageViewModel>(page.DataContext).General;
             viewModel.LoadView();
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
 
-            var box = page.GetVisualDescendants().OfType<CheckBox>().Single(c => c.Name == "alwaysReloadScreens");
-            Assert.False(box.IsChecked);
-            box.IsChecked = true;
+            Assert.False(viewModel.AlwaysReloadScreens);
+            viewModel.AlwaysReloadScreens = true;
             Assert.Equal(string.Empty, viewModel.SaveViewChanges());
 
             Assert.True(AppPaths.Current.AlwaysReloadScreens);

@@ -54,5 +54,13 @@ namespace DordaNix.Tests
 
             Assert.Equal(new[] { 11 }, manager.LoadShortlist(path, true).Players.Select(p => p.ID));
         }
+
+        [Fact]
+        public void TheGamesOwnShortlistsAreReadFromItsHumanManagersNotItsStaff()
+        {
+            game.Staff.Add(new Staff((Address)0x3000, game));
+
+            Assert.Empty(manager.LoadShortlists());
+        }
     }
 }

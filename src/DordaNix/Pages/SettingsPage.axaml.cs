@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using Norvatec.Mvvm.ViewModels.Settings;
@@ -12,7 +13,10 @@ namespace DordaNix.Pages
             InitializeComponent();
             // The page creates its own view model after the XAML is loaded, replacing any
             // DataContext set earlier.
-            DataContext = new SettingsViewModel();
+            var signIn = SignIn.SignInServiceStandIn.Instance;
+            DataContext = new SettingsPageViewModel(new Norvatec.Mvvm.ViewModels.User.UserAccountViewModel(signIn, signIn, signIn, signIn, UrlManagerProvider.Get(), FrameworkLog.Default));
+            // Its tabs are the markup's, as the other tabbed pages hand theirs on.
+            ((SettingsPageViewModel)DataContext).SetTabs(this.FindControl<TabControl>("tabControl").Items.Cast<object>());
         }
 
         private void InitializeComponent() => AvaloniaXamlLoader.Load(this);

@@ -129,6 +129,7 @@ namespace Norvatec.Framework.GameObjects
                     internal const int Job = 24;
                     internal const int ObjectType = 25;
                     internal const int Scope = 26;
+                    internal const int ObjectSize = 32;
                 }
                 internal static class CareerPlansContainer
                 {

@@ -2,6 +2,11 @@ using System;
 using System.Windows.Input;
 using DordaNix;
 using DordaNix.Localization;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Contracts;
+using Norvatec.Mvvm.Events;
+using Norvatec.Mvvm.Interfaces;
+using Norvatec.Mvvm.ViewModels;
 
 namespace DordaNix.ViewModels.Players.Comparison;
 

@@ -1,5 +1,8 @@
 using System;
 using DordaNix;
+using Norvatec.Mvvm.Interfaces;
+using Norvatec.Mvvm.ViewModels;
+using Norvatec.Mvvm.ViewModels.Players;
 
 namespace DordaNix.ViewModels.Players.Comparison;
 

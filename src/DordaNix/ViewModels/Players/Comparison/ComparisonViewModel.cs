@@ -2,6 +2,12 @@ using System;
 using System.Windows.Input;
 using DordaNix;
 using DordaNix.Localization;
+using Norvatec.Framework.GameObjects;
+using Norvatec.Mvvm.Enums.Search;
+using Norvatec.Mvvm.Interfaces;
+using Norvatec.Mvvm.ViewModels;
+using Norvatec.Mvvm.ViewModels.Players.Comparision;
+using Norvatec.Mvvm.ViewModels.Search;
 
 namespace DordaNix.ViewModels.Players.Comparison;
 

@@ -4,7 +4,7 @@ using Norvatec.Framework.Presets.Enums;
 namespace Norvatec.Framework.Presets.Actions
 {
     /// <summary>
-    /// Unlike the other actions, TargetIds stays null until a caller assigns it.
+    /// A custom preset action: TargetIds starts empty, as in the other actions.
     /// </summary>
     public class CustomPresetAction : IPresetAction
     {
@@ -14,7 +14,7 @@ namespace Norvatec.Framework.Presets.Actions
         public string Type => GetType().Name;
 
         public PresetActionTargetType TargetType { get; set; }
-        public List<int> TargetIds { get; set; }
+        public List<int> TargetIds { get; set; } = new List<int>();
         public CustomPresetType CustomType { get; set; }
 
         public object ExtraParameter { get; set; }

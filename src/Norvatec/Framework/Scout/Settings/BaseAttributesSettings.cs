@@ -60,6 +60,8 @@ internal abstract class BaseAttributesSettings<TType> where TType : BaseAttribut
     {
       SettingsVersion = CommonHelper.GetLastBuildDate();
       text = ((object)this).SerializeToJson(Formatting.None);
+      // The user's Ratings folder is made on the first save, as the scout's settings make it.
+      Directory.CreateDirectory(Path.GetDirectoryName(GetSettingsFilePath()));
       File.WriteAllText(GetSettingsFilePath(), text);
     }
     catch (Exception ex)

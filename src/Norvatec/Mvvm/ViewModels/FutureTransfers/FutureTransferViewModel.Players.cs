@@ -12,7 +12,10 @@ namespace Norvatec.Mvvm.ViewModels.FutureTransfers
         public void LoadView()
         {
             if (this.transferInfo == null)
+            {
+                LoadOffer();
                 return;
+            }
 
             this.DisplayedName = this.originalPlayer?.DisplayedName;
 

@@ -158,7 +158,7 @@ namespace Norvatec.Mvvm.ViewModels.FutureTransfers
 
                 // Only the fee is written here. The new player, seller, buyer and date are only
                 // passed to the validator above.
-                transferInfo.Value = Value;
+                SaveValue();
                 return string.Empty;
             }
             catch (RuleException ex)

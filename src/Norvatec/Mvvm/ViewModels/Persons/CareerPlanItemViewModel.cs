@@ -8,6 +8,10 @@ using System.Linq;
 
 namespace Norvatec.Mvvm.ViewModels.Persons
 {
+    // The texts (LanguageText); an alias here, since Localization alone names the namespace
+    // Norvatec.Mvvm.Localization.
+    using Localization = LanguageText;
+
     /// <summary>
     /// Holds an editable copy of one career plan entry. Edits stay in the view model until
     /// SaveChanges writes the changed fields to the game.
@@ -27,7 +31,7 @@ namespace Norvatec.Mvvm.ViewModels.Persons
 
             availableConditions = EnumHelper.GetValues<CareerPlanCondition>();
             availableScopes = EnumHelper.GetValues<CareerPlanScope>();
-            availableJobs = EnumHelper.GetValues<JobType>(JobType.None);
+            availableJobs = EnumHelper.GetValues<JobType>(JobType.Free);
             availableObjectTypes = EnumHelper.GetValues<CareerPlanObjectType>();
 
             ChangeItemCommand = new RelayCommand(ChangeReferencedItem, true);

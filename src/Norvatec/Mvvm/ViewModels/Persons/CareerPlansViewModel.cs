@@ -126,7 +126,7 @@ namespace Norvatec.Mvvm.ViewModels.Persons
                 if (address == Address.Zero || !address.IsValidPointer())
                 {
                     MessageBoxWrapper.ShowOperationFailedMessage();
-                    Fmrte.Logging.Log.Debug("Unable to add Career Plan, failed to allocate memory");
+                    FrameworkLog.Log.Debug("Unable to add Career Plan, failed to allocate memory");
                     return;
                 }
 
@@ -136,7 +136,7 @@ namespace Norvatec.Mvvm.ViewModels.Persons
             else
             {
                 MessageBoxWrapper.ShowOperationFailedMessage();
-                Fmrte.Logging.Log.Debug("Unable to add Career Plan");
+                FrameworkLog.Log.Debug("Unable to add Career Plan");
             }
         }
 

@@ -20,7 +20,7 @@ namespace Norvatec.Mvvm.ViewModels.Settings;
 /// Settings page view model. It copies Config into bindable properties on LoadView and writes them
 /// back on SaveViewChanges. It also receives update-check results through IUpdateCheckerResponse.
 /// </summary>
-internal class GeneralSettingsViewModel : ViewModel, INorvatecSettingsView, IUpdateCheckerResponse {
+internal partial class GeneralSettingsViewModel : ViewModel, INorvatecSettingsView, IUpdateCheckerResponse {
     #region Private Attributes
 
     private bool alwaysReloadScreens;
@@ -248,8 +248,7 @@ internal class GeneralSettingsViewModel : ViewModel, INorvatecSettingsView, IUpd
         UpdateNorvatecVersionStatus();
     }
 
-    public override void UnloadViewModel() {
-        base.UnloadViewModel();
+    public void UnloadViewModel() {
         licenseManager.ActivationCompleted -= LicenseManager_ActivationOrDeactivationCompleted;
         licenseManager.DeactivationCompleted -= LicenseManager_ActivationOrDeactivationCompleted;
     }
@@ -303,6 +302,7 @@ internal class GeneralSettingsViewModel : ViewModel, INorvatecSettingsView, IUpd
         config.DebugMode = DebugMode;
         config.Distance = SelectedDistance;
         config.AlwaysReloadScreens = AlwaysReloadScreens;
+        SaveFreezerAndTransferChoices(config);
         // A null currency leaves the stored currency name untouched and skips ChangeCurrency.
         if (SelectedCurrency != null) {
             config.SelectedCurrencyName = SelectedCurrency.Name;
@@ -360,6 +360,7 @@ internal class GeneralSettingsViewModel : ViewModel, INorvatecSettingsView, IUpd
         SelectedTheme = config.Theme;
         LoadCurrencies();
         AlwaysReloadScreens = config.AlwaysReloadScreens;
+        LoadFreezerAndTransferChoices(config);
     }
 
     private void LoadCurrencies() {

@@ -7,6 +7,7 @@ using Norvatec.Framework.Scout.Attributes.RolesAndDuties;
 using Norvatec.Mvvm.Enums;
 using Norvatec.Mvvm.Interfaces;
 using Norvatec.Mvvm.ViewModels.Menus;
+using DordaNix.ViewModels.Players.Comparison;
 
 namespace Norvatec.Mvvm.ViewModels.Players.Comparision;
 
@@ -65,7 +66,7 @@ internal class ComparisonAttributesViewModel : ViewModel, IGenericView, ISavable
         {
             // ShowTechnicalAttributes is derived from this field, so its change is raised even
             // when the value did not change.
-            _ = RaiseAndSetIfChanged(ref showGoalKeeperAttributes, value);
+            RaiseAndSetIfChanged(ref showGoalKeeperAttributes, value);
             RaisePropertyChanged(nameof(ShowTechnicalAttributes));
         }
     }
@@ -229,7 +230,7 @@ internal class ComparisonAttributesViewModel : ViewModel, IGenericView, ISavable
                 {
                     // Key attributes of the duty become Keys; all other listed attributes become
                     // Other.
-                    status = attribute.KeyAttribute ? HighlightableAttributeStatus.Keys : HighlightableAttributeStatus.Other;
+                    status = attribute.KeyAttribute ? HighlightableAttributeStatus.Key : HighlightableAttributeStatus.Highlighted;
                     break;
                 }
             }

@@ -23,6 +23,7 @@ namespace Norvatec.Mvvm.ViewModels.Settings.Exporters
             this.Name = name;
             this.Path = path;
             this.parent = parent;
+            Items = new ObservableCollection<ExporterAttributeViewModel>();
         }
 
         public string Name

@@ -48,6 +48,7 @@ namespace Norvatec.Mvvm.ViewModels.Settings.Freezer
         {
             Players.SaveViewChanges(UserSettings.Current.Freezer.Player);
             Staff.SaveViewChanges(UserSettings.Current.Freezer.Staff);
+            UserSettings.Current.ApplyFreezerSettings();
 
             UserSettings.Current.Save();
             return string.Empty;
