@@ -1,5 +1,7 @@
 using System.IO;
 using Norvatec.Framework.Managers;
+using Norvatec.Framework.Presets;
+using Norvatec.Framework.Presets.Actions;
 
 namespace DordaNix.Tests
 {
@@ -29,6 +31,25 @@ namespace DordaNix.Tests
             Assert.False(loaded.HasItem(12, FavoriteItem.Club));
             Assert.False(loaded.AddItem(3, FavoriteItem.Club, "City"));
             File.Delete(System.IO.Path.Combine(AppPaths.SettingsFolder, "favorites.xml"));
+        }
+
+        /// <summary>
+        /// The menu is rebuilt for a loaded save with its categories and presets while the
+        /// program's default presets, custom ones among them, are active.
+        /// </summary>
+        [Fact]
+        public void TheFavouritesMenuIsRebuiltBesideTheDefaultCustomPresets()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(256);
+            var game = new GameContext(new TestPlatform(memory), memory);
+            GameSession.SetGame(game);
+            Assert.Contains(PresetManager.GetInstance().ActivePresets, p => p.Actions.Any(a => a is CustomPresetAction));
+            var menu = new Norvatec.Mvvm.ViewModels.Favorites.FavoritesMenuViewModel();
+
+            menu.Rebuild(game);
+
+            Assert.Equal(6, menu.Items.Count);
         }
     }
 }
