@@ -15,6 +15,12 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 {
     /// <summary>The first version that the loader tries on Windows and Linux.</summary>
     internal static readonly VersionLayout UpgradeStep2020 = new VersionLayout(typeof(UpgradeStep2020), 0x7376DA8, 0x7451970, 0x747CB30);
+
+    /// <summary>
+    /// The pointer to the game's transfers (the layout's OffsetAddress): in every Windows version
+    /// 0x10 past the pointer that leads to the save id.
+    /// </summary>
+    internal long TransfersAddress { get; init; } = SaveIdAddress + 0x10;
 }
 
 /// <summary>
@@ -22,7 +28,9 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// <c>date | 2024-08-03</c>, <c>save | id</c>, <c>nation | code | name</c>,
 /// <c>competition | code | name | nation</c>, <c>club | code | name | competition</c>,
 /// <c>player | first name | last name | nation | club | current ability | potential ability | height | born</c>,
-/// <c>staff | first name | last name | nation | club | born</c>, dates as yyyy-mm-dd (a person's
+/// <c>staff | first name | last name | nation | club | born</c>,
+/// <c>transfer | first name | last name | to club | fee | date</c> (a player's confirmed move),
+/// dates as yyyy-mm-dd (a person's
 /// date of birth may be left out). A line starting with '#' is a comment.
 /// </summary>
 internal sealed class GameImageBuilder
@@ -37,6 +45,7 @@ internal sealed class GameImageBuilder
     private readonly Dictionary<string, Address> nations = new Dictionary<string, Address>();
     private readonly Dictionary<string, Address> competitions = new Dictionary<string, Address>();
     private readonly Dictionary<string, Address> teams = new Dictionary<string, Address>();
+    private readonly Dictionary<string, (Player Player, Address Team)> players = new Dictionary<string, (Player, Address)>();
 
     internal GameImageBuilder(VersionLayout layout)
     {
@@ -89,6 +98,20 @@ internal sealed class GameImageBuilder
                     Image.WritePointer(Image.ReadPointer(record), record - table.lrh.dax);
                     var player = new Player(record, game) { CurrentAbility = short.Parse(f[5]), PotentialAbility = short.Parse(f[6]), Height = short.Parse(f[7]) };
                     Person(player, f, f.ElementAtOrDefault(8));
+                    players[f[1] + " " + f[2]] = (player, teams[f[4]]);
+                    break;
+                case "transfer":
+                    // The offer and its date, tied by the transfer id; each holds the player's
+                    // address plus the offset that its Player getter takes off again.
+                    var (mover, seller) = players[f[1] + " " + f[2]];
+                    Address info = Record("transfer", (uint)table.lsa.dqw), date = Record("transfer date", (uint)table.ltb.dqa);
+                    int transferId = lists["transfer"].Count;
+                    new TransferInfo(info, game) { TransferId = transferId, Status = TransferStage.CONTRACT_ACCEPTED, SellerTeam = new Team(seller, game), BuyerTeam = new Team(teams[f[3]], game) };
+                    Image.WritePointer(mover.Address + table.Player_LongTermInjuryBuildOffsets.None, info + table.Transfers.PersonAddress);
+                    Image.WriteByte((byte)TransferType.TransferOffer, info + table.Transfers.TransferType);
+                    Image.WriteInt32(int.Parse(f[4]), info + table.Transfers.Value);
+                    new Norvatec.Framework.GameObjects.Transfers.TransferDate(date, game) { TransferId = transferId, Date = Date(f[5]) };
+                    Image.WritePointer(mover.Address + StaticOffsets.Players.PersonOffset, date + StaticOffsets.Transfers.Date.Person);
                     break;
                 case "staff":
                     Person(new Staff(Record("staff", 0x1000), game), f, f.ElementAtOrDefault(5));
@@ -106,6 +129,13 @@ internal sealed class GameImageBuilder
             Image.WritePointer(entry, ModuleBase + layout.TableAddress + 12 + slot * Image.PointerSize);
             Image.WritePointer(List(lists.GetValueOrDefault(kind) ?? new List<Address>()), entry + 76);
         }
+
+        // The transfers that the layout's OffsetAddress points to: the list of offers at +32 and
+        // of their dates at +80 (the loader's Slot2 and Slot3).
+        Address transfers = Image.Allocate(0x100);
+        Image.WritePointer(transfers, ModuleBase + layout.TransfersAddress);
+        Image.WritePointer(List(lists.GetValueOrDefault("transfer") ?? new List<Address>()), transfers + 32);
+        Image.WritePointer(List(lists.GetValueOrDefault("transfer date") ?? new List<Address>()), transfers + 80);
         return this;
     }
 

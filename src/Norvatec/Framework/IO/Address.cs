@@ -8,7 +8,7 @@ namespace Norvatec.Framework.IO
     /// </summary>
     public struct Address : IComparable
     {
-        public static readonly Address MaxValue;
+        public static readonly Address MaxValue = new Address(ulong.MaxValue);
         public static readonly Address MinValue;
         public static readonly Address Undefined;
         public static readonly Address Zero;
