@@ -327,5 +327,29 @@ namespace DordaNix.Tests
             Assert.True(tom.Transfer.IsValid());
             Assert.Equal(transfer.OfferId, tom.Transfer.Details.TransferId);
         }
+
+        /// <summary>
+        /// A relation line of the stand-in game loads through the loader: the person's relations
+        /// tab lists the relation with its kind and the club it names.
+        /// </summary>
+        [AvaloniaFact]
+        public void AStandInGameRelationIsListedWithItsKindAndClub()
+        {
+            FrameworkLog.Initialize(false);
+            using FileStream file = GameImages.TempImage();
+            IGameEntity game = GameImages.Load(new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | NGA | Nigeria", "competition | PL | Premier Division | NGA",
+                "club | HAR | Harbour Town | PL", "club | RIV | Riverside Athletic | PL",
+                "player | Samuel | Eze | NGA | RIV | 140 | 160 | 181", "relation | Samuel | Eze | LikesClub | HAR"
+            }), file);
+            GameSession.SetGame(game);
+            var viewModel = new Norvatec.Mvvm.ViewModels.Relations.RelationsViewModel(game.Players.Single());
+
+            viewModel.LoadView();
+
+            var relation = Assert.Single(viewModel.Items);
+            Assert.Equal((RelationSubType.LikesClub, "Harbour Town"), (relation.SelectedType, relation.ObjectName));
+        }
     }
 }

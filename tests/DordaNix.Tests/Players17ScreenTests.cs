@@ -295,5 +295,32 @@ namespace DordaNix.Tests
             Assert.NotNull(view.dataGrid);
             window.Close();
         }
+
+        /// <summary>
+        /// An injury line of the stand-in game loads through the loader: the player's injuries tab
+        /// lists the injury with its name and days, and the loader lists its kind of injury.
+        /// </summary>
+        [AvaloniaFact]
+        public void TheInjuriesTabListsTheInjuryOfAStandInGamePlayer()
+        {
+            FrameworkLog.Initialize(false);
+            using FileStream file = GameImages.TempImage();
+            IGameEntity game = GameImages.Load(new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | SWE | Sweden", "competition | PL | Premier Division | SWE",
+                "club | HAR | Harbour Town | PL", "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178",
+                "injury | Ana | Lindqvist | Hamstring Strain | 14 | 7 | 2024-07-28"
+            }), file);
+            GameSession.SetGame(game);
+            Player ana = game.Players.Single();
+            var viewModel = new PlayerInjuriesViewModel(ana);
+
+            viewModel.LoadView();
+
+            PlayerInjuryItemViewModel injury = Assert.Single(viewModel.Items);
+            Assert.Equal(("Hamstring Strain", (short)14, (short)7), (injury.InjuryName, injury.MinimumNumberOfDays, injury.ExtraDays));
+            Assert.Equal(new DateTime(2024, 7, 28), injury.PlayerInjury.StartDate);
+            Assert.Equal("Hamstring Strain", Assert.Single(game.Injuries).Name);
+        }
     }
 }

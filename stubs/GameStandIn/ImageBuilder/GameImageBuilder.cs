@@ -4,6 +4,7 @@
 using System.Globalization;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.Contracts;
+using Norvatec.Framework.GameObjects.Relations.Enums;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Logging;
 
@@ -30,6 +31,10 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// <c>player | first name | last name | nation | club | current ability | potential ability | height | born</c>,
 /// <c>staff | first name | last name | nation | club | born</c>,
 /// <c>transfer | first name | last name | to club | fee | date</c> (a player's confirmed move),
+/// <c>injury | first name | last name | injury name | minimum days | extra days | start date</c> (a
+/// player's current injury),
+/// <c>relation | first name | last name | kind | club, nation or person</c> (a person's relation: a
+/// RelationSubType name such as LikesClub, and a club or nation code or a person's "first last"),
 /// dates as yyyy-mm-dd (a person's
 /// date of birth may be left out). A line starting with '#' is a comment.
 /// </summary>
@@ -46,6 +51,7 @@ internal sealed class GameImageBuilder
     private readonly Dictionary<string, Address> competitions = new Dictionary<string, Address>();
     private readonly Dictionary<string, Address> teams = new Dictionary<string, Address>();
     private readonly Dictionary<string, (Player Player, Address Team)> players = new Dictionary<string, (Player, Address)>();
+    private readonly Dictionary<string, Person> people = new Dictionary<string, Person>();
 
     internal GameImageBuilder(VersionLayout layout)
     {
@@ -113,6 +119,35 @@ internal sealed class GameImageBuilder
                     new Norvatec.Framework.GameObjects.Transfers.TransferDate(date, game) { TransferId = transferId, Date = Date(f[5]) };
                     Image.WritePointer(mover.Address + StaticOffsets.Players.PersonOffset, date + StaticOffsets.Transfers.Date.Person);
                     break;
+                case "injury":
+                    // The player's status (made as AddInjury makes one, room for both its lists)
+                    // lists his injuries; each points to its kind of injury, which the loader
+                    // lists from slot 14.
+                    Player injured = players[f[1] + " " + f[2]].Player;
+                    Address injuryKind = Record("injury", 0x100);
+                    Image.WritePointer(Text(f[3]), injuryKind + table.injury.Name);
+                    if (injured.PlayerStatus.Address == Address.Zero)
+                    {
+                        injured.PlayerStatus = new PlayerStatus(Image.Allocate(0x100), game);
+                    }
+                    var injury = new PlayerInjury(Image.Allocate(0x40), game) { Injury = new Injury(injuryKind, game), MinimumDays = short.Parse(f[4]), ExtraDays = short.Parse(f[5]), StartDate = Date(f[6]) };
+                    injured.PlayerStatus.Injuries.AllocateNewObject(injury, false);
+                    break;
+                case "relation":
+                    // Made as the program makes a relation of the kind, pointed at its object, then
+                    // copied into the person's relations, which lie in his information record.
+                    var subType = Enum.Parse<RelationSubType>(f[3]);
+                    Relation relation = Relation.CreateRelation(subType, Image.Allocate((uint)table.RelationOffsets.Size), game).CreateSubTypeRelation(subType);
+                    relation.ObjectAddress = relation.ObjectType switch
+                    {
+                        RelationObjectType.Club => new Team(teams[f[4]], game).ClubAddress,
+                        RelationObjectType.ClubV2 => teams[f[4]],
+                        RelationObjectType.Country => nations[f[4]],
+                        RelationObjectType.Person => people[f[4]].RecordAddress,
+                        _ => Address.Zero,
+                    };
+                    people[f[1] + " " + f[2]].Information.Relations.CloneObject(relation);
+                    break;
                 case "staff":
                     Person(new Staff(Record("staff", 0x1000), game), f, f.ElementAtOrDefault(5));
                     break;
@@ -122,8 +157,8 @@ internal sealed class GameImageBuilder
         }
 
         // The reference table's slots: 0 nations, 2 players, 9 competitions, 11 teams, 12 staff,
-        // 15 clubs.
-        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("competition", 9), ("team", 11), ("staff", 12), ("club", 15) })
+        // 14 injuries, 15 clubs.
+        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15) })
         {
             Address entry = Image.Allocate(80);
             Image.WritePointer(entry, ModuleBase + layout.TableAddress + 12 + slot * Image.PointerSize);
@@ -141,7 +176,10 @@ internal sealed class GameImageBuilder
 
     private static DateTime Date(string text) => DateTime.ParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture);
 
-    /// <summary>Names, nation, date of birth and a contract with the club's team.</summary>
+    /// <summary>
+    /// Names, nation, date of birth, a contract with the club's team and an information record
+    /// (where the person's relations lie).
+    /// </summary>
     private void Person(Person person, string[] f, string born)
     {
         if (!string.IsNullOrEmpty(born))
@@ -154,6 +192,8 @@ internal sealed class GameImageBuilder
         Address contract = Image.Allocate(BaseObject.Cc.CLASS_SIZE_NORMAL_CONTRACT);
         new FullContract(contract, game).TeamAddress = teams[f[4]];
         person.ContractAddress = contract;
+        Image.WritePointer(Image.Allocate(0x100), person.RecordAddress + table.PersonFields.Information.Resolve(person));
+        people[f[1] + " " + f[2]] = person;
     }
 
     /// <summary>A record of the kind: its first field points to the kind's type object.</summary>
