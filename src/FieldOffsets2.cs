@@ -251,7 +251,7 @@ internal static partial class FieldOffsets2
     }
     internal static class PlayerInjuryOffsets
     {
-        internal const int RecordSize = 8;
+        internal const int RecordSize = 48;
     }
     internal static class PlayerLayout
     {
@@ -327,7 +327,7 @@ internal static partial class FieldOffsets2
     internal static class PlayerStatusOffsets
     {
         internal const int Injuries = 8;
-        internal const int Unavailability = 16;
+        internal const int Unavailability = 32;
     }
     internal static class PlayerTacticalFamiliarityOffsets
     {
@@ -338,12 +338,12 @@ internal static partial class FieldOffsets2
         internal const int Mentality = 40;
         internal const int PassingStyle = 48;
         internal const int PositionRoleDuty = 56;
-        internal const int Tempo = 64;
-        internal const int Width = 72;
+        internal const int Tempo = 80;
+        internal const int Width = 88;
     }
     internal static class PlayerTacticalFamiliarityPositionRoleDutyOffsets
     {
-        internal const int RecordSize = 8;
+        internal const int RecordSize = 32;
         internal const int UnknownInt = 16;
         internal const int UnknownInt2 = 20;
         internal const int UnknownInt3 = 24;
@@ -358,7 +358,7 @@ internal static partial class FieldOffsets2
         internal const int NumberOfMatchesFulfilled = 15;
         internal const int NumberOfPoints = 16;
         internal const int Reason = 17;
-        internal const int RecordSize = 24;
+        internal const int RecordSize = 48;
         internal const int Scope = 32;
         internal const int StartDate = 40;
     }

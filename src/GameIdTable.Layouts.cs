@@ -7,9 +7,9 @@ internal sealed partial class NativeLayout
 
     internal ResultKind DataTable { get => dba; set => dba = value; }
 
-    internal int RecordNext = 88;
+    internal int RecordNext = 368;
 
-    internal int RecordPrev = 90;
+    internal int RecordPrev = 370;
 }
 
 internal sealed partial class MethodBodyLayout

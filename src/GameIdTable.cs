@@ -251,12 +251,12 @@ internal sealed partial class GameIdTable
 
     internal sealed class LanguageFieldsTable
     {
-        internal int EntrySize = 8;
+        internal int EntrySize = 16;
     }
 
     internal sealed class ListTemplatesTable
     {
-        internal int Knowledge = 8;
+        internal int Knowledge = 16;
     }
 
     internal sealed class LOANTable
@@ -973,14 +973,14 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void czd()
         {
-            cyo = 8;
-            cyp = 12;
-            cyq = 16;
-            cyv = 20;
-            cyw = 24;
-            cyx = 28;
-            cyy = 32;
-            cyz = 36;
+            cyo = 184;
+            cyp = 192;
+            cyq = 216;
+            cyv = 240;
+            cyw = 248;
+            cyx = 272;
+            cyy = 280;
+            cyz = 284;
         }
     }
 
@@ -1180,7 +1180,7 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void dky()
         {
-            dkr = 8;
+            dkr = 64;
         }
     }
 
@@ -1396,7 +1396,7 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void ddp()
         {
-            ddo = 8;
+            ddo = 56;
         }
     }
 
@@ -1798,38 +1798,38 @@ internal sealed partial class GameIdTable
     internal sealed class PersonFieldsTable
     {
         internal GuardedInt CityOfBirth = 8;
-        internal GuardedInt CoachingQualifications = 12;
-        internal GuardedInt CommonName = 16;
-        internal GuardedInt Contract = 20;
-        internal GuardedInt DateOfBirth = 24;
-        internal GuardedInt Ethnicity = 28;
-        internal GuardedInt FirstName = 32;
-        internal GuardedInt Flags = 36;
-        internal GuardedInt Freeze = 40;
-        internal GuardedInt HairColour = 44;
-        internal GuardedInt HairLength = 48;
-        internal GuardedInt Id = 52;
-        internal GuardedInt Information = 56;
-        internal GuardedInt InternationalCaps = 60;
-        internal GuardedInt InternationalGoals = 64;
-        internal GuardedInt Languages = 68;
-        internal GuardedInt LastName = 72;
-        internal GuardedInt Nation = 76;
-        internal GuardedInt OtherContracts = 80;
-        internal GuardedInt Personality = 84;
-        internal GuardedInt PlayerSid = 88;
-        internal GuardedInt Retiring = 92;
-        internal GuardedInt RolesAttributes = 96;
-        internal GuardedInt SkinColour = 100;
-        internal GuardedInt U21Caps = 104;
-        internal GuardedInt U21Goals = 108;
-        internal GuardedInt CareerPlans = 112;
+        internal GuardedInt CoachingQualifications = 16;
+        internal GuardedInt CommonName = 24;
+        internal GuardedInt Contract = 32;
+        internal GuardedInt DateOfBirth = 40;
+        internal GuardedInt Ethnicity = 44;
+        internal GuardedInt FirstName = 48;
+        internal GuardedInt Flags = 56;
+        internal GuardedInt Freeze = 57;
+        internal GuardedInt HairColour = 58;
+        internal GuardedInt HairLength = 59;
+        internal GuardedInt Id = 60;
+        internal GuardedInt Information = 72;
+        internal GuardedInt InternationalCaps = 80;
+        internal GuardedInt InternationalGoals = 81;
+        internal GuardedInt Languages = 88;
+        internal GuardedInt LastName = 112;
+        internal GuardedInt Nation = 120;
+        internal GuardedInt OtherContracts = 128;
+        internal GuardedInt Personality = 136;
+        internal GuardedInt PlayerSid = 152;
+        internal GuardedInt Retiring = 156;
+        internal GuardedInt RolesAttributes = 160;
+        internal GuardedInt SkinColour = 168;
+        internal GuardedInt U21Caps = 169;
+        internal GuardedInt U21Goals = 170;
+        internal GuardedInt CareerPlans = 176;
     }
 
     internal sealed class PersonInformationFieldsTable
     {
         internal int CountriesLivedIn = 8;
-        internal int Relations = 16;
+        internal int Relations = 32;
     }
 
     internal sealed class PersonNameFieldsTable
@@ -1957,7 +1957,7 @@ internal sealed partial class GameIdTable
         internal int Pa = 32;
         internal int PrimaryFormation = 34;
         internal int SecondaryFormation = 35;
-        internal int Size = 40;
+        internal int Size = 64;
         internal int Tendencies = 48;
         internal int WorldReputation = 56;
     }
@@ -2140,10 +2140,10 @@ internal sealed partial class NativeLayout
         das = 44;
         dat = 45;
         dau = 48;
-        dav = 56;
-        daw = 64;
-        dax = 72;
-        day = 80;
+        dav = 336;
+        daw = 344;
+        dax = 352;
+        day = 360;
     }
 }
 
