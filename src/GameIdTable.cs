@@ -136,16 +136,24 @@ internal sealed partial class GameIdTable
 
     internal sealed class AffiliationTable
     {
-        internal int ListOffset = 8;
+        /// <summary>The size of an affiliation record (lqg.cdy), the list's stride.</summary>
+        internal int ListOffset = 48;
     }
 
     internal sealed class ClubDebtTable
     {
         internal int Amount = 8;
         internal int EndDate = 16;
-        internal int ListOffset = 24;
+        /// <summary>The size of a loan record (its last field ends at 66), the list's stride.</summary>
+        internal int ListOffset = 72;
         internal int LoanedFrom = 32;
         internal int StartDate = 40;
+        internal int OriginalDebt = 48;
+        internal int MonthlyRepayment = 52;
+        internal int MonthlyInterestRepayment = 56;
+        internal int ConditionalRepayment = 60;
+        internal int IncludeInFPPCalculations = 64;
+        internal int InterestOnlyPayment = 65;
     }
 
     internal sealed class ClubFieldTable
@@ -559,6 +567,7 @@ internal sealed partial class GameIdTable
         internal int chz;
         internal int cib;
         internal int cic;
+        internal int SupportersProfileDistribution;
 
         internal AbstractClubTable()
         {
@@ -592,6 +601,7 @@ internal sealed partial class GameIdTable
             chz = 144;
             cib = 152;
             cic = 153;
+            SupportersProfileDistribution = 154;
         }
 
         /// <summary>
@@ -1940,7 +1950,8 @@ internal sealed partial class GameIdTable
     internal sealed class SponsorOffsetsTable
     {
         internal int EndDate = 8;
-        internal int ListOffset = 16;
+        /// <summary>The size of a sponsor record (its last field ends at 40), the list's stride.</summary>
+        internal int ListOffset = 40;
         internal int StartDate = 24;
         internal int Type = 32;
         internal int Value = 36;
@@ -2060,7 +2071,7 @@ internal sealed partial class GameIdTable
 
     internal sealed class VarSettingsTable
     {
-        internal int Size = 8;
+        internal int Size = 24;
     }
 
     internal sealed class VarSettingsOffsetsTable
@@ -2068,6 +2079,7 @@ internal sealed partial class GameIdTable
         internal int FromDate = 8;
         internal int TvMatchesOnly = 16;
         internal int Type = 17;
+        internal int EnableVarDatabaseSettings = 18;
     }
 
     internal sealed class WageContributionOffsetsTable

@@ -133,3 +133,13 @@ global using Lang = LanguageText;
 global using DialogService = CacheHolder;
 global using ServiceLocator = CacheHolder;
 global using MessageBoxWrapper = ErrorDialogs;
+// The message boxes and their result under the names the newer club screens use (PLAN.md decision 9).
+global using MessageBox = ErrorDialogs;
+global using WarningViewResult = DialogOptions;
+// The texts and the change record of a stage round under the names the competition
+// stages and their fixture editor call them by (PLAN.md decision 9).
+global using Translator = Norvatec.Mvvm.Localization.Translator;
+global using I18N = Norvatec.Mvvm.Localization.Translator;
+global using OptionsUIStrings = LanguageText;
+global using ValueDescription = Norvatec.Mvvm.ViewModels.ChangedValue;
+global using static TextShortcuts;

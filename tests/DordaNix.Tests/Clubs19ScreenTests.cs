@@ -5,10 +5,13 @@ using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
 using DordaNix.Controls;
 using DordaNix.Pages;
+using DordaNix.Views.Clubs.Finances;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.ViewModels.Clubs;
+using Norvatec.Mvvm.ViewModels.Clubs.Finances;
 using Norvatec.Mvvm.ViewModels.Stadiums;
+using Norvatec.Mvvm.ViewModels.Teams.Kits;
 
 namespace DordaNix.Tests
 {
@@ -149,6 +152,62 @@ namespace DordaNix.Tests
             Assert.Equal(players.Items.Count, players.NumberOfItemsToChange);
             players.ApplyToAll = false;
             window.Close();
+        }
+
+        /// <summary>The loans screen opens over a club's loans (the stand-in lays out none).</summary>
+        [AvaloniaFact]
+        public void LoansViewOpensOverAClub()
+        {
+            using FileStream file = GameImages.TempImage();
+            var viewModel = new LoansViewModel(Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town"));
+            viewModel.LoadView();
+            var window = new Window { Content = new LoansView { DataContext = viewModel } };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Empty(viewModel.Items);
+            Assert.Null(viewModel.SelectedItem);
+            Assert.NotNull(window.GetVisualDescendants().OfType<DataGrid>().FirstOrDefault(g => g.Name == "dataGrid"));
+        }
+
+        /// <summary>The supporters screen loads its profile and its distribution from the club.</summary>
+        [AvaloniaFact]
+        public void SupportersLoadFromAClub()
+        {
+            using FileStream file = GameImages.TempImage();
+            var viewModel = new SupportersViewModel(Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town"));
+            viewModel.LoadView();
+            Assert.NotNull(viewModel.SupportersProfile);
+            Assert.Equal(viewModel.SupportersProfileDistribution.Family + viewModel.SupportersProfileDistribution.Casual
+                + viewModel.SupportersProfileDistribution.Core + viewModel.SupportersProfileDistribution.Corporate
+                + viewModel.SupportersProfileDistribution.FairWeather + viewModel.SupportersProfileDistribution.Hardcore,
+                viewModel.SupportersProfileDistribution.Total);
+        }
+
+        /// <summary>A kit number's kits: the first kit is selected, and none when the club has none.</summary>
+        [AvaloniaFact]
+        public void KitNumberContainerSelectsTheFirstKit()
+        {
+            using FileStream file = GameImages.TempImage();
+            Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town");
+            var container = new KitNumberItemsContainerViewModel(club, default, club.KitsAndColours);
+            Assert.Equal(club.KitsAndColours.Count, container.Items.Count);
+            Assert.Same(container.Items.FirstOrDefault(), container.SelectedItem);
+        }
+
+        /// <summary>The rule of the distribution: its six shares are valid only when they make exactly 100.</summary>
+        [Fact]
+        public void DistributionIsValidOnlyAtAHundred()
+        {
+            var distribution = new SupportersProfileDistributionViewModel(null)
+            {
+                Family = 30, Casual = 20, Core = 20, Corporate = 10, FairWeather = 10, Hardcore = 10
+            };
+            Assert.True(distribution.IsValid);
+            distribution.Hardcore = 9;
+            Assert.Equal(99, distribution.Total);
+            Assert.False(distribution.IsValid);
+            distribution.Hardcore = 11;
+            Assert.False(distribution.IsValid);
         }
     }
 }

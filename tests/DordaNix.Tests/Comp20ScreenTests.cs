@@ -1,11 +1,17 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.LogicalTree;
 using DordaNix.Pages;
+using DordaNix.Views.Competitions;
 using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.GameObjects.Enums;
 using Norvatec.Framework.IO;
 using Norvatec.Mvvm.ViewModels.Competitions;
+using Norvatec.Mvvm.ViewModels.Competitions.Stages;
 using Norvatec.Mvvm.ViewModels.Nations;
 
 namespace DordaNix.Tests
@@ -69,6 +75,52 @@ namespace DordaNix.Tests
             viewModel.SaveCurrentTab();
 
             Assert.Equal(points, sweden.FIFAScore);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The stages view opens over the stages of a loaded competition, with the stage views it
+        /// shows (group, cup, tie) loading their markup; no stage is selected before LoadView.
+        /// </summary>
+        [AvaloniaFact]
+        public void StagesViewOpensOverALoadedCompetition()
+        {
+            using FileStream file = GameImages.TempImage();
+            FrameworkLog.Initialize(false);
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | ENG | England", "nation | SWE | Sweden",
+                "competition | PL | Premier Division | ENG", "club | HAR | Harbour Town | PL",
+                "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178", "staff | Bruno | Okafor | ENG | HAR"
+            });
+            League league = Assert.Single(GameImages.Load(builder, file).Competitions);
+            var view = new StagesView { DataContext = new StagesViewModel(league) };
+            var window = new Window { Content = new StackPanel { Children = { view, new GroupStageView(), new CupStageView(), new TieDetailsView() } } };
+            window.Show();
+
+            var content = view.GetLogicalDescendants().OfType<ContentControl>().Single(x => x.Name == "contentControl");
+            Assert.Null(content.Content);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The VAR settings view lists every VAR type; the date and TV settings show only with custom
+        /// settings on and a type other than no VAR.
+        /// </summary>
+        [AvaloniaFact]
+        public void VarSettingsShowTheirDetailsOnlyForCustomSettingsWithVar()
+        {
+            var viewModel = new VarSettingsViewModel(null);
+            var window = new Window { Content = new VarSettingsView { DataContext = viewModel } };
+            window.Show();
+
+            Assert.Equal(Enum.GetValues<VarType>(), viewModel.AvailableVarTypes);
+            viewModel.VarType = VarType.RemoteReview;
+            Assert.False(viewModel.ShowVarSettings);
+            viewModel.EnableCustomVarSettings = true;
+            Assert.True(viewModel.ShowVarSettings);
+            viewModel.VarType = VarType.NoVar;
+            Assert.False(viewModel.ShowVarSettings);
             window.Close();
         }
     }

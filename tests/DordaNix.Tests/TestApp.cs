@@ -15,6 +15,13 @@ namespace DordaNix.Tests
     {
         public static readonly string SettingsFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dordanix-tests-" + Environment.ProcessId);
 
+        /// <summary>A folder that an earlier run with the same process id left behind is emptied first.</summary>
+        static TestApp()
+        {
+            if (System.IO.Directory.Exists(SettingsFolder))
+                System.IO.Directory.Delete(SettingsFolder, true);
+        }
+
         public static AppBuilder BuildAvaloniaApp()
         {
             TestFolders.Use();

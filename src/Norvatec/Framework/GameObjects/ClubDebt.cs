@@ -7,7 +7,7 @@ namespace Norvatec.Framework.GameObjects
 	/// <summary>
 	/// One debt entry from a club's Loans list.
 	/// </summary>
-	internal class ClubDebt : BaseObject
+	internal partial class ClubDebt : BaseObject
 	{
 		public ClubDebt(Address address, IGameEntity runtime)
 			: base(address, runtime)

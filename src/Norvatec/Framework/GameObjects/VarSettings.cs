@@ -8,7 +8,7 @@ namespace Norvatec.Framework.GameObjects
     /// VAR settings that apply from a given date. Type is kept as a raw byte, with no enum mapping
     /// here.
     /// </summary>
-    internal class VarSettings : BaseObject
+    internal partial class VarSettings : BaseObject
     {
 
         public VarSettings(Address a, IGameEntity p)

@@ -87,7 +87,7 @@ internal class VarSettingsViewModel : ViewModel, IGenericView, ISavableView
 
     public void LoadView()
     {
-        VarType = varSettings.Type;
+        VarType = (VarType)varSettings.Type;
         FromDate = varSettings.FromDate;
         TVMatchesOnly = varSettings.TVMatchesOnly;
         EnableCustomVarSettings = varSettings.EnableVarDatabaseSettings;
@@ -99,7 +99,7 @@ internal class VarSettingsViewModel : ViewModel, IGenericView, ISavableView
 
     public string SaveViewChanges()
     {
-        ExecuteIfChangedInViewModel(nameof(VarType), () => varSettings.Type = VarType);
+        ExecuteIfChangedInViewModel(nameof(VarType), () => varSettings.Type = (byte)VarType);
         ExecuteIfChangedInViewModel(nameof(FromDate), () => varSettings.FromDate = FromDate);
 
         ExecuteIfChangedInViewModel(nameof(TVMatchesOnly),

@@ -30,7 +30,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs.Finances
             // Lists every MoneyLoanedFrom value in the order Enum.GetValues returns them, which is
             // by underlying value. The query is deferred, so Enum.GetValues runs again each time
             // the list is enumerated.
-            this.LoanTypesList = (from LoanedMoneyType in Enum.GetValues(typeof(MoneyLoanedFrom))
+            this.LoanTypesList = (from object LoanedMoneyType in Enum.GetValues(typeof(MoneyLoanedFrom))
                                   select (MoneyLoanedFrom)LoanedMoneyType);
         }
 

@@ -2,6 +2,7 @@ using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.GameObjects.CompetitionStages;
 using Norvatec.Framework.GameObjects.Fixtures;
 using Norvatec.Framework.Validations;
+using Language = Norvatec.Mvvm.Localization.Translator;
 using System.Collections.ObjectModel;
 using System.Text;
 using System;
@@ -12,7 +13,7 @@ using System.Diagnostics.CodeAnalysis;
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages;
 
 [SuppressMessage("ReSharper", "PropertyCanBeMadeInitOnly.Global")]
-internal abstract class BaseStageViewModel : CompetitionStageNameViewModel
+internal abstract partial class BaseStageViewModel : CompetitionStageNameViewModel
 {
     /// <summary>
     /// Compared with the game's current date before saving, to tell whether in-game time moved on

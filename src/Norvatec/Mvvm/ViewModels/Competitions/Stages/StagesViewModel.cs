@@ -10,7 +10,8 @@ using System.Linq;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages
 {
-    internal class StagesViewModel : ViewModel, IGenericView, ISavableView
+    using Settings = Norvatec.Framework.Settings.Settings;
+    internal partial class StagesViewModel : ViewModel, IGenericView, ISavableView
     {
         private readonly League competition;
         private IEnumerable<BaseStageViewModel> stages;

@@ -19,7 +19,7 @@ namespace Norvatec.Mvvm.ViewModels.Competitions.Stages.Cup;
 /// Edits the home and away selections of one cup tie and validates them. On save it writes them
 /// back to the tie and to the tie's fixtures and logs the changes.
 /// </summary>
-internal class RoundTieViewModel : ViewModel
+internal partial class RoundTieViewModel : ViewModel
 {
     private readonly string roundName;
     private readonly string stageName;

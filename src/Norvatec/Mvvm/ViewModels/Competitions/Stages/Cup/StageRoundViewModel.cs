@@ -10,7 +10,7 @@ using Norvatec.Framework.Settings;
 
 namespace Norvatec.Mvvm.ViewModels.Competitions.Stages.Cup;
 
-internal class StageRoundViewModel : ViewModel
+internal partial class StageRoundViewModel : ViewModel
 {
     private readonly StageRound round;
     private readonly CompetitionStage stage;
