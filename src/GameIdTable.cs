@@ -356,6 +356,10 @@ internal sealed partial class GameIdTable
         internal ResultKind clp;
         internal int clq;
         internal int clr;
+        /// <summary>A pointer to the club's income statement (IncomeStatement).</summary>
+        internal int IncomeStatement;
+        /// <summary>A pointer to the header of the list of the club's monthly summaries (MonthlySummary records).</summary>
+        internal int MonthlySummary;
 
         internal FinancesTable()
         {
@@ -385,6 +389,8 @@ internal sealed partial class GameIdTable
             clo = 80;
             clq = 84;
             clr = 88;
+            IncomeStatement = 96;
+            MonthlySummary = 104;
         }
     }
 
@@ -1987,6 +1993,7 @@ internal sealed partial class GameIdTable
         internal int Stadium = 80;
         internal int SubCaptain = 88;
         internal int Type = 96;
+        internal int TeamDetails = 104;
     }
 
     internal sealed class TeamIdsTable

@@ -40,14 +40,19 @@ internal static class CountrySubStructures
     internal const int TeamsList = 88;
 }
 
+/// <summary>
+/// A club's sponsor record, which Sponsor reads by Schema.SponsorOffsets: the fields both read lie
+/// where that table lays them (dates of four bytes, the type a byte, the value an int, 40 bytes in
+/// all); the two flags only this reader knows lie in the gap after the end date.
+/// </summary>
 internal static class OtherIncomeSubStructures
 {
     internal const int EndDatePointer = 8;
     internal const int FixedValuePointer = 16;
-    internal const int IncomeTypePointer = 24;
-    internal const int NeesRenewingPointer = 32;
-    internal const int StartDatePointer = 40;
-    internal const int TotalValuePointer = 48;
+    internal const int IncomeTypePointer = 32;
+    internal const int NeesRenewingPointer = 20;
+    internal const int StartDatePointer = 24;
+    internal const int TotalValuePointer = 36;
 }
 
 internal static class LastNameStructure

@@ -143,3 +143,5 @@ global using I18N = Norvatec.Mvvm.Localization.Translator;
 global using OptionsUIStrings = LanguageText;
 global using ValueDescription = Norvatec.Mvvm.ViewModels.ChangedValue;
 global using static TextShortcuts;
+// The dialog service under the name the club vision opens its search with (PLAN.md decision 9).
+global using ModalService = CacheHolder;

@@ -41,8 +41,8 @@ internal static class StaticOffsets
             internal const int NextFixtureStartDate = 32;
             internal static class Vision
             {
-                internal const int ClubVision = 8;
-                internal const int CompetitionsVision = 16;
+                internal const int ClubVision = 40;
+                internal const int CompetitionsVision = 48;
             }
         }
     }

@@ -209,5 +209,163 @@ namespace DordaNix.Tests
             distribution.Hardcore = 11;
             Assert.False(distribution.IsValid);
         }
+
+        /// <summary>
+        /// The sponsors and other incomes screen opens over a club's sponsor list (the stand-in lays
+        /// out none); the newer finances tabs are built over the same club.
+        /// </summary>
+        [AvaloniaFact]
+        public void SponsorsAndOtherIncomesViewOpensOverAClub()
+        {
+            using FileStream file = GameImages.TempImage();
+            Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town");
+            var viewModel = new SponsorsAndOtherIncomesViewModel(club);
+            viewModel.LoadView();
+            var window = new Window { Content = new SponsorsAndOtherIncomesView { DataContext = viewModel } };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Equal(club.SponsorsAndOtherIncomes.Count, viewModel.Items.Count);
+            Assert.Same(viewModel.Items.FirstOrDefault(), viewModel.SelectedItem);
+            Assert.NotNull(window.GetVisualDescendants().OfType<DataGrid>().FirstOrDefault(g => g.Name == "dataGrid"));
+            var finances = new Norvatec.Mvvm.ViewModels.Clubs.Finances.FinancesViewModel(club);
+            Assert.NotNull(finances.SponsorsAndOtherIncomes);
+            Assert.NotNull(finances.IncomeStatementContainer);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The income statement screen opens over a club's finances: one row per income (16) and
+        /// expenditure (31) line and the summary's balance and profit, each grid with the columns
+        /// its view model sets (the stand-in lays out no previous months, so no month columns).
+        /// </summary>
+        [AvaloniaFact]
+        public void IncomeStatementViewOpensOverAClubsFinances()
+        {
+            using FileStream file = GameImages.TempImage();
+            Club club = Assert.Single(LoadGame(file).Clubs, c => c.Name == "Harbour Town");
+            var viewModel = new Norvatec.Mvvm.ViewModels.Clubs.Finances.History.IncomeStatementContainerViewModel(club.Finances);
+            viewModel.LoadView();
+            var window = new Window { Content = new IncomeStatementContainerView { DataContext = viewModel } };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Equal((16, 31, 2), (viewModel.Income.Items.Count, viewModel.Expenditure.Items.Count, viewModel.MonthlySummary.Items.Count));
+            var grids = window.GetVisualDescendants().OfType<FmrteDataGrid>().ToList();
+            Assert.Equal(new[] { 1, 5, 5 }, grids.Select(g => g.Columns.Count));
+            Assert.False(grids[1].IsReadOnly);
+            window.Close();
+        }
+
+        /// <summary>
+        /// Resetting an income statement zeroes its periods and then sets the wages the game starts
+        /// from (a month's 16,000,000, a season's five times that); a period's income lies apart
+        /// from its expenditure.
+        /// </summary>
+        [Fact]
+        public void AResetIncomeStatementHoldsOnlyTheStartingWages()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var statement = new IncomeStatement((Address)0x1000, new GameContext(new TestPlatform(memory), memory));
+            statement.ThisMonth.Income.Sponsorship = 500;
+            statement.ThisMonth.Expenditure.NonFootballCosts = 700;
+            Assert.Equal((500L, 700L), (statement.ThisMonth.Income.Sponsorship, statement.ThisMonth.Expenditure.NonFootballCosts));
+
+            statement.Reset();
+
+            Assert.Equal(new[] { 16000000L, 16000000L, 80000000L, 80000000L },
+                new[] { statement.ThisMonth, statement.LastMonth, statement.ThisSeason, statement.LastSeason }.Select(p => p.Expenditure.PlayerWages));
+            Assert.Equal((0L, 0L), (statement.ThisMonth.Income.Sponsorship, statement.ThisMonth.Expenditure.NonFootballCosts));
+        }
+    
+
+        /// <summary>
+        /// The club vision opens over a loaded club's team; a team without a details record (as
+        /// the image lays the teams out) lists no culture items.
+        /// </summary>
+        [AvaloniaFact]
+        public void ClubVisionOpensOverALoadedClubsTeam()
+        {
+            using FileStream file = GameImages.TempImage();
+            IGameEntity game = LoadGame(file);
+            Club club = Assert.Single(game.Clubs, c => c.Name == "Harbour Town");
+            Team team = game.Teams.First(t => t.ClubAddress == club.Address);
+            var viewModel = new ClubVisionViewModel(team);
+            viewModel.LoadView();
+            var window = new Window { Content = new DordaNix.Views.Clubs.ClubVisionView { DataContext = viewModel } };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Null(team.TeamDetails);
+            Assert.Null(viewModel.Items);
+            Assert.Single(window.GetVisualDescendants().OfType<DataGrid>());
+            window.Close();
+        }
+
+        /// <summary>
+        /// A culture item whose type is changed to one that links another kind of record forgets
+        /// its link; a type that links nothing unsets the link, and saving writes that back.
+        /// </summary>
+        [Fact]
+        public void ACultureItemsLinkFollowsItsType()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var game = new GameContext(new TestPlatform(memory), memory);
+            var item = new ClubCultureItem((Address)0x1000, game)
+            {
+                Type = ClubCultureItemType.SignPlayersOfNationality, ItemDatabaseIdType = ClubCultureItemDatabaseIdType.Nation, ItemDatabaseId = -1
+            };
+            var viewModel = new ClubCultureItemViewModel(item);
+            Assert.Equal((true, ClubCultureItemDatabaseIdType.Nation), (viewModel.ShowReferencedItem, viewModel.ReferencedItemType));
+
+            viewModel.Type = ClubCultureItemType.FinishAboveClubInTheLeague;
+            Assert.Equal((ClubCultureItemDatabaseIdType.Club, -1, ""), (viewModel.ReferencedItemType, viewModel.ReferencedItemDatabaseId, viewModel.ReferencedItemName));
+            viewModel.Type = ClubCultureItemType.PlayAttackingFootball;
+            viewModel.SaveChanges();
+
+            Assert.False(viewModel.ShowReferencedItem);
+            Assert.Equal((ClubCultureItemType.PlayAttackingFootball, ClubCultureItemDatabaseIdType.Unset, (byte)0x7F),
+                (item.Type, item.ItemDatabaseIdType, item.UnknownByteItemDatabaseId));
+        }
+
+        /// <summary>
+        /// The additional staff screen shows a first team's extra staff under its team's type text;
+        /// with the club staff columns switched off in the settings it reads nothing.
+        /// </summary>
+        [AvaloniaFact]
+        public void AdditionalStaffShowsUnlessTheClubStaffColumnsAreSwitchedOff()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var game = new GameContext(new TestPlatform(memory), memory);
+            var team = new Team((Address)0x1000, game);
+            var staff = new FirstTeamAdditionalStaff((Address)0x2000, game) { AdditionalNumberOfCoachingStaff = 3, AdditionalNumberOfScouts = 2 };
+
+            var viewModel = new TeamAdditionalStaffViewModel(staff, team);
+            viewModel.LoadView();
+            var window = new Window { Content = new DordaNix.Views.Teams.TeamAdditionalStaffView { DataContext = new StaffTeams(viewModel) } };
+            window.Show();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Equal((team.TeamTypeName, 3, 2), (viewModel.TeamName, viewModel.AdditionalNumberOfCoachingStaff, viewModel.AdditionalNumberOfScouts));
+            Assert.Contains(window.GetVisualDescendants().OfType<NumericUpDown>(), n => n.Value == 3);
+            window.Close();
+
+            AppPaths.Current.HiddenExtraColumns.Add(ExtraColumnsToLookFor.ClubStaff);
+            try
+            {
+                var hidden = new TeamAdditionalStaffViewModel(staff, team);
+                hidden.LoadView();
+                Assert.Equal((false, null, 0), (hidden.IsVisible, hidden.TeamName, hidden.AdditionalNumberOfCoachingStaff));
+            }
+            finally
+            {
+                AppPaths.Current.HiddenExtraColumns.Remove(ExtraColumnsToLookFor.ClubStaff);
+            }
+        }
+
+        /// <summary>What the additional staff markup binds: a view model per team.</summary>
+        private sealed class StaffTeams(TeamAdditionalStaffViewModel first)
+        {
+            public TeamAdditionalStaffViewModel FirstTeamBoardStaffAdvised { get; } = first;
+        }
     }
 }

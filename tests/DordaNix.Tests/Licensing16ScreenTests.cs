@@ -35,6 +35,12 @@ namespace DordaNix.Tests
             Assert.DoesNotContain(buttons, b => b.IsVisible && b.Command == account.DeactivateNorvatecCommand);
             window.Close();
 
+            // The toolbar's account button shows its sign-in state.
+            window = new Window { Content = new UserProfileToolBarButton { DataContext = account } };
+            window.Show();
+            Assert.Single(window.GetVisualDescendants().OfType<Button>(), b => b.Command == account.LoginCommand);
+            window.Close();
+
             ILicensingService licence = FrameworkHost.GetInstance();
             LicenseStatusEnum? told = null;
             licence.ActivationCompleted += (_, status) => told = status;

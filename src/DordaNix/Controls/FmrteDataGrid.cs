@@ -26,7 +26,7 @@ namespace DordaNix.Controls
     /// Grid whose columns, headers, formatting, editability and sort order come from the column
     /// settings stored under ColumnsSettingsKey.
     /// </summary>
-    public class FmrteDataGrid : DataGrid, IStyleable
+    public partial class FmrteDataGrid : DataGrid, IStyleable
     {
         private IEnumerable<string> columns;
         private IEnumerable<string> writableColumns;        

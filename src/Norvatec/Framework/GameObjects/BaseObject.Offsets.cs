@@ -219,9 +219,13 @@ namespace Norvatec.Framework.GameObjects
                 internal const int ScoutingBudgetSeason = 12;
                 internal const int ScoutingRange = 16;
             }
+            /// <summary>
+            /// An IncomeStatementDetails block: the expenditure fields from its start (to 256), the
+            /// income fields after them.
+            /// </summary>
             internal static class IncomeStatement
             {
-                internal const int Income = 8;
+                internal const int Income = 256;
             }
             internal static class MonthlySummary
             {

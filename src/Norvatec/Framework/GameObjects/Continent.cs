@@ -2,7 +2,7 @@ using Norvatec.Framework.IO;
 
 namespace Norvatec.Framework.GameObjects
 {
-    internal class Continent : BaseObject
+    internal partial class Continent : BaseObject
     {
         internal const int ContinentLimit = 3;
 

@@ -5,6 +5,7 @@ using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Mvvm.Enums.Search;
 using Norvatec.Mvvm.ViewModels.Search;
+using Application = LanguageText;
 
 namespace Norvatec.Mvvm.ViewModels.Clubs;
 

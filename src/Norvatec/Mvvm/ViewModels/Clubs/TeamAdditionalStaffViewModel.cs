@@ -9,7 +9,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
     /// recruitment analyst counts. For any other staff object those two properties stay at 0 and
     /// are never written.
     /// </summary>
-    internal class TeamAdditionalStaffViewModel : ViewModel, IGenericView, ISavableView
+    internal partial class TeamAdditionalStaffViewModel : ViewModel, IGenericView, ISavableView
     {
         protected readonly TeamAdditionalStaff teamAdditionalStaff;
         protected readonly Team team;

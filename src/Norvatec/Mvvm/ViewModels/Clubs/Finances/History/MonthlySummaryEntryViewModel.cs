@@ -35,7 +35,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs.Finances.History
                     .FirstOrDefault();
 
                 if (viewModel is not null &&
-                    viewModel.HasChangedProperties == false)
+                    viewModel.HasChangedProperties)
                 {
                     viewModel.ExecuteIfChangedInViewModel(
                         nameof(MonthlyValueViewModel.Value),
