@@ -5,6 +5,6 @@ internal static partial class FieldOffsets2
         /// <summary>
         /// The official's gender byte, after the category byte (cvz).
         /// </summary>
-        internal const int Gender = 91;
+        internal const int Gender = 291;
     }
 }

@@ -125,27 +125,27 @@ internal static partial class FieldOffsets2
     internal static partial class lrb
     {
         internal const int cvc = 8;
-        internal const int cve = 16;
-        internal const int cvf = 18;
-        internal const int cvg = 20;
-        internal const int cvh = 24;
-        internal const int cvi = 32;
-        internal const int cvj = 40;
-        internal const int cvk = 48;
-        internal const int cvl = 56;
-        internal const int cvm = 64;
-        internal const int cvn = 72;
-        internal const int cvo = 80;
-        internal const int cvp = 81;
-        internal const int cvq = 82;
-        internal const int cvr = 83;
-        internal const int cvs = 84;
-        internal const int cvt = 85;
-        internal const int cvu = 86;
-        internal const int cvv = 87;
-        internal const int cvx = 88;
-        internal const int cvy = 89;
-        internal const int cvz = 90;
+        internal const int cve = 192;
+        internal const int cvf = 194;
+        internal const int cvg = 196;
+        internal const int cvh = 192;
+        internal const int cvi = 208;
+        internal const int cvj = 216;
+        internal const int cvk = 224;
+        internal const int cvl = 232;
+        internal const int cvm = 240;
+        internal const int cvn = 248;
+        internal const int cvo = 252;
+        internal const int cvp = 253;
+        internal const int cvq = 254;
+        internal const int cvr = 255;
+        internal const int cvs = 256;
+        internal const int cvt = 257;
+        internal const int cvu = 258;
+        internal const int cvv = 264;
+        internal const int cvx = 288;
+        internal const int cvy = 289;
+        internal const int cvz = 290;
     }
     internal static class lsg
     {

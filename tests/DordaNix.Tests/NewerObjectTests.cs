@@ -128,15 +128,17 @@ namespace DordaNix.Tests
         [Fact]
         public void FinancesFactoryTellsFullFinancesByTheRecordAfterThem()
         {
-            var memory = new ArrayMemory(512);
+            int size = Norvatec.Framework.GameObjects.BaseObject.GameData.Offsets.IncomeStatement.ObjectSize;
+            var memory = new ArrayMemory(64 + 2 * size + 512);
             var context = Game(memory);
-            memory.WritePointer((Address)0x180, (Address)64);
+            var record = (Address)(64 + size);
+            memory.WritePointer((Address)0x180, record);
 
-            Assert.IsType<Norvatec.Framework.GameObjects.BasicFinances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance((Address)64, context));
+            Assert.IsType<Norvatec.Framework.GameObjects.BasicFinances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance(record, context));
 
             // An income statement of another class after the record marks it as full finances.
-            memory.WritePointer((Address)0x1C0, (Address)(64 + Norvatec.Framework.GameObjects.BaseObject.GameData.Offsets.IncomeStatement.ObjectSize));
-            Assert.IsType<Norvatec.Framework.GameObjects.Finances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance((Address)64, context));
+            memory.WritePointer((Address)0x1C0, record + size);
+            Assert.IsType<Norvatec.Framework.GameObjects.Finances>(Norvatec.Framework.GameObjects.FinancesFactory.CreateInstance(record, context));
         }
 
         [Fact]

@@ -68,11 +68,11 @@ namespace Norvatec.Framework.GameObjects
                 internal static class IncomeStatement
                 {
                     internal const int LastMonth = 8;
-                    internal const int LastSeason = 16;
-                    internal const int PreviousMonths = 24;
-                    internal const int ThisMonth = 32;
-                    internal const int ThisSeason = 40;
-                    internal const int ObjectSize = 48;
+                    internal const int LastSeason = 400;
+                    internal const int PreviousMonths = 792;
+                    internal const int ThisMonth = 800;
+                    internal const int ThisSeason = 1192;
+                    internal const int ObjectSize = 1584;
                 }
             }
         }

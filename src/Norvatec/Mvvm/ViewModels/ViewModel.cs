@@ -56,6 +56,14 @@ namespace Norvatec.Mvvm.ViewModels
         public bool HasChangedProperties => changedProperties.Count > 0;
 
         /// <summary>
+        /// Lets go of what a view model holds on to outside itself; one that subscribes to a
+        /// service's events overrides it.
+        /// </summary>
+        public virtual void UnloadViewModel()
+        {
+        }
+
+        /// <summary>
         /// Runs the action only when the named property changed since the last reset.
         /// </summary>
         internal void ExecuteIfChangedInViewModel(string propertyName, Action action)

@@ -248,7 +248,8 @@ internal partial class GeneralSettingsViewModel : ViewModel, INorvatecSettingsVi
         UpdateNorvatecVersionStatus();
     }
 
-    public void UnloadViewModel() {
+    public override void UnloadViewModel() {
+        base.UnloadViewModel();
         licenseManager.ActivationCompleted -= LicenseManager_ActivationOrDeactivationCompleted;
         licenseManager.DeactivationCompleted -= LicenseManager_ActivationOrDeactivationCompleted;
     }
