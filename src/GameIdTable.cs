@@ -1859,7 +1859,8 @@ internal sealed partial class GameIdTable
 
     internal sealed class Player_LongTermInjuryBuildOffsetsTable
     {
-        internal int None = 8;
+        /// <summary>Where a player's person record lies in it (lrh.dau), where a transfer points.</summary>
+        internal int None = 48;
     }
 
     internal sealed class PlayerSerializableTable

@@ -16,7 +16,8 @@ internal static class StaticOffsets
     }
     internal static class Players
     {
-        internal const int PersonOffset = 8;
+        /// <summary>Where a player's person record lies in it (GameIdTable lrh.dau), where a transfer points.</summary>
+        internal const int PersonOffset = 48;
     }
     internal static class Staff
     {

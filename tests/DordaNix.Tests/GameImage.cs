@@ -21,9 +21,12 @@ namespace DordaNix.Tests
 
         internal override byte[] ReadMemory(Address address, uint size, out int bytesRead)
         {
+            // An address outside the array reads nothing, as unmapped memory does.
             var buffer = new byte[size];
-            bytesRead = Math.Max(0, Math.Min((int)size, bytes.Length - (int)address.ToInt64()));
-            Array.Copy(bytes, (int)address.ToInt64(), buffer, 0, bytesRead);
+            ulong start = address.ToUInt64();
+            bytesRead = start < (ulong)bytes.Length ? Math.Min((int)size, bytes.Length - (int)start) : 0;
+            if (bytesRead > 0)
+                Array.Copy(bytes, (int)start, buffer, 0, bytesRead);
             return buffer;
         }
 

@@ -117,5 +117,23 @@ namespace DordaNix.Tests
             error = Assert.Throws<RuleException>(() => new TransferValidator(transferInfo, transferDate, other, null, null, null).ValidateFields());
             Assert.Equal("Both players already have a future transfer", error.Message);
         }
+
+        /// <summary>
+        /// A transfer's player, set and read back in both generations, is the same player.
+        /// </summary>
+        [Fact]
+        public void ATransfersPlayerReadsBackAsThePlayerItWasSetTo()
+        {
+            var (memory, game) = OpenGame();
+            var player = new Player((Address)0x1000, game) { CurrentAbility = 150, PotentialAbility = 170, Height = 180 };
+            memory.WriteInt32(42, player.Address);
+            memory.WriteInt32(42, player.Address + new GameIdTable().lrh.dax);
+
+            var info = new TransferInfo((Address)0x4000, game) { Player = player };
+            var date = new TransferDate((Address)0x4100, game) { Player = player };
+
+            Assert.Equal(player.Address, info.Player.Address);
+            Assert.Equal(player.Address, date.Player.Address);
+        }
     }
 }
