@@ -17,9 +17,3 @@ internal enum OkDialogType
 {
     Warning,
 }
-
-internal partial class DialogOptions
-{
-    /// <summary>Whether the dialog's check box was ticked (ShowRetryButton).</summary>
-    internal bool Checked => ShowRetryButton;
-}

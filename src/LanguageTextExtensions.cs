@@ -15,4 +15,17 @@ internal static class LanguageTextExtensions
     {
         return Translator.Instance[key] ?? fallback;
     }
+
+    /// <summary>
+    /// The finance history rows' name for GetTranslation.
+    /// </summary>
+    internal static string GetTranslationWithFallback(this string key, string fallback, bool useFallback) => key.GetTranslation(fallback, useFallback);
+
+    /// <summary>
+    /// The sponsors and other incomes screen's names for the text at an xpath
+    /// ("xpath".Translate(), "xpath".GetTranslationWithFallback(fallback)).
+    /// </summary>
+    internal static string Translate(this string xpath) => LanguageText.GetText(xpath);
+
+    internal static string GetTranslationWithFallback(this string xpath, string fallback) => LanguageText.GetTextOrFallback(xpath, fallback);
 }

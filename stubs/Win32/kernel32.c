@@ -250,20 +250,17 @@ static uint64_t transfer(pid_t pid, uintptr_t remote, void *local, uint64_t size
 }
 
 /*
- * ReadProcessMemory(IntPtr hProcess, UIntPtr lpBaseAddress, byte[] lpBuffer, uint nSize,
- *                   out IntPtr lpNumberOfBytesRead) -> bool
- * TRUE when all nSize bytes were read. Otherwise FALSE, with the bytes that were read before the
- * first inaccessible page (possibly 0) reported in *lpNumberOfBytesRead.
+ * The common part of ReadProcessMemory and WriteProcessMemory: TRUE when all size bytes were
+ * copied. Otherwise FALSE, with the bytes copied before the first inaccessible page (possibly 0)
+ * in *done.
  */
-EXPORT BOOL ReadProcessMemory(intptr_t process, uintptr_t base_address, void *buffer, uint32_t size,
-			      intptr_t *bytes_read)
+static BOOL copy_memory(intptr_t process, uintptr_t base_address, void *buffer, uint32_t size,
+			int write, uint64_t *done)
 {
 	pid_t pid;
-	uint64_t done;
 	int error;
 
-	if (bytes_read)
-		*bytes_read = 0;
+	*done = 0;
 	pid = resolve_handle(process);
 	if (pid == 0)
 		return FALSE;
@@ -278,47 +275,41 @@ EXPORT BOOL ReadProcessMemory(intptr_t process, uintptr_t base_address, void *bu
 		return FALSE;
 	}
 
-	done = transfer(pid, base_address, buffer, size, 0, &error);
-	if (bytes_read)
-		*bytes_read = (intptr_t)done;
+	*done = transfer(pid, base_address, buffer, size, write, &error);
 	errno = error;
 	return error == 0 ? TRUE : FALSE;
 }
 
 /*
+ * ReadProcessMemory(IntPtr hProcess, UIntPtr lpBaseAddress, byte[] lpBuffer, uint nSize,
+ *                   out IntPtr lpNumberOfBytesRead) -> bool
+ */
+EXPORT BOOL ReadProcessMemory(intptr_t process, uintptr_t base_address, void *buffer, uint32_t size,
+			      intptr_t *bytes_read)
+{
+	uint64_t done;
+	BOOL result = copy_memory(process, base_address, buffer, size, 0, &done);
+
+	if (bytes_read)
+		*bytes_read = (intptr_t)done;
+	return result;
+}
+
+/*
  * WriteProcessMemory(IntPtr hProcess, UIntPtr lpBaseAddress, byte[] lpBuffer, uint nSize,
  *                    out uint lpNumberOfBytesWritten) -> bool
- * Same rules as ReadProcessMemory. Unlike Windows, a page that is mapped read-only in the target
- * is not made writable for the write: process_vm_writev refuses it (EFAULT).
+ * Unlike Windows, a page that is mapped read-only in the target is not made writable for the
+ * write: process_vm_writev refuses it (EFAULT).
  */
 EXPORT BOOL WriteProcessMemory(intptr_t process, uintptr_t base_address, const void *buffer,
 			       uint32_t size, uint32_t *bytes_written)
 {
-	pid_t pid;
 	uint64_t done;
-	int error;
+	BOOL result = copy_memory(process, base_address, (void *)buffer, size, 1, &done);
 
-	if (bytes_written)
-		*bytes_written = 0;
-	pid = resolve_handle(process);
-	if (pid == 0)
-		return FALSE;
-	if (size == 0)
-	{
-		errno = 0;
-		return TRUE;
-	}
-	if (buffer == NULL)
-	{
-		errno = EFAULT;
-		return FALSE;
-	}
-
-	done = transfer(pid, base_address, (void *)buffer, size, 1, &error);
 	if (bytes_written)
 		*bytes_written = (uint32_t)done;
-	errno = error;
-	return error == 0 ? TRUE : FALSE;
+	return result;
 }
 
 /* ------------------------------------------------------------------------------------------ */

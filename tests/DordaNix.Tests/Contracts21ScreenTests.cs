@@ -62,13 +62,22 @@ namespace DordaNix.Tests
 
         /// <summary>
         /// The future transfers page opens from the main window's template for its view model,
-        /// finds its grid, and lists no transfers for a game that has none.
+        /// finds its grid, and lists a transfer line of the stand-in game with its player, clubs,
+        /// fee and date; the player's own transfer reads it too.
         /// </summary>
         [AvaloniaFact]
         public void FutureTransfersPageComesThroughTheMainWindowTemplateAndListsTheGamesTransfers()
         {
+            FrameworkLog.Initialize(false);
             using FileStream file = GameImages.TempImage();
-            IGameEntity game = LoadGame(file);
+            IGameEntity game = GameImages.Load(new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | ENG | England", "competition | PL | Premier Division | ENG",
+                "club | HAR | Harbour Town | PL", "club | RIV | Riverside Athletic | PL",
+                "player | Tom | Hargreaves | ENG | HAR | 95 | 110 | 185", "transfer | Tom | Hargreaves | RIV | 2500000 | 2025-01-01"
+            }), file);
+            GameSession.SetGame(game);
+            Player tom = game.Players.Single();
             var viewModel = new FutureTransfersPageViewModel(game);
             var window = new MainWindow();
             var host = new ContentControl { Content = viewModel };
@@ -80,8 +89,12 @@ namespace DordaNix.Tests
 
             var page = Assert.IsType<FutureTransfersPage>(host.Presenter.Child);
             Assert.NotNull(page.FindControl<FmrteDataGrid>("dataGrid"));
-            Assert.Empty(viewModel.Items);
-            Assert.False(viewModel.HasSelectedItem);
+            FutureTransferViewModel transfer = Assert.Single(viewModel.Items);
+            Assert.Equal((tom.RecordAddress, CurrencyConverter.ConvertToLocalAmount(2500000), new DateTime(2025, 1, 1)),
+                (transfer.Player.RecordAddress, transfer.Value, transfer.TransferDate));
+            Assert.Equal(("Harbour Town", "Riverside Athletic"), (transfer.SellerTeam, transfer.BuyerTeam));
+            Assert.True(tom.Transfer.IsValid());
+            Assert.Equal(transfer.OfferId, tom.Transfer.Details.TransferId);
             window.Close();
         }
 
@@ -295,37 +308,6 @@ namespace DordaNix.Tests
             transfer.Value = 1000;
             transfer.SaveViewChanges();
             Assert.Equal(1000, new FullTransferOffer(offerAddress, context).Value);
-        }
-
-        /// <summary>
-        /// A transfer line of the stand-in game loads through the loader: the future transfers page
-        /// (as the main window makes it) lists the player's move with its fee and date, the loaded
-        /// transfer names both clubs, and the player's own transfer reads it too.
-        /// </summary>
-        [AvaloniaFact]
-        public void AStandInGameTransferIsListedWithItsPlayerClubsFeeAndDate()
-        {
-            FrameworkLog.Initialize(false);
-            using FileStream file = GameImages.TempImage();
-            IGameEntity game = GameImages.Load(new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
-            {
-                "date | 2024-08-03", "save | 9", "nation | ENG | England", "competition | PL | Premier Division | ENG",
-                "club | HAR | Harbour Town | PL", "club | RIV | Riverside Athletic | PL",
-                "player | Tom | Hargreaves | ENG | HAR | 95 | 110 | 185", "transfer | Tom | Hargreaves | RIV | 2500000 | 2025-01-01"
-            }), file);
-            GameSession.SetGame(game);
-            Player tom = game.Players.Single();
-            var viewModel = new FutureTransfersPageViewModel(game);
-
-            viewModel.LoadView();
-            viewModel.ApplyFiltersCommand.Execute(null);
-
-            FutureTransferViewModel transfer = Assert.Single(viewModel.Items);
-            Assert.Equal((tom.RecordAddress, CurrencyConverter.ConvertToLocalAmount(2500000), new DateTime(2025, 1, 1)),
-                (transfer.Player.RecordAddress, transfer.Value, transfer.TransferDate));
-            Assert.Equal(("Harbour Town", "Riverside Athletic"), (transfer.SellerTeam, transfer.BuyerTeam));
-            Assert.True(tom.Transfer.IsValid());
-            Assert.Equal(transfer.OfferId, tom.Transfer.Details.TransferId);
         }
 
         /// <summary>

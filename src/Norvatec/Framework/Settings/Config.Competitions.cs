@@ -1,5 +1,3 @@
-using Norvatec.Licensing.Models;
-
 namespace Norvatec.Framework.Settings
 {
     public partial class Config
@@ -8,10 +6,9 @@ namespace Norvatec.Framework.Settings
         public bool HideCompetitionStagesExperimentalMessage { get; set; }
 
         /// <summary>
-        /// Whether the editor may write with the feature: every feature comes with a valid licence
-        /// and with nothing else.
+        /// Whether the user has turned on a feature that is still experimental, as the competition
+        /// stages are: the general settings' "Enable Experimental Features" (ExperimentalFeatures).
         /// </summary>
-        internal bool IsFeatureEnabled(Feature feature) =>
-            FrameworkHost.GetHost().GetLicenseStatus() == LicenseStatusEnum.LicenseValid;
+        internal bool IsFeatureEnabled(Feature feature) => ExperimentalFeatures;
     }
 }

@@ -12,7 +12,8 @@ namespace Norvatec.Framework.Settings
     }
 
     /// <summary>
-    /// The parts of the editor that a save asks for before it writes (Config.IsFeatureEnabled).
+    /// The experimental parts of the editor that a save asks for before it writes
+    /// (Config.IsFeatureEnabled).
     /// </summary>
     internal enum Feature
     {

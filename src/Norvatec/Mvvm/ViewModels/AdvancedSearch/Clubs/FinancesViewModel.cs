@@ -116,26 +116,10 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Clubs
         /// </summary>
         private IEnumerable<Club> FilterBySugarDaddy(IEnumerable<Club> items)
         {
-            SugarDaddyType sugarDaddyType;
-            switch (SelectedSugarDaddyType)
+            // The choices other than Any and Unset name the benefactor kinds one for one.
+            if (!Enum.TryParse(SelectedSugarDaddyType.ToString(), out SugarDaddyType sugarDaddyType))
             {
-                case ClubSugarDaddyType.None:
-                    sugarDaddyType = SugarDaddyType.None;
-                    break;
-                case ClubSugarDaddyType.FrontEnd:
-                    sugarDaddyType = SugarDaddyType.FrontEnd;
-                    break;
-                case ClubSugarDaddyType.BackEnd:
-                    sugarDaddyType = SugarDaddyType.BackEnd;
-                    break;
-                case ClubSugarDaddyType.Underwriter:
-                    sugarDaddyType = SugarDaddyType.Underwriter;
-                    break;
-                case ClubSugarDaddyType.UnderwritterExpectsReturn:
-                    sugarDaddyType = SugarDaddyType.UnderwritterExpectsReturn;
-                    break;
-                default:
-                    return items;
+                return items;
             }
 
             return items.Where(club => club.Finances != null && club.Finances.SugarDaddy == sugarDaddyType);

@@ -2,15 +2,11 @@ using System;
 using Norvatec.Framework.Settings;
 
 /// <summary>
-/// The texts and warnings under the names the sponsors and other incomes screen calls them by
-/// ("xpath".Translate(), "xpath".GetTranslationWithFallback(fallback), title.ShowWarning(...)).
+/// The warnings under the name the sponsors and other incomes screen shows them by
+/// (title.ShowWarning(...)).
 /// </summary>
-internal static class ClubTextExtensions
+internal static class WarningExtensions
 {
-    internal static string Translate(this string xpath) => LanguageText.GetText(xpath);
-
-    internal static string GetTranslationWithFallback(this string xpath, string fallback) => LanguageText.GetTextOrFallback(xpath, fallback);
-
     internal static void ShowWarning(this string title, string message) => ErrorDialogs.ShowTitled(title, message);
 
     internal static void ShowWarning(this string title, string message, string footer, WarningButtons buttons, Action<DialogOptions> callback)
