@@ -156,24 +156,28 @@ internal sealed partial class GameIdTable
         internal int InterestOnlyPayment = 65;
     }
 
+    /// <summary>
+    /// The club's own fields, which lie in the club's records after those of AbstractClubTable
+    /// (lql), each as wide as its reads and writes.
+    /// </summary>
     internal sealed class ClubFieldTable
     {
-        internal int Affiliations = 8;
-        internal int ChairmanStatus = 16;
-        internal int DirectorOfFootball = 24;
-        internal int Finances = 32;
-        internal int JuniorCoaching = 40;
-        internal int LinkedTeams = 48;
-        internal int Loans = 56;
-        internal int Nation = 64;
-        internal int Ownership = 72;
-        internal int PlayersClauses = 80;
-        internal int Scouts = 88;
-        internal int Sponsors = 96;
-        internal int Status = 104;
-        internal int TrainingFacilities = 105;
-        internal int YearFounded = 106;
-        internal int YouthRecruitment = 108;
+        internal int Affiliations = 168;
+        internal int ChairmanStatus = 192;
+        internal int DirectorOfFootball = 200;
+        internal int Finances = 208;
+        internal int JuniorCoaching = 216;
+        internal int LinkedTeams = 224;
+        internal int Loans = 248;
+        internal int Nation = 272;
+        internal int Ownership = 280;
+        internal int PlayersClauses = 288;
+        internal int Scouts = 312;
+        internal int Sponsors = 336;
+        internal int Status = 344;
+        internal int TrainingFacilities = 345;
+        internal int YearFounded = 346;
+        internal int YouthRecruitment = 348;
     }
 
     internal sealed class CompetitionDisciplinaryRulesTable

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Norvatec.Framework.GameObjects;
+using Norvatec.Framework.IO;
 
 /// <summary>
 /// The fast path: the game's reference table holds, slot by slot, a pointer to each list of its
@@ -45,10 +46,12 @@ internal partial class ReferenceTable
         List<Player> players = LoadObjects<Player>(FirstHandle).Where(PredicateHolder.PlayerFilter).ToList();
         List<Staff> staff = LoadObjects<Staff>(SecondHandle).Where(PredicateHolder.StaffFilter).ToList();
         List<PlayerStaff> playerStaff = LoadObjects<PlayerStaff>(ThirdHandle).Where(PredicateHolder.PlayerFilter).Cast<PlayerStaff>().ToList();
-        List<Gamer> gamers = LoadObjects<Gamer>(TwelfthHandle);
+        club.mfa = LoadObjects<Club>(FourthHandle).Where(PredicateHolder.ClubFilter).ToList();
+        club.mfb = LoadObjects<Team>(EighthHandle).Where(PredicateHolder.TeamFilter).ToList();
         dataBundle.bib.mnl = TypeOf(players);
         dataBundle.bib.mnm = TypeOf(staff);
         dataBundle.bib.mnn = TypeOf(playerStaff);
+        List<Gamer> gamers = TwelfthHandle != null ? LoadObjects<Gamer>(TwelfthHandle) : FindGamers();
         dataBundle.bib.mno = TypeOf(gamers);
         // A reload that finds no players keeps the ones read before.
         if (players.Count > 0)
@@ -58,10 +61,23 @@ internal partial class ReferenceTable
             club.mfe = playerStaff;
             club.mfd = gamers.Cast<Staff>().ToList();
         }
-        club.mfa = LoadObjects<Club>(FourthHandle).Where(PredicateHolder.ClubFilter).ToList();
-        club.mfb = LoadObjects<Team>(EighthHandle).Where(PredicateHolder.TeamFilter).ToList();
         dataBundle.bid.mnh = TypeOf(club.mfa);
         dataBundle.bic.mnh = TypeOf(club.mfb);
+    }
+
+    /// <summary>
+    /// The human managers, whom no slot of the table lists: as the pointer-map path finds them
+    /// (GameDataLoader2.FindGamers), a team's manager whose record is of neither the staff's nor
+    /// the player-staff's kind is a gamer, whose record lies lqe.cmm below the team's pointer and
+    /// whose staff part holds a kind.
+    /// </summary>
+    private List<Gamer> FindGamers()
+    {
+        int cmm = club.Context.lps.bia.lqe.cmm;
+        return club.mfb.Select(team => team.ManagerAddress).Where(manager => manager != Address.Zero).Distinct()
+            .Where(manager => new Staff(manager, club).ReadStoredValue() is int kind && (kind <= 0 || (kind != dataBundle.bib.mnm && kind != dataBundle.bib.mnn)))
+            .Select(manager => new Gamer(manager - cmm, club))
+            .Where(gamer => gamer.IsValid() && gamer.ReadStoredValue() > 0).ToList();
     }
 
     /// <summary>

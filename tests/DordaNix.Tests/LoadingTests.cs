@@ -67,5 +67,28 @@ namespace DordaNix.Tests
 
             Assert.Throws<GameUpdatedException>(() => loader.LoadGame(new LaunchOptions()));
         }
+
+        /// <summary>
+        /// The reference table lists no human managers: they are found from the teams' managers,
+        /// and a team managed by an ordinary staff member adds none.
+        /// </summary>
+        [Fact]
+        public void AHumanManagerIsFoundFromHisTeamOnTheReferenceTablePath()
+        {
+            FrameworkLog.Initialize(false);
+            var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
+            {
+                "date | 2024-08-03", "save | 9", "nation | SWE | Sweden", "competition | SL | Super League | SWE",
+                "club | HAR | Harbour Town | SL", "club | RIV | Riverside | SL", "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 180",
+                "staff | Bruno | Okafor | SWE | HAR | 1975-01-30 | Manager", "gamer | Alex | Morgan | SWE | RIV"
+            });
+            using FileStream file = GameImages.TempImage();
+
+            IGameEntity game = GameImages.Load(builder, file);
+
+            Staff gamer = Assert.Single(game.Humans);
+            Assert.Equal(("Alex Morgan", "Riverside"), (gamer.DisplayedName, gamer.Contract.Club.Name));
+            Assert.Same(gamer, ((GameContext)game).CurrentGamer);
+        }
     }
 }

@@ -15,7 +15,10 @@ using Norvatec.Framework.Logging;
 internal sealed record VersionLayout(Type Version, long DateAddress, long SaveIdAddress, long TableAddress)
 {
     /// <summary>The first version that the loader tries on Windows and Linux.</summary>
-    internal static readonly VersionLayout UpgradeStep2020 = new VersionLayout(typeof(UpgradeStep2020), 0x7376DA8, 0x7451970, 0x747CB30);
+    internal static readonly VersionLayout UpgradeStep2020 = new VersionLayout(typeof(UpgradeStep2020), 0x7376DA8, 0x7451970, 0x747CB30) { LinkAddress = 0x75E9C30 };
+
+    /// <summary>The link to the game's current screen (the layout's LinkAddress); 0 for none.</summary>
+    internal long LinkAddress { get; init; }
 
     /// <summary>
     /// The pointer to the game's transfers (the layout's OffsetAddress): in every Windows version
@@ -29,7 +32,16 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// <c>date | 2024-08-03</c>, <c>save | id</c>, <c>nation | code | name</c>,
 /// <c>competition | code | name | nation</c>, <c>club | code | name | competition</c>,
 /// <c>player | first name | last name | nation | club | current ability | potential ability | height | born</c>,
-/// <c>staff | first name | last name | nation | club | born</c>,
+/// <c>staff | first name | last name | nation | club | born | job</c> (the JobType the person holds at
+/// the club, such as Chairman, ManagingDirector, DirectorOfFootball, Manager, Coach, Physio, Scout),
+/// <c>gamer | first name | last name | nation | club | born</c> (a human manager of the club's team),
+/// <c>official | first name | last name</c>,
+/// <c>stadium | name | club | capacity</c> (the club's team plays there),
+/// <c>national | nation | player's "first last" | ...</c> (the nation's team and its players),
+/// <c>standing | competition | club | played | won | drawn | lost | scored | conceded | points</c>
+/// (the next row of the table of the competition's league stage),
+/// <c>prize | competition | amount | ...</c> (the stage's prize money by position),
+/// <c>screen | club, or a person's "first last"</c> (what the game's current screen shows),
 /// <c>transfer | first name | last name | to club | fee | date</c> (a player's confirmed move),
 /// <c>injury | first name | last name | injury name | minimum days | extra days | start date</c> (a
 /// player's current injury),
@@ -52,6 +64,9 @@ internal sealed class GameImageBuilder
     private readonly Dictionary<string, Address> teams = new Dictionary<string, Address>();
     private readonly Dictionary<string, (Player Player, Address Team)> players = new Dictionary<string, (Player, Address)>();
     private readonly Dictionary<string, Person> people = new Dictionary<string, Person>();
+    private readonly Dictionary<string, Address> stages = new Dictionary<string, Address>();
+    private readonly List<Address> screen = new List<Address>();
+    private int lastId;
 
     internal GameImageBuilder(VersionLayout layout)
     {
@@ -82,12 +97,14 @@ internal sealed class GameImageBuilder
                     break;
                 case "nation":
                     nations[f[1]] = Named("nation", 0x400, f[2], f[1]);
+                    Image.WriteInt32(++lastId, nations[f[1]] + table.lql.cgv);
                     break;
                 case "competition":
                     Address league = Record("competition", 0x400);
                     Image.WritePointer(Text(f[2]), league + FieldOffsets2.LeagueAddresses.Name);
                     Image.WritePointer(Text(f[1]), league + FieldOffsets2.LeagueAddresses.ShortName);
                     Image.WritePointer(nations[f[3]], league + FieldOffsets2.LeagueAddresses.NationAddress);
+                    Image.WriteInt32(++lastId, league + FieldOffsets2.LeagueAddresses.ID);
                     competitions[f[1]] = league;
                     break;
                 case "club":
@@ -95,6 +112,9 @@ internal sealed class GameImageBuilder
                     Address team = Record("team", 0x400);
                     new Team(team, game).ClubAddress = club;
                     Image.WritePointer(competitions[f[3]], team + table.Team.League);
+                    Image.WriteInt32(++lastId, club + table.lql.cgv);
+                    Image.WriteInt32(++lastId, team + table.TeamIds.ID);
+                    new Club(club, game).Teams.AllocateNewObject(new Team(team, game), false);
                     teams[f[1]] = team;
                     break;
                 case "player":
@@ -104,6 +124,7 @@ internal sealed class GameImageBuilder
                     Image.WritePointer(Image.ReadPointer(record), record - table.lrh.dax);
                     var player = new Player(record, game) { CurrentAbility = short.Parse(f[5]), PotentialAbility = short.Parse(f[6]), Height = short.Parse(f[7]) };
                     Person(player, f, f.ElementAtOrDefault(8));
+                    new Team(teams[f[4]], game).Players.AllocateNewObject(player, false);
                     players[f[1] + " " + f[2]] = (player, teams[f[4]]);
                     break;
                 case "transfer":
@@ -149,20 +170,85 @@ internal sealed class GameImageBuilder
                     people[f[1] + " " + f[2]].Information.Relations.CloneObject(relation);
                     break;
                 case "staff":
-                    Person(new Staff(Record("staff", 0x1000), game), f, f.ElementAtOrDefault(5));
+                    // The kind again where the person's part begins (lrr.dkr), where the loader
+                    // reads a staff member's kind.
+                    var staff = new Staff(Record("staff", 0x1000), game);
+                    Image.WritePointer(Image.ReadPointer(staff.Address), staff.RecordAddress);
+                    Person(staff, f, f.ElementAtOrDefault(5));
+                    if (f.Length > 6)
+                    {
+                        Job(staff, Enum.Parse<JobType>(f[6]), teams[f[4]]);
+                    }
+                    break;
+                case "gamer":
+                    // The gamer's staff part lies lqe.cmt into its record and begins with its kind;
+                    // his team points to him lqe.cmm into it (GameDataLoader2.FindGamers).
+                    var gamer = new Gamer(Record("gamer", 0x1000, table.lqe.cmt) - table.lqe.cmt, game);
+                    Person(gamer, f, f.ElementAtOrDefault(5));
+                    Job(gamer, JobType.Manager, teams[f[4]]);
+                    break;
+                case "official":
+                    var official = new Official(Record("official", 0x400), game) { FirstNameAddress = PersonName(f[1]), LastNameAddress = PersonName(f[2]) };
+                    Image.WriteInt32(++lastId, official.PersonMemoryAddress + FieldOffsets2.lrb.cvh);
+                    break;
+                case "stadium":
+                    Address stadium = Record("stadium", 0x400);
+                    Image.WritePointer(Text(f[1]), stadium + table.lro.die);
+                    Image.WriteInt32(++lastId, stadium + table.lro.dic);
+                    new Stadium(stadium, game).Capacity = int.Parse(f[3]);
+                    new Team(teams[f[2]], game).Stadium = new Stadium(stadium, game);
+                    break;
+                case "national":
+                    // The nation's team, with the players in its squad and it as their national team.
+                    Address national = Record("national team", 0x400);
+                    new Team(national, game).ClubAddress = nations[f[1]];
+                    Image.WriteInt32(++lastId, national + table.TeamIds.ID);
+                    new Nation(nations[f[1]], game).Teams.AllocateNewObject(new NationalTeam(national, game), false);
+                    foreach (string name in f.Skip(2))
+                    {
+                        Player member = players[name].Player;
+                        new Team(national, game).Players.AllocateNewObject(member, false);
+                        member.NationalTeamAddress = national;
+                    }
+                    break;
+                case "standing":
+                    var row = new Standing(Image.Allocate(0x40), game) { TeamAddress = teams[f[2]], GamesPlayed = byte.Parse(f[3]), Wins = byte.Parse(f[4]), Draws = byte.Parse(f[5]), Lost = byte.Parse(f[6]), GoalsScored = byte.Parse(f[7]), GoalsAllowed = byte.Parse(f[8]), TotalPts = short.Parse(f[9]) };
+                    var standings = new ObjectMemoryList<Standing>(Stage(f[1]) + table.lst.Standings, 0, game);
+                    Image.WriteByte((byte)standings.Count, row.Address + FieldOffsets2.StandingLayout.Position);
+                    standings.AllocateNewObject(row, false);
+                    break;
+                case "prize":
+                    // The amounts, four bytes each, listed (first, end) lsx.cja into the prize money.
+                    Address prizeMoney = Image.Allocate(0x40), amounts = Image.Allocate((uint)(4 * (f.Length - 2)));
+                    for (int i = 2; i < f.Length; i++)
+                    {
+                        Image.WriteInt32(int.Parse(f[i]), amounts + 4 * (i - 2));
+                    }
+                    Image.WritePointer(amounts, prizeMoney + table.lsx.cja);
+                    Image.WritePointer(amounts + 4 * (f.Length - 2), prizeMoney + table.lsx.cja + Image.PointerSize);
+                    Image.WritePointer(prizeMoney, Stage(f[1]) + table.lst.cix);
+                    break;
+                case "screen":
+                    screen.Add(teams.TryGetValue(f[1], out Address shown) ? new Team(shown, game).ClubAddress : people[f[1]].Address);
                     break;
                 default:
                     throw new FormatException("Unknown line: " + line);
             }
         }
 
-        // The reference table's slots: 0 nations, 2 players, 9 competitions, 11 teams, 12 staff,
-        // 14 injuries, 15 clubs.
-        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15) })
+        // The reference table's slots: 0 nations, 2 players, 4 stadiums, 9 competitions, 11 teams,
+        // 12 staff, 14 injuries, 15 clubs, 19 officials.
+        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("stadium", 4), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15), ("official", 19) })
         {
             Address entry = Image.Allocate(80);
             Image.WritePointer(entry, ModuleBase + layout.TableAddress + 12 + slot * Image.PointerSize);
             Image.WritePointer(List(lists.GetValueOrDefault(kind) ?? new List<Address>()), entry + 76);
+        }
+
+        // The game's current screen: the link points to the list of what it shows.
+        if (layout.LinkAddress != 0)
+        {
+            Image.WritePointer(List(screen), ModuleBase + layout.LinkAddress);
         }
 
         // The transfers that the layout's OffsetAddress points to: the list of offers at +32 and
@@ -192,8 +278,78 @@ internal sealed class GameImageBuilder
         Address contract = Image.Allocate(BaseObject.Cc.CLASS_SIZE_NORMAL_CONTRACT);
         new FullContract(contract, game).TeamAddress = teams[f[4]];
         person.ContractAddress = contract;
+        Image.WriteInt32(++lastId, person.RecordAddress + table.PersonFields.Id.Resolve(person));
         Image.WritePointer(Image.Allocate(0x100), person.RecordAddress + table.PersonFields.Information.Resolve(person));
         people[f[1] + " " + f[2]] = person;
+    }
+
+    /// <summary>
+    /// The person's job at the club (his contract's job type), and where the club lists him: its
+    /// managing directors (the chairman among them), director of football, the team's manager,
+    /// coaches, physios or scouts.
+    /// </summary>
+    private void Job(Staff staff, JobType job, Address team)
+    {
+        staff.Contract.JobType = job;
+        var club = new Club(new Team(team, game).ClubAddress, game);
+        switch (job)
+        {
+            case JobType.Chairman or JobType.ManagingDirector or JobType.Director:
+                if (club.ManDirectors.BaseAddress == Address.Zero)
+                {
+                    Image.WritePointer(Image.Allocate((uint)(3 * Image.PointerSize)), club.Address + table.lql.chg);
+                }
+                club.ManDirectors.AllocateNewObject(staff, false);
+                break;
+            case JobType.DirectorOfFootball:
+                club.DirectorOfFootball = staff;
+                break;
+            case JobType.Manager:
+                new Team(team, game).Manager = staff;
+                break;
+            case JobType.Coach:
+                club.Coaches.AllocateNewObject(staff, false);
+                break;
+            case JobType.Physio:
+                club.Physio.AllocateNewObject(staff, false);
+                break;
+            case JobType.Scout:
+                club.Scouts.AllocateNewObject(staff, false);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The competition's league stage, made with its rules on first use: the rules list it, and
+    /// its type points (one pointer before it) to the class's description, named LEAGUE_STAGE, as
+    /// the stage factory reads it (in a 64-bit game as offsets from the module).
+    /// </summary>
+    private Address Stage(string competition)
+    {
+        if (!stages.TryGetValue(competition, out Address stage))
+        {
+            Address rules = Image.Allocate(0x100), slots = Image.Allocate(8), vtable = Image.Allocate(32) + Image.PointerSize;
+            Address locator = Image.Allocate(32), descriptor = Image.Allocate(64);
+            Image.WriteBytes(System.Text.Encoding.ASCII.GetBytes("class LEAGUE_STAGE\0"), descriptor + 2 * Image.PointerSize);
+            Image.WritePointer(locator, vtable - Image.PointerSize);
+            if (Image.PointerSize == 4)
+            {
+                Image.WritePointer(descriptor, locator + 12);
+            }
+            else
+            {
+                Image.WriteInt32((int)(descriptor - ModuleBase).ToInt64(), locator + 12);
+                Image.WriteInt32((int)(locator - ModuleBase).ToInt64(), locator + 20);
+            }
+            stages[competition] = stage = Image.Allocate(0x100);
+            Image.WritePointer(vtable, stage);
+            Image.WritePointer(stage, slots);
+            Image.WritePointer(slots, rules + table.lss.cip);
+            Image.WritePointer(slots + Image.PointerSize, rules + table.lss.cip + Image.PointerSize);
+            Image.WritePointer(slots + Image.PointerSize, rules + table.lss.cip + 2 * Image.PointerSize);
+            Image.WritePointer(rules, competitions[competition] + FieldOffsets2.LeagueAddresses.Rules);
+        }
+        return stage;
     }
 
     /// <summary>A record of the kind: its first field points to the kind's type object.</summary>

@@ -15,6 +15,11 @@ namespace Norvatec.Framework.GameObjects
 		    Address = a;
 		}
 
+		/// <summary>
+		/// A team points to its human manager lqe.cmm into his record (GameDataLoader2.FindGamers).
+		/// </summary>
+		public override Address ManagerAddress => Address + Schema.lqe.cmm;
+
 		public GamerAttributes GamerAttributes
 		{
 			get { return new GamerAttributes(Address, Context); }
