@@ -198,6 +198,49 @@ namespace DordaNix.Tests
             }
         }
 
+        /// <summary>
+        /// The quick search's results open in the results page's grids, as the main window joins
+        /// them: a search for the stand-in's injury and an empty search list their kinds, and each
+        /// kind the stand-in lays out none of (shown over a player's record) has its name column.
+        /// </summary>
+        [AvaloniaFact]
+        public void QuickSearchListsEveryKindInAGridWithItsColumns()
+        {
+            using FileStream file = GameImages.TempImage();
+            IGameEntity game = LoadGame(file);
+            GameSession.SetGame(game);
+            AppPaths.Current.ColumnsSettingsCollection.SetDefaultValuesIfEmptyOrInvalid();
+            var page = new SearchResultsPageViewModel(new DordaNix.Factories.TabItemFactory());
+            var window = new Window { Content = new DordaNix.Pages.Search.SearchResultsPage { DataContext = page } };
+            window.Show();
+            var searcher = new EntitySearcher();
+            searcher.ResultsFound += page.AddResults;
+            void Search(string text, int kinds)
+            {
+                page.Clear();
+                searcher.StartSearch(text);
+                for (var wait = 0; wait < 500 && page.SearchTabs.Count < kinds; wait++)
+                {
+                    Thread.Sleep(10);
+                    Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+                }
+            }
+
+            Search("Strain", 1);
+            var injuries = (DordaNix.Controls.FmrteDataGrid)Assert.Single(page.SearchTabs).Content;
+            Assert.Equal("Hamstring Strain", Assert.IsType<Injury>(Assert.Single(injuries.ItemsSource.Cast<object>())).Name);
+            Search(string.Empty, 6);
+            Assert.Equal(6, page.SearchTabs.Count);
+
+            Address record = game.Players[0].Address;
+            foreach (BaseObject found in new BaseObject[] { new City(record, game), new Official(record, game), new Award(record, game), new MediaSource(record, game), new Weather(record, game) })
+                page.AddResults(found.GetType(), new List<BaseObject> { found });
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Equal(11, page.SearchTabs.Count);
+            Assert.All(page.SearchTabs, tab => Assert.Contains(((DordaNix.Controls.FmrteDataGrid)tab.Content).Columns, c => c.SortMemberPath.EndsWith("Name")));
+            window.Close();
+        }
+
         /// <summary>A player whose relation records, of the given types, lie 40 bytes apart from 0x3000.</summary>
         private static (Player Player, ArrayMemory Memory) PlayerWithRelations(params Norvatec.Framework.GameObjects.Relations.Enums.RelationType[] types)
         {

@@ -185,6 +185,36 @@ namespace Norvatec.Framework.Settings
                 SetSearchStadiumsColumnsSettings();
             }
             
+            if (IsEmptyOrInvalid(SearchOfficialKey))
+            {
+                SetSearchOfficialColumnsSettings();
+            }
+            
+            if (IsEmptyOrInvalid(SearchCityKey))
+            {
+                SetSearchCityColumnsSettings();
+            }
+            
+            if (IsEmptyOrInvalid(SearchInjuryKey))
+            {
+                SetSearchInjuryColumnsSettings();
+            }
+            
+            if (IsEmptyOrInvalid(SearchAwardKey))
+            {
+                SetSearchAwardColumnsSettings();
+            }
+            
+            if (IsEmptyOrInvalid(SearchMediaSourceKey))
+            {
+                SetSearchMediaSourceColumnsSettings();
+            }
+            
+            if (IsEmptyOrInvalid(SearchWeatherKey))
+            {
+                SetSearchWeatherColumnsSettings();
+            }
+            
             if (IsEmptyOrInvalid(FrozenWindowPlayersKey))
             {
                 SetFrozenWindowPlayersColumnSettings();
@@ -400,6 +430,74 @@ namespace Norvatec.Framework.Settings
             };
 
             AddOrUpdate(SearchStadiumsKey, columns, null);
+        }
+        
+        private void SetSearchOfficialColumnsSettings()
+        {
+            var columns = new List<string>
+            {
+                "ID",
+                "DisplayedName",
+                "Nation.Name"
+            };
+
+            AddOrUpdate(SearchOfficialKey, columns, null);
+        }
+        
+        private void SetSearchCityColumnsSettings()
+        {
+            var columns = new List<string>
+            {
+                "ID",
+                "Name",
+                "Nation.Name"
+            };
+
+            AddOrUpdate(SearchCityKey, columns, null);
+        }
+        
+        private void SetSearchInjuryColumnsSettings()
+        {
+            var columns = new List<string>
+            {
+                "ID",
+                "Name"
+            };
+
+            AddOrUpdate(SearchInjuryKey, columns, null);
+        }
+        
+        private void SetSearchAwardColumnsSettings()
+        {
+            var columns = new List<string>
+            {
+                "ID",
+                "Name"
+            };
+
+            AddOrUpdate(SearchAwardKey, columns, null);
+        }
+        
+        private void SetSearchMediaSourceColumnsSettings()
+        {
+            var columns = new List<string>
+            {
+                "ID",
+                "Name"
+            };
+
+            AddOrUpdate(SearchMediaSourceKey, columns, null);
+        }
+        
+        private void SetSearchWeatherColumnsSettings()
+        {
+            var columns = new List<string>
+            {
+                "ID",
+                "Name"
+            };
+
+            AddOrUpdate(SearchWeatherKey, columns, null);
         }
         
         private void SetFrozenWindowPlayersColumnSettings()
