@@ -36,6 +36,12 @@ namespace DordaNix.Controls
 
         public event EventHandler<ItemsClickedEventArgs> MouseDoubleClick;
 
+        static FmrteDataGrid()
+        {
+            // The row menu reads the selection from the grid it is set on.
+            ContextMenuProperty.Changed.AddClassHandler<FmrteDataGrid>((_, e) => OnContextMenuChanged(e));
+        }
+
         public FmrteDataGrid()
         {
             IsReadOnly = true;
