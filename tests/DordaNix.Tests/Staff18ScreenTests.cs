@@ -84,20 +84,25 @@ namespace DordaNix.Tests
         }
 
         /// <summary>
-        /// Nothing in the program opens the official page; it still opens over an official
-        /// record and its information tab reads the official.
+        /// An official opened from the search results (the stand-in lays out no official, so one
+        /// is read over the staff member's record) opens the official page as a tab of the main
+        /// window, and its information tab reads the official.
         /// </summary>
         [AvaloniaFact]
-        public void OfficialPageOpensOverAnOfficial()
+        public void OfficialOpensItsPageAsAMainWindowTab()
         {
             using FileStream file = GameImages.TempImage();
             Staff staff = LoadStaff(file);
             var official = new Official(staff.Address, game);
-            var viewModel = new Norvatec.Mvvm.ViewModels.Officials.OfficialPageViewModel(official);
-            var page = new OfficialPage { DataContext = viewModel };
-            var window = new Window { Content = page };
+            var window = new MainWindow();
             window.Show();
+            var main = (Norvatec.Mvvm.ViewModels.MainWindowViewModel)window.DataContext;
 
+            ClickEventHub.Raise(this, new Norvatec.Mvvm.Events.ItemsClickedEventArgs(new[] { official }));
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            var page = Assert.IsType<OfficialPage>(((ITabItem)main.Tabs.Last()).Content);
+            var viewModel = Assert.IsType<Norvatec.Mvvm.ViewModels.Officials.OfficialPageViewModel>(page.DataContext);
             Assert.Equal(official.FirstName, viewModel.Information.PersonalInformation.FirstName);
             Assert.Same(viewModel.Information, page.GetVisualDescendants().OfType<DordaNix.Views.Officials.InformationView>().Single().DataContext);
             window.Close();

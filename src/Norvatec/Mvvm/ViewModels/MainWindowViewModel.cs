@@ -15,6 +15,7 @@ using Norvatec.Mvvm.ViewModels.FutureTransfers;
 using Norvatec.Mvvm.ViewModels.Gamers;
 using Norvatec.Mvvm.ViewModels.MassEdit;
 using Norvatec.Mvvm.ViewModels.Nations;
+using Norvatec.Mvvm.ViewModels.Officials;
 using Norvatec.Mvvm.ViewModels.Persons;
 using Norvatec.Mvvm.ViewModels.Players;
 using Norvatec.Mvvm.ViewModels.Shortlists;
@@ -398,6 +399,11 @@ namespace Norvatec.Mvvm.ViewModels
                         StaffPage theirPage = new StaffPage { DataContext = new StaffPageViewModel(vm) };
                         ITabItem staffTab = tabItemFactory.CreateTabItem(SlotIndex.Person, vm.DisplayedName, theirPage, vm);
                         AddTab(staffTab);
+                        break;
+                    case Official vm:
+                        OfficialPage officialPage = new OfficialPage { DataContext = new OfficialPageViewModel(vm) };
+                        ITabItem officialTab = tabItemFactory.CreateTabItem(SlotIndex.Person, vm.DisplayedName, officialPage, vm);
+                        AddTab(officialTab);
                         break;
                     case Club vm:
                         ClubPage ourPage = new ClubPage { DataContext = new ClubPageViewModel(vm) };
