@@ -229,14 +229,14 @@ namespace DordaNix.Tests
             Search("Strain", 1);
             var injuries = (DordaNix.Controls.FmrteDataGrid)Assert.Single(page.SearchTabs).Content;
             Assert.Equal("Hamstring Strain", Assert.IsType<Injury>(Assert.Single(injuries.ItemsSource.Cast<object>())).Name);
-            Search(string.Empty, 6);
-            Assert.Equal(6, page.SearchTabs.Count);
+            Search(string.Empty, 8);
+            Assert.Equal(8, page.SearchTabs.Count);
 
             Address record = game.Players[0].Address;
-            foreach (BaseObject found in new BaseObject[] { new City(record, game), new Official(record, game), new Award(record, game), new MediaSource(record, game), new Weather(record, game) })
+            foreach (BaseObject found in new BaseObject[] { new City(record, game), new Award(record, game), new MediaSource(record, game), new Weather(record, game) })
                 page.AddResults(found.GetType(), new List<BaseObject> { found });
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
-            Assert.Equal(11, page.SearchTabs.Count);
+            Assert.Equal(12, page.SearchTabs.Count);
             Assert.All(page.SearchTabs, tab => Assert.Contains(((DordaNix.Controls.FmrteDataGrid)tab.Content).Columns, c => c.SortMemberPath.EndsWith("Name")));
             window.Close();
         }

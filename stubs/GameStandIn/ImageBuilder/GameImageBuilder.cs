@@ -42,6 +42,8 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// (the next row of the table of the competition's league stage),
 /// <c>prize | competition | amount | ...</c> (the stage's prize money by position),
 /// <c>screen | club, or a person's "first last"</c> (what the game's current screen shows),
+/// <c>language | first name | last name | language | how well (0 to 20)</c> (a language the person
+/// speaks),
 /// <c>transfer | first name | last name | to club | fee | date</c> (a player's confirmed move),
 /// <c>injury | first name | last name | injury name | minimum days | extra days | start date</c> (a
 /// player's current injury),
@@ -65,6 +67,7 @@ internal sealed class GameImageBuilder
     private readonly Dictionary<string, (Player Player, Address Team)> players = new Dictionary<string, (Player, Address)>();
     private readonly Dictionary<string, Person> people = new Dictionary<string, Person>();
     private readonly Dictionary<string, Address> stages = new Dictionary<string, Address>();
+    private readonly Dictionary<string, Address> languages = new Dictionary<string, Address>();
     private readonly List<Address> screen = new List<Address>();
     private int lastId;
 
@@ -228,6 +231,15 @@ internal sealed class GameImageBuilder
                     Image.WritePointer(amounts + 4 * (f.Length - 2), prizeMoney + table.lsx.cja + Image.PointerSize);
                     Image.WritePointer(prizeMoney, Stage(f[1]) + table.lst.cix);
                     break;
+                case "language":
+                    if (!languages.TryGetValue(f[3], out Address language))
+                    {
+                        languages[f[3]] = language = Record("language", 0x40);
+                        Image.WritePointer(Text(f[3]), language + table.language.Name);
+                    }
+                    var spoken = new LanguageSpoken(Image.Allocate((uint)table.LanguageFields.EntrySize), game) { Language = new Language(language, game), Value = byte.Parse(f[4]) };
+                    people[f[1] + " " + f[2]].Languages.AllocateNewObject(spoken, false);
+                    break;
                 case "screen":
                     screen.Add(teams.TryGetValue(f[1], out Address shown) ? new Team(shown, game).ClubAddress : people[f[1]].Address);
                     break;
@@ -236,9 +248,9 @@ internal sealed class GameImageBuilder
             }
         }
 
-        // The reference table's slots: 0 nations, 2 players, 4 stadiums, 9 competitions, 11 teams,
+        // The reference table's slots: 0 nations, 2 players, 4 stadiums, 8 languages, 9 competitions, 11 teams,
         // 12 staff, 14 injuries, 15 clubs, 19 officials.
-        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("stadium", 4), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15), ("official", 19) })
+        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("stadium", 4), ("language", 8), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15), ("official", 19) })
         {
             Address entry = Image.Allocate(80);
             Image.WritePointer(entry, ModuleBase + layout.TableAddress + 12 + slot * Image.PointerSize);
