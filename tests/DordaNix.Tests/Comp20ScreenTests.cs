@@ -17,18 +17,25 @@ using Norvatec.Mvvm.ViewModels.Nations;
 namespace DordaNix.Tests
 {
     /// <summary>The competition and nation pages, on a game image read through the program's loader.</summary>
-    public class Comp20ScreenTests
+    public class Comp20ScreenTests : IDisposable
     {
+        public void Dispose() => GameSession.SetGame(null);
+
         private static IGameEntity LoadGame(FileStream file)
         {
             FrameworkLog.Initialize(false);
+            // What the settings load does for the grids' columns.
+            AppPaths.Current.ColumnsSettingsCollection.SetDefaultValuesIfEmptyOrInvalid();
             var builder = new GameImageBuilder(VersionLayout.UpgradeStep2020).Build(new[]
             {
                 "date | 2024-08-03", "save | 9", "nation | ENG | England", "nation | SWE | Sweden",
                 "competition | PL | Premier Division | ENG", "club | HAR | Harbour Town | PL",
                 "player | Ana | Lindqvist | SWE | HAR | 120 | 150 | 178", "staff | Bruno | Okafor | ENG | HAR"
             });
-            return GameImages.Load(builder, file);
+            IGameEntity game = GameImages.Load(builder, file);
+            // What the main window does with a loaded game.
+            GameSession.SetGame(game);
+            return game;
         }
 
         /// <summary>
@@ -75,6 +82,33 @@ namespace DordaNix.Tests
             viewModel.SaveCurrentTab();
 
             Assert.Equal(points, sweden.FIFAScore);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The nation page declares a tab for each view model that its page view model holds; each
+        /// opens and loads, and the match preparation tab hides while its view model is null.
+        /// </summary>
+        [AvaloniaFact]
+        public void NationPageOpensEveryTabItsViewModelHolds()
+        {
+            using FileStream file = GameImages.TempImage();
+            Nation sweden = Assert.Single(LoadGame(file).Nations, n => n.Name == "Sweden");
+            var viewModel = new NationPageViewModel(sweden);
+            var page = new NationPage { DataContext = viewModel };
+            var window = new Window { Content = page };
+            window.Show();
+
+            var contexts = new List<object>();
+            foreach (TabItem tab in viewModel.Tabs.ToList())
+            {
+                viewModel.CurrentTab = tab;
+                Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+                contexts.Add(((Control)tab.Content).DataContext);
+            }
+            Assert.Equal(new object[] { viewModel.Information, viewModel.TacticalAttributes, viewModel.TeamsPlayers, viewModel.StaffMembers, null, viewModel.KitsAndColours, viewModel.Relations }, contexts);
+            Assert.Equal(viewModel.ShowMatchPreparation, viewModel.Tabs.Cast<TabItem>().ElementAt(4).IsVisible);
+            Assert.Equal(sweden.Teams.Count, viewModel.TeamsPlayers.Teams.Count);
             window.Close();
         }
 
