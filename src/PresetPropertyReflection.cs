@@ -18,16 +18,17 @@ internal static class PresetPropertyReflection
     /// </summary>
     private static readonly Dictionary<PresetActionTargetType, Type> ActionTargetTypeToObjectTypeMap = new Dictionary<PresetActionTargetType, Type>
     {
-        {PresetActionTargetType.Person, typeof (PersonInformation)},
         {PresetActionTargetType.Player, typeof (Player)},
+        {PresetActionTargetType.TeamPlayers, typeof (Player)},
         {PresetActionTargetType.Staff, typeof (Staff)},
-        {PresetActionTargetType.Referee, typeof (Referee)},
-        {PresetActionTargetType.Contract, typeof (Contract)},
-        {PresetActionTargetType.DirectorOfFootball, typeof (DirectorOfFootball)},
+        {PresetActionTargetType.TeamStaffMembers, typeof (Staff)},
+        {PresetActionTargetType.Gamer, typeof (Gamer)},
+        {PresetActionTargetType.Nation, typeof (Nation)},
         {PresetActionTargetType.Club, typeof (Club)},
-        {PresetActionTargetType.Competition, typeof (Competition)},
-        {PresetActionTargetType.CompetitionParticipant, typeof (CompetitionParticipant)},
-        {PresetActionTargetType.CompetitionSeasonInformation, typeof (CompetitionSeasonInformation)},
+        {PresetActionTargetType.ClubStaffMembers, typeof (Staff)},
+        {PresetActionTargetType.Team, typeof (Team)},
+        {PresetActionTargetType.City, typeof (City)},
+        {PresetActionTargetType.Official, typeof (Official)},
     };
 
     /// <summary>
@@ -57,7 +58,7 @@ internal static class PresetPropertyReflection
             // ReSharper disable once PossibleNullReferenceException
             currentPropertyInfo = currentType.GetProperty(nextProperty);
             // This checks the object being read from, not the value read, so the last segment's
-            // value may be null. A Contract whose class type is NotSet stops resolution as if it
+            // value may be null. A Contract whose class type is Unknown stops resolution as if it
             // were null.
             if (!IsResolvableTarget(currentTarget))
             {
@@ -212,9 +213,9 @@ internal static class PresetPropertyReflection
 
     private static bool IsResolvableTarget(object currentTarget)
     {
-        if (currentTarget is Contract contract)
+        if (currentTarget is Norvatec.Framework.GameObjects.Contracts.BasicContract contract)
         {
-            return contract.ContractClassType != ContractClassType.NotSet;
+            return contract.ContractClassType != ContractClassType.Unknown;
         }
         return currentTarget != null;
     }

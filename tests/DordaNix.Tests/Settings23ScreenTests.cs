@@ -61,6 +61,47 @@ namespace DordaNix.Tests
             Assert.NotNull(view.GetVisualDescendants().OfType<TrainingHappinessPresetActionView>().SingleOrDefault());
         }
 
+        /// <summary>
+        /// Clicking through every preset and its actions in the preset manager changes none of them:
+        /// saved, their files stay as they were (actions, values and order); a new property action
+        /// on players offers the player's properties and is saved with the one picked.
+        /// </summary>
+        [AvaloniaFact]
+        public void PresetManagerOffersPropertiesAndLeavesThePresetsItShowsAsTheyWere()
+        {
+            PresetManager.GetInstance().LoadPresets();
+            string folder = Path.Combine(Norvatec.Framework.Settings.DlcSettings.DataFolder, "Presets");
+            var files = Directory.GetFiles(folder).ToDictionary(Path.GetFileName, File.ReadAllText);
+            var viewModel = new PresetsViewModel();
+            var view = new PresetsView { DataContext = viewModel };
+            var window = new Window { Content = view };
+            window.Show();
+            ListBox List(string name) => view.GetVisualDescendants().OfType<ListBox>().Single(l => l.Name == name);
+
+            foreach (PresetViewModel preset in viewModel.Presets.ToList())
+            {
+                List("presetsList").SelectedItem = preset;
+                Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+                foreach (PresetActionViewModel action in preset.Actions.ToList())
+                {
+                    List("actionsList").SelectedItem = action;
+                    Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+                }
+            }
+            viewModel.AddPresetCommand.Execute(null);
+            viewModel.SelectedPreset.NewActionCommand.Execute(null);
+            var property = Assert.IsType<PropertyPresetActionViewModel>(viewModel.SelectedPreset.SelectedAction);
+            Assert.Contains("TechnicalAttributes.Finishing", property.AvailableProperties);
+            (property.TargetProperty, property.Value) = ("TechnicalAttributes.Finishing", "15");
+            viewModel.SaveChanges();
+            window.Close();
+
+            var saved = Assert.IsType<PropertyPresetAction>(Assert.Single(PresetManager.GetInstance().FindPreset("New Preset").Actions));
+            PresetManager.GetInstance().RemovePreset(PresetManager.GetInstance().FindPreset("New Preset"));
+            Assert.Equal("TechnicalAttributes.Finishing", saved.TargetProperty);
+            Assert.Equal(files, Directory.GetFiles(folder).ToDictionary(Path.GetFileName, File.ReadAllText));
+        }
+
         /// <summary>A stored training happiness action comes back into the manager as its own kind.</summary>
         [Fact]
         public void StoredTrainingHappinessActionIsEditedAsItsOwnKind()

@@ -116,6 +116,8 @@ namespace Norvatec.Mvvm.ViewModels
             GameSession.SetGame(gameLoaded ? game : null);
             advancedSearchViewModel.SetGameContext(gameLoaded ? game : null);
             massEditViewModel.SetGameContext(gameLoaded ? game : null);
+            // The presets that the favourites menu runs find their targets in the loaded game.
+            Norvatec.Framework.Presets.PresetManager.GetInstance().GameContext = gameLoaded ? (GameContext)game : null;
             if (!gameLoaded)
             {
                 UpdateSaveGameStats();

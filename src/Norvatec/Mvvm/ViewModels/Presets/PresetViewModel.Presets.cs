@@ -13,6 +13,12 @@ namespace Norvatec.Mvvm.ViewModels.Presets
         private ObservableCollection<PresetActionType> actionTypes;
 
         /// <summary>
+        /// One list for every preset: the manager's action type box keeps its item when it moves
+        /// to another preset, so it writes no type of the previous preset into the new one.
+        /// </summary>
+        private static readonly ObservableCollection<PresetActionType> AllActionTypes = new ObservableCollection<PresetActionType>(Enum.GetValues(typeof(PresetActionType)).Cast<PresetActionType>());
+
+        /// <summary>
         /// Edits a copy of the preset's fields; the preset itself is written by SaveChanges. The
         /// first action, if any, is selected.
         /// </summary>
@@ -21,9 +27,10 @@ namespace Norvatec.Mvvm.ViewModels.Presets
             name = preset.Name;
             category = preset.Category;
             isActive = preset.IsActive;
+            order = preset.Order;
 
             Actions = MapActions(preset.Actions);
-            ActionTypes = new ObservableCollection<PresetActionType>(Enum.GetValues(typeof(PresetActionType)).Cast<PresetActionType>());
+            ActionTypes = AllActionTypes;
 
             NewActionCommand = new RelayCommand(NewAction, true);
             DeleteActionCommand = new RelayCommand(DeleteAction, true);

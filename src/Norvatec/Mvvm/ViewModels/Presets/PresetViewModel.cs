@@ -132,6 +132,7 @@ namespace Norvatec.Mvvm.ViewModels.Presets
             // Actions are converted in list order, so the on-screen order is the stored order.
             preset.Actions = Actions.Select(vm => vm.ToPresetAction()).ToList();
             preset.IsActive = IsActive;
+            preset.Order = Order;
 
             return preset;
         }

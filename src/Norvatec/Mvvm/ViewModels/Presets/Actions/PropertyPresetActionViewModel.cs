@@ -57,6 +57,12 @@ namespace Norvatec.Mvvm.ViewModels.Presets.Actions
             get => value;
             set
             {
+                // The value box hands back the text of the value that it shows: the same value,
+                // which is kept as it is (a stored number stays a number).
+                if (value is string text && this.value != null && !(this.value is string) && text == System.Convert.ToString(this.value, System.Globalization.CultureInfo.CurrentCulture))
+                {
+                    return;
+                }
                 // ShowMaxiumAndMinimumValues depends on Value, so it must be refreshed with it.
                 this.RaiseAndSetIfChanged(ref this.value, value);
 
@@ -109,7 +115,18 @@ namespace Norvatec.Mvvm.ViewModels.Presets.Actions
             set => this.RaiseAndSetIfChanged(ref minimumValue, value);
         }
 
-        public override PresetActionTargetType SelectedTargetType => selectedTargetType;
+        /// <summary>
+        /// A new target lists its own kind's properties.
+        /// </summary>
+        public override PresetActionTargetType SelectedTargetType
+        {
+            get => selectedTargetType;
+            set
+            {
+                base.SelectedTargetType = value;
+                AvailableProperties = new ObservableCollection<string>(PresetPropertyReflection.ListPropertyPaths(value));
+            }
+        }
 
         public override PresetActionType Type => PresetActionType.Property;
 
