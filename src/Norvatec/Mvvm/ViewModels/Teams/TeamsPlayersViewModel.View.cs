@@ -23,7 +23,7 @@ namespace Norvatec.Mvvm.ViewModels.Teams
     {
         public override ObservableCollection<Player> Items
         {
-            get => this.SelectedTeam?.Players;
+            get => this.SelectedTeam?.Players ?? new ObservableCollection<Player>();
             set
             {
                 if (this.SelectedTeam != null)
