@@ -1984,28 +1984,32 @@ internal sealed partial class GameIdTable
         internal int WorldReputation = 56;
     }
 
+    /// <summary>
+    /// The team's fields, after its ids (TeamIdsTable) and its reputation (TimingBlock.BaseH), each
+    /// as wide as its reads and writes (a list header three pointers).
+    /// </summary>
     internal sealed class TeamTable
     {
-        internal int Captain = 8;
-        internal int Club = 16;
-        internal int Cohesion = 24;
-        internal int EuropeanCompetition = 32;
-        internal int Flags = 40;
-        internal int League = 48;
-        internal int Manager = 56;
-        internal int NextMatch = 64;
-        internal int Players = 72;
-        internal int Stadium = 80;
-        internal int SubCaptain = 88;
-        internal int Type = 96;
-        internal int TeamDetails = 104;
+        internal int Captain = 24;
+        internal int Club = 32;
+        internal int Cohesion = 40;
+        internal int EuropeanCompetition = 64;
+        internal int Flags = 72;
+        internal int League = 80;
+        internal int Manager = 88;
+        internal int NextMatch = 96;
+        internal int Players = 104;
+        internal int Stadium = 128;
+        internal int SubCaptain = 136;
+        internal int Type = 144;
+        internal int TeamDetails = 152;
     }
 
     internal sealed class TeamIdsTable
     {
         internal int ID = 8;
-        internal int ID2 = 16;
-        internal int RowID = 20;
+        internal int ID2 = 12;
+        internal int RowID = 16;
     }
 
     internal sealed class TeamTacticsTable

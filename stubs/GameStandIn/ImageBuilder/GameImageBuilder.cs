@@ -30,7 +30,8 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// <summary>
 /// Builds the image from data lines, one object a line, fields separated by '|':
 /// <c>date | 2024-08-03</c>, <c>save | id</c>, <c>nation | code | name</c>,
-/// <c>competition | code | name | nation</c>, <c>club | code | name | competition</c>,
+/// <c>competition | code | name | nation</c>, <c>club | code | name | competition | reputation</c>
+/// (its team's, 0 when left out),
 /// <c>player | first name | last name | nation | club | current ability | potential ability | height | born</c>,
 /// <c>staff | first name | last name | nation | club | born | job</c> (the JobType the person holds at
 /// the club, such as Chairman, ManagingDirector, DirectorOfFootball, Manager, Coach, Physio, Scout),
@@ -118,6 +119,7 @@ internal sealed class GameImageBuilder
                     Image.WriteInt32(++lastId, club + table.lql.cgv);
                     Image.WriteInt32(++lastId, team + table.TeamIds.ID);
                     new Club(club, game).Teams.AllocateNewObject(new Team(team, game), false);
+                    new Team(team, game).Reputation = short.Parse(f.ElementAtOrDefault(4) ?? "0");
                     teams[f[1]] = team;
                     break;
                 case "player":
