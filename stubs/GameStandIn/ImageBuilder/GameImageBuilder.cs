@@ -200,7 +200,9 @@ internal sealed class GameImageBuilder
                     Address stadium = Record("stadium", 0x400);
                     Image.WritePointer(Text(f[1]), stadium + table.lro.die);
                     Image.WriteInt32(++lastId, stadium + table.lro.dic);
-                    new Stadium(stadium, game).Capacity = int.Parse(f[3]);
+                    // Every seat counted in each of its capacities, and no expansion.
+                    int capacity = int.Parse(f[3]);
+                    _ = new Stadium(stadium, game) { Capacity = capacity, SeatingCapacity = capacity, CapacityAllSeaterCompetitions = capacity, UsedCapacity = capacity, ExpansionCapacity = 0 };
                     new Team(teams[f[2]], game).Stadium = new Stadium(stadium, game);
                     break;
                 case "national":
