@@ -42,22 +42,23 @@ internal static partial class FieldOffsets2
         internal const int cityRowID = 72;
         internal const int cityWeatherAddress = 80;
     }
+    /// <summary>A staff member's tactics, in his record after his other attributes (ScoutingOffsets).</summary>
     internal static class CoachTacticsOffsets
     {
-        internal const int Attacking = 8;
-        internal const int Depth = 9;
-        internal const int Directness = 10;
-        internal const int Flamboyancy = 11;
-        internal const int Flexibility = 12;
-        internal const int FreeRoles = 13;
-        internal const int Marking = 14;
-        internal const int OffSide = 15;
-        internal const int Pressing = 16;
-        internal const int SittingBack = 17;
-        internal const int Tempo = 18;
-        internal const int UseOfPlaymaker = 19;
-        internal const int UseOfSubstitutions = 20;
-        internal const int Width = 21;
+        internal const int Attacking = 96;
+        internal const int Depth = 97;
+        internal const int Directness = 98;
+        internal const int Flamboyancy = 99;
+        internal const int Flexibility = 100;
+        internal const int FreeRoles = 101;
+        internal const int Marking = 102;
+        internal const int OffSide = 103;
+        internal const int Pressing = 104;
+        internal const int SittingBack = 105;
+        internal const int Tempo = 106;
+        internal const int UseOfPlaymaker = 107;
+        internal const int UseOfSubstitutions = 108;
+        internal const int Width = 109;
     }
     internal static class CompetitionBonusOffsets
     {
@@ -106,21 +107,24 @@ internal static partial class FieldOffsets2
         internal const int ID = 8;
         internal const int ID2 = 12;
         internal const int Languages = 16;
-        internal const int Name = 24;
-        internal const int NationAddress = 32;
-        internal const int Population = 40;
-        internal const int RowID = 44;
+        internal const int Name = 40;
+        internal const int NationAddress = 48;
+        internal const int Population = 56;
+        internal const int RowID = 60;
     }
+    /// <summary>
+    /// The nation's generated players, in the nation's record after its other fields (NationStructure).
+    /// </summary>
     internal static class lra
     {
-        internal const int ctv = 8;
-        internal const int ctw = 9;
-        internal const int ctx = 10;
-        internal const int cty = 11;
-        internal const int ctz = 12;
-        internal const int cua = 13;
-        internal const int cub = 14;
-        internal const int cuc = 15;
+        internal const int ctv = 464;
+        internal const int ctw = 465;
+        internal const int ctx = 466;
+        internal const int cty = 467;
+        internal const int ctz = 468;
+        internal const int cua = 469;
+        internal const int cub = 470;
+        internal const int cuc = 471;
     }
     internal static partial class lrb
     {
@@ -150,12 +154,12 @@ internal static partial class FieldOffsets2
     internal static class lsg
     {
         internal const int cuf = 8;
-        internal const int cuh = 16;
+        internal const int cuh = 32;
     }
     internal static class lsh
     {
         internal const int cut = 8;
-        internal const int cuu = 16;
+        internal const int cuu = 32;
     }
     internal static class lsn
     {
@@ -225,20 +229,21 @@ internal static partial class FieldOffsets2
         internal const int Sportsmanship = 14;
         internal const int Temperament = 15;
     }
+    /// <summary>A player's physical attributes, in his record after PlayerLayout.Attributes.</summary>
     internal static class PlayerAttributesOffsets
     {
         internal static class Attributes
         {
-            internal const int Acceleration = 8;
-            internal const int Agility = 9;
-            internal const int Balance = 10;
-            internal const int Jumping = 11;
-            internal const int LeftFoot = 12;
-            internal const int NaturalFitness = 13;
-            internal const int Pace = 14;
-            internal const int RightFoot = 15;
-            internal const int Stamina = 16;
-            internal const int Strength = 17;
+            internal const int Acceleration = 432;
+            internal const int Agility = 433;
+            internal const int Balance = 434;
+            internal const int Jumping = 435;
+            internal const int LeftFoot = 436;
+            internal const int NaturalFitness = 437;
+            internal const int Pace = 438;
+            internal const int RightFoot = 439;
+            internal const int Stamina = 440;
+            internal const int Strength = 441;
         }
     }
     internal static class PlayerBuyBackOffsets
@@ -255,73 +260,77 @@ internal static partial class FieldOffsets2
     }
     internal static class PlayerLayout
     {
+        /// <summary>
+        /// A player's attribute block, in his record after his other fields (NativeLayout, to 378).
+        /// </summary>
         internal static class Attributes
         {
-            internal const int AerialAbility = 8;
-            internal const int Aggression = 9;
-            internal const int Anticipation = 10;
-            internal const int Bravery = 11;
-            internal const int CommandOfArea = 12;
-            internal const int Communication = 13;
-            internal const int Composure = 14;
-            internal const int Concentration = 15;
-            internal const int Consistency = 16;
-            internal const int Corners = 17;
-            internal const int Crossing = 18;
-            internal const int Decisions = 19;
-            internal const int Determination = 20;
-            internal const int Dirtiness = 21;
-            internal const int Dribbling = 22;
-            internal const int Eccentricity = 23;
-            internal const int Finishing = 24;
-            internal const int FirstTouch = 25;
-            internal const int Flair = 26;
-            internal const int Freekicks = 27;
-            internal const int Handling = 28;
-            internal const int Heading = 29;
-            internal const int ImportantMatches = 30;
-            internal const int InjuryProness = 31;
-            internal const int Kicking = 32;
-            internal const int Leadership = 33;
-            internal const int LongShots = 34;
-            internal const int Longthrows = 35;
-            internal const int Marking = 36;
-            internal const int OffTheBall = 37;
-            internal const int OneOnOnes = 38;
-            internal const int Passing = 39;
-            internal const int PenaltyTaking = 40;
-            internal const int Positioning = 41;
-            internal const int Reflexes = 42;
-            internal const int RushingOut = 43;
-            internal const int Tackling = 44;
-            internal const int Teamwork = 45;
-            internal const int Technique = 46;
-            internal const int TendencyToPunch = 47;
-            internal const int Throwing = 48;
-            internal const int Versatility = 49;
-            internal const int Vision = 50;
-            internal const int Workrate = 51;
+            internal const int AerialAbility = 384;
+            internal const int Aggression = 385;
+            internal const int Anticipation = 386;
+            internal const int Bravery = 387;
+            internal const int CommandOfArea = 388;
+            internal const int Communication = 389;
+            internal const int Composure = 390;
+            internal const int Concentration = 391;
+            internal const int Consistency = 392;
+            internal const int Corners = 393;
+            internal const int Crossing = 394;
+            internal const int Decisions = 395;
+            internal const int Determination = 396;
+            internal const int Dirtiness = 397;
+            internal const int Dribbling = 398;
+            internal const int Eccentricity = 399;
+            internal const int Finishing = 400;
+            internal const int FirstTouch = 401;
+            internal const int Flair = 402;
+            internal const int Freekicks = 403;
+            internal const int Handling = 404;
+            internal const int Heading = 405;
+            internal const int ImportantMatches = 406;
+            internal const int InjuryProness = 407;
+            internal const int Kicking = 408;
+            internal const int Leadership = 409;
+            internal const int LongShots = 410;
+            internal const int Longthrows = 411;
+            internal const int Marking = 412;
+            internal const int OffTheBall = 413;
+            internal const int OneOnOnes = 414;
+            internal const int Passing = 415;
+            internal const int PenaltyTaking = 416;
+            internal const int Positioning = 417;
+            internal const int Reflexes = 418;
+            internal const int RushingOut = 419;
+            internal const int Tackling = 420;
+            internal const int Teamwork = 421;
+            internal const int Technique = 422;
+            internal const int TendencyToPunch = 423;
+            internal const int Throwing = 424;
+            internal const int Versatility = 425;
+            internal const int Vision = 426;
+            internal const int Workrate = 427;
         }
     }
+    /// <summary>A player's positions, in his record after his physical attributes.</summary>
     internal static class PlayerOffsets
     {
         internal static class Positions
         {
-            internal const int AttackingMidCentral = 8;
-            internal const int AttackingMidLeft = 9;
-            internal const int AttackingMidRight = 10;
-            internal const int DefenderCentral = 11;
-            internal const int DefenderLeft = 12;
-            internal const int DefenderRight = 13;
-            internal const int DefensiveMidfielder = 14;
-            internal const int Goalkeeper = 15;
-            internal const int MidfielderCentral = 16;
-            internal const int MidfielderLeft = 17;
-            internal const int MidfielderRight = 18;
-            internal const int Striker = 19;
-            internal const int Sweeper = 20;
-            internal const int WingBackLeft = 21;
-            internal const int WingBackRight = 22;
+            internal const int AttackingMidCentral = 448;
+            internal const int AttackingMidLeft = 449;
+            internal const int AttackingMidRight = 450;
+            internal const int DefenderCentral = 451;
+            internal const int DefenderLeft = 452;
+            internal const int DefenderRight = 453;
+            internal const int DefensiveMidfielder = 454;
+            internal const int Goalkeeper = 455;
+            internal const int MidfielderCentral = 456;
+            internal const int MidfielderLeft = 457;
+            internal const int MidfielderRight = 458;
+            internal const int Striker = 459;
+            internal const int Sweeper = 460;
+            internal const int WingBackLeft = 461;
+            internal const int WingBackRight = 462;
         }
     }
     internal static class PlayerStatusOffsets
@@ -394,30 +403,34 @@ internal static partial class FieldOffsets2
     }
     internal static class ScoutingOffsets
     {
+        /// <summary>
+        /// A staff member's attributes that GameIdTable.ScoutingOffsets doesn't hold, in his record
+        /// after those.
+        /// </summary>
         internal static class ScoutingDataOffsets
         {
-            internal const int Adaptability = 8;
-            internal const int clubChairmanBusiness = 9;
-            internal const int clubChairmanInterference = 10;
-            internal const int clubChairmanPatience = 11;
-            internal const int clubChairmanResources = 12;
-            internal const int Determination = 13;
-            internal const int dlt = 14;
-            internal const int dmk = 15;
-            internal const int dmq = 16;
-            internal const int dmy = 17;
-            internal const int JudgingPlayerAbility = 18;
-            internal const int JudgingPlayerData = 19;
-            internal const int JudgingPlayerPotential = 20;
-            internal const int JudgingStaffAbility = 21;
-            internal const int JudgingTeamData = 22;
-            internal const int LevelOfDiscipline = 23;
-            internal const int Motivating = 24;
-            internal const int Negotiating = 25;
-            internal const int Physiotherapy = 26;
-            internal const int PresentingData = 27;
-            internal const int SportsScience = 28;
-            internal const int TacticalKnowledge = 29;
+            internal const int Adaptability = 72;
+            internal const int clubChairmanBusiness = 73;
+            internal const int clubChairmanInterference = 74;
+            internal const int clubChairmanPatience = 75;
+            internal const int clubChairmanResources = 76;
+            internal const int Determination = 77;
+            internal const int dlt = 78;
+            internal const int dmk = 79;
+            internal const int dmq = 80;
+            internal const int dmy = 81;
+            internal const int JudgingPlayerAbility = 82;
+            internal const int JudgingPlayerData = 83;
+            internal const int JudgingPlayerPotential = 84;
+            internal const int JudgingStaffAbility = 85;
+            internal const int JudgingTeamData = 86;
+            internal const int LevelOfDiscipline = 87;
+            internal const int Motivating = 88;
+            internal const int Negotiating = 89;
+            internal const int Physiotherapy = 90;
+            internal const int PresentingData = 91;
+            internal const int SportsScience = 92;
+            internal const int TacticalKnowledge = 93;
         }
     }
     internal static class SellOnOffsets
@@ -474,10 +487,10 @@ internal static partial class FieldOffsets2
         internal const int Agreement = 8;
         internal const int Continent = 16;
         internal const int EndDate = 24;
-        internal const int ExcludedNation = 32;
-        internal const int Nation = 40;
-        internal const int Region = 48;
-        internal const int StartDate = 56;
+        internal const int ExcludedNation = 40;
+        internal const int Nation = 48;
+        internal const int Region = 56;
+        internal const int StartDate = 64;
     }
     internal static class WeatherOffsets
     {

@@ -21,5 +21,5 @@ internal sealed partial class TimingBlock
 {
     internal ResultKind Subblock { get => dpe; set => dpe = value; }
 
-    internal int BaseH = 8;
+    internal int BaseH = 156;
 }

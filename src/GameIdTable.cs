@@ -156,24 +156,29 @@ internal sealed partial class GameIdTable
         internal int InterestOnlyPayment = 65;
     }
 
+    /// <summary>
+    /// The club's fields that AbstractClubTable (lql) doesn't hold, in the same three records
+    /// (the club's own and the two that lql.cgt and lql.cgu point to), after lql's fields and
+    /// after the nation's (a nation reads Sponsors too).
+    /// </summary>
     internal sealed class ClubFieldTable
     {
-        internal int Affiliations = 8;
-        internal int ChairmanStatus = 16;
-        internal int DirectorOfFootball = 24;
-        internal int Finances = 32;
-        internal int JuniorCoaching = 40;
-        internal int LinkedTeams = 48;
-        internal int Loans = 56;
-        internal int Nation = 64;
-        internal int Ownership = 72;
-        internal int PlayersClauses = 80;
-        internal int Scouts = 88;
-        internal int Sponsors = 96;
-        internal int Status = 104;
-        internal int TrainingFacilities = 105;
-        internal int YearFounded = 106;
-        internal int YouthRecruitment = 108;
+        internal int Affiliations = 472;
+        internal int ChairmanStatus = 496;
+        internal int DirectorOfFootball = 504;
+        internal int Finances = 512;
+        internal int JuniorCoaching = 520;
+        internal int LinkedTeams = 528;
+        internal int Loans = 552;
+        internal int Nation = 576;
+        internal int Ownership = 584;
+        internal int PlayersClauses = 592;
+        internal int Scouts = 616;
+        internal int Sponsors = 640;
+        internal int Status = 648;
+        internal int TrainingFacilities = 649;
+        internal int YearFounded = 650;
+        internal int YouthRecruitment = 652;
     }
 
     internal sealed class CompetitionDisciplinaryRulesTable
@@ -186,15 +191,16 @@ internal sealed partial class GameIdTable
         internal int Training = 8;
     }
 
+    /// <summary>A human manager's attributes, in his record after his own fields (GamerLqeTable).</summary>
     internal sealed class GamerAttTable
     {
-        internal int ClubPlayerLoyalty = 8;
-        internal int DomesticPlayerBias = 9;
-        internal int FinancialControl = 10;
-        internal int HandsOnApproach = 11;
-        internal int MediaHandling = 12;
-        internal int SquadDiscipline = 13;
-        internal int TacticalConsistency = 14;
+        internal int ClubPlayerLoyalty = 176;
+        internal int DomesticPlayerBias = 177;
+        internal int FinancialControl = 178;
+        internal int HandsOnApproach = 179;
+        internal int MediaHandling = 180;
+        internal int SquadDiscipline = 181;
+        internal int TacticalConsistency = 182;
     }
 
     internal sealed class InjuryTable
@@ -306,24 +312,26 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void cnl()
         {
+            // His fields follow his staff fields and attributes (StaffFields.Size), his
+            // attributes (GamerAttTable) follow them, and his person record starts at cmt.
             cmm = 8;
-            cmt = 16;
-            cmv = 24;
-            cmw = 25;
-            cmx = 26;
-            cmy = 27;
-            cmz = 28;
-            cna = 29;
-            cnb = 30;
-            cnc = 32;
-            cnd = 40;
-            cne = 48;
-            cnf = 49;
-            cng = 50;
-            cnh = 51;
-            cni = 52;
-            cnj = 53;
-            cnk = 56;
+            cmt = 184;
+            cmv = 120;
+            cmw = 121;
+            cmx = 122;
+            cmy = 123;
+            cmz = 124;
+            cna = 125;
+            cnb = 126;
+            cnc = 128;
+            cnd = 136;
+            cne = 160;
+            cnf = 161;
+            cng = 162;
+            cnh = 163;
+            cni = 164;
+            cnj = 165;
+            cnk = 168;
         }
 
         /// <summary>
@@ -585,6 +593,7 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void cig()
         {
+            // The club's own record: each list (three pointers) takes 24 bytes.
             cgt = 8;
             cgu = 16;
             cgv = 24;
@@ -594,20 +603,22 @@ internal sealed partial class GameIdTable
             cgz = 48;
             cha = 56;
             chb = 64;
-            chc = 72;
-            chg = 80;
-            chm = 88;
-            chn = 96;
-            chq = 104;
-            chr = 108;
-            chs = 112;
-            cht = 120;
-            chu = 128;
-            chv = 136;
-            chz = 144;
-            cib = 152;
-            cic = 153;
-            SupportersProfileDistribution = 154;
+            chc = 88;
+            chg = 112;
+            chm = 120;
+            chn = 144;
+            // The records that cgt and cgu point to (attendances, tactics of 17 bytes and kits;
+            // supporters profiles of 6 bytes each), after the fields above.
+            chq = 168;
+            chr = 172;
+            chs = 176;
+            cht = 184;
+            chu = 208;
+            chv = 232;
+            chz = 240;
+            cib = 246;
+            cic = 247;
+            SupportersProfileDistribution = 248;
         }
 
         /// <summary>
@@ -898,37 +909,39 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void cud()
         {
-            csh = 8;
-            csl = 16;
-            csn = 24;
-            cso = 32;
-            csp = 34;
-            csq = 36;
-            csr = 37;
-            css = 38;
-            cst = 39;
-            csu = 40;
-            csv = 48;
-            csw = 56;
-            csx = 64;
-            csy = 72;
-            csz = 80;
-            cta = 88;
-            ctb = 96;
-            ctc = 98;
-            ctd = 100;
-            cte = 102;
-            ctf = 103;
-            ctg = 104;
-            cth = 105;
-            cti = 106;
-            ctn = 112;
-            cto = 120;
-            ctq = 128;
-            ctr = 136;
+            // The nation's own fields follow the club's (AbstractClubTable, to 168); each list
+            // takes 24 bytes. cts lies in the record that ctr points to.
+            csh = 168;
+            csl = 192;
+            csn = 200;
+            cso = 208;
+            csp = 210;
+            csq = 212;
+            csr = 213;
+            css = 214;
+            cst = 215;
+            csu = 216;
+            csv = 224;
+            csw = 248;
+            csx = 272;
+            csy = 296;
+            csz = 320;
+            cta = 344;
+            ctb = 368;
+            ctc = 370;
+            ctd = 372;
+            cte = 374;
+            ctf = 375;
+            ctg = 376;
+            cth = 377;
+            cti = 378;
+            ctn = 384;
+            cto = 408;
+            ctq = 432;
+            ctr = 440;
             cts = 144;
-            ctt = 152;
-            ctu = 153;
+            ctt = 448;
+            ctu = 449;
         }
     }
 
@@ -1046,7 +1059,7 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void ddk()
         {
-            ddi = 8;
+            ddi = 48;
         }
     }
 
@@ -1196,7 +1209,7 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void dky()
         {
-            dkr = 64;
+            dkr = 112;
         }
     }
 
@@ -1352,8 +1365,8 @@ internal sealed partial class GameIdTable
     {
         internal int cks = 8;
         internal int ckt = 16;
-        internal int cku = 24;
-        internal int ckv = 25;
+        internal int cku = 40;
+        internal int ckv = 41;
     }
 
     internal sealed class LsgTable
@@ -1517,7 +1530,7 @@ internal sealed partial class GameIdTable
         internal void InitializeSlotsA()
         {
             cip = 8;
-            ciq = 16;
+            ciq = 32;
         }
 
         /// <summary>
@@ -1545,9 +1558,9 @@ internal sealed partial class GameIdTable
         /// </summary>
         internal void ciz()
         {
-            cix = 8;
-            Groups = 16;
-            Standings = 24;
+            cix = 40;
+            Groups = 72;
+            Standings = 48;
         }
     }
 
@@ -1865,13 +1878,13 @@ internal sealed partial class GameIdTable
 
     internal sealed class PlayerSerializableTable
     {
-        internal int RowID = 8;
+        internal int RowID = 48;
     }
 
     internal sealed class PlayerStaffOffsetsTable
     {
-        internal int Player = 8;
-        internal int Staff = 16;
+        internal int Player = 48;
+        internal int Staff = 472;
     }
 
     internal sealed class RelationFieldsTable
@@ -1927,31 +1940,32 @@ internal sealed partial class GameIdTable
         internal int AssignmentShift = 8;
         internal readonly ScoutingDataOffsetsTable ScoutingDataOffsets = new ScoutingDataOffsetsTable();
 
+        /// <summary>A staff member's coaching attributes, in his record after StaffFields.</summary>
         internal sealed class ScoutingDataOffsetsTable
         {
-            internal int Attacking = 8;
-            internal int Defending = 9;
-            internal int DirtinessAllowance = 10;
-            internal int Fitness = 11;
-            internal int GKDistribution = 12;
-            internal int GKHandling = 13;
-            internal int GKShotStopping = 14;
-            internal int ManManagement = 15;
-            internal int Mental = 16;
-            internal int Player = 17;
-            internal int SetPieces = 18;
-            internal int Tactical = 19;
-            internal int Technical = 20;
-            internal int Versatility = 21;
-            internal int WorkingWithYoungsters = 22;
+            internal int Attacking = 56;
+            internal int Defending = 57;
+            internal int DirtinessAllowance = 58;
+            internal int Fitness = 59;
+            internal int GKDistribution = 60;
+            internal int GKHandling = 61;
+            internal int GKShotStopping = 62;
+            internal int ManManagement = 63;
+            internal int Mental = 64;
+            internal int Player = 65;
+            internal int SetPieces = 66;
+            internal int Tactical = 67;
+            internal int Technical = 68;
+            internal int Versatility = 69;
+            internal int WorkingWithYoungsters = 70;
         }
     }
 
     internal sealed class ShortlistTable
     {
         internal int Head = 8;
-        internal int Manager = 12;
-        internal int Name = 16;
+        internal int Manager = 32;
+        internal int Name = 40;
     }
 
     internal sealed class SponsorOffsetsTable
@@ -1964,20 +1978,25 @@ internal sealed partial class GameIdTable
         internal int Value = 36;
     }
 
+    /// <summary>
+    /// A staff member's own fields (CA and PA are written four bytes wide), then his attributes
+    /// (ScoutingOffsets, FieldOffsets2.ScoutingOffsets and CoachTacticsOffsets); his person record
+    /// starts at Size.
+    /// </summary>
     internal sealed class StaffFieldsTable
     {
         internal int AttackingFormation = 8;
-        internal int Ca = 10;
-        internal int CurrentReputation = 12;
-        internal int DefensiveFormation = 14;
-        internal int HomeReputation = 16;
+        internal int Ca = 12;
+        internal int CurrentReputation = 16;
+        internal int DefensiveFormation = 18;
+        internal int HomeReputation = 20;
         internal int Knowledges = 24;
         internal int Pa = 32;
-        internal int PrimaryFormation = 34;
-        internal int SecondaryFormation = 35;
-        internal int Size = 64;
-        internal int Tendencies = 48;
-        internal int WorldReputation = 56;
+        internal int PrimaryFormation = 36;
+        internal int SecondaryFormation = 37;
+        internal int Size = 112;
+        internal int Tendencies = 40;
+        internal int WorldReputation = 48;
     }
 
     internal sealed class TeamTable
@@ -1985,23 +2004,23 @@ internal sealed partial class GameIdTable
         internal int Captain = 8;
         internal int Club = 16;
         internal int Cohesion = 24;
-        internal int EuropeanCompetition = 32;
-        internal int Flags = 40;
-        internal int League = 48;
-        internal int Manager = 56;
-        internal int NextMatch = 64;
-        internal int Players = 72;
-        internal int Stadium = 80;
-        internal int SubCaptain = 88;
-        internal int Type = 96;
-        internal int TeamDetails = 104;
+        internal int EuropeanCompetition = 48;
+        internal int Flags = 56;
+        internal int League = 64;
+        internal int Manager = 72;
+        internal int NextMatch = 80;
+        internal int Players = 88;
+        internal int Stadium = 112;
+        internal int SubCaptain = 120;
+        internal int Type = 128;
+        internal int TeamDetails = 136;
     }
 
     internal sealed class TeamIdsTable
     {
-        internal int ID = 8;
-        internal int ID2 = 16;
-        internal int RowID = 20;
+        internal int ID = 144;
+        internal int ID2 = 148;
+        internal int RowID = 152;
     }
 
     internal sealed class TeamTacticsTable
@@ -2021,9 +2040,9 @@ internal sealed partial class GameIdTable
 
     internal sealed class TrainingNewPositionTable
     {
-        internal int Position = 8;
-        internal int Role = 10;
-        internal int Value = 12;
+        internal int Position = 12;
+        internal int Role = 14;
+        internal int Value = 16;
     }
 
     internal sealed class TransferOffsetsTable
@@ -2157,8 +2176,10 @@ internal sealed partial class NativeLayout
         dan = 38;
         daq = 40;
         dar = 42;
-        das = 44;
-        dat = 45;
+        // Morale and the declared nation lie after the ratings and the asking value (RecordNext,
+        // RecordPrev, AskValue), clear of the date the player reads at 44.
+        das = 376;
+        dat = 377;
         dau = 48;
         dav = 336;
         daw = 344;

@@ -2,42 +2,49 @@
 /// Field tables of the nation, country, income, name and transfer-preference structures, laid
 /// out like FieldOffsets2.
 /// </summary>
+/// <remarks>
+/// NationStructure and CountrySubStructures are the nation's record under the names of
+/// NationalTeamContainer: a field that the nation's older tables (AbstractClubTable lql,
+/// NationLraTable lra) also name lies where they lay it; the container's own fields follow the
+/// nation's (to 450). The attendances, colours and kits lie in the record that PointerToKits
+/// points to (the club's detail record, lql.cgt).
+/// </remarks>
 internal static class NationStructure
 {
-    internal const int ContinentTransferLimitationsList = 8;
-    internal const int EuroCoefficientList = 16;
-    internal const int FaFinancialPower = 24;
-    internal const int FaPatience = 32;
-    internal const int FifaPosition = 40;
-    internal const int FifaScore = 48;
-    internal const int ForeignManagerLikelyhood = 56;
-    internal const int IdLocation = 64;
-    internal const int ImportanceRatingBegin = 72;
-    internal const int ImportanceRatingEnd = 80;
-    internal const int MaxYouthAge = 88;
-    internal const int MultipleAssistantManagers = 96;
-    internal const int NationalityPointer = 104;
-    internal const int NationalTeamsList = 112;
-    internal const int NationTransferLimitationsList = 120;
-    internal const int YearAffiliatedToFederation = 128;
-    internal const int YearAffiliatedToFifa = 136;
-    internal const int YearAssociationFormed = 144;
-    internal const int YouthRating = 152;
+    internal const int ContinentTransferLimitationsList = 344; // lra.cta
+    internal const int EuroCoefficientList = 224; // lra.csv
+    internal const int FaFinancialPower = 378; // lra.cti
+    internal const int FaPatience = 374; // lra.cte
+    internal const int FifaPosition = 208; // lra.cso
+    internal const int FifaScore = 210; // lra.csp
+    internal const int ForeignManagerLikelyhood = 376; // lra.ctg
+    internal const int IdLocation = 24; // lql.cgv
+    internal const int ImportanceRatingBegin = 213; // lra.csr
+    internal const int ImportanceRatingEnd = 450;
+    internal const int MaxYouthAge = 449; // lra.ctu
+    internal const int MultipleAssistantManagers = 451;
+    internal const int NationalityPointer = 456;
+    internal const int NationalTeamsList = 64; // lql.chb
+    internal const int NationTransferLimitationsList = 320; // lra.csz
+    internal const int YearAffiliatedToFederation = 370; // lra.ctc
+    internal const int YearAffiliatedToFifa = 368; // lra.ctb
+    internal const int YearAssociationFormed = 372; // lra.ctd
+    internal const int YouthRating = 375; // lra.ctf
 }
 
 internal static class CountrySubStructures
 {
-    internal const int AverageAttendance = 8;
-    internal const int MaximumAttendance = 16;
-    internal const int MinimumAttendance = 24;
-    internal const int NatCoachesList = 32;
-    internal const int NatPhysioList = 40;
-    internal const int ParentBackgroundColor = 48;
-    internal const int ParentForegroundColor = 56;
-    internal const int ParentKitsList = 64;
-    internal const int PointerToKits = 72;
-    internal const int RelationsList = 80;
-    internal const int TeamsList = 88;
+    internal const int AverageAttendance = 168; // lql.chq
+    internal const int MaximumAttendance = 176; // lql.chs
+    internal const int MinimumAttendance = 172; // lql.chr
+    internal const int NatCoachesList = 144; // lql.chn
+    internal const int NatPhysioList = 120; // lql.chm
+    internal const int ParentBackgroundColor = 444;
+    internal const int ParentForegroundColor = 440;
+    internal const int ParentKitsList = 208; // lql.chu
+    internal const int PointerToKits = 8; // lql.cgt
+    internal const int RelationsList = 88; // lql.chc
+    internal const int TeamsList = 64; // lql.chb
 }
 
 /// <summary>

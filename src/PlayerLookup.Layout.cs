@@ -4,5 +4,5 @@
 /// </summary>
 internal sealed partial class NativeLayout
 {
-    internal int AskValue = 92;
+    internal int AskValue = 372;
 }

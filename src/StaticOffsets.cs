@@ -6,12 +6,16 @@ internal static class StaticOffsets
 {
     internal static class Misc
     {
+        /// <summary>
+        /// A work permit: the person's row number and the start date lie clear of the bytes that
+        /// WorkPermit reads at 24 (eight) and 29 (four).
+        /// </summary>
         internal static class WorkPermit
         {
             internal const int EndDate = 8;
             internal const int NationPointer = 16;
-            internal const int PersonRowNumberPointer = 24;
-            internal const int StartDate = 32;
+            internal const int PersonRowNumberPointer = 36;
+            internal const int StartDate = 40;
         }
     }
     internal static class Players

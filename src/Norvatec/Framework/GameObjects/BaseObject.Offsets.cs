@@ -94,7 +94,7 @@ namespace Norvatec.Framework.GameObjects
                     internal const int DisciplinaryRules = 8;
                     internal const int EndDate = 16;
                     internal const int Stages = 24;
-                    internal const int StartDate = 32;
+                    internal const int StartDate = 48;
                 }
             }
             internal static class ContractLoan
@@ -143,12 +143,17 @@ namespace Norvatec.Framework.GameObjects
                 internal const int ItemDatabaseId = 16;
                 internal const int Name = 24;
             }
+            /// <summary>
+            /// The additional staff of a human manager's teams, in his team details record after
+            /// GameOffsets.HumanTeamDetails: one byte per team (first team, U23, U19) for each
+            /// count, so a count's three bytes lie together.
+            /// </summary>
             internal static class TeamAdditionalStaff
             {
-                internal const int AdditionalNumberOfCoachingStaff = 8;
-                internal const int AdditionalNumberOfPerformanceAnalysts = 9;
-                internal const int AdditionalNumberOfPhysios = 10;
-                internal const int AdditionalNumberOfSportScientists = 11;
+                internal const int AdditionalNumberOfCoachingStaff = 17;
+                internal const int AdditionalNumberOfPerformanceAnalysts = 20;
+                internal const int AdditionalNumberOfPhysios = 23;
+                internal const int AdditionalNumberOfSportScientists = 26;
             }
         }
         internal static class sop
@@ -201,10 +206,11 @@ namespace Norvatec.Framework.GameObjects
         }
         internal static class GameOffsets
         {
+            /// <summary>The first team's own counts, after Offsets.TeamAdditionalStaff's.</summary>
             internal static class FirstTeamManagementTeamDetails
             {
-                internal const int AdditionalNumberOfRecruitmentAnalysts = 8;
-                internal const int AdditionalNumberOfScouts = 9;
+                internal const int AdditionalNumberOfRecruitmentAnalysts = 29;
+                internal const int AdditionalNumberOfScouts = 30;
             }
             internal static class FixtureName
             {
@@ -246,30 +252,36 @@ namespace Norvatec.Framework.GameObjects
                 internal const int SubstitutionRules = 60;
             }
         }
+        /// <summary>
+        /// The full contract record: its two lists (three pointers each) take 24 bytes apiece, so
+        /// the fields lie in offset order rather than by name; the happiness byte follows the
+        /// agreed playing time (GameIdTable.ContractTable). The record is 128 bytes; a loan
+        /// contract's own fields follow it.
+        /// </summary>
         internal static class Cc
         {
             internal const int AGREED_PLAYING_TIME = 8;
+            internal const int FUTURE_PLAYING_TIME = 10;
+            internal const int CONTRACT_TYPE = 11;
             internal const int BONUS = 12;
             internal const int BONUS_LISTPTR = 16;
+            internal const int COMP_BONUS_LISTPTR = 40;
+            internal const int PERSON_ADDRESS = 64;
+            internal const int TEAM_ADDRESS = 72;
+            internal const int UNHAPPINESS_ADDRESS = 80;
+            internal const int EXPIRY_DATE = 88;
+            internal const int SIGNED_DATE = 92;
+            internal const int START_DATE = 96;
+            internal const int WAGE_PER_WEEK = 100;
+            internal const int FUTURE_PLAYING_TIME_YEAR = 104;
+            internal const int JOB_TYPE = 106;
+            internal const int ON_ROLLING_CONTRACT = 107;
+            internal const int PREVIOUS_PLAYING_TIME = 108;
+            internal const int SQUAD_NUMBER = 109;
+            internal const int TRANSFER_STATUS = 110;
             internal const int CLASS_SIZE_AFFILIATED_CLUB_CONTRACT = 128;
             internal const int CLASS_SIZE_BASIC_CONTRACT = 128;
             internal const int CLASS_SIZE_NORMAL_CONTRACT = 128;
-            internal const int COMP_BONUS_LISTPTR = 24;
-            internal const int CONTRACT_TYPE = 32;
-            internal const int EXPIRY_DATE = 40;
-            internal const int FUTURE_PLAYING_TIME = 48;
-            internal const int FUTURE_PLAYING_TIME_YEAR = 50;
-            internal const int JOB_TYPE = 52;
-            internal const int ON_ROLLING_CONTRACT = 53;
-            internal const int PERSON_ADDRESS = 56;
-            internal const int PREVIOUS_PLAYING_TIME = 64;
-            internal const int SIGNED_DATE = 72;
-            internal const int SQUAD_NUMBER = 80;
-            internal const int START_DATE = 88;
-            internal const int TEAM_ADDRESS = 96;
-            internal const int TRANSFER_STATUS = 104;
-            internal const int UNHAPPINESS_ADDRESS = 112;
-            internal const int WAGE_PER_WEEK = 120;
         }
         internal static class Lc
         {
