@@ -117,6 +117,56 @@ namespace DordaNix.Tests
             }
         }
 
+        public class FileAnswer : DispatchProxy
+        {
+            internal string Path;
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (method.Name == "ShowSaveFileDialog")
+                    ((Action<string>)args[4])(Path);
+                if (method.Name == "ShowOpenFileDialog")
+                    ((Action<string[]>)args[3])(new[] { Path });
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The information tab's Export and Import buttons: a player exported to a file holds his
+        /// values, and that file imported on another player's page is refused without a licence.
+        /// </summary>
+        [AvaloniaFact]
+        public void APlayerExportedFromHisPageIsImportedOnAnotherPageAndRefusedWithoutALicence()
+        {
+            using FileStream file = GameImages.TempImage();
+            var players = LoadGame(file).Players.ToList();
+            Player ana = players.Single(p => p.SearchableNames.StartsWith("Ana")), samuel = players.Single(p => p != ana);
+            var dialogs = CacheHolder.Cache;
+            var answer = DispatchProxy.Create<IDialogService, FileAnswer>();
+            ((FileAnswer)(object)answer).Path = Path.Combine(Directory.CreateDirectory(TestApp.SettingsFolder).FullName, "ana.pxml");
+            CacheHolder.Cache = answer;
+            try
+            {
+                Button PageButton(Player player, string command)
+                {
+                    var window = new Window { Content = new PlayerPage { DataContext = new PlayerPageViewModel(player) } };
+                    window.Show();
+                    return window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == b.DataContext?.GetType().GetProperty(command)?.GetValue(b.DataContext));
+                }
+                PageButton(ana, "ExportCommand").Command.Execute(null);
+                string exported = File.ReadAllText(((FileAnswer)(object)answer).Path);
+                Assert.Contains("Ana", exported);
+                Assert.Contains("178", exported);
+
+                PageButton(samuel, "ImportCommand").Command.Execute(null);
+                Assert.Equal(("Samuel", (short)181), (samuel.FirstName, samuel.Height));
+            }
+            finally
+            {
+                CacheHolder.Cache = dialogs;
+            }
+        }
+
         /// <summary>
         /// Swap players: the player picked in the search dialog is shown beside the page's player,
         /// and the swap that the page saves is refused without a licence: both keep their clubs.
