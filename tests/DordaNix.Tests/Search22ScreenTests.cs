@@ -237,7 +237,7 @@ namespace DordaNix.Tests
                 page.AddResults(found.GetType(), new List<BaseObject> { found });
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
             Assert.Equal(12, page.SearchTabs.Count);
-            Assert.All(page.SearchTabs, tab => Assert.Contains(((DordaNix.Controls.FmrteDataGrid)tab.Content).Columns, c => c.SortMemberPath.EndsWith("Name")));
+            Assert.All(page.SearchTabs, tab => Assert.True(((DordaNix.Controls.FmrteDataGrid)tab.Content).Columns.Any(c => c.SortMemberPath.EndsWith("Name")), tab.Header + ": " + string.Join(",", ((DordaNix.Controls.FmrteDataGrid)tab.Content).Columns.Select(c => c.SortMemberPath))));
             window.Close();
         }
 

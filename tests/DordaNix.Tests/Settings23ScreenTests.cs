@@ -256,11 +256,11 @@ namespace DordaNix.Tests
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
             var columns = viewModel.ColumnSettings;
             Assert.Equal("SearchPlayersColumns", columns.SelectedColumnKey);
-            Assert.Contains(columns.SelectedColumns, c => c.Path == "DisplayedName");
-            columns.SelectedColumn = columns.SelectedColumns.First(c => c.Path == "DisplayedName");
+            Assert.Contains(columns.SelectedColumns, c => c.Path == "Value");
+            columns.SelectedColumn = columns.SelectedColumns.First(c => c.Path == "Value");
             columns.RemoveSelectedCommand.Execute(null);
             viewModel.SaveCurrentTab();
-            Assert.DoesNotContain("DisplayedName", AppPaths.Current.ColumnsSettingsCollection["SearchPlayersColumns"].Columns);
+            Assert.DoesNotContain("Value", AppPaths.Current.ColumnsSettingsCollection["SearchPlayersColumns"].Columns);
 
             tabs.SelectedIndex = 3;
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
