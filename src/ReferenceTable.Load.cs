@@ -9,10 +9,10 @@ using Norvatec.Framework.IO;
 /// objects (AttributeRecordLoader.BuildReferenceTable makes a handle for each slot). The handles
 /// stand for the lists as follows: First players, Second staff, Third player-staff, Fourth clubs,
 /// Fifth agents, Sixth nations, Seventh continents, Eighth teams, Ninth stadiums, Tenth cities,
-/// Eleventh competitions, Twelfth gamers, Thirteenth officials, Fourteenth languages, Fifteenth
-/// currencies, Sixteenth awards, Seventeenth media sources, Eighteenth stadium upgrades,
-/// Nineteenth weathers, Twentieth injuries, Twenty-first agreements, Twenty-second local regions
-/// and Twenty-third stages.
+/// Eleventh competitions, Thirteenth officials, Fourteenth languages, Fifteenth currencies,
+/// Sixteenth awards, Seventeenth media sources, Eighteenth stadium upgrades, Nineteenth weathers,
+/// Twentieth injuries, Twenty-first agreements, Twenty-second local regions and Twenty-third
+/// stages. No slot holds the gamers (FindGamers).
 /// </summary>
 internal partial class ReferenceTable
 {
@@ -51,7 +51,7 @@ internal partial class ReferenceTable
         dataBundle.bib.mnl = TypeOf(players);
         dataBundle.bib.mnm = TypeOf(staff);
         dataBundle.bib.mnn = TypeOf(playerStaff);
-        List<Gamer> gamers = TwelfthHandle != null ? LoadObjects<Gamer>(TwelfthHandle) : FindGamers();
+        List<Gamer> gamers = FindGamers();
         dataBundle.bib.mno = TypeOf(gamers);
         // A reload that finds no players keeps the ones read before.
         if (players.Count > 0)
@@ -75,7 +75,7 @@ internal partial class ReferenceTable
     {
         int cmm = club.Context.lps.bia.lqe.cmm;
         return club.mfb.Select(team => team.ManagerAddress).Where(manager => manager != Address.Zero).Distinct()
-            .Where(manager => new Staff(manager, club).ReadStoredValue() is int kind && (kind <= 0 || (kind != dataBundle.bib.mnm && kind != dataBundle.bib.mnn)))
+            .Where(manager => new Staff(manager, club).ReadStoredValue() is int kind && !(kind > 0 && (kind == dataBundle.bib.mnm || kind == dataBundle.bib.mnn)))
             .Select(manager => new Gamer(manager - cmm, club))
             .Where(gamer => gamer.IsValid() && gamer.ReadStoredValue() > 0).ToList();
     }

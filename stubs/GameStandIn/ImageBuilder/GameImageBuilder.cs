@@ -202,8 +202,7 @@ internal sealed class GameImageBuilder
                     Image.WriteInt32(++lastId, stadium + table.lro.dic);
                     // Every seat counted in each of its capacities, and no expansion.
                     int capacity = int.Parse(f[3]);
-                    _ = new Stadium(stadium, game) { Capacity = capacity, SeatingCapacity = capacity, CapacityAllSeaterCompetitions = capacity, UsedCapacity = capacity, ExpansionCapacity = 0 };
-                    new Team(teams[f[2]], game).Stadium = new Stadium(stadium, game);
+                    new Team(teams[f[2]], game).Stadium = new Stadium(stadium, game) { Capacity = capacity, SeatingCapacity = capacity, CapacityAllSeaterCompetitions = capacity, UsedCapacity = capacity, ExpansionCapacity = 0 };
                     break;
                 case "national":
                     // The nation's team, with the players in its squad and it as their national team.
@@ -338,31 +337,20 @@ internal sealed class GameImageBuilder
     /// <summary>
     /// The competition's league stage, made with its rules on first use: the rules list it, and
     /// its type points (one pointer before it) to the class's description, named LEAGUE_STAGE, as
-    /// the stage factory reads it (in a 64-bit game as offsets from the module).
+    /// the stage factory reads it.
     /// </summary>
     private Address Stage(string competition)
     {
         if (!stages.TryGetValue(competition, out Address stage))
         {
-            Address rules = Image.Allocate(0x100), slots = Image.Allocate(8), vtable = Image.Allocate(32) + Image.PointerSize;
+            Address rules = Image.Allocate(0x100), vtable = Image.Allocate(32) + Image.PointerSize;
             Address locator = Image.Allocate(32), descriptor = Image.Allocate(64);
             Image.WriteBytes(System.Text.Encoding.ASCII.GetBytes("class LEAGUE_STAGE\0"), descriptor + 2 * Image.PointerSize);
             Image.WritePointer(locator, vtable - Image.PointerSize);
-            if (Image.PointerSize == 4)
-            {
-                Image.WritePointer(descriptor, locator + 12);
-            }
-            else
-            {
-                Image.WriteInt32((int)(descriptor - ModuleBase).ToInt64(), locator + 12);
-                Image.WriteInt32((int)(locator - ModuleBase).ToInt64(), locator + 20);
-            }
+            Image.WritePointer(descriptor, locator + 12);
             stages[competition] = stage = Image.Allocate(0x100);
             Image.WritePointer(vtable, stage);
-            Image.WritePointer(stage, slots);
-            Image.WritePointer(slots, rules + table.lss.cip);
-            Image.WritePointer(slots + Image.PointerSize, rules + table.lss.cip + Image.PointerSize);
-            Image.WritePointer(slots + Image.PointerSize, rules + table.lss.cip + 2 * Image.PointerSize);
+            new CompetitionRules(rules, game).Stages.AllocateNewObject(game.StageInstances.GetInstance(stage), false);
             Image.WritePointer(rules, competitions[competition] + FieldOffsets2.LeagueAddresses.Rules);
         }
         return stage;
