@@ -13,7 +13,7 @@ internal static class IdentitySelectors
 {
     /// <summary>
     /// Fills the view model from the staff member; a null on either side does nothing. The
-    /// picked-name addresses are reset, so no pick from an earlier load carries over.
+    /// picked-name addresses and city are reset, so no pick from an earlier load carries over.
     /// </summary>
     public static void CopyToViewModel(this PersonalInformationViewModel viewModel, Staff staff)
     {
@@ -32,14 +32,18 @@ internal static class IdentitySelectors
         viewModel.SubGoals = staff.U21Goals;
         viewModel.AvailableCountries = staff.Context.Nations;
         viewModel.Nation = staff.Nation;
+        viewModel.CityOfBirth = staff.CityOfBirth?.Name;
         viewModel.AvailableSexTypes = Enum.GetValues(typeof(PersonSex)).Cast<PersonSex>();
         viewModel.Sex = staff.Sex;
         viewModel.AvailableLicenses = Enum.GetValues(typeof(CoachingQualificationsEnum)).Cast<CoachingQualificationsEnum>();
         viewModel.SelectedLicense = staff.CoachingQualifications;
+        viewModel.IsRetiringAfterSpellAtCurrentClub = staff.IsRetiring;
         viewModel.IsInFavourites = FavoritesManager.getInstance().HasItem(staff.ID, "staff");
         viewModel.NewFirstNameAddress = Address.Undefined;
         viewModel.NewLastNameAddress = Address.Undefined;
         viewModel.NewCommonNameAddress = Address.Undefined;
+        viewModel.NewCityOfBirth = null;
+        viewModel.UpdateNamesMaxLength();
     }
 
     /// <summary>
@@ -67,5 +71,9 @@ internal static class IdentitySelectors
         staff.Nation = viewModel.Nation;
         staff.Sex = viewModel.Sex;
         staff.CoachingQualifications = viewModel.SelectedLicense;
+        staff.IsRetiring = viewModel.IsRetiringAfterSpellAtCurrentClub;
+        // A city changes only where a new one was picked in the search.
+        if (viewModel.NewCityOfBirth != null)
+            staff.CityOfBirth = viewModel.NewCityOfBirth;
     }
 }

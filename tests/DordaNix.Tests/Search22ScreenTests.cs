@@ -229,11 +229,11 @@ namespace DordaNix.Tests
             Search("Strain", 1);
             var injuries = (DordaNix.Controls.FmrteDataGrid)Assert.Single(page.SearchTabs).Content;
             Assert.Equal("Hamstring Strain", Assert.IsType<Injury>(Assert.Single(injuries.ItemsSource.Cast<object>())).Name);
-            Search(string.Empty, 8);
-            Assert.Equal(8, page.SearchTabs.Count);
+            Search(string.Empty, 9);
+            Assert.Equal(9, page.SearchTabs.Count);
 
             Address record = game.Players[0].Address;
-            foreach (BaseObject found in new BaseObject[] { new City(record, game), new Award(record, game), new MediaSource(record, game), new Weather(record, game) })
+            foreach (BaseObject found in new BaseObject[] { new Award(record, game), new MediaSource(record, game), new Weather(record, game) })
                 page.AddResults(found.GetType(), new List<BaseObject> { found });
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
             Assert.Equal(12, page.SearchTabs.Count);

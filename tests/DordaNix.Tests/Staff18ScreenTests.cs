@@ -1,6 +1,9 @@
 using System.Diagnostics;
 using System.IO;
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Controls.Primitives;
+using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
 using DordaNix.Pages;
@@ -58,6 +61,43 @@ namespace DordaNix.Tests
             viewModel.SaveCurrentTab();
 
             Assert.Equal(attacking, staff.CoachingAttributes.Attacking);
+            window.Close();
+        }
+
+        /// <summary>
+        /// The staff page's Information group shows the member's gender, city of birth and
+        /// retiring flag; a click on its snowflake toggle freezes him and a second one unfreezes
+        /// him, the toggle showing the state that each leaves.
+        /// </summary>
+        [AvaloniaFact]
+        public void InformationGroupShowsGenderCityAndRetiringAndItsToggleFreezesAndUnfreezes()
+        {
+            FrameworkLog.Initialize(false);
+            var memory = new ArrayMemory(1 << 16);
+            var context = new GameContext(new TestPlatform(memory), memory);
+            GameSession.SetGame(context);
+            Address city = 0x3000, name = 0x3100;
+            memory.WriteBytes(System.Text.Encoding.UTF8.GetBytes("Lagos\0"), name);
+            memory.WritePointer(name, city + FieldOffsets2.CityOffsets.cityName);
+            var staff = new Staff((Address)0x1000, context) { Sex = PersonSex.Female, IsRetiring = true, CityOfBirth = new City(city, context), Nation = new Nation((Address)0x4000, context) };
+            var viewModel = new StaffPageViewModel(staff);
+            var window = new Window { Width = 1600, Height = 1000, Content = new StaffPage { DataContext = viewModel } };
+            window.Show();
+            viewModel.Information.LoadView();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+
+            var group = window.GetVisualDescendants().OfType<DordaNix.Views.StaffMembers.Attributes.PersonalInformationView>().Single();
+            Assert.Contains(group.GetVisualDescendants().OfType<ComboBox>(), c => PersonSex.Female.Equals(c.SelectedItem));
+            Assert.Contains(group.GetVisualDescendants().OfType<TextBox>(), t => t.Text == "Lagos");
+            Assert.True(group.GetVisualDescendants().OfType<CheckBox>().Single().IsChecked);
+            var toggle = group.GetVisualDescendants().OfType<ToggleButton>().Single(t => t.Name == "PART_CustomToggle1");
+            foreach (bool frozen in new[] { true, false })
+            {
+                Point centre = toggle.TranslatePoint(new Point(toggle.Bounds.Width / 2, toggle.Bounds.Height / 2), window).Value;
+                window.MouseDown(centre, Avalonia.Input.MouseButton.Left);
+                window.MouseUp(centre, Avalonia.Input.MouseButton.Left);
+                Assert.Equal((frozen, frozen), (FreezeManager.GetInstance().IsFrozen(staff), toggle.IsChecked == true));
+            }
             window.Close();
         }
 

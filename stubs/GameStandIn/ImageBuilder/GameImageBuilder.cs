@@ -39,6 +39,7 @@ internal sealed record VersionLayout(Type Version, long DateAddress, long SaveId
 /// <c>official | first name | last name</c>,
 /// <c>stadium | name | club | capacity</c> (the club's team plays there),
 /// <c>national | nation | player's "first last" | ...</c> (the nation's team and its players),
+/// <c>city | name | nation | person's "first last" | ...</c> (a city and the people born there),
 /// <c>standing | competition | club | played | won | drawn | lost | scored | conceded | points</c>
 /// (the next row of the table of the competition's league stage),
 /// <c>prize | competition | amount | ...</c> (the stage's prize money by position),
@@ -119,6 +120,8 @@ internal sealed class GameImageBuilder
                     Image.WriteInt32(++lastId, club + table.lql.cgv);
                     Image.WriteInt32(++lastId, team + table.TeamIds.ID);
                     new Club(club, game).Teams.AllocateNewObject(new Team(team, game), false);
+                    // The club takes its competition's nation.
+                    new Club(club, game).Nation = new Nation(Image.ReadPointer(competitions[f[3]] + FieldOffsets2.LeagueAddresses.NationAddress), game);
                     new Team(team, game).Reputation = short.Parse(f.ElementAtOrDefault(4) ?? "0");
                     teams[f[1]] = team;
                     break;
@@ -204,6 +207,16 @@ internal sealed class GameImageBuilder
                     int capacity = int.Parse(f[3]);
                     new Team(teams[f[2]], game).Stadium = new Stadium(stadium, game) { Capacity = capacity, SeatingCapacity = capacity, CapacityAllSeaterCompetitions = capacity, UsedCapacity = capacity, ExpansionCapacity = 0 };
                     break;
+                case "city":
+                    Address city = Record("city", 0x100);
+                    Image.WritePointer(Text(f[1]), city + FieldOffsets2.CityOffsets.cityName);
+                    Image.WritePointer(nations[f[2]], city + FieldOffsets2.CityOffsets.cityNationAddress);
+                    Image.WriteInt32(++lastId, city + FieldOffsets2.CityOffsets.cityID);
+                    foreach (string name in f.Skip(3))
+                    {
+                        people[name].CityOfBirth = new City(city, game);
+                    }
+                    break;
                 case "national":
                     // The nation's team, with the players in its squad and it as their national team.
                     Address national = Record("national team", 0x400);
@@ -251,9 +264,9 @@ internal sealed class GameImageBuilder
             }
         }
 
-        // The reference table's slots: 0 nations, 2 players, 4 stadiums, 8 languages, 9 competitions, 11 teams,
+        // The reference table's slots: 0 nations, 1 cities, 2 players, 4 stadiums, 8 languages, 9 competitions, 11 teams,
         // 12 staff, 14 injuries, 15 clubs, 19 officials.
-        foreach (var (kind, slot) in new[] { ("nation", 0), ("player", 2), ("stadium", 4), ("language", 8), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15), ("official", 19) })
+        foreach (var (kind, slot) in new[] { ("nation", 0), ("city", 1), ("player", 2), ("stadium", 4), ("language", 8), ("competition", 9), ("team", 11), ("staff", 12), ("injury", 14), ("club", 15), ("official", 19) })
         {
             Address entry = Image.Allocate(80);
             Image.WritePointer(entry, ModuleBase + layout.TableAddress + 12 + slot * Image.PointerSize);

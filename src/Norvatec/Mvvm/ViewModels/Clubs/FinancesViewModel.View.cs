@@ -39,6 +39,11 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
 		}
 
 		/// <summary>
+		/// Whether the full-detail rows show: a club with basic finances has no budgets to edit.
+		/// </summary>
+		public bool ShowFullDetails => finances.FinancesType == FinancesType.Full;
+
+		/// <summary>
 		/// Copies the finances into the editable properties and rebuilds the sponsor and loan
 		/// lists.
 		/// </summary>

@@ -25,6 +25,7 @@ namespace Norvatec.Mvvm.ViewModels.Gamers
         public ICommand CopyUidCommand { get; protected set; }
         public ICommand FreezeCommand { get; protected set; }
         public ICommand UnfreezeCommand { get; protected set; }
+        public ICommand FreezeToggleCommand { get; protected set; }
         #endregion
 
         #region ViewModels
@@ -60,6 +61,8 @@ namespace Norvatec.Mvvm.ViewModels.Gamers
             CopyUidCommand = new RelayCommand(GenerateNewUid, true);
             FreezeCommand = new RelayCommand(FreezeStaff, true);
             UnfreezeCommand = new RelayCommand(UnfreezeStaff, true);
+            // The group's toggle freezes a member that is not frozen and unfreezes a frozen one.
+            FreezeToggleCommand = new RelayCommand(() => { if (ShowFreeze) FreezeStaff(null); else UnfreezeStaff(); }, true);
         }
 
         public PersonalInformationViewModel PersonalInformation
@@ -125,8 +128,10 @@ namespace Norvatec.Mvvm.ViewModels.Gamers
         public bool ShowFreeze
         {
             get { return showFreeze; }
-            set { RaiseAndSetIfChanged(ref showFreeze, value); }
+            set { RaiseAndSetIfChanged(ref showFreeze, value); RaisePropertyChanged(nameof(IsFrozen)); }
         }
+
+        public bool IsFrozen => !ShowFreeze;
 
         /// <summary>
         /// Fills every section from the gamer, in the order SaveViewChanges writes them back, and

@@ -47,6 +47,8 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             PresetCommand = new RelayCommand((object preset) => ApplyPresetCommand((PresetsEnum)preset), true);
             FreezeCommand = new RelayCommand(FreezeStaff, true);
             UnfreezeCommand = new RelayCommand(UnfreezeStaff, true);
+            // The group's toggle freezes a member that is not frozen and unfreezes a frozen one.
+            FreezeToggleCommand = new RelayCommand(() => { if (ShowFreeze) FreezeStaff(null); else UnfreezeStaff(); }, true);
         }
 
         public ICommand PresetCommand { get; protected set; }
@@ -55,6 +57,7 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         public ICommand CopyUidCommand { get; protected set; }
         public ICommand FreezeCommand { get; protected set; }
         public ICommand UnfreezeCommand { get; protected set; }
+        public ICommand FreezeToggleCommand { get; protected set; }
 
         public PersonalInformationViewModel PersonalInformation
         {
@@ -125,8 +128,10 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         public bool ShowFreeze
         {
             get => showFreeze;
-            set => RaiseAndSetIfChanged(ref showFreeze, value);
+            set { RaiseAndSetIfChanged(ref showFreeze, value); RaisePropertyChanged(nameof(IsFrozen)); }
         }
+
+        public bool IsFrozen => !ShowFreeze;
 
         /// <summary>
         /// Fills every section from the staff member, in the order SaveViewChanges writes them

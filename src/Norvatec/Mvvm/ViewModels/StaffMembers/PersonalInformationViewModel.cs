@@ -4,6 +4,7 @@ using System.Windows.Input;
 using Norvatec.Framework.GameObjects;
 using Norvatec.Framework.IO;
 using Norvatec.Framework.Managers;
+using Norvatec.Framework.Settings;
 using Norvatec.Mvvm.ViewModels.Search;
 using Norvatec.Mvvm.Enums.Search;
 
@@ -27,6 +28,7 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             ChangeFirstNameCommand = new RelayCommand(ChangeFirstName, true);
             ChangeLastNameCommand = new RelayCommand(ChangeLastName, true);
             ChangeCommonNameCommand = new RelayCommand(ChangeCommonName, true);
+            ChangeCityOfBirthCommand = new RelayCommand(ChangeCityOfBirth, true);
         }
 
         #region Properties
@@ -35,6 +37,7 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         public ICommand ChangeFirstNameCommand { get; protected set; }
         public ICommand ChangeLastNameCommand { get; protected set; }
         public ICommand ChangeCommonNameCommand { get; protected set; }
+        public ICommand ChangeCityOfBirthCommand { get; protected set; }
 
         #endregion
         
@@ -81,6 +84,7 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             {
                 FirstName = item.ObjectName;
                 NewFirstNameAddress = item.ItemAddress;
+                UpdateNamesMaxLength();
             }
         }
         
@@ -108,6 +112,7 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             {
                 LastName = item.ObjectName;
                 NewLastNameAddress = item.ItemAddress;
+                UpdateNamesMaxLength();
             }
         }
         
@@ -134,7 +139,53 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             {
                 CommonName = item.ObjectName;
                 NewCommonNameAddress = item.ItemAddress;
+                UpdateNamesMaxLength();
             }
+        }
+
+        private void ChangeCityOfBirth(object obj)
+        {
+            var vm = new SearchItemsViewModel(gameContext, SearchItemType.Cities)
+            {
+                Title = LanguageText.GetText("/MainWindow/Attributes/City/ChangeCity/@Name"),
+                Description = LanguageText.GetText("/MainWindow/Attributes/City/SearchCityMessage/@Name")
+            };
+
+            CacheHolder.DialogService.ShowSearchItemsDialog(vm, ChangeCityOfBirth_Completed, null);
+        }
+
+        /// <summary>
+        /// The shown name and the picked city change together; the city is written on save.
+        /// </summary>
+        private void ChangeCityOfBirth_Completed(SearchItemResultViewModel item)
+        {
+            if (item == null)
+                return;
+
+            if (item.ItemAddress.IsValidPointer())
+            {
+                CityOfBirth = item.ObjectName;
+                NewCityOfBirth = item.Object as City;
+            }
+        }
+
+        /// <summary>
+        /// When names are not addressable, a typed name is capped at its current length; otherwise
+        /// every name gets a flat limit of 64.
+        /// </summary>
+        public void UpdateNamesMaxLength()
+        {
+            if (!Config.Instance.AreNamesAddressable)
+            {
+                FirstNameMaxLength = FirstName?.Length ?? 0;
+                LastNameMaxLength = LastName?.Length ?? 0;
+                CommonNameMaxLength = CommonName?.Length ?? 0;
+                return;
+            }
+
+            FirstNameMaxLength = 64;
+            LastNameMaxLength = 64;
+            CommonNameMaxLength = 64;
         }
         #endregion
         
@@ -176,6 +227,18 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
             set => RaiseAndSetIfChanged(ref availableCountries, value);
         }
 
+        public string CityOfBirth
+        {
+            get => cityOfBirth;
+            set => RaiseAndSetIfChanged(ref cityOfBirth, value);
+        }
+
+        public bool IsRetiringAfterSpellAtCurrentClub
+        {
+            get => isRetiringAfterSpellAtCurrentClub;
+            set => RaiseAndSetIfChanged(ref isRetiringAfterSpellAtCurrentClub, value);
+        }
+
         #endregion
 
         #region Bindable Properties
@@ -214,6 +277,24 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         {
             get => commonName;
             set => RaiseAndSetIfChanged(ref commonName, value);
+        }
+
+        public int FirstNameMaxLength
+        {
+            get => firstNameMaxLength;
+            set => RaiseAndSetIfChanged(ref firstNameMaxLength, value);
+        }
+
+        public int LastNameMaxLength
+        {
+            get => lastNameMaxLength;
+            set => RaiseAndSetIfChanged(ref lastNameMaxLength, value);
+        }
+
+        public int CommonNameMaxLength
+        {
+            get => commonNameMaxLength;
+            set => RaiseAndSetIfChanged(ref commonNameMaxLength, value);
         }
 
         public DateTime DateOfBirth
@@ -262,6 +343,11 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         public Address NewFirstNameAddress { get; set; }
         public Address NewLastNameAddress { get; set; }
         public Address NewCommonNameAddress { get; set; }
+
+        /// <summary>
+        /// The city picked in search; null until one is picked.
+        /// </summary>
+        public City NewCityOfBirth { get; set; }
         
         #endregion
         
@@ -280,6 +366,11 @@ namespace Norvatec.Mvvm.ViewModels.StaffMembers
         private string lastName;
         private string commonName;
         private string displayedName;
+        private string cityOfBirth;
+        private int firstNameMaxLength;
+        private int lastNameMaxLength;
+        private int commonNameMaxLength;
+        private bool isRetiringAfterSpellAtCurrentClub;
         
         private DateTime dateOfBirth;
         
