@@ -66,8 +66,9 @@ namespace DordaNix.Tests
 
         /// <summary>
         /// The staff page's Information group shows the member's gender, city of birth and
-        /// retiring flag; a click on its snowflake toggle freezes him and a second one unfreezes
-        /// him, the toggle showing the state that each leaves.
+        /// retiring flag, its Copy UID button runs the page's command, and a click on its snowflake
+        /// toggle freezes him and a second one unfreezes him, the toggle showing the state that
+        /// each leaves.
         /// </summary>
         [AvaloniaFact]
         public void InformationGroupShowsGenderCityAndRetiringAndItsToggleFreezesAndUnfreezes()
@@ -90,6 +91,8 @@ namespace DordaNix.Tests
             Assert.Contains(group.GetVisualDescendants().OfType<ComboBox>(), c => PersonSex.Female.Equals(c.SelectedItem));
             Assert.Contains(group.GetVisualDescendants().OfType<TextBox>(), t => t.Text == "Lagos");
             Assert.True(group.GetVisualDescendants().OfType<CheckBox>().Single().IsChecked);
+            // The group's Copy UID button runs the page's command.
+            Assert.Contains(group.GetVisualDescendants().OfType<Button>(), b => b.Command == viewModel.Information.CopyUidCommand);
             var toggle = group.GetVisualDescendants().OfType<ToggleButton>().Single(t => t.Name == "PART_CustomToggle1");
             foreach (bool frozen in new[] { true, false })
             {
