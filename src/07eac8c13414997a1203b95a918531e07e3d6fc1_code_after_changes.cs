@@ -30,7 +30,7 @@ internal partial class ObjectCollection<T> : System.Collections.Generic.IEnumera
                 throw new System.NotImplementedException("This feature is not implemented");
             if ((object)item == null)
                 throw new System.Exception("We need an object to clone");
-            int used = SlotValue;
+            int used = BaseAddress == (Norvatec.Framework.IO.Address)0 ? 0 : SlotValue;
             if (used == capacity)
                 throw new System.Exception("You cannot add more unhappiness motives");
             if (!isLoaded)
@@ -84,7 +84,7 @@ internal partial class ObjectCollection<T> : System.Collections.Generic.IEnumera
             return false;
         if (count >= capacity)
             return false;
-        Norvatec.Framework.IO.Address first = Session.Status.ReadAddress(BaseAddress);
+        Norvatec.Framework.IO.Address first = BaseAddress;
         for (int index = 0; index < count; index++) {
             Norvatec.Framework.IO.Address slot = first + Session.Status.PointerSize * index;
             // Only the first slot holding ptr is replaced.
