@@ -35,7 +35,7 @@ internal partial class AddressIndexer {
         var segments = mapped ? _processStream.Load(string.Empty) : null;
         var results = ScanFor(scan, segments);
 
-        if (results.ContainsKey(scan.Current)) return results[scan.Current];
+        if (results != null && results.ContainsKey(scan.Current)) return results[scan.Current];
         else return null;
     }
 
@@ -143,8 +143,7 @@ internal partial class AddressIndexer {
     }
 
     private System.Collections.Generic.List<Address> Add(System.Collections.Generic.List<Address> orig, System.Collections.Generic.IEnumerable<Address> a) {
-        orig.AddRange(a);
-        return orig;
+        return orig.Concat(a).ToList();
     }
 
     private static void AddOrInsert<T0>(T0 key, Address val, System.Collections.Generic.IDictionary<T0, System.Collections.Generic.List<Address>> res) {
