@@ -86,8 +86,8 @@ public class ArcRender : AuraDrawOperationBase
         rect = new SkiaSharp.SKRect(
             offset,
             offset,
-            imageInfo.Height - offset,
-            imageInfo.Width - offset);
+            imageInfo.Width - offset,
+            imageInfo.Height - offset);
 
         using var paint = new SkiaSharp.SKPaint();
         paint.Shader = SkiaSharp.SKShader.CreateColor(orgs.ToSKColor());
