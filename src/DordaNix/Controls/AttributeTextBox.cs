@@ -31,6 +31,13 @@ namespace DordaNix.Controls
         /// </summary>
         Type IStyleable.StyleKey => typeof(TextBox);
 
+        static AttributeTextBox()
+        {
+            TextProperty.Changed.AddClassHandler<AttributeTextBox>((x, e) => OnTextChanged(e));
+            MaximumValueProperty.Changed.AddClassHandler<AttributeTextBox>((x, e) => OnRangeValueChanged(e));
+            MinimumValueProperty.Changed.AddClassHandler<AttributeTextBox>((x, e) => OnRangeValueChanged(e));
+        }
+
         private static void OnTextChanged(AvaloniaPropertyChangedEventArgs e)
         {
             var sender = e.Sender as AttributeTextBox;
