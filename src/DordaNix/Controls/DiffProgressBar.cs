@@ -47,7 +47,7 @@ namespace DordaNix.Controls
 		{
 			if (a.Sender is DiffProgressBar newBar)
 			{
-				var newValue = (double) a.NewValue;
+				var newValue = a.Property == MaximumProperty ? newBar.Difference : (double) a.NewValue;
 
 				newBar.Difference = newValue;
 			}
