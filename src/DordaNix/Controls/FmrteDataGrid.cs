@@ -213,6 +213,8 @@ namespace DordaNix.Controls
         private void UpdateColumns()
         {
             Columns.Clear();
+            if (columns == null)
+                return;
             foreach (string propertyName in columns)
             {
 
