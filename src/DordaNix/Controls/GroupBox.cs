@@ -12,8 +12,8 @@ namespace DordaNix.Controls
         /// value unless set locally.
         /// </summary>
         public static readonly StyledProperty<ColorZoneMode> ModeProperty =
-            AvaloniaProperty.Register<GroupBoxWithButtons, ColorZoneMode>(
-                nameof(ModeProperty), ColorZoneMode.Standard, true);
+            AvaloniaProperty.Register<GroupBox, ColorZoneMode>(
+                nameof(Mode), ColorZoneMode.Standard, true);
 
         public ColorZoneMode Mode
         {
