@@ -102,9 +102,8 @@ namespace DordaNix.Controls
                 newValue = Math.Min(PositionValue + IncrementValue, MaximumValue);
             }
 
-            // Written at TemplatedParent priority, so a local value or animation on PositionValue
-            // takes precedence over it.
-            SetValue(PositionValueProperty, newValue, BindingPriority.TemplatedParent);
+            // Written at LocalValue priority, so it replaces a value set locally on PositionValue.
+            SetValue(PositionValueProperty, newValue, BindingPriority.LocalValue);
         }
 
 
