@@ -96,7 +96,7 @@ namespace DordaNix.Converters {
 
             // Uses integer division throughout. With weight 100, scale is 5 and a value of 73
             // becomes 14.
-            int scale = databaseRange / 20;
+            int scale = Math.Max(1, databaseRange / 20);
             return value / scale;
         }
     }
