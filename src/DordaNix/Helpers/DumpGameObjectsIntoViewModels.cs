@@ -311,7 +311,7 @@ Resources".Replace(";", string.Empty);
             viewModelTemplate.AppendLine("{");
             viewModelTemplate.AppendLine("if (model == null || " + LowerCaseFirstLetter(modelName) + " == null)");
             viewModelTemplate.AppendLine("{");
-            viewModelTemplate.AppendLine("return null;");
+            viewModelTemplate.AppendLine("return;");
             viewModelTemplate.AppendLine("}");
             foreach (var property in publicProperties)
             {
@@ -324,7 +324,7 @@ Resources".Replace(";", string.Empty);
             viewModelTemplate.AppendLine("{");
             viewModelTemplate.AppendLine("if (model == null || " + LowerCaseFirstLetter(modelName) + " == null)");
             viewModelTemplate.AppendLine("{");
-            viewModelTemplate.AppendLine("return null;");
+            viewModelTemplate.AppendLine("return;");
             viewModelTemplate.AppendLine("}");
             foreach (var property in publicProperties)
             {
@@ -387,7 +387,7 @@ Resources".Replace(";", string.Empty);
 
             if (type.Equals(typeof(int)))
             {
-                return "int32";
+                return "int";
             }
 
             return type.FullName;
