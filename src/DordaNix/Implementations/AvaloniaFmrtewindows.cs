@@ -94,7 +94,7 @@ namespace DordaNix.Implementations
         {
             // The flag is cleared before the close is queued, so OnNextLoadingStatus already sees
             // loading as finished.
-            loadingViewModel.IsLoading = false;
+            if (loadingViewModel != null) loadingViewModel.IsLoading = false;
             Dispatcher.UIThread.InvokeAsync(CloseLoadingDataDialog);
         }
 
