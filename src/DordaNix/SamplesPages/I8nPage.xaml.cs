@@ -19,6 +19,7 @@ namespace DordaNix.SamplesPages
         public I8nPage()
         {
             InitializeComponent();
+            FillAvailableLanguages();
         }
 
         public IEnumerable<string> AvailableLanguages
@@ -27,7 +28,7 @@ namespace DordaNix.SamplesPages
             set
             {
                 availableLanguages = value;
-                RaisePropertyChanged();
+                RaisePropertyChanged()(new PropertyChangedEventArgs(nameof(AvailableLanguages)));
             }
         }
 
@@ -49,7 +50,7 @@ namespace DordaNix.SamplesPages
                     Translator.Instance.Invalidate();
                 }
 
-                RaisePropertyChanged();
+                RaisePropertyChanged()(new PropertyChangedEventArgs(nameof(SelectedLanguage)));
             }
         }
 
