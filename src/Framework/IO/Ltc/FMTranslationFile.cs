@@ -95,7 +95,7 @@ public class FMTranslationFile
     public IEnumerable<Translation> TranslationsThatContainsAllWords(string value)
     {
         // Each space may absorb bracketed tokens, so "open file" also matches "open [b]file".
-        string regexValue = value.Replace(" ", "\\s*(\\[\\S*])*\\s*");
+        string regexValue = Regex.Escape(value).Replace("\\ ", "\\s*(\\[\\S*])*\\s*");
         regexValue = "(?i)\\b(?:" + regexValue + ")";
         List<Translation> translations = Enumerable.Where(Translations, translation => Enumerable.Any(translation.Sentences, sentence => Regex.IsMatch(sentence, regexValue, RegexOptions.IgnoreCase))).ToList();
         if (baseLanguage != null)
