@@ -6,7 +6,7 @@ namespace Framework.IO.Ltc;
 
 public class Translation
 {
-    private Dictionary<string, HashSet<string>> sentencesWordsCache;
+    private volatile Dictionary<string, HashSet<string>> sentencesWordsCache;
     private HashSet<string> sentences;
     private long offset;
     private int id;
@@ -40,7 +40,7 @@ public class Translation
                 {
                     if ((sentencesWordsCache == null ? 0 : 1) == 0)
                     {
-                        sentencesWordsCache = new Dictionary<string, HashSet<string>>();
+                        var cache = new Dictionary<string, HashSet<string>>();
                         // The cache reflects Sentences at first access; later changes to the set
                         // are not picked up.
                         foreach (var current in Sentences)
@@ -51,8 +51,9 @@ public class Translation
                                 .Split(' ')
                                 .ToHashSet(StringComparer.OrdinalIgnoreCase);
 
-                            sentencesWordsCache[current] = words;
+                            cache[current] = words;
                         }
+                        sentencesWordsCache = cache;
                     }
                 }
             }
