@@ -145,8 +145,8 @@ internal partial class GameDataLoader : IPlayerNotifier, IStatusSource
 
     /// <summary>
     /// When runAsync is set, gnk runs on a background worker and WorkCompleted is raised when the
-    /// worker finishes. Otherwise gnk runs on the calling thread and WorkCompleted is raised right
-    /// after it returns.
+    /// worker finishes (after Failed2 if it threw). Otherwise gnk runs on the calling thread and
+    /// WorkCompleted is raised right after it returns.
     /// </summary>
     private void RunLoad()
     {
@@ -160,17 +160,25 @@ internal partial class GameDataLoader : IPlayerNotifier, IStatusSource
         else
         {
             this.gnk();
-            // Passes null event args. OnWorkCompleted ignores them, so both paths raise the same
+            // Passes null event args. OnWorkCompleted accepts null args, so both paths raise the same
             // event.
             this.OnWorkCompleted((object) this, (RunWorkerCompletedEventArgs) null);
         }
     }
 
     /// <summary>
-    /// Raises WorkCompleted with null EventArgs. Handlers must not read the args.
+    /// Raises WorkCompleted with null EventArgs, after Failed2 if the worker reported an error.
+    /// Handlers must not read the args.
     /// </summary>
     private void OnWorkCompleted(object a, RunWorkerCompletedEventArgs b)
     {
+        if (b != null && b.Error != null)
+        {
+            FrameworkLog.GameLoaderLogger.Error(b.Error, "RunLoad");
+            this.ErrorText = b.Error.Message;
+            if (this.Failed2 != null)
+                this.Failed2((object) this, (EventArgs) null);
+        }
         if (this.WorkCompleted != null)
             this.WorkCompleted((object) this, (EventArgs) null);
     }
