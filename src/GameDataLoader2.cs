@@ -84,7 +84,7 @@ internal partial class GameDataLoader2 : ClubDataLoader, IGameRuleChecker
   {
     if (a == null || a.Agreements.Count <= 0)
       a = club.mfs.FirstOrDefault<Nation>((Func<Nation, bool>) (n => n.Agreements.Count > 0));
-    NationAgreement nationAgreement = a.Agreements.FirstOrDefault<NationAgreement>();
+    NationAgreement nationAgreement = a?.Agreements.FirstOrDefault<NationAgreement>();
     if (nationAgreement == null)
       return;
     dataBundle.bio.mnh = nationAgreement.Agreement.ReadStoredValue();
@@ -95,7 +95,7 @@ internal partial class GameDataLoader2 : ClubDataLoader, IGameRuleChecker
   {
     if (a == null || a.League == null)
       a = club.mfb.FirstOrDefault<Team>((Func<Team, bool>) (t => t.League != null));
-    League league = a.League;
+    League league = a?.League;
     if (league == null)
       return;
     dataBundle.bip.mnh = league.ReadStoredValue();
@@ -188,7 +188,7 @@ internal partial class GameDataLoader2 : ClubDataLoader, IGameRuleChecker
   {
     if (a == null || a.Stadium == null)
       a = club.mfb.FirstOrDefault<Team>((Func<Team, bool>) (t => t.Stadium != null && t.Stadium.Address != (Address) 0));
-    Stadium stadium = a.Stadium;
+    Stadium stadium = a?.Stadium;
     if (stadium == null)
       return;
     dataBundle.big.mnh = stadium.ReadStoredValue();
@@ -278,7 +278,7 @@ internal partial class GameDataLoader2 : ClubDataLoader, IGameRuleChecker
     // When no team table is known, it is derived from the first club that holds teams.
     if (dataBundle.bic.mnh == 0 && club.mfa.Count > 0)
     {
-      Team team = club.mfa.FirstOrDefault<Club>((Func<Club, bool>) (a => a.Teams != null && a.Teams.Count > 0)).Teams.FirstOrDefault<Team>();
+      Team team = club.mfa.FirstOrDefault<Club>((Func<Club, bool>) (a => a.Teams != null && a.Teams.Count > 0))?.Teams.FirstOrDefault<Team>();
       if (team != null)
         dataBundle.bic.mnh = team.ReadStoredValue();
     }
