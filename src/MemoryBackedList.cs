@@ -159,6 +159,11 @@ internal abstract partial class MemoryBackedList<T> : IEnumerable<T>, IEnumerabl
 
     public void ForEachItem(Action<T> action)
     {
+        if (!IsLoaded)
+        {
+            EnsureLoaded();
+        }
+
         Items.ForEach(action);
     }
 
