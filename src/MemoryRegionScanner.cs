@@ -156,17 +156,18 @@ internal sealed partial class MemoryRegionScanner : AddressIndex2
                             scannedRegions.Add(new MemoryRegion(new UIntPtr(Convert.ToUInt64(begin)), new IntPtr(size), description));
                         }
 
-                        // Moves past this region so that the next query reports the region at or
-                        // after its end.
-                        regionBaseAddress += regionSize;
                     }
+
+                    // Moves past this region so that the next query reports the region at or
+                    // after its end.
+                    regionBaseAddress += regionSize;
                 }
             }
-            while (result != MemoryBackend.KernResult.InvalidAddress && result != MemoryBackend.KernResult.InvalidTask);
+            while (result == MemoryBackend.KernResult.Success);
 
             StringBuilder debugOldStringBuilder = new StringBuilder();
-            // The returned list comes from this second ReadProtectedRegions call. The scanned list
-            // only supplies the count in the log.
+            // This second ReadProtectedRegions call only supplies the log. The returned list is
+            // the scanned list.
             regionsToWatch = ReadProtectedRegions(mostBegin, mostEnd, showFull);
             int debugOldCount = regionsToWatch is not null ? regionsToWatch.Count : -1;
 
@@ -183,7 +184,7 @@ internal sealed partial class MemoryRegionScanner : AddressIndex2
             FrameworkLog.GeneralLogger.Error($"Debug NewRegions: {Environment.NewLine}{sb}");
             FrameworkLog.GeneralLogger.Error($"Debug OldRegions: {Environment.NewLine}{debugOldStringBuilder}");
 
-            newRegions = regionsToWatch.Cast<MemoryRegion>().ToList();
+            newRegions = scannedRegions;
         }
         catch (Exception ex)
         {
@@ -271,8 +272,13 @@ internal sealed partial class MemoryRegionScanner : AddressIndex2
         if (filteredRegionsToWatch is null)
         {
             filteredRegionsToWatch = ReadProtectedRegions(0L, 0L, false);
+            if (filteredRegionsToWatch is null)
+            {
+                return false;
+            }
+
             filteredRegionsToWatch = filteredRegionsToWatch
-                .Where(region => region.Usage.IndexOf("MacOS/fm", StringComparison.InvariantCultureIgnoreCase) > 0)
+                .Where(region => region.Usage != null && region.Usage.IndexOf("MacOS/fm", StringComparison.InvariantCultureIgnoreCase) > 0)
                 .ToList();
 
             foreach (var regionInfo in filteredRegionsToWatch)
