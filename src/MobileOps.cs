@@ -40,8 +40,8 @@ internal class MemoryRegion
 
     public bool ContainsAddress(ulong address)
     {
-        // Both ends are inclusive, so the end address itself counts as inside the block.
-        return address >= minAddress && !(address > maxAddress);
+        // The start is inclusive and the end exclusive, so the end address itself lies outside the block.
+        return address >= minAddress && !(address >= maxAddress);
     }
 }
 
