@@ -92,8 +92,8 @@ public class StringTreeCollection
     }
 
     /// <summary>
-    /// Exact matches ignore case. Otherwise the search descends into the first child whose path is
-    /// a prefix of path, and returns null when nothing matches.
+    /// Exact matches ignore case. Otherwise the search descends into the first child whose path,
+    /// followed by a dot, begins path (ignoring case), and returns null when nothing matches.
     /// </summary>
     internal StringTreeCollection GetChild(string path)
     {
@@ -103,7 +103,7 @@ public class StringTreeCollection
             {
                 return child;
             }
-            if (path.StartsWith(child.Path))
+            if (path.StartsWith(child.Path + ".", StringComparison.OrdinalIgnoreCase))
             {
                 return child.GetChild(path);
             }
