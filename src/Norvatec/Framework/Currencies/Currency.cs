@@ -50,7 +50,7 @@ namespace Norvatec.Framework.Currencies
         {
             // A null Name or Symbol throws here, so both must be set before the object is used as
             // a hash key.
-            return Name.GetHashCode() + Symbol.GetHashCode();
+            return StringComparer.InvariantCultureIgnoreCase.GetHashCode(Name) + StringComparer.InvariantCultureIgnoreCase.GetHashCode(Symbol);
         }
 
         public override string ToString()
