@@ -73,7 +73,7 @@ public class FMGraphicsConfigFile : IFMGraphicsConfigFile
                 from = from.Substring(1, from.Length - 1);
             }
 
-            stream.WriteLine($"\t\t<record from=\"{from}\" to=\"{recordsYear.To}\"/>");
+            stream.WriteLine($"\t\t<record from=\"{System.Security.SecurityElement.Escape(from)}\" to=\"{System.Security.SecurityElement.Escape(recordsYear.To)}\"/>");
         }
 
         stream.WriteLine("\t</list>");
