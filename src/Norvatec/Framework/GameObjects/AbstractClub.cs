@@ -84,10 +84,11 @@ namespace Norvatec.Framework.GameObjects
             set
             {
                 // This writes the string through eax and stores the resulting address in the club.
-                // The cached shortName field is not updated, so a getter that already cached a
-                // value keeps returning it.
+                // The cached shortName field and the searchable names are refreshed to match.
                 Address value2 = this.Context.Status.eax(value);
                 this.Context.Status.eaq(value2, this.Address + (int)base.Schema.lql.cgz);
+                this.shortName = value;
+                this.searchNamesCache = null;
             }
         }
         [JsonIgnore]
@@ -381,7 +382,7 @@ namespace Norvatec.Framework.GameObjects
         {
             get
             {
-                // The value is built once and then reused, so later renames do not change it.
+                // The value is built once and then reused until the short name is set again.
                 if (string.IsNullOrEmpty(this.searchNamesCache))
                 {
                     this.searchNamesCache = string.Format("{0} {1}", this.Name, this.ShortName);
