@@ -104,7 +104,7 @@ namespace Norvatec.Framework.GameObjects
             var d = (BaseObject)y;
 
             if (c.Address != d.Address)
-                return 1;
+                return c.Address.CompareTo(d.Address);
 
             if (c.Address == d.Address)
                 return 0;
@@ -213,7 +213,7 @@ namespace Norvatec.Framework.GameObjects
     {
         public bool ShowFlag;
 
-        public ShowInGUI(bool show) => ShowFlag = false;
+        public ShowInGUI(bool show) => ShowFlag = show;
 
         public bool Show => ShowFlag;
 
