@@ -165,7 +165,7 @@ namespace Norvatec.Framework.GameObjects
             },
             {
                 BonusAndClauseType.OneYearExtensionAfterLeagueGames_FinalSeason,
-                Tuple.Create(BonusAndClauseAmountType.None, BonusAndClauseNumberType.Days)
+                Tuple.Create(BonusAndClauseAmountType.None, BonusAndClauseNumberType.Games)
             },
             {
                 BonusAndClauseType.MatchHighestEarnerClause, Tuple.Create(BonusAndClauseAmountType.None, BonusAndClauseNumberType.None)
