@@ -114,8 +114,8 @@ internal abstract partial class CompetitionStage : BaseObject
 
                 CompetitionStage? parent;
 
-                competitionStartDate = _competition!.ActualCompetition!.StartDate;
-                competitionEndDate = _competition!.ActualCompetition!.EndDate;
+                competitionStartDate = competition.ActualCompetition!.StartDate;
+                competitionEndDate = competition.ActualCompetition!.EndDate;
 
                 parent = ParentStage;
                 stageIndex = StageIndex;
