@@ -73,6 +73,8 @@ internal partial class ContractsMemoryManager<T> : BaseObject where T : BasicCon
                 
             NumberOfAvailableItemsOnPool = availableItemsInPool + 1;
             NumberOfItemsInUse = itemsInUse - 1;
+
+            return true;
         }
         catch (Exception ex)
         {
