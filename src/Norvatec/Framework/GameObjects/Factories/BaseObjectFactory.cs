@@ -44,14 +44,18 @@ internal class BaseObjectFactory<T> : IDisposable where T : BaseObject
         }
 
         // Rejected vtables are cached so their class name is not read again on every call.
-        if (rejectedVTables.Contains(itemVTable))
+        Type type;
+        lock (syncRoot)
         {
-            return null;
-        }
+            if (rejectedVTables.Contains(itemVTable))
+            {
+                return null;
+            }
 
-        if (vtableTypes.TryGetValue(itemVTable, out var type))
-        {
-            return CreateInstance(type, objectAddress);
+            if (vtableTypes.TryGetValue(itemVTable, out type))
+            {
+                return CreateInstance(type, objectAddress);
+            }
         }
 
         // The cache is checked again under the lock because another thread may have resolved this
