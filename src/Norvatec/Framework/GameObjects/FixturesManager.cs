@@ -77,7 +77,7 @@ internal class FixturesManager : BaseObject
         {
             var builder = new StringBuilder();
             var pointer = pointerToListOfPointers[i];
-            this.AppendFixtures(builder, (List<Fixture>)this.GameContext.ProcessHandler.GetLstPntr(pointer.MemoryAddress + 8, this.GameContext, 8, false), i, -1);
+            this.AppendFixtures(builder, ((List<Address>)this.GameContext.ProcessHandler.GetLstPntr(pointer.MemoryAddress + 8, this.GameContext, 8, false)).Select(a => this._fixtureFactory.GetInstance(a)).ToList(), i, -1);
 
             for (var j = 0; j < ((List<Address>)this.GameContext.ProcessHandler.GetLstPntr(pointer.MemoryAddress + 8, this.GameContext, 8, false)).Count; j++)
             {
