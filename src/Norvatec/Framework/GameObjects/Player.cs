@@ -617,10 +617,9 @@ namespace Norvatec.Framework.GameObjects
                 // The rating is reused while the elapsed ticks, read as a date counted from 1
                 // January of year 1, fall in January to March. For example, 40 days elapsed gives
                 // February, so the cache is kept; 100 days gives April, so the player is rated
-                // again. If the game clock is behind ratingTimestamp, the tick count is negative
-                // and the DateTime constructor throws.
-                var dateTime2 = new DateTime(dateTime.Ticks - ratingTimestamp.Ticks);
-                if (dateTime2.Month <= 3)
+                // again. If the game clock is behind ratingTimestamp, the player is rated again.
+                var dateTime2 = new DateTime(Math.Max(0L, dateTime.Ticks - ratingTimestamp.Ticks));
+                if (dateTime >= ratingTimestamp && dateTime2.Month <= 3)
                 {
                     return CachedRating;
                 }
