@@ -96,13 +96,13 @@ namespace Norvatec.Framework.GameObjects
         {
             get
             {
-                // Unlike the other attributes, this one is read and written raw with no scaling,
-                // so the stored byte is exactly the value passed in.
-                return Context.Status.ReadSByte(Address + (int)ScoutingOffsets.ScoutingDataOffsets.LevelOfDiscipline);
+                // Like the other attributes, this one is scaled down on read and scaled up on
+                // write.
+                return AttributeScaling.ScaleDownPositive(Context.Status.ReadSByte(Address + (int)ScoutingOffsets.ScoutingDataOffsets.LevelOfDiscipline));
             }
             set
             {
-                Context.Status.Write(value, Address + (int)ScoutingOffsets.ScoutingDataOffsets.LevelOfDiscipline);
+                Context.Status.Write(AttributeScaling.ScaleUp(value), Address + (int)ScoutingOffsets.ScoutingDataOffsets.LevelOfDiscipline);
             }
         }
 
