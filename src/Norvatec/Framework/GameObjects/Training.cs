@@ -15,7 +15,7 @@ namespace Norvatec.Framework.GameObjects
             // Schema.Gamer.Training gives the record start.
             get => new Gamer(this.Context.Status.ReadAddress(this.Address + (int)this.Schema.Training.Gamer) - (long)this.Schema.Gamer.Training,
                             this.Context);
-            set => this.Context.Status.WriteAddress(value.RecordAddress, this.Address + (int)this.Schema.Training.Gamer);
+            set => this.Context.Status.WriteAddress(value.Address + (int)this.Schema.Gamer.Training, this.Address + (int)this.Schema.Training.Gamer);
         }
         
         public Club Club
