@@ -27,7 +27,7 @@ namespace Norvatec.Framework.GameObjects
         }
         internal bool CurrentYear
         {
-            get => Context.Status.ReadByte(Address + Schema.TransferWindowDateOffsets.UsesCurrentYear) == 0;
+            get => Context.Status.ReadByte(Address + Schema.TransferWindowDateOffsets.UsesCurrentYear) == 1;
             set => Context.Status.WriteByte(value ? (byte)1 : (byte)0, Address + Schema.TransferWindowDateOffsets.UsesCurrentYear);
         }
     }
