@@ -173,8 +173,12 @@ internal abstract class TransferOffer : BaseObject
             return false;
         }
 
-        // The BuyerTeam lookup throws rather than returning false when no transfer team matches.
-        if (!this.BuyerTeam.IsValid())
+        // An offer whose buyer address matches no transfer team is not valid.
+        Address buyerAddress = this.GameContext.Memory.ReadAddress(this.MemoryAddress +
+                                                                   Static.Transfers.TransferOffer.TeamBuyer);
+        Team buyerTeam = this.GameContext.TransferTeams.ToList().FirstOrDefault(t => t.MemoryAddress == buyerAddress);
+
+        if (buyerTeam == null || !buyerTeam.IsValid())
         {
             return false;
         }
