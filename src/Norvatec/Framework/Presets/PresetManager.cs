@@ -429,7 +429,7 @@ namespace Norvatec.Framework.Presets
         /// </summary>
         public bool ShouldRebuildPreset(string presetName, bool forceRebuild)
         {
-            var preset = this.availablePresets.FirstOrDefault(p => !string.IsNullOrEmpty(p.Name) && p.Name.Equals(presetName));
+            var preset = this.availablePresets.FirstOrDefault(p => !string.IsNullOrEmpty(p.Name) && p.Name.Equals(presetName, StringComparison.InvariantCultureIgnoreCase));
             if (preset != null)
             {
                 if (forceRebuild)
