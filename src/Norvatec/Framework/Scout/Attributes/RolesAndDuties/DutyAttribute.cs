@@ -31,7 +31,7 @@ namespace Norvatec.Framework.Scout.Attributes.RolesAndDuties
 
         public override int GetHashCode()
         {
-            return HashCode.Combine(Name, KeyAttribute);
+            return HashCode.Combine(Name is null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Name), KeyAttribute);
         }
 
         public override bool Equals(object? obj)
