@@ -132,7 +132,7 @@ internal class WonderkidGenerator
         var currentValue = 0;
         var targetElementIndex = 0;
 
-        if (probabilitiesSettings != null && probabilitiesSettings.Count > 1)
+        if (probabilitiesSettings != null && probabilitiesSettings.Count > 0)
         {
             // Order settings
             var ordered = probabilitiesSettings.OrderBy(x => x.Probability).ToList();
