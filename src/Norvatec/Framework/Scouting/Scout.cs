@@ -228,8 +228,8 @@ namespace Norvatec.Framework.Scouting
         public static void InitScout()
         {
             // The list is reset before loading. A file that fails to parse is reported inside
-            // loadScoutSettingsXML, which returns false rather than throwing, so the empty list
-            // stays.
+            // loadScoutSettingsXML, which returns false rather than throwing, and the defaults
+            // are then loaded instead.
             GeneralPositions = new List<GeneralPosition>();
             string ratingsPath = AppPaths.Current.RatingsPath;
             
@@ -244,7 +244,11 @@ namespace Norvatec.Framework.Scouting
                     // A stored path whose file no longer exists falls back to the defaults.
                     if (File.Exists(ratingsPath))
                     {
-                        loadScoutSettings(ratingsPath);
+                        if (!loadScoutSettings(ratingsPath))
+                        {
+                            GeneralPositions = new List<GeneralPosition>();
+                            loadDefaultGeneralSettings();
+                        }
                     }
                     else
                     {
@@ -633,10 +637,9 @@ namespace Norvatec.Framework.Scouting
             double valNegPerc = (double)(negValue * 100) / (posValue + negValue);
 
             double valT = 0.0;
-            // The actual branch is chosen by PositionImportance, while the potential branch below
-            // is chosen by weightPerc. With PositionImportance at 0 or below and no negatives,
-            // valT stays 0.
-            if (valNegPerc > 0 && PositionImportance > 0)
+            // The actual branch is chosen by valPerc, as the potential branch below is chosen by
+            // weightPerc. With no contributions of either sign, valT stays 0.
+            if (valNegPerc > 0 && valPerc > 0)
             {
                 valT = valF * valPerc - valI * valNegPerc;
             }
@@ -644,7 +647,7 @@ namespace Norvatec.Framework.Scouting
             {
                 valT = -(valI * valNegPerc);
             }
-            else if (PositionImportance > 0)
+            else if (valPerc > 0)
             {
                 valT = valF * valPerc;
             }
