@@ -356,12 +356,12 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Common
 			Player? player = this.gameContext?.Players.ReadFromMemoryById(objectId);
 
 			if (player is not null)
-				return new(player.DisplayedName, player.Id, player.MemoryAddress);
+				return new(player.DisplayedName, player.Id, player.PersonMemoryAddress);
 
 			Staff? staff = this.gameContext?.Staff.ReadFromMemoryById(objectId);
 
 			if (staff is not null)
-				return new(staff.DisplayedName, staff.Id, staff.MemoryAddress);
+				return new(staff.DisplayedName, staff.Id, staff.PersonMemoryAddress);
 
 			return new(string.Empty, default, Address.Undefined);
 		}
@@ -398,7 +398,7 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Common
 
 		private (string name, int? id, Address address) GetTeamDetailsById(int objectId)
 		{
-			Team? team = this.gameContext?.Teams.ReadFromMemoryById(objectId);
+			Team? team = this.gameContext?.Clubs.FirstOrDefault(p => p.Id == objectId)?.Teams?.FirstOrDefault();
 
 			if (team is not null)
 				return new(team.Club?.ShortName, team.Club?.Id, team.MemoryAddress);
