@@ -629,7 +629,7 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
                         .Filter(IsWonderKid, p => p.IsWonderKid == IsWonderKid)
                         .FilterRange(Age, p => p.Age, false)
                         .FilterRange(IntCaps, p => p.IntCaps, false)
-                        .FilterRange(IntGoals, p => p.IntCaps, false)
+                        .FilterRange(IntGoals, p => p.IntGoals, false)
                         .FilterRange(HomeReputation, p => p.HomeReputation, false)
                         .FilterRange(CurrentReputation, p => p.CurrentReputation, false)
                         .FilterRange(WorldReputation, p => p.WorldReputation, false)
@@ -961,6 +961,7 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
             }
             else
             {
+                selectedTeam = null;
                 TeamName = string.Empty;
             }
         }
@@ -1009,6 +1010,7 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.Players
             }
             else
             {
+                selectedTrainedAtClub = null;
                 TrainedAtClubName = string.Empty;
             }
         }
