@@ -189,7 +189,7 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
             items = items
                 .Filter(selectedDivisionAddress != Address.Undefined, pl => pl.Team != null && pl.Team.Competitions.Exists(lg => lg.Address == selectedDivisionAddress))
                 .Filter(IsRegen, p => p.IsRegen == IsRegen)
-                .Filter(IsFemale, p => p.Sex == PersonSex.Female)
+                .Filter(IsFemale, p => (p.Sex == PersonSex.Female) == IsFemale)
                 .FilterRange(Age, p => p.Age)
                 .FilterRange(IntCaps, p => p.IntCaps)
                 .FilterRange(IntGoals, p => p.IntGoals)
