@@ -33,7 +33,12 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
             }
         }
 
-        public override string SaveViewChanges() => base.SaveViewChanges();
+        public override string SaveViewChanges()
+        {
+            if (IsVisible)
+                gamer.BoardNumberOfScoutsAdvised = (sbyte)(BoardNumberOfScoutsAdvised - BoardMinimumNumberOfScoutsAdvised);
+            return base.SaveViewChanges();
+        }
 
 
         private int boardNumberOfScoutsAdvised;
