@@ -50,7 +50,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
 
         public string SaveViewChanges()
         {
-            foreach (var item in Items)
+            foreach (var item in Items ?? Enumerable.Empty<ClubCultureItemViewModel>())
             {
                 item.SaveChanges();
             }
