@@ -47,8 +47,8 @@ internal class SponsorsAndOtherIncomesViewModel : ViewModel, IGenericView, ISava
 
     public virtual void LoadView()
     {
-        // Rows are always rebuilt from the club's collection, so add and remove change that
-        // collection and then reload. The selection goes back to the first row, or null when there
+        // Rows are rebuilt from the club's collection here; add and remove change that collection
+        // and update the rows in place. The selection goes back to the first row, or null when there
         // are none.
         Items.Clear();
         var otherIncomes = club?.SponsorsAndOtherIncomes;
@@ -95,9 +95,13 @@ internal class SponsorsAndOtherIncomesViewModel : ViewModel, IGenericView, ISava
         if (otherIncome != null)
         {
             otherIncomes.AddCopy(otherIncome);
-            // Reloading replaces every row object, so the new entry shows up but the previous
-            // selection is lost.
-            LoadView();
+            // Only entries without a row get a new one, so existing rows keep their unsaved edits.
+            foreach (var newIncome in otherIncomes.Where(i => Items.All(r => r.OtherIncome != i)).ToList())
+            {
+                var newItem = new SponsorsAndOtherIncomesItemViewModel(newIncome);
+                newItem.LoadView();
+                Items.Add(newItem);
+            }
         }
     }
 
@@ -139,13 +143,15 @@ internal class SponsorsAndOtherIncomesViewModel : ViewModel, IGenericView, ISava
                         otherIncomes.Remove(SelectedItem.OtherIncome);
                         IoC.Config.ShowConfirmDeleteWarning = !warningResult.DontShowAgain;
                         IoC.Config.Save();
-                        LoadView();
+                        Items.Remove(SelectedItem);
+                        SelectedItem = Items.FirstOrDefault();
                     });
             return;
         }
 
         // Remove clicked item
         otherIncomes.Remove(SelectedItem.OtherIncome);
-        LoadView();
+        Items.Remove(SelectedItem);
+        SelectedItem = Items.FirstOrDefault();
     }
 }
