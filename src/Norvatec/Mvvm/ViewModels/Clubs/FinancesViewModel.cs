@@ -401,7 +401,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs
 
 					if (cl != null)
 					{
-						spo = cl.Sponsors.FirstOrDefault();
+						spo = cl.Sponsors.FirstOrDefault(s => IsVisibleSponsor(s));
 					}
 				}
 
