@@ -65,7 +65,11 @@ internal class ClauseItemViewModel : BonusItemViewModel {
 
     public short Number {
         get { return number; }
-        set { RaiseAndSetIfChanged(ref number, value); }
+        set {
+            RaiseAndSetIfChanged(ref number, value);
+            RaisePropertyChanged(nameof(ExpireDate));
+            RaisePropertyChanged(nameof(ShowUnsetExpireDate));
+        }
     }
 
     public override void LoadView() {
