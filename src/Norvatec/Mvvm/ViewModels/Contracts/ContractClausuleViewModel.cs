@@ -11,6 +11,7 @@ namespace Norvatec.Mvvm.ViewModels.Contracts
         public ContractClausuleViewModel(BonusAndClause bonus)
             : base(bonus)
         {
+            number = bonus.Number;
         }
 
         /// <summary>
