@@ -62,6 +62,12 @@ internal class UnhappinessViewModel : ViewModel
     {
         if (contract?.Club?.Name == null) return;
 
+        // Motives ended by clearing are written first, so the reload sees them as inactive.
+        foreach (var viewModel in allUnhappinessMotives.Except(ActiveUnhappinessMotives))
+        {
+            viewModel.SaveViewChanges();
+        }
+
         // Cleared first so reloading after an add or reuse doesn't list motives twice.
         allUnhappinessMotives.Clear();
 
