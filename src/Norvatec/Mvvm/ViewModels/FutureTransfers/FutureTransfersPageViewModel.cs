@@ -293,7 +293,7 @@ namespace Norvatec.Mvvm.ViewModels.FutureTransfers
                 return;
             }
 
-            // Deferred query, not run here. Each UpdateFilters call enumerates it again, builds
+            // Deferred query, first run below. Each UpdateFilters call enumerates it again, builds
             // new FutureTransferViewModel instances and rescans TransferInfoes once per
             // TransferDate. Only CONTRACT_ACCEPTED infos are kept, and a transfer date that
             // matches several of them yields one row per match.
@@ -306,6 +306,7 @@ namespace Norvatec.Mvvm.ViewModels.FutureTransfers
                         transferInfo.Status == TransferStage.CONTRACT_ACCEPTED)
                     .Select(transferInfo => new FutureTransferViewModel(transferInfo, transferDate)));
 
+            this.Items = new ObservableCollection<FutureTransferViewModel>(this.allFutureTransfers);
             // The backing field is set directly because the property is read-only, so after
             // loading the view shows all transfers.
             this.showAllTransfers = true;
