@@ -161,9 +161,8 @@ namespace Norvatec.Mvvm.ViewModels.MassEdit.Common
                 this.AvailablePresets.Add(removeAddedPresets);
             }
 
-            if (selectedInComboBox != null)
+            if (selectedInComboBox != null && this.AddedPresets.Remove(selectedInComboBox))
             {
-                this.AddedPresets.Remove(selectedInComboBox);
                 this.AvailablePresets.Add(selectedInComboBox);
             }
 
