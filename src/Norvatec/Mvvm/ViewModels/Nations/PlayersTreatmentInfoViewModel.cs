@@ -49,6 +49,7 @@ namespace Norvatec.Mvvm.ViewModels.Nations
         // Methods
         public void SaveChanges()
         {
+            if (SelectedItem == null) return;
             switch (SelectedItem.BaseObject)
             {
                 case Agreement a:
