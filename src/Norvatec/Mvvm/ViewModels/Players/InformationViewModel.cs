@@ -350,7 +350,7 @@ namespace Norvatec.Mvvm.ViewModels.Players
             ShowMakeHomeGrown = !currentPlayer.HasRegistrationRelation();
             ShowMakeCountryGrown = !currentPlayer.HasNationalityRelation();
 
-            ShowRemoveIntWithdrawal = !currentPlayer.Information.Relations
+            ShowRemoveIntWithdrawal = currentPlayer.Information.Relations
                 .Any(relation => relation is InternationalWithdrawalRelation);
 
             ShowUefaRegistration = true;
