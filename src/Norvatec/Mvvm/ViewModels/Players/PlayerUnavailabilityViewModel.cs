@@ -56,7 +56,7 @@ namespace Norvatec.Mvvm.ViewModels.Players
                 playerUnavailability =
                     player
                         .Context.Players.FirstOrDefault(p => p.PlayerStatus.Unavailability.Count > 0)
-                        .PlayerStatus.Unavailability.FirstOrDefault();
+                        ?.PlayerStatus.Unavailability.FirstOrDefault();
             }
 
             // A row is added only when AddUnavailability returns an entry. Each field set below
