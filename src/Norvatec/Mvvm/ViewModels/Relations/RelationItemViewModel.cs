@@ -97,12 +97,13 @@ namespace Norvatec.Mvvm.ViewModels.Relations
 		public string SaveViewChanges()
 		{
 			var previousType = ObjectType;
-			// Relations that need a target are not saved without one; this path only logs, and
-			// returns an empty string just like a successful save.
+			// Relations that need a target are not saved without one; this path logs, and
+			// returns the error message instead of an empty string.
 			if (previousType != RelationObjectType.None && objectAddress == Address.Undefined)
 			{
-				FrameworkLog.GeneralLogger.Error("Cannot save relation - Object Address is required, but is undefined");
-				return string.Empty;
+				const string error = "Cannot save relation - Object Address is required, but is undefined";
+				FrameworkLog.GeneralLogger.Error(error);
+				return error;
 			}
 
 			// A pending newRelation means the subtype was changed, so a fresh relation of the
