@@ -143,6 +143,8 @@ namespace Norvatec.Mvvm.ViewModels.Relations
 
         private void RemoveSelectedRelations()
         {
+            // Item edits are written to their relations first, so the rebuild below keeps them.
+            SaveViewChanges();
             // The loop runs over a copy, because items are removed from the view while it runs. An
             // item leaves the view only when the list removal succeeded.
             foreach (var item in SelectedItems.ToList())
