@@ -177,7 +177,7 @@ namespace Norvatec.Mvvm.ViewModels.Relations.Types
                 // object below happens after the selection has already changed.
                 this.RaiseAndSetIfChanged(ref selectedCompetitionRegistrationType, value);
 
-                // relationTeamType is only set by Load and is null after Clear. A selection made
+                // relationTeamType is set by Load, follows later team-kind changes and is null after Clear. A selection made
                 // while clearing therefore never drops the linked object, but a user change after
                 // loading does.
                 if (Relation is PlayerCompetitionRegistrationRelation relation && value is not null)
@@ -189,6 +189,7 @@ namespace Norvatec.Mvvm.ViewModels.Relations.Types
                     {
                         // The type of Team is changed, so clear the ObjectAddress
                         ClearRelatedToObjectData();
+                        relationTeamType = type;
                     }
                 }
             }
