@@ -282,7 +282,7 @@ internal partial class GeneralSettingsViewModel : ViewModel, INorvatecSettingsVi
 
     public string SaveViewChanges() {
         Config config = Config.Instance;
-        if (SelectedLanguage != config.Language) {
+        if (SelectedLanguage != null && SelectedLanguage != config.Language) {
             // The new language file is loaded before Config.Language changes and ChangeLanguage
             // runs. This step is skipped when the language is unchanged.
             Translator.Instance.LoadFile(Path.Combine(Program.LanguagesDirectory, SelectedLanguage));
