@@ -21,9 +21,9 @@ internal class WonderkidGeneratorSettingsViewModel : ViewModel, IFmrteSettingsVi
     private bool keyAttributesHaveErros;
     private bool additionalAttributesHaveErros;
     private bool regularAttributesHaveErros;
-    private sbyte keyAttributesTotalProbability;
-    private sbyte additionalAttributesTotalProbability;
-    private sbyte regularAttributesTotalProbability;
+    private int keyAttributesTotalProbability;
+    private int additionalAttributesTotalProbability;
+    private int regularAttributesTotalProbability;
 
     public WonderkidGeneratorSettingsViewModel() : base(false)
     {
@@ -88,19 +88,19 @@ internal class WonderkidGeneratorSettingsViewModel : ViewModel, IFmrteSettingsVi
         set => this.RaiseAndSetIfChanged(ref regularAttributesHaveErros, value);
     }
 
-    public sbyte KeyAttributesTotalProbability
+    public int KeyAttributesTotalProbability
     {
         get => keyAttributesTotalProbability;
         set => this.RaiseAndSetIfChanged(ref keyAttributesTotalProbability, value);
     }
 
-    public sbyte AdditionalAttributesTotalProbability
+    public int AdditionalAttributesTotalProbability
     {
         get => additionalAttributesTotalProbability;
         set => this.RaiseAndSetIfChanged(ref additionalAttributesTotalProbability, value);
     }
 
-    public sbyte RegularAttributesTotalProbability
+    public int RegularAttributesTotalProbability
     {
         get => regularAttributesTotalProbability;
         set => this.RaiseAndSetIfChanged(ref regularAttributesTotalProbability, value);
@@ -168,16 +168,16 @@ internal class WonderkidGeneratorSettingsViewModel : ViewModel, IFmrteSettingsVi
 
     private void ValidateTotals()
     {
-        // The sbyte probabilities widen to int for Sum, and the total is narrowed back to sbyte.
+        // The sbyte probabilities widen to int for Sum, and the int total is kept and checked.
         // Example: 40, 35 and 25 sum to 100, so no error; 40, 35 and 20 give 95 and flag the
         // group.
-        KeyAttributesTotalProbability = (sbyte)KeyAttributes.Sum(x => x.Probability);
+        KeyAttributesTotalProbability = KeyAttributes.Sum(x => x.Probability);
         KeyAttributesHaveErros = KeyAttributesTotalProbability != 100;
 
-        AdditionalAttributesTotalProbability = (sbyte)AdditionalAttributes.Sum(x => x.Probability);
+        AdditionalAttributesTotalProbability = AdditionalAttributes.Sum(x => x.Probability);
         AdditionalAttributesHaveErros = AdditionalAttributesTotalProbability != 100;
 
-        RegularAttributesTotalProbability = (sbyte)RegularAttributes.Sum(x => x.Probability);
+        RegularAttributesTotalProbability = RegularAttributes.Sum(x => x.Probability);
         RegularAttributesHaveErros = RegularAttributesTotalProbability != 100;
     }
 }
