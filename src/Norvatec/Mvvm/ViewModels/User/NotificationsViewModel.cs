@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Avalonia.Threading;
 
 namespace Norvatec.Mvvm.ViewModels.User;
 
@@ -32,35 +33,45 @@ public class NotificationsViewModel : ViewModel {
 
     public NotificationItemViewModel AddNotification(string description, ICommand cancelCommand) {
         var notification = new NotificationItemViewModel(description, cancelCommand);
-        notifications.Add(notification);
+        lock (notifications) notifications.Add(notification);
 
-        // Notifications are appended, so the last one is the newest and is shown.
-        CurrentNotification = notifications.LastOrDefault();
+        ShowNewest();
 
         return notification;
     }
 
     public async Task AddNotificationRemoveAfterDurationAsync(string description, ICommand cancelCommand, TimeSpan duration) {
         var notification = AddNotification(description, cancelCommand);
-        await Task.Delay(duration).ConfigureAwait(false);
+        await Task.Delay(duration);
         RemoveNotification(notification);
     }
 
     public void RemoveNotification(NotificationItemViewModel notification) {
         // Removing a notification that is no longer in the list changes nothing here, yet it is
         // still recorded as the last removed one.
-        notifications.Remove(notification);
+        lock (notifications) notifications.Remove(notification);
         LastRemovedNotification = notification;
-        // The newest remaining notification becomes current. With the list empty this is null, so
-        // HasNotification turns false.
-        CurrentNotification = notifications.LastOrDefault();
+        ShowNewest();
+    }
+
+    // Notifications are appended, so the last one is the newest and is shown; with the list empty
+    // this is null, so HasNotification turns false. The binding changes on the UI thread, whatever
+    // thread changed the list.
+    private void ShowNewest() {
+        if (!Dispatcher.UIThread.CheckAccess()) {
+            Dispatcher.UIThread.Post(ShowNewest);
+            return;
+        }
+        NotificationItemViewModel newest;
+        lock (notifications) newest = notifications.LastOrDefault();
+        CurrentNotification = newest;
     }
 
     public async Task SetDescriptionAndRemoveNotificationAfterDurationAsync(NotificationItemViewModel notification, string description, TimeSpan duration) {
         // A null notification is skipped without waiting.
         if (notification != null) {
             notification.Description = description;
-            await Task.Delay(duration).ConfigureAwait(false);
+            await Task.Delay(duration);
             RemoveNotification(notification);
         }
     }
