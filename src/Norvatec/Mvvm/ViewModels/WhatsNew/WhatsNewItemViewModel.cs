@@ -171,6 +171,7 @@ internal class WhatsNewItemViewModel : ViewModel
             SelectedImageNumber = 1;
             RaisePropertyChanged("NumberOfImages");
             RaisePropertyChanged("HasImages");
+            RaisePropertyChanged("HasMultipleImages");
         }
     }
 
