@@ -577,10 +577,12 @@ internal static class PlayerFileIO
                                                 {
                                                     if (xmlAttName.Equals("Born", StringComparison.InvariantCultureIgnoreCase))
                                                     {
-                                                        // Only day-month-year with dashes and two-digit day
-                                                        // and month is accepted, for example "05-03-1995".
+                                                        // Day-month-year with dashes and two-digit day
+                                                        // and month is accepted, for example "05-03-1995",
+                                                        // as is the current culture's date format.
                                                         // Text in any other form leaves Born unchanged.
-                                                        if (DateTime.TryParseExact(xmlAtt.Value, "dd-MM-yyyy", null, System.Globalization.DateTimeStyles.None, out DateTime born))
+                                                        if (DateTime.TryParseExact(xmlAtt.Value, "dd-MM-yyyy", null, System.Globalization.DateTimeStyles.None, out DateTime born)
+                                                            || DateTime.TryParse(xmlAtt.Value, out born))
                                                             player.Born = born;
                                                     }
                                                     else
@@ -616,24 +618,25 @@ internal static class PlayerFileIO
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (xmlAttName.Equals("WorldRep", StringComparison.InvariantCultureIgnoreCase))
+                                                                        if (xmlAttName.Equals("WorldRep", StringComparison.InvariantCultureIgnoreCase) || xmlAttName.Equals("WorldReputation", StringComparison.InvariantCultureIgnoreCase))
                                                                         {
                                                                             // Reputation is read only from elements whose
                                                                             // translated name is WorldRep, HomeRep or
-                                                                            // CurrentRep. Each value must fit a short.
+                                                                            // CurrentRep, or the same with Reputation in
+                                                                            // full. Each value must fit a short.
                                                                             if (short.TryParse(xmlAtt.Value, out short wr))
                                                                                 player.WorldReputation = wr;
                                                                         }
                                                                         else
                                                                         {
-                                                                            if (xmlAttName.Equals("HomeRep", StringComparison.InvariantCultureIgnoreCase))
+                                                                            if (xmlAttName.Equals("HomeRep", StringComparison.InvariantCultureIgnoreCase) || xmlAttName.Equals("HomeReputation", StringComparison.InvariantCultureIgnoreCase))
                                                                             {
                                                                                 if (short.TryParse(xmlAtt.Value, out short hr))
                                                                                     player.HomeReputation = hr;
                                                                             }
                                                                             else
                                                                             {
-                                                                                if (xmlAttName.Equals("CurrentRep", StringComparison.InvariantCultureIgnoreCase))
+                                                                                if (xmlAttName.Equals("CurrentRep", StringComparison.InvariantCultureIgnoreCase) || xmlAttName.Equals("CurrentReputation", StringComparison.InvariantCultureIgnoreCase))
                                                                                 {
                                                                                     if (short.TryParse(xmlAtt.Value, out short cr))
                                                                                         player.CurrentReputation = cr;
