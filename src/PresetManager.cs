@@ -112,7 +112,7 @@ internal partial class PresetManager
  }
  }
  }
- return false;
+ return true;
  }
  /// <summary>
  /// Comparison is case-sensitive, and presets with an empty name never match.
