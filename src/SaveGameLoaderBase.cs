@@ -283,6 +283,7 @@ internal abstract partial class SaveGameLoaderBase : IViewModelHost
 		}
 		string path = options.SourcePath;
 
+		State = ViewMode.OtherError;
 		OpenSource(path);
 		if (State != ViewMode.Successful) return saveSource;
 		
