@@ -10,6 +10,6 @@ internal class VersionDescendingComparer : IComparer<IPlatformContext>
         Version xVer = VersionParser.ParseLatestVersion(x.Paths);
         Version yVer = VersionParser.ParseLatestVersion(y.Paths);
 
-        return xVer.CompareTo(yVer);
+        return yVer.CompareTo(xVer);
     }
 }
