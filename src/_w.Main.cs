@@ -81,7 +81,7 @@ class PlayerAttributeCopier : TransferActionBase
     /// </summary>
     private void SaveIfSelected(string memberName, Action saveAction)
     {
-        if(!_selectedMembers.Contains(memberName))
+        if(_selectedMembers.Contains(memberName))
             saveAction();
     }
 
