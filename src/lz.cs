@@ -320,8 +320,8 @@ internal class Archive : ReportBase<ExtendedHeader>
         return this.indices.ToList();
     }
 
-    internal string Title { get { return this.model.Title; } set { this.model.Title = value; } }
-    internal int Version { get { return this.model.Version; } set { this.model.Version = value; } }
+    internal string Title { get { return this.model.Title; } set { this.model.Title = value; this.isDirty = true; } }
+    internal int Version { get { return this.model.Version; } set { this.model.Version = value; this.isDirty = true; } }
 
     /// <summary>
     /// The returned MemoryStream is left positioned at its end. Callers must seek to 0 before
@@ -404,6 +404,8 @@ internal class Archive : ReportBase<ExtendedHeader>
         archive.model.MajorVersion = 2;
         archive.model.MinorVersion = 1;
         archive.model.Flags = 1;
+
+        archive.isDirty = true;
 
         return archive;
     }
