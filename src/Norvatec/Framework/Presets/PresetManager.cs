@@ -347,7 +347,7 @@ namespace Norvatec.Framework.Presets
         /// <param name="presetName">Name of the preset to execute.</param>
         /// <param name="targets">Targets.</param>
         /// <param name="filterActionsByType">Type of the target to filter actions by.</param>
-        /// <returns>Always <c>false</c>.</returns>
+        /// <returns><c>true</c> when the preset's actions ran.</returns>
         public bool ExecutePreset(string presetName, IEnumerable<object> targets, PresetActionTargetType filterActionsByType)
         {
             var preset = this.availablePresets.FirstOrDefault(p => p.Name.Equals(presetName));
@@ -368,15 +368,15 @@ namespace Norvatec.Framework.Presets
             var cacheConvertedTargets = new Dictionary<(PresetActionTargetType, object), IEnumerable<object>>();
             this.DoExecuteActions(actions, (action) => this.ConvertTargetsIfNeeded(cacheConvertedTargets, filterActionsByType, targets, action), presetName);
 
-            // Returns false even when actions ran; results go only to the log.
-            return false;
+            // Each action's own result goes only to the log.
+            return true;
         }
 
         /// <summary>
         /// Executes the preset.
         /// </summary>
         /// <param name="presetName">Name of the preset to execute.</param>
-        /// <returns>Always <c>false</c>.</returns>
+        /// <returns><c>true</c> when the preset's actions ran.</returns>
         public bool ExecutePreset(string presetName)
         {
             var preset = this.availablePresets.FirstOrDefault(p => p.Name.Equals(presetName));
@@ -392,7 +392,7 @@ namespace Norvatec.Framework.Presets
         /// Executes the preset.
         /// </summary>
         /// <param name="preset">Preset to execute.</param>
-        /// <returns>Always <c>false</c>.</returns>
+        /// <returns><c>true</c> when the preset's actions ran.</returns>
         public bool ExecutePreset(Preset preset)
         {
             if (preset == null)
@@ -408,7 +408,7 @@ namespace Norvatec.Framework.Presets
             // Targets come from the locator per action instead of being passed in, so GameContext
             // must be set for the default locator.
             this.DoExecuteActions(preset.Actions, (action) => this.targetLocator.GetTargets(action), preset.Name);
-            return false;
+            return true;
         }
 
         /// <summary>
