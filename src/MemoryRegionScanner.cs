@@ -293,9 +293,9 @@ internal sealed partial class MemoryRegionScanner : AddressIndex2
             lastBaseAddress = baseAddress.ToUInt64();
             lastEndAddress = lastBaseAddress + (ulong)region_info.RegionSize.ToInt64();
 
-            // Both bounds are inclusive. A region at 0x1000 with size 0x100 accepts 0x1000 through
-            // 0x1100, one byte past its end.
-            if (wantsAddress >= (Address)lastBaseAddress && wantsAddress <= (Address)lastEndAddress)
+            // The start is inclusive and the end exclusive. A region at 0x1000 with size 0x100
+            // accepts 0x1000 through 0x10FF.
+            if (wantsAddress >= (Address)lastBaseAddress && wantsAddress < (Address)lastEndAddress)
             {
                 return true;
             }
