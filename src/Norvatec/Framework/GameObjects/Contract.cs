@@ -188,7 +188,7 @@ namespace Norvatec.Framework.GameObjects
         [JsonIgnore]
         public byte NumberOfUnhappinessMotives
         {
-            get => (byte) Unhappiness.SlotValue;
+            get => (byte) (UnhappinessAddress == (Address)0 ? 0 : Unhappiness.SlotValue);
             set
             {
                 // Only 0 is acted on. It ends every motive by setting its end date to the current
