@@ -737,9 +737,10 @@ internal partial class FreezeManager
                             else if (attName.Equals("Born", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 DateTime res;
-                                // Only the dd-MM-yyyy form is parsed. Any other text leaves the
-                                // live date unchanged.
-                                if (DateTime.TryParseExact(att.Value, "dd-MM-yyyy", null, DateTimeStyles.None, out res)) p.Born = res;
+                                // The dd-MM-yyyy form and the current culture's short date, as
+                                // written above, are parsed. Any other text leaves the live date
+                                // unchanged.
+                                if (DateTime.TryParseExact(att.Value, "dd-MM-yyyy", null, DateTimeStyles.None, out res) || DateTime.TryParse(att.Value, out res)) p.Born = res;
                             }
                             else if (attName.Equals("IntCaps", StringComparison.InvariantCultureIgnoreCase))
                             {
@@ -1144,9 +1145,9 @@ internal partial class FreezeManager
                             else if (attName.Equals("Born", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 DateTime res;
-                                // Same rule as for players: only dd-MM-yyyy is accepted, and
-                                // anything else leaves Born unchanged.
-                                if (DateTime.TryParseExact(att.Value, "dd-MM-yyyy", null, DateTimeStyles.None, out res))
+                                // Same rule as for players: dd-MM-yyyy or the culture's short date
+                                // is accepted, and anything else leaves Born unchanged.
+                                if (DateTime.TryParseExact(att.Value, "dd-MM-yyyy", null, DateTimeStyles.None, out res) || DateTime.TryParse(att.Value, out res))
                                 {
                                     staff.Born = res;
                                 }
@@ -1387,7 +1388,7 @@ internal partial class FreezeManager
                         else if (attName.Equals("Born", StringComparison.InvariantCultureIgnoreCase))
                         {
                             DateTime res;
-                            if (DateTime.TryParseExact(att.Value, "dd-MM-yyyy", null, DateTimeStyles.None, out res)) player.Born = res;
+                            if (DateTime.TryParseExact(att.Value, "dd-MM-yyyy", null, DateTimeStyles.None, out res) || DateTime.TryParse(att.Value, out res)) player.Born = res;
                         }
                         else if (attName.Equals("IntCaps", StringComparison.InvariantCultureIgnoreCase))
                         {
