@@ -88,13 +88,12 @@ namespace Norvatec.Framework.GameObjects
 		}
 
 		/// <summary>
-		/// This attribute is read and written raw, with no scaling. Its values therefore use the
-		/// stored range, not the scaled range of the other attributes.
+		/// Like the other attributes, this one is scaled down on read and scaled up on write.
 		/// </summary>
 		public SByte WorkingWithYoungsters
 		{
-			get { return Context.Status.ReadSByte(Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.WorkingWithYoungsters); }
-			set { Context.Status.WriteSByte(value, Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.WorkingWithYoungsters); }
+			get { return AttributeScaling.ScaleDownPositive(Context.Status.ReadSByte(Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.WorkingWithYoungsters)); }
+			set { Context.Status.WriteSByte(AttributeScaling.ScaleUp(value), Address + (int)Schema.ScoutingOffsets.ScoutingDataOffsets.WorkingWithYoungsters); }
 		}
 
 		/// <summary>
