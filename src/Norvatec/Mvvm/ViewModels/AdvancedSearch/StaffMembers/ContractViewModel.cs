@@ -218,13 +218,14 @@ namespace Norvatec.Mvvm.ViewModels.AdvancedSearch.StaffMembers
 		private void TryToKeepSelectedTeam()
 		{
 			// The team is looked up again by its shown name in the new data. If it isn't found,
-			// only the name is cleared.
+			// the team and its name are cleared.
 			if (LookupClosures.TryGetTeam(gameContext, ContractTeamName, out Team team))
 			{
 				selectedTeam = team;
 			}
 			else
 			{
+				selectedTeam = null;
 				ContractTeamName = string.Empty;
 			}
 		}
