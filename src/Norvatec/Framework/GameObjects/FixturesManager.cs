@@ -83,8 +83,8 @@ internal class FixturesManager : BaseObject
             {
                 var address = ((List<Address>)this.GameContext.ProcessHandler.GetLstPntr(pointer.MemoryAddress + 8, this.GameContext, 8, false))[j];
                 this.AppendFixtures(builder,
-                    (List<Fixture>)this.GameContext.ProcessHandler.GetLstPntr(address + 8, this.GameContext, 8,
-                        false), i, j);
+                    ((List<Address>)this.GameContext.ProcessHandler.GetLstPntr(address + 8, this.GameContext, 8,
+                        false)).Select(a => this._fixtureFactory.GetInstance(a)).ToList(), i, j);
             }
 
             Debug.WriteLine(builder.ToString());
