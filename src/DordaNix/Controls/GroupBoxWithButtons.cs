@@ -18,7 +18,7 @@ namespace DordaNix.Controls
 
         public static readonly StyledProperty<bool> IncreaseButtonEnabledProperty =
             AvaloniaProperty.Register<GroupBoxWithButtons, bool>(
-                nameof(IncreaseButtonEnabledProperty), false);
+                nameof(IncreaseButtonEnabled), false);
 
         public static readonly StyledProperty<bool> DecreaseButtonEnabledProperty =
             AvaloniaProperty.Register<GroupBoxWithButtons, bool>(
@@ -30,7 +30,7 @@ namespace DordaNix.Controls
         /// </summary>
         public static readonly StyledProperty<ColorZoneMode> ModeProperty =
             AvaloniaProperty.Register<GroupBoxWithButtons, ColorZoneMode>(
-                nameof(ModeProperty), ColorZoneMode.Standard);
+                nameof(Mode), ColorZoneMode.Standard);
 
         public ColorZoneMode Mode
         {
