@@ -113,9 +113,9 @@ namespace Norvatec.Mvvm.ViewModels.Persons
                 var languages = person.Context.Players
                     .Where(p => p.Languages.Count > 0)
                     .FirstOrDefault()
-                    .Languages;
+                    ?.Languages;
 
-                firstLanguageEmpty = languages.FirstOrDefault();
+                firstLanguageEmpty = languages?.FirstOrDefault();
             }
 
             var newSpokenLanguageAddress = person.Languages 
