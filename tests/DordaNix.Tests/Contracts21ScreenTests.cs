@@ -85,6 +85,7 @@ namespace DordaNix.Tests
             window.Show();
 
             viewModel.LoadView();
+            Assert.Single(viewModel.Items);
             viewModel.ApplyFiltersCommand.Execute(null);
 
             var page = Assert.IsType<FutureTransfersPage>(host.Presenter.Child);
@@ -193,6 +194,16 @@ namespace DordaNix.Tests
 
             kind.Save(relation, true);
             Assert.Equal(Norvatec.Framework.GameObjects.Relations.Enums.RelationPermanent.Permanent, relation.Permanent);
+        }
+
+        /// <summary>A contract's clause that is saved without edits keeps the number it holds.</summary>
+        [Fact]
+        public void AClauseSavedWithoutEditsKeepsItsNumber()
+        {
+            var memory = new ArrayMemory(256);
+            var clause = new BonusAndClause((Address)64, new GameContext(new TestPlatform(memory), memory)) { Type = BonusAndClauseType.YearlyWageRise, Number = 10 };
+            new Norvatec.Mvvm.ViewModels.Contracts.ContractClausuleViewModel(clause).SaveViewChanges();
+            Assert.Equal((short)10, clause.Number);
         }
 
         /// <summary>A relation with a reason lists the reasons of its kind and selects the stored one.</summary>

@@ -102,6 +102,9 @@ namespace DordaNix.Tests
             var (staff, staffType) = search.DoSearch();
             Assert.Equal(typeof(Staff), staffType);
             Assert.Equal(new[] { "Grace" }, FirstNames(staff));
+            search.StaffMembersAdvancedSearch.General.Name = "";
+            search.StaffMembersAdvancedSearch.General.IsFemale = false;
+            Assert.Equal(new[] { "Bruno", "Grace" }, FirstNames(search.DoSearch().search));
 
             view.FindControl<TabControl>("tabControl").SelectedIndex = 2;
             search.ClubsAdvancedSearch.Overview.Name = "River";

@@ -22,6 +22,8 @@ namespace DordaNix.Tests
         public void APlayerIsExportedAndImported()
         {
             var (_, player) = OpenPlayer();
+            player.WorldReputation = 7000;
+            player.Born = new DateTime(2001, 3, 14);
             var path = Path.Combine(Directory.CreateDirectory(TestApp.SettingsFolder).FullName, "player.pxml");
 
             var exported = player.ExportPlayerXml(path, out var error);
@@ -29,9 +31,11 @@ namespace DordaNix.Tests
             Assert.True(exported);
             player.CurrentAbility = 90;
             player.PotentialAbility = 100;
+            player.WorldReputation = 10;
+            player.Born = new DateTime(1990, 1, 1);
             Assert.True(player.ImportPlayerXml(path, out error), error?.ToString());
 
-            Assert.Equal((120, 160), ((int)player.CurrentAbility, (int)player.PotentialAbility));
+            Assert.Equal((120, 160, 7000, new DateTime(2001, 3, 14)), ((int)player.CurrentAbility, (int)player.PotentialAbility, (int)player.WorldReputation, player.Born));
         }
 
         [Fact]
