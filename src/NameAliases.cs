@@ -54,15 +54,15 @@ global using IUpdateCheckerResponse = IUpdateCheckerView;
 global using IUiElement = IDataContextHost;
 global using NorvatecDataGrid = DordaNix.Controls.FmrteDataGrid;
 global using Command = RelayCommand;
-// The facepack installer's names for existing types (PLAN.md decisions 1 and 9).
+// The facepack installer's names for existing types.
 global using IPerson = Norvatec.Framework.GameObjects.Person;
 global using Localizer = Norvatec.Mvvm.Localization.Translator;
 global using WindowManager = CacheHolder;
 global using AppSettings = Norvatec.Framework.Settings.Config;
 global using UIHelper = ErrorDialogs;
 global using AppLogger = FrameworkLog;
-// The licence service, dialogs and logger under the names the user account and the settings call them
-// (PLAN.md decision 9): each is the existing service.
+// The licence service, dialogs and logger under the names the user account and the settings call
+// them: each is the existing service.
 global using ILicenseManager = ILicensingService;
 global using LicenseManager = FrameworkHost;
 global using NorvatecLicensing = FrameworkHost;
@@ -118,10 +118,10 @@ global using LocalisationManager = LanguageText;
 global using IHaveExtension = IDataContextHost;
 // The texts, which the staff knowledge list names Label.
 global using Label = LanguageText;
-// The settings under the name the exporter, freezer and loan screens read them by (PLAN.md decision 9).
+// The settings under the name the exporter, freezer and loan screens read them by.
 global using UserSettings = Norvatec.Framework.Settings.Config;
 // The texts under the names the column settings and the cup ties read them by, and the command the
-// freezer settings make (PLAN.md decision 9).
+// freezer settings make.
 global using Translations = Norvatec.Mvvm.Localization.Translator;
 global using SimpleCommand = RelayCommand;
 // The texts, the dialog service and the message boxes under the names the player comparison and
@@ -133,15 +133,15 @@ global using Lang = LanguageText;
 global using DialogService = CacheHolder;
 global using ServiceLocator = CacheHolder;
 global using MessageBoxWrapper = ErrorDialogs;
-// The message boxes and their result under the names the newer club screens use (PLAN.md decision 9).
+// The message boxes and their result under the names the newer club screens use.
 global using MessageBox = ErrorDialogs;
 global using WarningViewResult = DialogOptions;
 // The texts and the change record of a stage round under the names the competition
-// stages and their fixture editor call them by (PLAN.md decision 9).
+// stages and their fixture editor call them by.
 global using Translator = Norvatec.Mvvm.Localization.Translator;
 global using I18N = Norvatec.Mvvm.Localization.Translator;
 global using OptionsUIStrings = LanguageText;
 global using ValueDescription = Norvatec.Mvvm.ViewModels.ChangedValue;
 global using static TextShortcuts;
-// The dialog service under the name the club vision opens its search with (PLAN.md decision 9).
+// The dialog service under the name the club vision opens its search with.
 global using ModalService = CacheHolder;
