@@ -167,7 +167,7 @@ internal class BaseObjectFactory<T> : IDisposable where T : BaseObject
             // not cached. It can then still reach size lookup or the fallback.
             if (vtableTypes.ContainsValue(value))
             {
-                px.sef.Error($"ERROR - Multiple vtables for same type: {value?.Name} ({className} - {itemVTable.ToString("X")})");
+                FrameworkLog.GeneralLogger.Error($"ERROR - Multiple vtables for same type: {value?.Name} ({className} - {itemVTable.ToString("X")})");
                 return (null, isUnknownVtable: false, className);
             }
             var obj = CreateInstance(value, objectAddress);

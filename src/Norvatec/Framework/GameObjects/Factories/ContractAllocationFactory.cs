@@ -34,13 +34,13 @@ internal class ContractAllocationFactory : IDisposable
         if (contractManagerResult.HasValue && !contractManagerResult.Value.Item1)
         {
             string errorDescription = string.Join(", ", contractManagerResult.Value.Item2);
-            px.sef.Error("Failed to start contract manager: " + errorDescription);
+            FrameworkLog.GeneralLogger.Error("Failed to start contract manager: " + errorDescription);
             fullContractManager = null;
         }
         if (loanContractManagerResult.HasValue && !loanContractManagerResult.Value.Item1)
         {
             string errorDescription2 = string.Join(", ", loanContractManagerResult.Value.Item2);
-            px.sef.Error("Failed to start loan contract manager: " + errorDescription2);
+            FrameworkLog.GeneralLogger.Error("Failed to start loan contract manager: " + errorDescription2);
             loanContractManager = null;
         }
     }
@@ -51,7 +51,7 @@ internal class ContractAllocationFactory : IDisposable
         // contract is null.
         if (loanContractManager == null)
         {
-            px.sef.Error("Cannot release loan contract, factory is null");
+            FrameworkLog.GeneralLogger.Error("Cannot release loan contract, factory is null");
             return false;
         }
         // A null contract returns false without logging.
@@ -67,7 +67,7 @@ internal class ContractAllocationFactory : IDisposable
     {
         if (fullContractManager == null)
         {
-            px.sef.Error("Cannot release contract, factory is null");
+            FrameworkLog.GeneralLogger.Error("Cannot release contract, factory is null");
             return false;
         }
         if (contractToRelease == null)
@@ -85,7 +85,7 @@ internal class ContractAllocationFactory : IDisposable
     {
         if (loanContractManager == null)
         {
-            px.sef.Error("Cannot allocate a new loan contract, factory is null");
+            FrameworkLog.GeneralLogger.Error("Cannot allocate a new loan contract, factory is null");
             return null;
         }
 
@@ -96,7 +96,7 @@ internal class ContractAllocationFactory : IDisposable
     {
         if (fullContractManager == null)
         {
-            px.sef.Error("Cannot allocate a new contract, factory is null");
+            FrameworkLog.GeneralLogger.Error("Cannot allocate a new contract, factory is null");
             return null;
         }
 
