@@ -27,8 +27,6 @@ namespace Norvatec.Framework.GameObjects
                 return ids;
             }
         }
-
-        internal List<int> mdk => InterestedClubIds;
     
         /// <summary>The names the freezer and the player files use for the two abilities.</summary>
         public short CA

@@ -1029,13 +1029,13 @@ namespace Norvatec.Framework.GameObjects
             get
             {
                 // An offset of 0 means this layout has no interested-clubs field, so the result is
-                // empty and mdk is not read.
+                // empty and InterestedClubIds is not read.
                 if (Schema.lrd.cyw.cxr(this) == 0)
                 {
                     return new List<Club>();
                 }
 
-                var list = mdk;
+                var list = InterestedClubIds;
                 var list2 = Context.mfa.FindAll(a => list.Contains(a.RowID));
                 if (list2 != null)
                 {
@@ -1081,7 +1081,7 @@ namespace Norvatec.Framework.GameObjects
         {
             get
             {
-                // The count is read straight from memory rather than from mdk.
+                // The count is read straight from memory rather than from InterestedClubIds.
                 if (Schema.lrd.cyw.cxr(this) == 0)
                 {
                     return 0;
@@ -1173,7 +1173,7 @@ namespace Norvatec.Framework.GameObjects
                 return false;
             }
 
-            var interestedClubs = mdk;
+            var interestedClubs = InterestedClubIds;
             if (interestedClubs == null)
             {
                 return false;
