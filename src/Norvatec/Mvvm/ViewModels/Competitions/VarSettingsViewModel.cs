@@ -24,7 +24,7 @@ internal class VarSettingsViewModel : ViewModel, IGenericView, ISavableView
         // non-nullable DateTime.
         ClearFromDateCommand = new RelayCommand(() => FromDate = GameDataConstants.DefaultUnsetDate, true);
 
-        AvailableVarTypes = EnumerableExtension.EmptyIfNull<VarType>();
+        AvailableVarTypes = Enum.GetValues<VarType>();
     }
 
     #region Properties
