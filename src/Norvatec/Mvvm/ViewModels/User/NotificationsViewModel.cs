@@ -42,7 +42,7 @@ public class NotificationsViewModel : ViewModel {
 
     public async Task AddNotificationRemoveAfterDurationAsync(string description, ICommand cancelCommand, TimeSpan duration) {
         var notification = AddNotification(description, cancelCommand);
-        await Task.Delay(duration);
+        await Task.Delay(duration).ConfigureAwait(false);
         RemoveNotification(notification);
     }
 
@@ -71,7 +71,7 @@ public class NotificationsViewModel : ViewModel {
         // A null notification is skipped without waiting.
         if (notification != null) {
             notification.Description = description;
-            await Task.Delay(duration);
+            await Task.Delay(duration).ConfigureAwait(false);
             RemoveNotification(notification);
         }
     }
