@@ -42,6 +42,13 @@ namespace DordaNix.Tests
             Assert.Equal((byte)RelationType.DeslikesPerson, memory.ReadByte((Address)(64 + FieldOffsets2.RelationOffsets.RelationType)));
             Assert.Equal((Address)200, relation.ObjectAddress);
             Assert.Equal((byte)1, relation.Level);
+
+            // A record that links to nothing takes its kind and loses the old record's number.
+            memory.WriteInt16(30, (Address)(64 + FieldOffsets2.RelationOffsets.NumberOrReason));
+            new InternationalWithdrawalRelation((Address)64, Game(memory)).ApplyConversion();
+
+            Assert.Equal((byte)RelationType.InternationalWithdrawal, memory.ReadByte((Address)(64 + FieldOffsets2.RelationOffsets.RelationType)));
+            Assert.Equal((short)0, memory.ReadInt16((Address)(64 + FieldOffsets2.RelationOffsets.NumberOrReason)));
         }
 
         [Fact]

@@ -17,14 +17,19 @@ namespace Norvatec.Framework.GameObjects.Relations.Persons
         }
 
         /// <summary>
-        /// Only object type, address and level are written. All other fields keep whatever the
-        /// record held before.
+        /// Resets every field of the record to this kind's values, as the other relations that
+        /// link to nothing do.
         /// </summary>
         internal override void ApplyConversion()
         {
             WriteObjectType(RelationObjectType.Other);
             WriteObjectAddress(new Address(0));
+            WriteNumberOrReason(0);
+            WriteRelationType(Type);
             WriteLevel(50);
+            WritePermanentOrNationalityInfo(byte.MaxValue);
+            WriteUnknown1(0);
+            WriteUnknown2(byte.MaxValue);
 		}
 
         internal override RelationType Type
