@@ -76,7 +76,7 @@ internal class DataArchive : ReportBase<ArchiveHeader>
 
 	internal void AddEntry(FileEntry section)
 	{
-		container.RootFolder.RemoveFile(section);
+		container.RootFolder.Files.Add(section);
 	}
 
 	internal string ExtractNamedEntry(string filePath, string outputDirectory)
