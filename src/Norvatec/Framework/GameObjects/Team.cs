@@ -80,9 +80,8 @@ namespace Norvatec.Framework.GameObjects
 
         public int NumberOfPlayers
         {
-            // The count is one byte, so it ranges 0 to 255, and the private setter's byte cast
-            // wraps larger values.
-            get => this.Context.Status.ReadUInt8Value(this.Address + this.Schema.Team.Players, null);
+            // The count is that of the players list at Team.Players.
+            get => this.Players.Count;
             private set => this.Context.Status.WriteUInt8Value(this.Address + this.Schema.Team.Players, (byte)value, null);
         }
 
