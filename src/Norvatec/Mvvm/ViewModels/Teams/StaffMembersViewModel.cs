@@ -234,7 +234,7 @@ namespace Norvatec.Mvvm.ViewModels.Teams
             // arrive here as null.
             if (string.IsNullOrWhiteSpace(name)) return;
             
-            this.presetManager.Load(name, this.StaffMembers, PresetActionTargetType.Player);
+            this.presetManager.Load(name, this.StaffMembers, PresetActionTargetType.Staff);
             // The list is rebuilt after the preset is applied, so the view binds to a fresh
             // collection.
             this.LoadView();
