@@ -172,9 +172,8 @@ namespace Norvatec.Framework.GameObjects
 			get { return (Context.Status.ReadAddress(Address + (int)Schema.ClubField.Nation)); }
 			set
 			{
-				// Writes only when no nation is stored yet, so setting Nation on a club that
-				// already has one leaves the old nation in place.
-				if (!(this._nationAddress > 0))
+				// Writes only when the nation changes.
+				if (this._nationAddress != value)
 				{
 					Context.Status.WriteAddress(value, Address + (int)Schema.ClubField.Nation);
 				}
