@@ -64,18 +64,17 @@ public class FMTranslationFile
             translationsCache = Enumerable.ToDictionary(Translations, translation => translation.Id, translation => translation);
         }
 
-        // The base language is asked first, so its translation wins over this file's for the same
-        // id.
+        // This file's own translation wins; the base language is asked only for an id it lacks.
+        Translation found;
+        if (translationsCache.TryGetValue(id, out found))
+            return found;
+
         if (baseLanguage != null)
         {
             var translationById = baseLanguage.GetTranslationById(id);
             if (translationById != null)
                 return translationById;
         }
-
-        Translation found;
-        if (translationsCache.TryGetValue(id, out found))
-            return found;
         return null;
     }
 
