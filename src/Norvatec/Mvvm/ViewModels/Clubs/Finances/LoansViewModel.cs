@@ -78,7 +78,7 @@ namespace Norvatec.Mvvm.ViewModels.Clubs.Finances
                     return;
                 }
             }
-            // The loan object returned above is itself added to the list.
+            // A copy of the loan returned above is added to the list.
             loans.Add(clubLoan);
             // Rebuilds the rows so the new entry shows, and moves the selection back to the first
             // row.
